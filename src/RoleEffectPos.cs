@@ -1,0 +1,7 @@
+/// <summary>
+/// Implicit numbers: Head is 0, Base is 1; reordering changes both.
+/// </summary>
+public enum RoleEffectPos
+{
+Head,Base
+}
