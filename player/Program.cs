@@ -1,0 +1,97 @@
+// The start: does the engine's part. It points the engine stand-in at the game's Resources and a
+// save folder, registers each scene as a short builder, loads Splash, runs frames, and reads typed
+// commands (click, type, wait, show, quit), one a line.
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace Player
+{
+    public static class Program
+    {
+        public const float FrameTime = 1f / 30f;
+
+        public static int Main(string[] args)
+        {
+            string save = Environment.GetEnvironmentVariable("GAME_SAVE_DIR");
+            for (int i = 0; i + 1 < args.Length; i++)
+                if (args[i] == "--save")
+                    save = args[i + 1];
+            Boot(save ?? Path.Combine(Directory.GetCurrentDirectory(), "save"));
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string output = Command(line);
+                if (output == null)
+                    break;
+                Console.Write(output);
+                Console.Out.Flush();
+            }
+            return 0;
+        }
+
+        public static void Boot(string saveFolder)
+        {
+            string root = AppContext.BaseDirectory;
+            Resources.Root = Path.Combine(root, "Resources");
+            Application.persistentDataPath = saveFolder;
+            Application.streamingAssetsPath = Path.Combine(root, "StreamingAssets");
+            Directory.CreateDirectory(saveFolder);
+            Scenes.Register();
+            SceneManager.LoadScene("Splash");
+            Engine.Frame(FrameTime);
+        }
+
+        /// <summary>Runs one command; returns what it prints, or null for quit.</summary>
+        public static string Command(string line)
+        {
+            line = line.Trim();
+            int space = line.IndexOf(' ');
+            string verb = space < 0 ? line : line.Substring(0, space);
+            string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+            switch (verb)
+            {
+                case "":
+                    return "";
+                case "quit":
+                    return null;
+                case "wait":
+                    Wait(float.Parse(rest, System.Globalization.CultureInfo.InvariantCulture));
+                    return "";
+                case "show":
+                    return UiDriver.Show();
+                case "click":
+                case "type":
+                {
+                    string path = rest;
+                    string text = null;
+                    if (verb == "type")
+                    {
+                        int split = rest.IndexOf(' ');
+                        path = split < 0 ? rest : rest.Substring(0, split);
+                        text = split < 0 ? "" : rest.Substring(split + 1);
+                    }
+                    GameObject go = UiDriver.Find(path);
+                    if (go == null)
+                        return "no object " + path + "\n";
+                    if (verb == "click")
+                        UiDriver.Click(go);
+                    else
+                        UiDriver.Type(go, text);
+                    Engine.Frame(FrameTime);
+                    return "";
+                }
+                default:
+                    return "unknown command " + verb + "\n";
+            }
+        }
+
+        public static void Wait(float seconds)
+        {
+            for (float t = 0f; t < seconds - 1e-4f; t += FrameTime)
+                Engine.Frame(FrameTime);
+        }
+    }
+}

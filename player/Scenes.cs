@@ -1,0 +1,63 @@
+// The scenes as the engine would load them: each builder creates only the objects the code needs,
+// with their serialized fields.
+using System;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+
+namespace Player
+{
+    public static class Scenes
+    {
+        public static void Register()
+        {
+            SceneManager.Register("Splash", BuildSplash);
+            SceneManager.Register("Intro", BuildIntro);
+            SceneManager.Register("Main", BuildMain);
+        }
+
+        static void BuildSplash()
+        {
+            GameObject ui = new GameObject("SplashUI");
+            Image image = Child(ui, "SplashImage").AddComponent<Image>();
+            Image image2 = Child(ui, "SplashImage2").AddComponent<Image>();
+            image.color = new Color(1f, 1f, 1f, 0f);
+            image2.color = new Color(1f, 1f, 1f, 0f);
+            GameObject go = new GameObject("SplashSceneManager");
+            Add(go, "SplashSceneManager", ("UI", ui), ("splashImage", image), ("splashImage2", image2));
+        }
+
+        static void BuildIntro()
+        {
+            GameObject ui = new GameObject("IntroUI");
+            Image image = Child(ui, "SplashImage").AddComponent<Image>();
+            image.color = new Color(1f, 1f, 1f, 0f);
+            GameObject go = new GameObject("PlayMovie");
+            Add(go, "PlayMovie", ("splashImage", image), ("UI", ui));
+        }
+
+        static void BuildMain()
+        {
+            new GameObject("Main");
+        }
+
+        static GameObject Child(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+
+        /// <summary>Adds the game's script by name with its serialized fields set before Awake, as a scene does.</summary>
+        static Component Add(GameObject go, string type, params (string field, object value)[] fields)
+        {
+            Type t = typeof(FenvaTix).Assembly.GetType(type, true);
+            go.SetActive(false);
+            Component c = go.AddComponent(t);
+            foreach ((string field, object value) in fields)
+                Engine.SetSerialized(c, field, value);
+            go.SetActive(true);
+            return c;
+        }
+    }
+}
