@@ -190,12 +190,52 @@ public class UIEventListener : MonoBehaviour
     }
 }
 
+/// <summary>Colours its target widget by state; only the normal colour is kept here.</summary>
+public class UIButtonColor : MonoBehaviour
+{
+    public GameObject tweenTarget;
+    [SerializeField] Color mDefaultColor = Color.white;
+    bool mDefaultKept;
+
+    void Awake()
+    {
+        KeepDefault();
+    }
+
+    void KeepDefault()
+    {
+        if (mDefaultKept)
+            return;
+        mDefaultKept = true;
+        UIWidget w = (tweenTarget != null ? tweenTarget : gameObject).GetComponent<UIWidget>();
+        if (w != null)
+            mDefaultColor = w.color;
+    }
+
+    /// <summary>The target's colour at rest; setting it recolours the target.</summary>
+    public Color defaultColor
+    {
+        get
+        {
+            KeepDefault();
+            return mDefaultColor;
+        }
+        set
+        {
+            KeepDefault();
+            mDefaultColor = value;
+            UIWidget w = (tweenTarget != null ? tweenTarget : gameObject).GetComponent<UIWidget>();
+            if (w != null)
+                w.color = value;
+        }
+    }
+}
+
 /// <summary>A clickable widget: runs its onClick delegates and swaps its sprite.</summary>
-public class UIButton : MonoBehaviour
+public class UIButton : UIButtonColor
 {
     public static UIButton current;
 
-    public GameObject tweenTarget;
     public List<EventDelegate> onClick = new List<EventDelegate>();
     [SerializeField] string mNormalSprite;
     public string disabledSprite;

@@ -167,6 +167,10 @@ public class UIScrollView : MonoBehaviour
     }
 
     public Movement movement = Movement.Horizontal;
+    /// <summary>When set, the content's local position stays between minPosition and maxPosition.</summary>
+    public bool enableEdgeLimit;
+    public Vector3 minPosition;
+    public Vector3 maxPosition;
     bool mStartKept;
     Vector3 mStartPosition;
     Vector2 mStartOffset;
@@ -209,7 +213,12 @@ public class UIScrollView : MonoBehaviour
     public void MoveRelative(Vector3 relative)
     {
         KeepStart();
-        transform.localPosition = transform.localPosition + relative;
+        Vector3 before = transform.localPosition;
+        Vector3 after = before + relative;
+        if (enableEdgeLimit)
+            after = new Vector3(Mathf.Clamp(after.x, minPosition.x, maxPosition.x), Mathf.Clamp(after.y, minPosition.y, maxPosition.y), Mathf.Clamp(after.z, minPosition.z, maxPosition.z));
+        relative = after - before;
+        transform.localPosition = after;
         UIPanel p = panel;
         if (p != null)
             p.clipOffset = new Vector2(p.clipOffset.x - relative.x, p.clipOffset.y - relative.y);
@@ -274,5 +283,7 @@ public class SpringPanel : MonoBehaviour
             scroll.MoveRelative(after - before);
         else
             transform.localPosition = after;
+        if (enabled && transform.localPosition == before)
+            enabled = false;
     }
 }

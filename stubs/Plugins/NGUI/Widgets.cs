@@ -168,6 +168,16 @@ public class UILabel : UIWidget
         set { mFontSize = value; }
     }
 
+    /// <summary>The size the text takes when printed.</summary>
+    public Vector2 TextLength
+    {
+        get
+        {
+            UpdateNGUIText();
+            return NGUIText.CalculatePrintedSize(mText);
+        }
+    }
+
     /// <summary>Readies NGUIText with this label's settings, for measuring text.</summary>
     public void UpdateNGUIText()
     {
