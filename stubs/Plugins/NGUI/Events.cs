@@ -261,15 +261,34 @@ public class UIButton : UIButtonColor
         }
     }
 
+    /// <summary>Whether clicks reach the button: its own switch and its collider's.</summary>
     public bool isEnabled
     {
-        get { return enabled && mEnabled; }
+        get
+        {
+            if (!enabled)
+                return false;
+            Collider col = GetComponent<Collider>();
+            return col != null ? col.enabled : mEnabled;
+        }
         set
         {
+            Collider col = GetComponent<Collider>();
+            if (col != null)
+                col.enabled = value;
             if (mEnabled == value)
                 return;
             mEnabled = value;
             SetSprite(value || string.IsNullOrEmpty(disabledSprite) ? mNormalSprite : disabledSprite);
+        }
+    }
+
+    internal bool touchable
+    {
+        get
+        {
+            Collider col = GetComponent<Collider>();
+            return col != null ? col.enabled : mEnabled;
         }
     }
 
@@ -313,13 +332,14 @@ public class UICamera : MonoBehaviour
 
     /// <summary>
     /// Sends a press, a release and a click to go, as a tap on it would: every behaviour on the
-    /// object gets OnPress(true), OnPress(false) and OnClick (UIEventListener, UIButton, UIToggle
-    /// and the game's own OnClick methods). Nothing happens while the object is inactive.
+    /// object gets OnPress(true), OnPress(false) and OnClick (UIEventListener, UIButton and the
+    /// game's own OnClick methods). Nothing happens while the object cannot be touched (see
+    /// Reachable).
     /// Returns whether the click was delivered.
     /// </summary>
     public static bool Click(GameObject go)
     {
-        if (go == null || !go.activeInHierarchy)
+        if (!Reachable(go))
             return false;
         MouseOrTouch touch = new MouseOrTouch();
         touch.current = go;
@@ -343,7 +363,7 @@ public class UICamera : MonoBehaviour
     /// <summary>Sends OnPress(isPressed) alone, as holding or releasing a finger on go would.</summary>
     public static bool Press(GameObject go, bool isPressed)
     {
-        if (go == null || !go.activeInHierarchy)
+        if (!Reachable(go))
             return false;
         MouseOrTouch touch = new MouseOrTouch();
         touch.current = go;
@@ -358,6 +378,21 @@ public class UICamera : MonoBehaviour
             currentTouch = null;
         }
         return true;
+    }
+
+    /// <summary>
+    /// Whether a touch can reach go: it is active, its collider (if any) is on, and a button on it
+    /// has not been switched off (a switched-off button takes no touches, as its collider is off).
+    /// </summary>
+    public static bool Reachable(GameObject go)
+    {
+        if (go == null || !go.activeInHierarchy)
+            return false;
+        Collider col = go.GetComponent<Collider>();
+        if (col != null && !col.enabled)
+            return false;
+        UIButton button = go.GetComponent<UIButton>();
+        return button == null || button.touchable;
     }
 
     /// <summary>Sends a message to go's behaviours if go is still active.</summary>
