@@ -1,0 +1,78 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Which platform SDK the game runs with, and the account it signed in with.
+/// </summary>
+public class MMSDKBrige : MonoSingleton<MMSDKBrige>
+{
+    public enum AndroidSDKType
+    {
+        None = 0,
+        MiSDK,
+        QuickSDK,
+        IxviVex,
+        FanSDK,
+        LinYou,
+        Samsung,
+        Sanxiang,
+        YueWen,
+    }
+
+    public static string SDKUserName = string.Empty;
+
+    public static string SessionID = string.Empty;
+
+    public static string Platform_User_ID = string.Empty;
+
+    /// <summary>Raised with the SDK login state after each change.</summary>
+    public event Action<bool> OnStateChange;
+
+    public bool IsSDKLogin { get; private set; }
+
+    private AndroidSDKType? sdkType;
+
+    /// <summary>
+    /// From the setting GAME_SDK_TYPE (a member name); no SDK when unset.
+    /// </summary>
+    public AndroidSDKType AndroidSdkType
+    {
+        get
+        {
+            if (sdkType == null)
+            {
+                AndroidSDKType type;
+                string setting = Environment.GetEnvironmentVariable("GAME_SDK_TYPE");
+                sdkType = !string.IsNullOrEmpty(setting) && Enum.TryParse(setting, true, out type) ? type : AndroidSDKType.None;
+            }
+            return sdkType.Value;
+        }
+        set
+        {
+            sdkType = value;
+        }
+    }
+
+    public void StateChange(bool isLogin)
+    {
+        IsSDKLogin = isLogin;
+        Debug.Log("SDK login state: " + isLogin + " user: " + SDKUserName);
+        if (OnStateChange != null)
+        {
+            OnStateChange(isLogin);
+        }
+    }
+
+    /// <summary>
+    /// Asks the platform SDK to sign in; its answer comes back to the SDK's receiver.
+    /// </summary>
+    public void Login()
+    {
+        switch (AndroidSdkType)
+        {
+            case AndroidSDKType.IxviVex:
+                IxviVexBrige.Login();
+                break;
+        }
+    }
+}
