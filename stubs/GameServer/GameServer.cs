@@ -283,6 +283,9 @@ namespace GameServer
                     return Rank(player, "BonusScore", "pvpRank");
                 case "getPvpDamageRank":
                     return Rank(player, "PvpDamage", "pvpRank");
+                case "queryOrder":
+                    // No billing reaches this server, so no order is ever paid.
+                    return new JsonObject { ["orderId"] = (string)data["orderId"], ["isPaid"] = false };
                 case "getGuildTotalPowerRank":
                     return new JsonObject
                     {
