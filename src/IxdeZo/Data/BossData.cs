@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// A world boss level of the boss table and its two kill prizes.
+    /// </summary>
+    [Serializable]
+    public class WorldBossData
+    {
+        public int LevelID;
+
+        public string PrizeType1;
+
+        public int PrizeID1;
+
+        public int PrizeValue1;
+
+        public string PrizeType2;
+
+        public int PrizeID2;
+
+        public int PrizeValue2;
+    }
+
+    /// <summary>
+    /// A guild boss level of the boss table.
+    /// </summary>
+    [Serializable]
+    public class GuildBossData
+    {
+        public int LevelID;
+
+        public int BossID;
+    }
+
+    /// <summary>
+    /// A reward the guild gets once its total damage on the boss reaches DamageValue.
+    /// </summary>
+    [Serializable]
+    public class GuildBossTotalDamageRewardData
+    {
+        public int ID;
+
+        public long DamageValue;
+    }
+
+    /// <summary>
+    /// A guild boss as the guild has fought it.
+    /// </summary>
+    public class GuildBossSimpleData
+    {
+        public int BossID;
+
+        public bool IsDefeated;
+    }
+
+    /// <summary>
+    /// The guild's bosses and the damage the guild has dealt them.
+    /// </summary>
+    public class GuildBossInfo
+    {
+        public long TotalDamage;
+
+        public List<GuildBossSimpleData> GuildBossDataList = new List<GuildBossSimpleData>();
+    }
+
+    /// <summary>
+    /// The player's guild: whether they are in one and its boss progress.
+    /// </summary>
+    public class GuildStatusInfo
+    {
+        public bool IsInGuild;
+
+        public GuildBossInfo BossInfo = new GuildBossInfo();
+    }
+
+    /// <summary>
+    /// The world boss now in play.
+    /// </summary>
+    public class WorldBossSimpleData
+    {
+        public int BossID = 1;
+    }
+}

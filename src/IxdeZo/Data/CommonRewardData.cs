@@ -1,0 +1,51 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// One reward: its kind, the id of what it gives (an item, equip, genius, jewel...) and how many.
+    /// </summary>
+    public class CommonRewardData
+    {
+        public CommonRewardType RewardType;
+
+        public ObscuredInt RewardID;
+
+        public ObscuredInt Value;
+
+        public ItemInfo Item;
+
+        public EquipInfo Equip;
+
+        public JewelBaseInfo jewel;
+
+        public FashionInfo fashion;
+
+        public PetInfo pet;
+
+        public CommonRewardData(CommonRewardType rewardType, int value)
+            : this(rewardType, 0, value)
+        {
+        }
+
+        public CommonRewardData(CommonRewardType rewardType, int rewardId, int value)
+        {
+            this.RewardType = rewardType;
+            this.RewardID = rewardId;
+            this.Value = value;
+            switch (rewardType)
+            {
+                case CommonRewardType.Item:
+                    this.Item = Singleton<ItemManager>.Instance.GetItemInfo(rewardId);
+                    break;
+                case CommonRewardType.Jewel:
+                    JewelBaseInfo jewelInfo;
+                    if (Singleton<JewelManager>.Instance.AllJewelList.TryGetValue(rewardId, out jewelInfo))
+                    {
+                        this.jewel = jewelInfo;
+                    }
+                    break;
+            }
+        }
+    }
+}

@@ -1,0 +1,37 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// A piece of equipment: its slot, whether the player has seen it, and its jewel sockets.
+    /// </summary>
+    public class EquipInfo
+    {
+        public int ID;
+
+        public string Name;
+
+        public EquipPos EquipPosition;
+
+        public EquipColor EquipColor;
+
+        public bool IsNew;
+
+        public bool IsEquiped;
+
+        public int JewelNum;
+
+        public int EmptyJewelSlot;
+
+        /// <summary>
+        /// True when a socket is free and the bag holds a jewel to put in it.
+        /// </summary>
+        public bool IsJewelAvailable
+        {
+            get { return this.EmptyJewelSlot > 0 && Singleton<JewelManager>.Instance.JewelsBag.Count > 0; }
+        }
+
+        public EquipInfo GetCopy()
+        {
+            return (EquipInfo)this.MemberwiseClone();
+        }
+    }
+}

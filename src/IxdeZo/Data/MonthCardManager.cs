@@ -1,0 +1,41 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// Month and ultra cards: bought through the SDK, each gives a reward once a day. A player
+    /// counts as a card user only after a purchase.
+    /// </summary>
+    public class MonthCardManager : Singleton<MonthCardManager>
+    {
+        public enum UserType
+        {
+            Normal = 1,
+            MonthCard = 2,
+            UltraCard = 3
+        }
+
+        public bool IsMonthCardUser;
+
+        public bool IsUltraCardUser;
+
+        public bool HasTodayMonthCardGet;
+
+        public bool HasTodayUltraCardGet;
+
+        public bool IsCardOpen
+        {
+            get { return Singleton<SDKPayMentManager>.Instance.IsPurchaseOpen; }
+        }
+
+        public UserType CurrentUserType
+        {
+            get
+            {
+                if (this.IsUltraCardUser)
+                {
+                    return UserType.UltraCard;
+                }
+                return this.IsMonthCardUser ? UserType.MonthCard : UserType.Normal;
+            }
+        }
+    }
+}

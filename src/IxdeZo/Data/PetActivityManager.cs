@@ -1,0 +1,17 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// The limited pet drawing event: it shows as new while its free draw is unused.
+    /// </summary>
+    public class PetActivityManager : Singleton<PetActivityManager>
+    {
+        public bool IsActivityOpen;
+
+        public bool HasUsedFreeDraw;
+
+        public bool HasNewPetActivity
+        {
+            get { return this.IsActivityOpen && !this.HasUsedFreeDraw; }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// The arena: entering starts a fight against the matched opponent.
+    /// </summary>
+    public class PvpManager : Singleton<PvpManager>
+    {
+        public bool IsInPvp { get; private set; }
+
+        public void EnterPvp()
+        {
+            this.IsInPvp = true;
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "EnterPvp");
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Reflection;
+using LitJson;
+
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// Single game-wide settings, loaded from Resources/Data/UniData: one object whose keys are
+    /// the field names.
+    /// </summary>
+    public class UniData : MonoSingleton<UniData>
+    {
+        public bool UseNewLoading;
+
+        public int FriendLimit;
+
+        public void LoadData()
+        {
+            JsonData data = DataTableLoader.LoadObject("UniData");
+            if (data == null)
+            {
+                return;
+            }
+            foreach (string key in data.Keys)
+            {
+                FieldInfo field = typeof(UniData).GetField(key, BindingFlags.Public | BindingFlags.Instance);
+                if (field == null)
+                {
+                    continue;
+                }
+                JsonData value = data[key];
+                if (field.FieldType == typeof(bool))
+                {
+                    field.SetValue(this, (bool)value);
+                }
+                else if (field.FieldType == typeof(int))
+                {
+                    field.SetValue(this, (int)value);
+                }
+                else if (field.FieldType == typeof(string))
+                {
+                    field.SetValue(this, (string)value);
+                }
+            }
+        }
+    }
+}

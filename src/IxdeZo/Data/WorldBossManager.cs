@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// The world boss in play and which kill prizes the player has taken (one flag per level).
+    /// </summary>
+    public class WorldBossManager : Singleton<WorldBossManager>
+    {
+        public WorldBossSimpleData CurWorldBossData = new WorldBossSimpleData();
+
+        public List<bool> BossKillPrizeRecordList = new List<bool>();
+    }
+}

@@ -1,0 +1,78 @@
+using IxdeZo.Data;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace IxdeZo
+{
+    /// <summary>
+    /// What the Main scene starts: loads the data tables, runs the managers' [SingletonData]
+    /// methods phase by phase, loads the saved player or creates a new one, then opens the main
+    /// window.
+    /// </summary>
+    public class GameManager : MonoSingleton<GameManager>
+    {
+        public const string LoginSceneName = "Splash";
+
+        public const HeroType NewHeroType = HeroType.Knight;
+
+        public const string NewHeroName = "Hero";
+
+        /// <summary>
+        /// True once the player is loaded and play has begun.
+        /// </summary>
+        public static bool IsGameStart;
+
+        /// <summary>
+        /// Set while the game must not act on incoming data (for example while logging out).
+        /// </summary>
+        public static bool BlockGame;
+
+        private void Start()
+        {
+            this.StartGame();
+        }
+
+        public void StartGame()
+        {
+            IsGameStart = false;
+            BlockGame = false;
+            MonoSingleton<UniData>.Instance.LoadData();
+            MonoSingleton<LocalData>.Instance.LoadAllData();
+            Singleton<CommonData>.Instance.LoadData();
+
+            SingletonDataInitializer.RunPhase(SingletonDataInitializer.Init);
+            SingletonDataInitializer.RunPhase(SingletonDataInitializer.InitEventListener);
+            bool loaded = User.Me.Load();
+            if (!loaded)
+            {
+                User.Me.CreateHero(NewHeroType, NewHeroName);
+            }
+            SingletonDataInitializer.RunPhase(loaded ? SingletonDataInitializer.LoadData : SingletonDataInitializer.NewHeroData);
+
+            IsGameStart = true;
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GameStart");
+            this.OpenMainWindow();
+        }
+
+        /// <summary>
+        /// The one place that opens the main window. The UI framework (MMUIManager) is not in the
+        /// build yet; once it is, this becomes:
+        /// Singleton&lt;FensaVel.UI.MMUIManager&gt;.Instance.OpenWindow("MenuFixWindow");
+        /// </summary>
+        private void OpenMainWindow()
+        {
+            Debug.Log("GameManager: the game has started; the main window (MenuFixWindow) opens once the UI framework is in the build");
+        }
+
+        /// <summary>
+        /// Logs the player out: saves the hero, stops play and goes back to the login scene.
+        /// </summary>
+        public void SendLogoutRequest()
+        {
+            BlockGame = true;
+            User.Me.Save();
+            IsGameStart = false;
+            SceneManager.LoadScene(LoginSceneName);
+        }
+    }
+}

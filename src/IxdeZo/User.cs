@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using IxdeZo.Data;
+using LitJson;
+using UnityEngine;
+
+namespace IxdeZo
+{
+    /// <summary>
+    /// The player (Me) and the hero they play. The hero is saved in the player prefs and loaded
+    /// back on the next start.
+    /// </summary>
+    public class User
+    {
+        public const string SaveKey = "User_CurHero";
+
+        private static User me = new User();
+
+        public static User Me
+        {
+            get { return me; }
+        }
+
+        public HeroInfo CurHero;
+
+        public static bool HasSavedHero
+        {
+            get { return PlayerPrefsX.HasKey(SaveKey); }
+        }
+
+        public void CreateHero(HeroType heroType, string heroName)
+        {
+            this.CurHero = HeroInfo.CreateNew(heroType, heroName);
+            foreach (ItemInfo item in Singleton<ItemManager>.Instance.AllItemDic.Values)
+            {
+                this.CurHero.ItemInfoList[item] = 0;
+            }
+            this.Save();
+        }
+
+        public void Save()
+        {
+            if (this.CurHero == null)
+            {
+                return;
+            }
+            HeroSaveData data = new HeroSaveData();
+            HeroInfo hero = this.CurHero;
+            data.HeroUUID = hero.HeroUUID;
+            data.HeroType = hero.HeroType.ToString();
+            data.UserHeroName = hero.UserHeroName;
+            data.FrameID = hero.FrameID;
+            data.CurLevel = hero.CurLevel;
+            data.CurExp = hero.CurExp;
+            data.Gold = hero.Gold;
+            data.Diamond = hero.Diamond;
+            data.CurrentHonour = hero.CurrentHonour;
+            data.TotalHonour = hero.TotalHonour;
+            data.CurMaxStage = hero.CurMaxStage;
+            data.BagCapacity = hero.BagCapacity;
+            data.StageChestGetList = hero.StageChestGetList.ToArray();
+            List<int> itemIds = new List<int>();
+            List<int> itemNums = new List<int>();
+            foreach (KeyValuePair<ItemInfo, CodeStage.AntiCheat.ObscuredTypes.ObscuredInt> pair in hero.ItemInfoList)
+            {
+                if (pair.Value > 0)
+                {
+                    itemIds.Add(pair.Key.ID);
+                    itemNums.Add(pair.Value);
+                }
+            }
+            data.ItemIds = itemIds.ToArray();
+            data.ItemNums = itemNums.ToArray();
+            PlayerPrefsX.SetString(SaveKey, JsonMapper.ToJson(data));
+            PlayerPrefsX.Save();
+        }
+
+        /// <summary>
+        /// Loads the saved hero; false when there is none or it cannot be read.
+        /// </summary>
+        public bool Load()
+        {
+            if (!HasSavedHero)
+            {
+                return false;
+            }
+            HeroSaveData data;
+            try
+            {
+                data = JsonMapper.ToObject<HeroSaveData>(PlayerPrefsX.GetString(SaveKey));
+            }
+            catch (JsonException e)
+            {
+                Debug.LogError("User: the saved hero cannot be read: " + e.Message);
+                return false;
+            }
+            HeroInfo hero = HeroInfo.CreateNew((HeroType)System.Enum.Parse(typeof(HeroType), data.HeroType), data.UserHeroName);
+            hero.HeroUUID = data.HeroUUID;
+            hero.FrameID = data.FrameID;
+            hero.CurLevel = data.CurLevel;
+            hero.CurExp = data.CurExp;
+            hero.Gold = data.Gold;
+            hero.Diamond = data.Diamond;
+            hero.CurrentHonour = data.CurrentHonour;
+            hero.TotalHonour = data.TotalHonour;
+            hero.CurMaxStage = data.CurMaxStage;
+            hero.BagCapacity = data.BagCapacity;
+            if (data.StageChestGetList != null)
+            {
+                hero.StageChestGetList.AddRange(data.StageChestGetList);
+            }
+            foreach (ItemInfo item in Singleton<ItemManager>.Instance.AllItemDic.Values)
+            {
+                hero.ItemInfoList[item] = 0;
+            }
+            for (int i = 0; data.ItemIds != null && i < data.ItemIds.Length; i++)
+            {
+                ItemInfo item = Singleton<ItemManager>.Instance.GetItemInfo(data.ItemIds[i]);
+                if (item != null)
+                {
+                    hero.ItemInfoList[item] = data.ItemNums[i];
+                }
+            }
+            this.CurHero = hero;
+            return true;
+        }
+    }
+
+    /// <summary>
+    /// What is saved of the hero.
+    /// </summary>
+    public class HeroSaveData
+    {
+        public string HeroUUID;
+        public string HeroType;
+        public string UserHeroName;
+        public int FrameID;
+        public int CurLevel;
+        public int CurExp;
+        public int Gold;
+        public int Diamond;
+        public int CurrentHonour;
+        public int TotalHonour;
+        public int CurMaxStage;
+        public int BagCapacity;
+        public int[] StageChestGetList;
+        public int[] ItemIds;
+        public int[] ItemNums;
+    }
+}
