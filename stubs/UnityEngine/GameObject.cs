@@ -76,7 +76,10 @@ namespace UnityEngine
             c.go = this;
             components.Add(c);
             if (c is Transform)
+            {
+                ReplaceTransform((Transform)c);
                 return c;
+            }
             Engine.ComponentAdded(c);
             return c;
         }
@@ -177,6 +180,26 @@ namespace UnityEngine
                 if (go.tag == tag && go.activeInHierarchy)
                     return go;
             return null;
+        }
+
+        /// <summary>A RectTransform takes the place of the Transform, with its place in the tree.</summary>
+        void ReplaceTransform(Transform t)
+        {
+            components.Remove(t);
+            Transform old = transform;
+            t.localPosition = old.localPosition;
+            t.localRotation = old.localRotation;
+            t.localScale = old.localScale;
+            t.parentValue = old.parentValue;
+            if (old.parentValue != null)
+                old.parentValue.children[old.parentValue.children.IndexOf(old)] = t;
+            foreach (Transform child in old.children)
+            {
+                child.parentValue = t;
+                t.children.Add(child);
+            }
+            components[0] = t;
+            old.destroyed = true;
         }
     }
 

@@ -317,6 +317,11 @@ namespace UnityEngine
         {
             return new Matrix4x4 { scale = vector };
         }
+
+        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+        {
+            return new Matrix4x4 { scale = Vector3.Scale(a.scale, b.scale) };
+        }
     }
 
     public static class Mathf
@@ -383,5 +388,7 @@ namespace UnityEngine
             }
             return output;
         }
+
+        public static float Tan(float f) { return (float)Math.Tan(f); }
     }
 }
