@@ -210,6 +210,13 @@ namespace UnityEngine
 
         static Type BehaviourType(string name)
         {
+            try
+            {
+                Assembly.Load("Assembly-CSharp");
+            }
+            catch (System.IO.IOException)
+            {
+            }
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 Type[] types;

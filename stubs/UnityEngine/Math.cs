@@ -94,6 +94,8 @@ namespace UnityEngine
                 return 0f;
             return (float)Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
         }
+
+        public static float SqrMagnitude(Vector3 vector) { return vector.sqrMagnitude; }
     }
 
     public struct Vector2
@@ -289,6 +291,8 @@ namespace UnityEngine
         {
             return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")";
         }
+
+        public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
     }
 
     public struct Rect
