@@ -94,6 +94,8 @@ namespace UnityEngine
                 return 0f;
             return (float)Math.Acos(Mathf.Clamp(Dot(from, to) / d, -1f, 1f)) * Mathf.Rad2Deg;
         }
+
+        public static float SqrMagnitude(Vector3 vector) { return vector.sqrMagnitude; }
     }
 
     public struct Vector2
@@ -289,6 +291,8 @@ namespace UnityEngine
         {
             return "RGBA(" + r.ToString("F3") + ", " + g.ToString("F3") + ", " + b.ToString("F3") + ", " + a.ToString("F3") + ")";
         }
+
+        public static Color operator -(Color a, Color b) { return new Color(a.r - b.r, a.g - b.g, a.b - b.b, a.a - b.a); }
     }
 
     public struct Rect
@@ -316,6 +320,11 @@ namespace UnityEngine
         public static Matrix4x4 Scale(Vector3 vector)
         {
             return new Matrix4x4 { scale = vector };
+        }
+
+        public static Matrix4x4 operator *(Matrix4x4 a, Matrix4x4 b)
+        {
+            return new Matrix4x4 { scale = Vector3.Scale(a.scale, b.scale) };
         }
     }
 
@@ -383,5 +392,7 @@ namespace UnityEngine
             }
             return output;
         }
+
+        public static float Tan(float f) { return (float)Math.Tan(f); }
     }
 }
