@@ -38,7 +38,7 @@ namespace Player
 
         static void BuildMain()
         {
-            new GameObject("Main");
+            new GameObject("GameManager").AddComponent<IxdeZo.GameManager>();
         }
 
         static GameObject Child(GameObject parent, string name)
