@@ -22,7 +22,7 @@ namespace IxdeZo.Data
                 return;
             }
             JsonData table = JsonMapper.ToObject(textAsset.text);
-            if (!table.IsObject || !((IDictionary<string, JsonData>)table).ContainsKey("item"))
+            if (!table.IsObject || !table.ContainsKey("item"))
             {
                 return;
             }
