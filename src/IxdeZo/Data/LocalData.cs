@@ -23,12 +23,12 @@ namespace IxdeZo.Data
 
         public void LoadAllData()
         {
-            DataTableLoader.LoadList("ItemData", this.ItemDataList);
-            DataTableLoader.LoadList("SkillData", this.SkillDataList);
-            DataTableLoader.LoadList("JewelData", this.JewelDataList);
-            DataTableLoader.LoadList("WorldBossData", this.WorldBossDataList);
-            DataTableLoader.LoadList("GuildBossData", this.GuildBossDataList);
-            DataTableLoader.LoadList("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("ItemData", this.ItemDataList);
+            JsonHelper.LoadJson_ListFromAB("SkillData", this.SkillDataList);
+            JsonHelper.LoadJson_ListFromAB("JewelData", this.JewelDataList);
+            JsonHelper.LoadJson_ListFromAB("WorldBossData", this.WorldBossDataList);
+            JsonHelper.LoadJson_ListFromAB("GuildBossData", this.GuildBossDataList);
+            JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
             this.IsLoaded = true;
         }
     }
