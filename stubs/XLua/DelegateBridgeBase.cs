@@ -9,6 +9,16 @@ namespace XLua
 {
     public class DelegateBridgeBase : LuaBase
     {
+        // The generated DelegateBridge pieces name the API both `LuaDLL.Lua.f` and `LuaDLL.f`;
+        // inside namespace XLua a simple `LuaDLL` would mean the namespace, so the bridge
+        // classes see this name first, and both spellings reach XLua.LuaDLL.Lua.
+        protected class LuaDLL : XLua.LuaDLL.Lua
+        {
+            public class Lua : XLua.LuaDLL.Lua
+            {
+            }
+        }
+
         protected int errorFuncRef;
         readonly Dictionary<Type, Delegate> delegates = new Dictionary<Type, Delegate>();
 
