@@ -57,6 +57,10 @@ namespace UnityEngine
         public static Matrix4x4 matrix { get; set; } = Matrix4x4.identity;
 
         public static Color color { get; set; } = Color.white;
+
+        public static void DrawTexture(Rect position, Texture image)
+        {
+        }
     }
 
     public static class Gizmos

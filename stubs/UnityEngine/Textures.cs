@@ -8,6 +8,32 @@ namespace UnityEngine
         public virtual int height { get; set; }
     }
 
+    public class Texture2D : Texture
+    {
+        Color[] pixels;
+
+        public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain, bool linear)
+        {
+            this.width = width;
+            this.height = height;
+            pixels = new Color[width * height];
+        }
+
+        public void SetPixels(Color[] colors)
+        {
+            pixels = (Color[])colors.Clone();
+        }
+
+        public Color GetPixel(int x, int y)
+        {
+            return pixels[y * width + x];
+        }
+
+        public void Apply()
+        {
+        }
+    }
+
     public sealed class Shader : Object
     {
         public static Shader Find(string name)
