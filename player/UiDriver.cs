@@ -39,21 +39,29 @@ namespace Player
             return null;
         }
 
+        /// <summary>A tap on the object, as NGUI's camera delivers it.</summary>
         public static void Click(GameObject go)
         {
-            go.SendMessage("OnClick");
+            UICamera.Click(go);
         }
 
+        /// <summary>Types the text into the UIInput on (or under) the object and submits it.</summary>
         public static void Type(GameObject go, string text)
         {
-            go.SendMessage("OnSubmit", text);
+            UIInput.Submit(go, text);
         }
 
-        /// <summary>Every active object, indented two spaces a level, with what it shows.</summary>
+        /// <summary>
+        /// Every active object under the UI root (or, before there is one, under every root),
+        /// indented two spaces a level, with what it shows.
+        /// </summary>
         public static string Show()
         {
             StringBuilder sb = new StringBuilder();
-            foreach (GameObject root in Engine.Roots())
+            List<GameObject> uiRoots = new List<GameObject>();
+            foreach (UIRoot uiRoot in UIRoot.list)
+                uiRoots.Add(uiRoot.gameObject);
+            foreach (GameObject root in uiRoots.Count > 0 ? uiRoots : new List<GameObject>(Engine.Roots()))
                 Show(root.transform, 0, sb);
             return sb.ToString();
         }
@@ -72,6 +80,12 @@ namespace Player
 
         static IEnumerable<string> Describe(GameObject go)
         {
+            UILabel label = go.GetComponent<UILabel>();
+            if (label != null)
+                yield return "[label \"" + label.text.Replace("\n", "\\n") + "\"]";
+            UISprite sprite = go.GetComponent<UISprite>();
+            if (sprite != null)
+                yield return "[sprite " + sprite.spriteName + "]";
             UnityEngine.UI.Image image = go.GetComponent<UnityEngine.UI.Image>();
             if (image != null)
                 yield return "[image alpha=" + image.color.a.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "]";

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using IxdeZo.Data;
+using MMCommon;
 
 namespace FensaVel.Guider
 {

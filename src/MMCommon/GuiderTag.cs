@@ -1,4 +1,4 @@
-namespace FensaVel.Guider
+namespace MMCommon
 {
     /// <summary>
     /// What a guider leads to: the first steps of play, or a module that has just unlocked.
