@@ -1,15 +1,10 @@
-using IxdeZo.Battle;
-using IxdeZo.Battle.Misc;
-using IxdeZo.ED;
 using IxdeZo.Misc;
-using EDLevel;
 using FensaVel;
 using FensaVel.Guider;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
-using IxdeZo.Anti;
 using UnityEngine;
 
 namespace IxdeZo.Data
