@@ -47,5 +47,14 @@ namespace IxdeZo.Data
                     break;
             }
         }
+
+        /// <summary>
+        /// What the reward shows: the item's name or the kind, and the count ("Gold x100").
+        /// </summary>
+        public override string ToString()
+        {
+            string name = this.Item != null ? this.Item.Name : this.RewardType.ToString();
+            return name + " x" + (int)this.Value;
+        }
     }
 }

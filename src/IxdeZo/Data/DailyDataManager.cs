@@ -1,3 +1,6 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+using LitJson;
+
 namespace IxdeZo.Data
 {
     /// <summary>
@@ -21,6 +24,59 @@ namespace IxdeZo.Data
         {
             this.LeftFriCoinReceiveTime = FriendCoinReceiveLimit;
             this.DressStoreRefreshTime = 0;
+            this.PurchaseGoldTime_Num = 1;
         }
+
+        public const string SaveKey = "DailyData";
+
+        /// <summary>
+        /// The number of today's next gold buy: 1 before any buy.
+        /// </summary>
+        public ObscuredInt PurchaseGoldTime_Num = 1;
+
+        [SingletonData("InitEventListener")]
+        public override void InitEventListener()
+        {
+            MonoSingleton<ServerManager>.Instance.DailyCommonRefreshServer += this.OnNewDay;
+        }
+
+        private void OnNewDay()
+        {
+            this.ResetDailyData();
+            this.Save();
+        }
+
+        public void Save()
+        {
+            DailySaveData data = new DailySaveData();
+            data.LeftFriCoinReceiveTime = this.LeftFriCoinReceiveTime;
+            data.DressStoreRefreshTime = this.DressStoreRefreshTime;
+            data.PurchaseGoldTime_Num = this.PurchaseGoldTime_Num;
+            PlayerPrefsX.SetString(SaveKey, JsonMapper.ToJson(data));
+            PlayerPrefsX.Save();
+        }
+
+        [SingletonData("LoadData")]
+        public void Load()
+        {
+            this.ResetDailyData();
+            if (!PlayerPrefsX.HasKey(SaveKey))
+            {
+                return;
+            }
+            DailySaveData data = JsonMapper.ToObject<DailySaveData>(PlayerPrefsX.GetString(SaveKey));
+            this.LeftFriCoinReceiveTime = data.LeftFriCoinReceiveTime;
+            this.DressStoreRefreshTime = data.DressStoreRefreshTime;
+            this.PurchaseGoldTime_Num = data.PurchaseGoldTime_Num < 1 ? 1 : data.PurchaseGoldTime_Num;
+        }
+    }
+
+    public class DailySaveData
+    {
+        public int LeftFriCoinReceiveTime;
+
+        public int DressStoreRefreshTime;
+
+        public int PurchaseGoldTime_Num;
     }
 }

@@ -19,6 +19,20 @@ namespace IxdeZo.Data
 
         public List<GuildBossTotalDamageRewardData> GuildBossTotalDamageRewardDataList = new List<GuildBossTotalDamageRewardData>();
 
+        public List<DailyTaskData> DailyTaskDataList = new List<DailyTaskData>();
+
+        public List<ChestTaskData> ChestTaskDataList = new List<ChestTaskData>();
+
+        public List<AchievementTaskData> AchievementTaskDataList = new List<AchievementTaskData>();
+
+        public List<PurchaseData> PurchaseDataList = new List<PurchaseData>();
+
+        public List<RankRewardData> PowerRankRewardList = new List<RankRewardData>();
+
+        public List<RankRewardData> PvpDamageRewardList = new List<RankRewardData>();
+
+        public List<EDActivityData> RankChestList = new List<EDActivityData>();
+
         public bool IsLoaded { get; private set; }
 
         public void LoadAllData()
@@ -29,6 +43,13 @@ namespace IxdeZo.Data
             DataTableLoader.LoadList("WorldBossData", this.WorldBossDataList);
             DataTableLoader.LoadList("GuildBossData", this.GuildBossDataList);
             DataTableLoader.LoadList("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
+            DataTableLoader.LoadList("DailyTaskData", this.DailyTaskDataList);
+            DataTableLoader.LoadList("ChestTaskData", this.ChestTaskDataList);
+            DataTableLoader.LoadList("AchievementTaskData", this.AchievementTaskDataList);
+            DataTableLoader.LoadList("PurchaseData", this.PurchaseDataList);
+            DataTableLoader.LoadList("PowerRankRewardData", this.PowerRankRewardList);
+            DataTableLoader.LoadList("PvpDamageRewardData", this.PvpDamageRewardList);
+            DataTableLoader.LoadList("RankChestData", this.RankChestList);
             this.IsLoaded = true;
         }
     }

@@ -6,13 +6,6 @@ namespace IxdeZo.Data
     /// </summary>
     public class MonthCardManager : Singleton<MonthCardManager>
     {
-        public enum UserType
-        {
-            Normal = 1,
-            MonthCard = 2,
-            UltraCard = 3
-        }
-
         public bool IsMonthCardUser;
 
         public bool IsUltraCardUser;
@@ -26,15 +19,15 @@ namespace IxdeZo.Data
             get { return Singleton<SDKPayMentManager>.Instance.IsPurchaseOpen; }
         }
 
-        public UserType CurrentUserType
+        public PrivilegeType CurrentUserType
         {
             get
             {
                 if (this.IsUltraCardUser)
                 {
-                    return UserType.UltraCard;
+                    return PrivilegeType.UltraCard;
                 }
-                return this.IsMonthCardUser ? UserType.MonthCard : UserType.Normal;
+                return this.IsMonthCardUser ? PrivilegeType.MonthCard : PrivilegeType.Normal;
             }
         }
     }

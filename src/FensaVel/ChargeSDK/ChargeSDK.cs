@@ -1,0 +1,6 @@
+/// <summary>
+/// Named by PrivilegeData's usings; holds no types here.
+/// </summary>
+namespace FensaVel.ChargeSDK
+{
+}
