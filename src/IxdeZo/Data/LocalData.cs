@@ -50,6 +50,12 @@ namespace IxdeZo.Data
             DataTableLoader.LoadList("PowerRankRewardData", this.PowerRankRewardList);
             DataTableLoader.LoadList("PvpDamageRewardData", this.PvpDamageRewardList);
             DataTableLoader.LoadList("RankChestData", this.RankChestList);
+            JsonHelper.LoadJson_ListFromAB("ItemData", this.ItemDataList);
+            JsonHelper.LoadJson_ListFromAB("SkillData", this.SkillDataList);
+            JsonHelper.LoadJson_ListFromAB("JewelData", this.JewelDataList);
+            JsonHelper.LoadJson_ListFromAB("WorldBossData", this.WorldBossDataList);
+            JsonHelper.LoadJson_ListFromAB("GuildBossData", this.GuildBossDataList);
+            JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
             this.IsLoaded = true;
         }
     }
