@@ -37,25 +37,19 @@ namespace IxdeZo.Data
 
         public void LoadAllData()
         {
-            DataTableLoader.LoadList("ItemData", this.ItemDataList);
-            DataTableLoader.LoadList("SkillData", this.SkillDataList);
-            DataTableLoader.LoadList("JewelData", this.JewelDataList);
-            DataTableLoader.LoadList("WorldBossData", this.WorldBossDataList);
-            DataTableLoader.LoadList("GuildBossData", this.GuildBossDataList);
-            DataTableLoader.LoadList("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
-            DataTableLoader.LoadList("DailyTaskData", this.DailyTaskDataList);
-            DataTableLoader.LoadList("ChestTaskData", this.ChestTaskDataList);
-            DataTableLoader.LoadList("AchievementTaskData", this.AchievementTaskDataList);
-            DataTableLoader.LoadList("PurchaseData", this.PurchaseDataList);
-            DataTableLoader.LoadList("PowerRankRewardData", this.PowerRankRewardList);
-            DataTableLoader.LoadList("PvpDamageRewardData", this.PvpDamageRewardList);
-            DataTableLoader.LoadList("RankChestData", this.RankChestList);
             JsonHelper.LoadJson_ListFromAB("ItemData", this.ItemDataList);
             JsonHelper.LoadJson_ListFromAB("SkillData", this.SkillDataList);
             JsonHelper.LoadJson_ListFromAB("JewelData", this.JewelDataList);
             JsonHelper.LoadJson_ListFromAB("WorldBossData", this.WorldBossDataList);
             JsonHelper.LoadJson_ListFromAB("GuildBossData", this.GuildBossDataList);
             JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("DailyTaskData", this.DailyTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("ChestTaskData", this.ChestTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("AchievementTaskData", this.AchievementTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("PurchaseData", this.PurchaseDataList);
+            JsonHelper.LoadJson_ListFromAB("PowerRankRewardData", this.PowerRankRewardList);
+            JsonHelper.LoadJson_ListFromAB("PvpDamageRewardData", this.PvpDamageRewardList);
+            JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
             this.IsLoaded = true;
         }
     }
