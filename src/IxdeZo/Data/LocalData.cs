@@ -33,6 +33,8 @@ namespace IxdeZo.Data
 
         public List<EDActivityData> RankChestList = new List<EDActivityData>();
 
+        public List<MagicCardData> MagicCardDataList = new List<MagicCardData>();
+
         public bool IsLoaded { get; private set; }
 
         public void LoadAllData()
@@ -50,6 +52,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("PowerRankRewardData", this.PowerRankRewardList);
             JsonHelper.LoadJson_ListFromAB("PvpDamageRewardData", this.PvpDamageRewardList);
             JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
+            JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.IsLoaded = true;
         }
     }

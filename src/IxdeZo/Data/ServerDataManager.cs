@@ -195,5 +195,10 @@ namespace IxdeZo.Data
             }
             return JsonMapper.ToObject(JsonMapper.ToJson(value));
         }
+
+        public void SaveMagicCardData(List<MagicCardSaveData> cardDatas)
+        {
+            Save("MagicCardData", cardDatas);
+        }
     }
 }
