@@ -236,7 +236,7 @@ namespace UHUD
         /// Reuses the existing mask if one is present; each call starts another fade coroutine, and
         /// concurrent ones add their steps together.
         /// </summary>
-        public void FadeToDark(float duration, string text)
+        public void FadeToDark(float duration = 0.5f, string text = "")
         {
             MaskText.text = text;
             if (CurDarkMask == null)

@@ -6,7 +6,7 @@ using IxdeZo.Misc;
 using IxdeZo.Role;
 using IxdeZo.Skill;
 using IxdeZo.Stage;
-using Config;
+using static IxdeZo.Config;
 
 namespace IxdeZo.BulletTrack {
 	/// <summary>
@@ -158,7 +158,7 @@ namespace IxdeZo.BulletTrack {
         /// Must be called after the bullet is taken from its pool and positioned, since the track
         /// starts immediately from the current transform.
         /// </summary>
-        public void Initialize(RoleCpt target, RoleCpt roleFrom, bool isCrit) {
+        public void Initialize(RoleCpt target, RoleCpt roleFrom, bool isCrit = false) {
 			targetRole = target;
 			this.roleFrom = roleFrom;
             this.isCrit = isCrit;

@@ -12,5 +12,16 @@ namespace IxdeZo.Data
         public List<bool> BossKillPrizeRecordList = new List<bool>();
 
         public List<bool> BossTotalDamagePrizeRecordList = new List<bool>();
+
+        /// <summary>
+        /// Damage dealt to the guild boss in the fight in hand.
+        /// </summary>
+        public int FightDamageCount;
+
+        public void EndGuildBossFight()
+        {
+            Singleton<MessageManager>.Instance.CastEvent("Data", "EndGuildBossFight");
+            this.FightDamageCount = 0;
+        }
     }
 }

@@ -12,5 +12,16 @@ namespace IxdeZo.Data
             this.IsInPvp = true;
             Singleton<MessageManager>.Instance.CastEvent("Stage", "EnterPvp");
         }
+
+        /// <summary>
+        /// The opponent being fought, by name.
+        /// </summary>
+        public string CurrentOpponent;
+
+        public void EndPvp(string opponent, bool isWin)
+        {
+            this.IsInPvp = false;
+            Singleton<MessageManager>.Instance.CastEvent("Stage", isWin ? "PvpWin" : "PvpLose");
+        }
     }
 }

@@ -1,12 +1,15 @@
 using System.Collections.Generic;
+using IxdeZo.DataInterface;
+using IxdeZo.Role;
 using IxdeZo.Skill;
+using UnityEngine;
 
 namespace IxdeZo.Data
 {
     /// <summary>
     /// The player's role in play (Me) and its skills.
     /// </summary>
-    public class RoleDataManager
+    public class RoleDataManager : MonoSingleton<RoleDataManager>, IRoleManagerLogic
     {
         private static RoleDataManager me;
 
@@ -16,12 +19,202 @@ namespace IxdeZo.Data
             {
                 if (me == null)
                 {
-                    me = new RoleDataManager();
+                    me = Instance;
                 }
                 return me;
             }
         }
 
         public List<RoleSkillData> Skills = new List<RoleSkillData>();
+
+        public List<MonsterData> MonsterDataList = new List<MonsterData>();
+
+        /// <summary>
+        /// Monsters in one wave.
+        /// </summary>
+        public int MonstersPerWave = 3;
+
+        private void LoadMonsters()
+        {
+            if (MonsterDataList.Count == 0)
+            {
+                DataTableLoader.LoadList("MonsterData", MonsterDataList);
+            }
+        }
+
+        /// <summary>
+        /// The player's hero as the fight sees it: its values grow with its level, and it brings
+        /// the skills in its slots.
+        /// </summary>
+        public IRoleBehaviorData GiveMeAHero()
+        {
+            HeroInfo heroInfo = User.Me.CurHero;
+            int level = heroInfo.CurLevel;
+            RoleBaseData data = new RoleBaseData();
+            data.RoleName = heroInfo.HeroType.ToString();
+            data.OwnerName = heroInfo.UserHeroName;
+            data.RoleType = RoleTypeEnum.Hero;
+            data.RoleID = heroInfo.ID;
+            data.RoleLevel = level;
+            data.MoveSpeed = 3f;
+            data.AttackInterval = 1f;
+            data.MaxHP = 200f + 40f * level;
+            data.Attack = 20f + 5f * level;
+            data.Armour = 5f + level;
+            data.Crit = 0.1f;
+            data.FightMode = heroInfo.HeroType == HeroType.Archer || heroInfo.HeroType == HeroType.Mage ? RoleFightMode.Shoot : RoleFightMode.Melee;
+            data.ShootRange = 4f;
+            foreach (SkillInfo skill in heroInfo.SkillSlotInfo.Values)
+            {
+                if (skill == null)
+                    continue;
+                SkillData row = MonoSingleton<LocalData>.Instance.SkillDataList.Find(s => s.ID == skill.Id);
+                if (row != null)
+                    data.MySkillList.Add(new RoleSkillBaseData(row, skill.CurrentLevel));
+            }
+            RoleData roleData = new RoleData(data);
+            Skills = roleData.Skills;
+            return roleData;
+        }
+
+        public List<IRoleBehaviorData> GiveMeFriendHero()
+        {
+            return new List<IRoleBehaviorData>();
+        }
+
+        /// <summary>
+        /// A wave of the current stage: random common monsters, stronger the farther the stage.
+        /// </summary>
+        public List<IRoleBehaviorData> GiveMeSomeMonster()
+        {
+            LoadMonsters();
+            List<MonsterData> common = MonsterDataList.FindAll(m => !m.IsBoss);
+            List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
+            for (int i = 0; i < MonstersPerWave && common.Count > 0; i++)
+            {
+                list.Add(MakeMonster(common[Random.Range(0, common.Count)]));
+            }
+            return list;
+        }
+
+        public List<IRoleBehaviorData> GiveMeBoss()
+        {
+            LoadMonsters();
+            List<MonsterData> bosses = MonsterDataList.FindAll(m => m.IsBoss);
+            List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
+            if (bosses.Count > 0)
+                list.Add(MakeMonster(bosses[(Singleton<StageManager>.Instance.CurrentStageID - 1) % bosses.Count]));
+            return list;
+        }
+
+        private IRoleBehaviorData MakeMonster(MonsterData row)
+        {
+            int stage = Singleton<StageManager>.Instance.CurrentStageID;
+            float grow = 1f + 0.25f * (stage - 1);
+            RoleBaseData data = new RoleBaseData();
+            data.RoleName = row.ModelName;
+            data.OwnerName = row.Name;
+            data.RoleType = RoleTypeEnum.Monster;
+            data.RoleID = row.ID;
+            data.RoleLevel = stage;
+            data.MoveSpeed = (float)row.MoveSpeed;
+            data.AttackInterval = (float)row.AttackInterval;
+            data.MaxHP = (float)row.MaxHP * grow;
+            data.Attack = (float)row.Attack * grow;
+            data.Armour = (float)row.Armour * grow;
+            data.ScaleValue = row.Scale > 0 ? (float)row.Scale : 1f;
+            return new RoleData(data);
+        }
+
+        public List<IRoleBehaviorData> GiveMeDungeonBoss() { return new List<IRoleBehaviorData>(); }
+
+        public List<IRoleBehaviorData> GiveMePVPEnemey() { return new List<IRoleBehaviorData>(); }
+
+        public List<IRoleBehaviorData> GiveMeSomeSecretMonster() { return new List<IRoleBehaviorData>(); }
+
+        public List<IRoleBehaviorData> GiveMeSecretBoss() { return new List<IRoleBehaviorData>(); }
+
+        public List<IRoleBehaviorData> GiveMeGuildBoss() { return new List<IRoleBehaviorData>(); }
+
+        public List<IRoleBehaviorData> GiveMeWorldBoss() { return new List<IRoleBehaviorData>(); }
+
+        public List<IRoleBehaviorData> GiveMeCoinMonster() { return new List<IRoleBehaviorData>(); }
+
+        public List<IRoleBehaviorData> GiveMeExpMonster() { return new List<IRoleBehaviorData>(); }
+
+        /// <summary>
+        /// A normal attack lands on its target and on the others caught in its area.
+        /// </summary>
+        public void ProcessHit(HitMessage hitMessage)
+        {
+            float attack = AttackOf(hitMessage.RoleFrom) * hitMessage.DamageRatio * (hitMessage.IsCrit ? 2f : 1f);
+            DealDamage(hitMessage.RoleFrom, hitMessage.RoleTo, attack, hitMessage.IsCrit);
+            if (hitMessage.RolesHitAoe != null)
+            {
+                foreach (RoleCpt role in hitMessage.RolesHitAoe)
+                {
+                    if (role != hitMessage.RoleTo)
+                        DealDamage(hitMessage.RoleFrom, role, attack, hitMessage.IsCrit);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A skill on its caster: a stun skill readies nothing, a healing skill heals.
+        /// </summary>
+        public void ProcessSkillSelf(SkillMessage skillMessage)
+        {
+            if (skillMessage.SkillData.SkillBaseData.SkillEffect == RoleSkillEffect.HealOverTime_EternalFire && skillMessage.RoleFrom.RoleData != null)
+                skillMessage.RoleFrom.RoleData.RestoreHP(skillMessage.SkillData.SkillBaseData.SkillValue);
+        }
+
+        /// <summary>
+        /// A skill hits: the skill's share of the attack plus its fixed damage; stun skills stun
+        /// for the skill's lasting time.
+        /// </summary>
+        public void ProcessSkillHit(SkillMessage skillMessage)
+        {
+            IxdeZo.DataInterface.ISkillData skill = skillMessage.SkillData.SkillBaseData;
+            float damage = AttackOf(skillMessage.RoleFrom) * Mathf.Max(skill.SkillValue, 1f) + skill.SkillFixDamage;
+            DealDamage(skillMessage.RoleFrom, skillMessage.RoleTo, damage, false);
+            if (skill.SkillEffect.ToString().StartsWith("StunTarget") && skillMessage.RoleTo.RoleBehaviorData.ALive)
+                skillMessage.RoleTo.Stun(Mathf.Max(skill.SkillLastTime, 1f));
+        }
+
+        private static float AttackOf(RoleCpt role)
+        {
+            return role != null && role.RoleData != null ? role.RoleData.BaseData.Attack : 0f;
+        }
+
+        /// <summary>
+        /// Takes the damage, less the target's armour (at least 1), off the target's life, shows
+        /// it, books it, and counts a monster killed.
+        /// </summary>
+        public float DealDamage(RoleCpt from, RoleCpt to, float attack, bool isCrit)
+        {
+            if (to == null || to.RoleData == null || !to.RoleData.ALive || to.RoleData.IsUnderFakeDead)
+                return 0f;
+            float damage = Mathf.Max(1f, attack - to.RoleData.BaseData.Armour);
+            float taken = to.RoleData.TakeDamage(damage);
+            System.Collections.Hashtable hash = new System.Collections.Hashtable();
+            hash["newValue"] = new CombatLog(from, to, taken);
+            hash["isCrit"] = isCrit;
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "NewCombatLog", hash);
+            if (!to.RoleData.ALive && to.RoleBehaviorData.RoleType == RoleTypeEnum.Monster)
+                Singleton<StageManager>.Instance.OnMonsterKilled();
+            return taken;
+        }
+
+        /// <summary>
+        /// Brings a role back to full life, out of any fake death.
+        /// </summary>
+        public void RebornAndRestoreAllHP(RoleCpt role)
+        {
+            if (role == null || role.RoleData == null)
+                return;
+            role.RoleData.CurHP = role.RoleData.BaseData.MaxHP;
+            role.RoleData.IsUnderFakeDead = false;
+            role.RoleData.IsReborning = false;
+        }
     }
 }

@@ -10,5 +10,15 @@ namespace IxdeZo.Data
         public WorldBossSimpleData CurWorldBossData = new WorldBossSimpleData();
 
         public List<bool> BossKillPrizeRecordList = new List<bool>();
+
+        /// <summary>
+        /// Damage dealt to the world boss in the last fight.
+        /// </summary>
+        public int LastFightDamageCount;
+
+        public void EndWorldBossFight()
+        {
+            Singleton<MessageManager>.Instance.CastEvent("Data", "EndWorldBossFight");
+        }
     }
 }

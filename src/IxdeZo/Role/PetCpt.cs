@@ -7,7 +7,7 @@ using IxdeZo.Skill;
 using IxdeZo.Utils;
 using IxdeZo.Stage;
 using System.Collections.Generic;
-using Config;
+using static IxdeZo.Config;
 using IxdeZo.BulletTrack;
 using IxdeZo.Misc;
 using IxdeZo.AI;

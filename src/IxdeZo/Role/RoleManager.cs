@@ -564,7 +564,7 @@ namespace IxdeZo.Role
             {
                 RoleCpt r = role.GetComponent<RoleCpt>();
                 // Includes dead and inactive players, unlike the other queries.
-                if (r.RoleBehaviorData.RoleType == RoleTypeEnum.Player)
+                if (r.RoleBehaviorData.RoleType == RoleTypeEnum.Hero)
                 {
                     playerList.Add(r);
                 }

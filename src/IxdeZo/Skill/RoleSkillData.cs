@@ -10,5 +10,19 @@ namespace IxdeZo.Skill
         public ISkillData SkillBaseData;
 
         public float SkillCDRemain;
+
+        /// <summary>
+        /// The cooldown in this fight: the skill's own cooldown, never under a tenth of a second.
+        /// </summary>
+        public float SkillCDInGame
+        {
+            get { return SkillBaseData != null ? System.Math.Max(SkillBaseData.SkillCD, 0.1f) : 0.1f; }
+        }
+
+        public void Init(ISkillData skillBaseData)
+        {
+            SkillBaseData = skillBaseData;
+            SkillCDRemain = 0f;
+        }
     }
 }

@@ -1,0 +1,12 @@
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// A skill a set-in jewel gives its hero.
+    /// </summary>
+    public class JewelSkillInfo
+    {
+        public int Id;
+        public RoleSkillEffect SkillEffect;
+        public float SkillValue;
+    }
+}

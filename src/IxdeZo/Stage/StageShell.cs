@@ -1,0 +1,401 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using IxdeZo.Data;
+using IxdeZo.DataInterface;
+using IxdeZo.Map;
+using IxdeZo.Role;
+using IxdeZo.Skill;
+using IxdeZo.UI;
+using IxdeZo.Utils;
+using UnityEngine;
+
+namespace IxdeZo.Stage
+{
+    /// <summary>
+    /// The running stage: builds the rooms, brings in the hero, spawns the waves when the hero
+    /// leaves a room, and holds the flags the AI reads for what is pending and what is fought.
+    /// </summary>
+    public class StageShell : Singleton<StageShell>
+    {
+        public enum StageType
+        {
+            Normal,
+            Secret,
+        }
+
+        public IRoleManagerLogic RoleManagerLogic;
+
+        public bool IsStart;
+        public bool GamePaused;
+        public bool HeroAIOn = true;
+        public bool MonsterAIOn = true;
+        public bool AutoSkillOn;
+        public StageType CurrentStageType = StageType.Normal;
+
+        public List<Vector3> EnemyPosList = new List<Vector3>();
+
+        public bool m_PendingSecretBoss;
+        public bool m_PendingBoss;
+        public int m_PendingBossCountDown;
+        public bool m_PendingDungeonBoss;
+        public bool m_PendingPVPEnemey;
+        public bool m_PendingInvadingGhostEnemey;
+        public bool m_PendingGhostEnemey;
+        public bool m_PendingGuildBoss;
+        public bool m_PendingWorldBoss;
+        public bool m_pendingStartSecret;
+        public bool m_PendingExitSecrect;
+        public bool ShowBossIntroFlag;
+        public bool m_PendingEnemyBorn;
+
+        public bool m_FightingBoss;
+        public bool m_FightingDungeonBoss;
+        public bool m_FightingPVPEnemey;
+        public bool m_FightingMonsterGroup;
+        public bool m_FightingSecretMonsterGroup;
+        public bool m_FightingSecretBoss;
+        public bool m_InvadingGhostEnemey;
+        public bool m_DefendingGhostEnemey;
+        public bool m_FightingGuildBoss;
+        public bool m_FightingWorldBoss;
+
+        /// <summary>
+        /// Seconds the fail tip shows before the hero comes back.
+        /// </summary>
+        public float ReviveDelay = 3f;
+
+        private bool m_bRoomsBuilt;
+        private bool m_bListening;
+
+        public static new StageShell Instance
+        {
+            get { return global::Singleton<StageShell>.Instance; }
+        }
+
+        public bool Playing
+        {
+            get { return IsStart && !GamePaused; }
+        }
+
+        public bool PendingBoss
+        {
+            get { return m_PendingBoss; }
+        }
+
+        public bool PendingAnyBoss
+        {
+            get
+            {
+                return m_PendingBoss || m_PendingDungeonBoss || m_PendingPVPEnemey || m_PendingSecretBoss || m_PendingGhostEnemey
+                    || m_PendingInvadingGhostEnemey || m_PendingGuildBoss || m_PendingWorldBoss;
+            }
+        }
+
+        /// <summary>
+        /// Loads the role library; progress goes to onLoadProgress, from 0 to 1.
+        /// </summary>
+        public void Initialize(Action<float> onLoadProgress)
+        {
+            RoleManagerLogic = MonoSingleton<RoleDataManager>.Instance;
+            RoleLib.Instance.Init(onLoadProgress);
+            if (!m_bListening)
+            {
+                m_bListening = true;
+                Singleton<MessageManager>.Instance.AddListener(new MessageDelegate(OnStageEvent), "Stage");
+            }
+        }
+
+        /// <summary>
+        /// Builds the rooms and brings the hero in at a random room; the hero's AI then walks on.
+        /// </summary>
+        public void Start()
+        {
+            if (!m_bRoomsBuilt)
+            {
+                BuildRooms();
+                MoveAPI.Initialize();
+                m_bRoomsBuilt = true;
+            }
+            RoleManager.Instance.Reset();
+            ResetFlags();
+            CreateHero();
+            IsStart = true;
+            MonoSingleton<BGMManager>.Instance.StartANormalBGM();
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "StageStart");
+        }
+
+        private void ResetFlags()
+        {
+            m_PendingBoss = m_PendingDungeonBoss = m_PendingPVPEnemey = m_PendingSecretBoss = false;
+            m_PendingGhostEnemey = m_PendingInvadingGhostEnemey = m_PendingGuildBoss = m_PendingWorldBoss = false;
+            m_FightingBoss = m_FightingDungeonBoss = m_FightingPVPEnemey = m_FightingMonsterGroup = false;
+            m_FightingSecretMonsterGroup = m_FightingSecretBoss = m_InvadingGhostEnemey = m_DefendingGhostEnemey = false;
+            m_FightingGuildBoss = m_FightingWorldBoss = false;
+            m_pendingStartSecret = m_PendingExitSecrect = ShowBossIntroFlag = m_PendingEnemyBorn = false;
+            EnemyPosList.Clear();
+        }
+
+        /// <summary>
+        /// Rooms come from the RoomData table: each is a Levels/Room view with one door of the
+        /// room's radius at its centre, linked to its neighbours.
+        /// </summary>
+        private void BuildRooms()
+        {
+            RoomMgr.Reset();
+            List<RoomRow> rows = new List<RoomRow>();
+            DataTableLoader.LoadList("RoomData", rows);
+            Dictionary<byte, RoomObj> rooms = new Dictionary<byte, RoomObj>();
+            Dictionary<byte, DoorObj> doors = new Dictionary<byte, DoorObj>();
+            List<RoomData> datas = new List<RoomData>();
+            GameObject level = new GameObject("Level");
+            PrefabBuilder.Begin(level.transform);
+            foreach (RoomRow row in rows)
+            {
+                RoomData data = new RoomData();
+                data.RoomID = (byte)row.RoomID;
+                data.Position = new Vector3((float)row.X, 0f, (float)row.Z);
+                data.NextRooms = row.NextRooms.ConvertAll(n => (byte)n).ToArray();
+                DoorData door = new DoorData();
+                door.DoorID = (byte)row.RoomID;
+                door.Position = data.Position;
+                door.Radius = (float)row.Radius;
+                data.DoorDatas = new DoorData[] { door };
+                datas.Add(data);
+                rooms[data.RoomID] = PrefabBuilder.Builder<RoomObj>();
+                DoorObj doorObj = PrefabBuilder.Builder("Levels", "Door").GetComponent<DoorObj>();
+                doorObj.ID = door.DoorID;
+                doorObj.Radius = door.Radius;
+                doorObj.transform.position = door.Position;
+                doors[door.DoorID] = doorObj;
+            }
+            PrefabBuilder.End();
+            foreach (RoomData data in datas)
+            {
+                rooms[data.RoomID].UnSerialize(data, rooms, doors);
+            }
+        }
+
+        private void CreateHero()
+        {
+            GameObject go = RoleManager.Instance.CreateRole(RoleManagerLogic.GiveMeAHero());
+            if (go == null)
+            {
+                Debug.LogError("StageShell: no hero model for " + User.Me.CurHero.HeroType);
+                return;
+            }
+            Hero hero = go.GetComponent<Hero>();
+            go.transform.position = MoveAPI.GetBornPointByRandomRoom();
+            if (AutoSkillOn)
+                EnableAutoSkill();
+        }
+
+        /// <summary>
+        /// The hero left a room: the wave for the room it goes to appears there.
+        /// </summary>
+        public void OnEnemyBorn()
+        {
+            if (!m_PendingEnemyBorn)
+                return;
+            m_PendingEnemyBorn = false;
+            if (PendingAnyBoss)
+                return;
+            List<IRoleBehaviorData> monsters = RoleManagerLogic.GiveMeSomeMonster();
+            for (int i = 0; i < monsters.Count; i++)
+            {
+                GameObject go = RoleManager.Instance.CreateRole(monsters[i]);
+                if (go != null && EnemyPosList.Count > 0)
+                    go.transform.position = EnemyPosList[i % EnemyPosList.Count];
+            }
+            m_FightingMonsterGroup = monsters.Count > 0;
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "EnemyBorn");
+        }
+
+        public void OnGotoNextRoom()
+        {
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "GotoNextRoom");
+        }
+
+        /// <summary>
+        /// True while no boss fight is pending or running.
+        /// </summary>
+        public bool GetChallengeAvailable()
+        {
+            return IsStart && !PendingAnyBoss && !m_FightingBoss && !m_FightingDungeonBoss && !m_FightingPVPEnemey
+                && !m_FightingGuildBoss && !m_FightingWorldBoss && !m_FightingSecretBoss;
+        }
+
+        /// <summary>
+        /// The stage's boss comes once the room in hand is cleared.
+        /// </summary>
+        public void StartBossFight()
+        {
+            if (!GetChallengeAvailable())
+                return;
+            m_PendingBoss = true;
+            ShowBossIntroFlag = true;
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "StartBossFight");
+        }
+
+        private void OnStageEvent(string key, Hashtable hash)
+        {
+            if (key == "CreateBoss")
+            {
+                CreateBoss();
+            }
+            else if (key == "RoleDead")
+            {
+                Hero hero = hash["role"] as Hero;
+                if (hero != null && !hero.IsFriendHero && !hero.IsGhostHero)
+                    SwitchSceneOnHeroDead();
+            }
+        }
+
+        private void CreateBoss()
+        {
+            m_PendingBoss = false;
+            Hero hero = RoleManager.Instance.MainHero();
+            foreach (IRoleBehaviorData data in RoleManagerLogic.GiveMeBoss())
+            {
+                GameObject go = RoleManager.Instance.CreateRole(data, true);
+                if (go != null && hero != null)
+                    go.transform.position = hero.transform.position + hero.transform.forward * 3f;
+            }
+            m_FightingBoss = true;
+        }
+
+        public void EnableAutoSkill()
+        {
+            AutoSkillOn = true;
+            Hero hero = RoleManager.Instance.MainHero();
+            if (hero == null)
+                return;
+            SkillAICpt skillAI = hero.GetComponent<SkillAICpt>() ?? hero.gameObject.AddComponent<SkillAICpt>();
+            skillAI.Initialize(hero);
+            skillAI.enabled = true;
+        }
+
+        public void DisableAutoSkill()
+        {
+            AutoSkillOn = false;
+            Hero hero = RoleManager.Instance.MainHero();
+            SkillAICpt skillAI = hero != null ? hero.GetComponent<SkillAICpt>() : null;
+            if (skillAI != null)
+                skillAI.enabled = false;
+        }
+
+        /// <summary>
+        /// The player presses a skill: the main hero casts it unless its cooldown still runs.
+        /// </summary>
+        public bool UseHeroSkill(RoleSkillData skillData)
+        {
+            Hero hero = RoleManager.Instance.MainHero();
+            return hero != null && hero.TriggerSkill(skillData);
+        }
+
+        public void ClearAllMonsters()
+        {
+            foreach (Monster monster in new List<Monster>(RoleManager.Instance.Monsters()))
+            {
+                monster.Recycle();
+            }
+        }
+
+        public void PauseGame()
+        {
+            GamePaused = true;
+        }
+
+        public void ResumeGame()
+        {
+            GamePaused = false;
+        }
+
+        public void StopHeroAI()
+        {
+            HeroAIOn = false;
+        }
+
+        public void StartHeroAI()
+        {
+            HeroAIOn = true;
+        }
+
+        public void StopMonsterAI()
+        {
+            MonsterAIOn = false;
+        }
+
+        public void StartMonsterAI()
+        {
+            MonsterAIOn = true;
+        }
+
+        public void SwitchVisualScene()
+        {
+            ClearAllMonsters();
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "SwitchScene");
+        }
+
+        /// <summary>
+        /// The hero fell: the fight stops, the boss challenge (if any) is lost and stops being
+        /// automatic, and the fail tip shows until the hero comes back.
+        /// </summary>
+        public void SwitchSceneOnHeroDead()
+        {
+            IsStart = false;
+            if (m_FightingBoss || m_PendingBoss)
+                Singleton<StageManager>.Instance.isAutoChallenge = false;
+            StageFailSoftTipUI tip = UnityEngine.Object.FindObjectOfType<StageFailSoftTipUI>();
+            if (tip != null)
+                tip.gameObject.SetActive(true);
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "HeroDead");
+            MonoSingleton<RoleLib>.Instance.StartCoroutine(ReviveLater());
+        }
+
+        private IEnumerator ReviveLater()
+        {
+            yield return new WaitForSeconds(ReviveDelay);
+            SwitchSceneOnHeroRevive();
+        }
+
+        public void SwitchSceneOnHeroRevive()
+        {
+            Start();
+        }
+
+        /// <summary>
+        /// A friend hero joins only in modes this fight does not run.
+        /// </summary>
+        public void AddFriendHero()
+        {
+            foreach (IRoleBehaviorData data in RoleManagerLogic.GiveMeFriendHero())
+            {
+                GameObject go = RoleManager.Instance.CreateRole(data);
+                if (go != null)
+                    go.GetComponent<Hero>().IsFriendHero = true;
+            }
+        }
+
+        /// <summary>
+        /// Ghosts come from other players through the server, which this fight does not ask.
+        /// </summary>
+        public void RequestAGhost()
+        {
+        }
+
+        public void OnGhostHeroClick()
+        {
+        }
+
+        [Serializable]
+        public class RoomRow
+        {
+            public int RoomID;
+            public double X;
+            public double Z;
+            public double Radius;
+            public List<int> NextRooms = new List<int>();
+        }
+    }
+}
