@@ -38,7 +38,7 @@ namespace IxdeZo.Data
         {
             if (MonsterDataList.Count == 0)
             {
-                DataTableLoader.LoadList("MonsterData", MonsterDataList);
+                JsonHelper.LoadJson_ListFromAB("MonsterData", MonsterDataList);
             }
         }
 

@@ -144,7 +144,7 @@ namespace IxdeZo.Stage
         {
             RoomMgr.Reset();
             List<RoomRow> rows = new List<RoomRow>();
-            DataTableLoader.LoadList("RoomData", rows);
+            JsonHelper.LoadJson_ListFromAB("RoomData", rows);
             Dictionary<byte, RoomObj> rooms = new Dictionary<byte, RoomObj>();
             Dictionary<byte, DoorObj> doors = new Dictionary<byte, DoorObj>();
             List<RoomData> datas = new List<RoomData>();
