@@ -70,6 +70,7 @@ namespace IxdeZo
             }
             data.ItemIds = itemIds.ToArray();
             data.ItemNums = itemNums.ToArray();
+            hero.SaveGear();
             PlayerPrefsX.SetString(SaveKey, JsonMapper.ToJson(data));
             PlayerPrefsX.Save();
         }
@@ -121,6 +122,7 @@ namespace IxdeZo
                 }
             }
             this.CurHero = hero;
+            hero.LoadGear();
             return true;
         }
     }

@@ -33,5 +33,27 @@ namespace IxdeZo.Data
         {
             return (EquipInfo)this.MemberwiseClone();
         }
+
+        public int Level;
+
+        public SLAttribute BaseAttribute = new SLAttribute();
+
+        public FLAttribute ColorAttribute = new FLAttribute();
+
+        /// <summary>
+        /// The level shown to the player (the table's level).
+        /// </summary>
+        public int DisplayLevel
+        {
+            get { return this.Level; }
+        }
+
+        /// <summary>
+        /// The equipment's score: what its attributes are worth.
+        /// </summary>
+        public int Point
+        {
+            get { return Singleton<EquipManager>.Instance.GetPoint(this); }
+        }
     }
 }

@@ -21,5 +21,23 @@ namespace IxdeZo.Data
         {
             return (FashionInfo)this.MemberwiseClone();
         }
+
+        public int PosId;
+
+        public MatchedHeroType MatchedType;
+
+        public System.Collections.Generic.Dictionary<SLAttri, float> BonusDic = new System.Collections.Generic.Dictionary<SLAttri, float>();
+
+        /// <summary>
+        /// True when the current hero may wear it (a costume for all classes or for its class).
+        /// </summary>
+        public bool MatchCurHero
+        {
+            get
+            {
+                return this.MatchedType == MatchedHeroType.All
+                    || this.MatchedType.ToString() == User.Me.CurHero.HeroType.ToString();
+            }
+        }
     }
 }

@@ -65,7 +65,7 @@ namespace IxdeZo.Data
 
         public Dictionary<EquipPos, RefineInfo> PosRefineData = new Dictionary<EquipPos, RefineInfo>();
 
-        public Dictionary<EquipPos, EquipInfo> MakeEquipList = new Dictionary<EquipPos, EquipInfo>();
+        public Dictionary<int, EquipInfo> MakeEquipList = new Dictionary<int, EquipInfo>();
 
         public Dictionary<int, ObscuredInt> GeniusFragList = new Dictionary<int, ObscuredInt>();
 
@@ -127,6 +127,7 @@ namespace IxdeZo.Data
             {
                 hero.SkillSlotInfo[i] = null;
             }
+            hero.InitGearSlots();
             return hero;
         }
 
@@ -185,6 +186,564 @@ namespace IxdeZo.Data
             owned.IsSelect = true;
             this.SkillSlotInfo[slot] = owned;
             Singleton<MessageManager>.Instance.CastEvent("Data", "EquipSkill");
+        }
+
+        public const int EnlargeBagStep = 10;
+
+        public const int AttriPointsPerLevel = 5;
+
+        public ObscuredInt MeltValue;
+
+        public int TopPvpRank;
+
+        public Dictionary<int, int> MakeEquipMeltCost = new Dictionary<int, int>();
+
+        public Dictionary<FashionPos, FashionInfo> BodyFashionList = new Dictionary<FashionPos, FashionInfo>();
+
+        /// <summary>
+        /// The attribute points the player has put in and saved.
+        /// </summary>
+        public FLAttribute AddedAttribute = new FLAttribute();
+
+        /// <summary>
+        /// The attribute points put in but not saved yet.
+        /// </summary>
+        public FLAttribute UnSavedAttribute = new FLAttribute();
+
+        /// <summary>
+        /// Every equip and costume slot present (empty ones hold null), every slot with its refine.
+        /// </summary>
+        public void InitGearSlots()
+        {
+            foreach (EquipPos pos in System.Enum.GetValues(typeof(EquipPos)))
+            {
+                if (!this.EquipedList.ContainsKey(pos))
+                {
+                    this.EquipedList[pos] = null;
+                }
+                if (!this.PosRefineData.ContainsKey(pos))
+                {
+                    RefineInfo refine = new RefineInfo();
+                    refine.EquipPosition = pos;
+                    this.PosRefineData[pos] = refine;
+                }
+                Singleton<EquipRefineManager>.Instance.RefreshRefineInfo(this.PosRefineData[pos]);
+            }
+            foreach (FashionPos pos in System.Enum.GetValues(typeof(FashionPos)))
+            {
+                if (!this.BodyFashionList.ContainsKey(pos))
+                {
+                    this.BodyFashionList[pos] = null;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Level points plus what the player added (saved or not) plus the worn pieces' colour
+        /// attributes.
+        /// </summary>
+        public FLAttribute FinalFLAttribute
+        {
+            get
+            {
+                FLAttribute attri = new FLAttribute();
+                foreach (FLAttri key in System.Enum.GetValues(typeof(FLAttri)))
+                {
+                    attri.SetAttriValue(key, 5f + (int)this.CurLevel);
+                }
+                attri.Add(this.AddedAttribute);
+                attri.Add(this.UnSavedAttribute);
+                foreach (EquipInfo equip in this.EquipedList.Values)
+                {
+                    if (equip != null)
+                    {
+                        attri.Add(equip.ColorAttribute);
+                    }
+                }
+                return attri;
+            }
+        }
+
+        /// <summary>
+        /// Combat attributes from the first-level ones, the worn pieces, their slots' refines and
+        /// the costumes' bonuses (a share of the total).
+        /// </summary>
+        public SLAttribute FinalAttribute
+        {
+            get
+            {
+                FLAttribute fl = this.FinalFLAttribute;
+                SLAttribute attri = new SLAttribute();
+                attri.HP = 100f + 20f * fl.Stamina + 10f * (int)this.CurLevel;
+                attri.PhyAttack = 2f * fl.Strength;
+                attri.MagAttack = 2f * fl.Intelligence;
+                attri.Armour = fl.Stamina + fl.Strength * 0.5f;
+                attri.MagicRes = fl.Spirit;
+                attri.Critical = fl.Luck;
+                attri.Dodge = fl.Agility * 0.5f;
+                attri.Hit = fl.Agility;
+                attri.Tenacity = fl.Spirit * 0.5f;
+                foreach (KeyValuePair<EquipPos, EquipInfo> pair in this.EquipedList)
+                {
+                    if (pair.Value != null)
+                    {
+                        attri.Add(pair.Value.BaseAttribute);
+                        attri.Add(this.PosRefineData[pair.Key].GetCurFinalRefineAttri(this.HeroType));
+                    }
+                }
+                foreach (FashionInfo fashion in this.BodyFashionList.Values)
+                {
+                    if (fashion == null)
+                    {
+                        continue;
+                    }
+                    foreach (KeyValuePair<SLAttri, float> bonus in fashion.BonusDic)
+                    {
+                        attri.SetAttri(bonus.Key, attri.GetAttri(bonus.Key) * (1f + bonus.Value));
+                    }
+                }
+                return attri;
+            }
+        }
+
+        /// <summary>
+        /// Seconds between attacks: agility shortens it.
+        /// </summary>
+        public float AttackInterval
+        {
+            get { return 1.5f / (1f + this.FinalFLAttribute.Agility / 200f); }
+        }
+
+        /// <summary>
+        /// Sets TotalPower from the final attributes.
+        /// </summary>
+        public void RefreshPower()
+        {
+            this.TotalPower = Singleton<EquipManager>.Instance.GetPoint(this.FinalAttribute);
+        }
+
+        private void OnGearChange(string key)
+        {
+            this.RefreshPower();
+            Singleton<MessageManager>.Instance.CastEvent("Data", key);
+            User.Me.Save();
+        }
+
+        /// <summary>
+        /// Puts a piece from the bag on; the piece worn in its slot goes back to the bag.
+        /// </summary>
+        public void WearEquip(EquipInfo equip)
+        {
+            if (!this.BagEquipList.Contains(equip))
+            {
+                return;
+            }
+            EquipInfo worn = this.EquipedList[equip.EquipPosition];
+            this.BagEquipList.Remove(equip);
+            if (worn != null)
+            {
+                worn.IsEquiped = false;
+                this.BagEquipList.Add(worn);
+            }
+            equip.IsEquiped = true;
+            equip.IsNew = false;
+            this.EquipedList[equip.EquipPosition] = equip;
+            this.OnGearChange("ChangeEquip");
+        }
+
+        /// <summary>
+        /// Takes the piece off a slot into the bag; refused while the bag is full.
+        /// </summary>
+        public void GetOffEquip(EquipPos pos)
+        {
+            EquipInfo worn = this.EquipedList[pos];
+            if (worn == null || this.IsBagFull)
+            {
+                return;
+            }
+            worn.IsEquiped = false;
+            this.EquipedList[pos] = null;
+            this.BagEquipList.Add(worn);
+            this.OnGearChange("ChangeEquip");
+        }
+
+        public void WearFashion(FashionInfo fashion)
+        {
+            if (!this.BagFashionList.Contains(fashion))
+            {
+                return;
+            }
+            FashionInfo worn = this.BodyFashionList[fashion.FaPosition];
+            if (worn != null)
+            {
+                worn.IsEquiped = false;
+            }
+            fashion.IsEquiped = true;
+            fashion.IsNew = false;
+            this.BodyFashionList[fashion.FaPosition] = fashion;
+            this.OnGearChange("ChangeFashion");
+        }
+
+        public void GetOffFashion(FashionPos pos)
+        {
+            FashionInfo worn = this.BodyFashionList[pos];
+            if (worn == null)
+            {
+                return;
+            }
+            worn.IsEquiped = false;
+            this.BodyFashionList[pos] = null;
+            this.OnGearChange("ChangeFashion");
+        }
+
+        /// <summary>
+        /// Adds a piece to the bag even past its capacity (made or rewarded pieces are not lost).
+        /// </summary>
+        public void ForceAddEquipToBag(EquipInfo equip, bool isNew)
+        {
+            equip.IsNew = isNew;
+            equip.IsEquiped = false;
+            this.BagEquipList.Add(equip);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "BagEquipChange");
+            User.Me.Save();
+        }
+
+        /// <summary>
+        /// Ten more bag places; the price is paid by the caller.
+        /// </summary>
+        public void EnlargeBagCap()
+        {
+            this.BagCapacity += EnlargeBagStep;
+            Singleton<MessageManager>.Instance.CastEvent("Data", "EnlargeBag");
+            User.Me.Save();
+        }
+
+        public void AddNewItem(ItemInfo item, int num)
+        {
+            Singleton<ItemManager>.Instance.AddItem(item.ID, num);
+            User.Me.Save();
+        }
+
+        public void RemoveItem(ItemInfo item, int num)
+        {
+            if (Singleton<ItemManager>.Instance.UseItem(item.ID, num))
+            {
+                User.Me.Save();
+            }
+        }
+
+        /// <summary>
+        /// Moves num points from the free points into the unsaved attribute.
+        /// </summary>
+        public void AddAttri(FLAttri attri, int num)
+        {
+            num = System.Math.Min(num, (int)this.LeftAttribute);
+            if (num <= 0)
+            {
+                return;
+            }
+            this.LeftAttribute -= num;
+            this.UnSavedAttriNum += num;
+            this.UnSavedAttribute.SetAttriValue(attri, this.UnSavedAttribute.GetAttriValue(attri) + num);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "AddAttri");
+        }
+
+        /// <summary>
+        /// Gives back num unsaved points of the attribute.
+        /// </summary>
+        public void MinusAttri(FLAttri attri, int num)
+        {
+            num = System.Math.Min(num, (int)this.UnSavedAttribute.GetAttriValue(attri));
+            if (num <= 0)
+            {
+                return;
+            }
+            this.LeftAttribute += num;
+            this.UnSavedAttriNum -= num;
+            this.UnSavedAttribute.SetAttriValue(attri, this.UnSavedAttribute.GetAttriValue(attri) - num);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "AddAttri");
+        }
+
+        /// <summary>
+        /// Keeps the unsaved points.
+        /// </summary>
+        public void SaveAttri()
+        {
+            this.AddedAttribute.Add(this.UnSavedAttribute);
+            this.UnSavedAttribute = new FLAttribute();
+            this.UnSavedAttriNum = 0;
+            this.OnGearChange("SaveAttri");
+        }
+
+        /// <summary>
+        /// One refine level on a slot for its gold; refused at the rank's cap, over the hero's
+        /// level or without the gold.
+        /// </summary>
+        public bool RefineLevelUp(EquipPos pos)
+        {
+            RefineInfo refine = this.PosRefineData[pos];
+            EquipRefineManager manager = Singleton<EquipRefineManager>.Instance;
+            int cost = manager.RefineGoldCostDic[refine.CurLevel];
+            if (refine.ReachMaxLevel || refine.IsOverHeroLevel || this.Gold < cost)
+            {
+                return false;
+            }
+            this.Gold -= cost;
+            refine.CurLevel++;
+            manager.RefreshRefineInfo(refine);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
+            this.OnGearChange("Refine");
+            return true;
+        }
+
+        /// <summary>
+        /// Raises a slot's rank at its cap, for the rank's gold and items.
+        /// </summary>
+        public bool RefineRankUp(EquipPos pos)
+        {
+            RefineInfo refine = this.PosRefineData[pos];
+            EquipRefineManager manager = Singleton<EquipRefineManager>.Instance;
+            if (!refine.ReachMaxLevel || !manager.CanPay(refine))
+            {
+                return false;
+            }
+            RefineRankUpInfo rankUp = manager.RefineRankUpDic[refine.CurRank + 1];
+            this.Gold -= rankUp.GoldCost;
+            foreach (KeyValuePair<ItemInfo, int> pair in rankUp.ExtraCostList)
+            {
+                Singleton<ItemManager>.Instance.UseItem(pair.Key.ID, pair.Value);
+            }
+            refine.CurRank++;
+            manager.RefreshRefineInfo(refine);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
+            this.OnGearChange("Refine");
+            return true;
+        }
+
+        /// <summary>
+        /// True when a worn slot can take a refine level now.
+        /// </summary>
+        public bool HaveAnyNormalRefine()
+        {
+            foreach (KeyValuePair<EquipPos, RefineInfo> pair in this.PosRefineData)
+            {
+                RefineInfo refine = pair.Value;
+                if (this.EquipedList[pair.Key] != null && !refine.ReachMaxLevel && !refine.IsOverHeroLevel
+                    && this.Gold >= Singleton<EquipRefineManager>.Instance.RefineGoldCostDic[refine.CurLevel])
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Refines the worn slots one level at a time, lowest first, while gold lasts.
+        /// </summary>
+        public void QuickRefine()
+        {
+            bool any = true;
+            while (any)
+            {
+                any = false;
+                RefineInfo lowest = null;
+                foreach (KeyValuePair<EquipPos, RefineInfo> pair in this.PosRefineData)
+                {
+                    RefineInfo refine = pair.Value;
+                    if (this.EquipedList[pair.Key] != null && !refine.ReachMaxLevel && !refine.IsOverHeroLevel
+                        && (lowest == null || refine.CurLevel < lowest.CurLevel))
+                    {
+                        lowest = refine;
+                    }
+                }
+                if (lowest != null)
+                {
+                    any = this.RefineLevelUp(lowest.EquipPosition);
+                }
+            }
+            Singleton<MessageManager>.Instance.CastEvent("Data", "QuickRefine");
+        }
+
+        public const string GearSaveKey = "User_CurHeroGear";
+
+        /// <summary>
+        /// Saves the gear: pieces in the bag and worn, costumes, refines, attribute points, melt value.
+        /// </summary>
+        public void SaveGear()
+        {
+            HeroGearSaveData data = new HeroGearSaveData();
+            data.MeltValue = this.MeltValue;
+            data.LeftAttribute = this.LeftAttribute;
+            data.AddedAttribute = new double[6];
+            foreach (FLAttri attri in System.Enum.GetValues(typeof(FLAttri)))
+            {
+                data.AddedAttribute[(int)attri] = this.AddedAttribute.GetAttriValue(attri);
+            }
+            data.Equips = new List<EquipSaveData>();
+            foreach (EquipInfo equip in this.BagEquipList)
+            {
+                data.Equips.Add(EquipSaveData.From(equip));
+            }
+            foreach (EquipInfo equip in this.EquipedList.Values)
+            {
+                if (equip != null)
+                {
+                    data.Equips.Add(EquipSaveData.From(equip));
+                }
+            }
+            data.Fashions = new List<int>();
+            data.WornFashions = new List<int>();
+            foreach (FashionInfo fashion in this.BagFashionList)
+            {
+                data.Fashions.Add(fashion.FasionId);
+                if (fashion.IsEquiped)
+                {
+                    data.WornFashions.Add(fashion.FasionId);
+                }
+            }
+            data.RefineLevels = new List<int>();
+            data.RefineRanks = new List<int>();
+            foreach (EquipPos pos in System.Enum.GetValues(typeof(EquipPos)))
+            {
+                data.RefineLevels.Add(this.PosRefineData[pos].CurLevel);
+                data.RefineRanks.Add(this.PosRefineData[pos].CurRank);
+            }
+            global::PlayerPrefsX.SetString(GearSaveKey, LitJson.JsonMapper.ToJson(data));
+        }
+
+        public void LoadGear()
+        {
+            this.InitGearSlots();
+            if (!global::PlayerPrefsX.HasKey(GearSaveKey))
+            {
+                return;
+            }
+            HeroGearSaveData data = LitJson.JsonMapper.ToObject<HeroGearSaveData>(global::PlayerPrefsX.GetString(GearSaveKey));
+            this.MeltValue = data.MeltValue;
+            this.LeftAttribute = data.LeftAttribute;
+            foreach (FLAttri attri in System.Enum.GetValues(typeof(FLAttri)))
+            {
+                this.AddedAttribute.SetAttriValue(attri, (float)data.AddedAttribute[(int)attri]);
+            }
+            foreach (EquipSaveData saved in data.Equips)
+            {
+                EquipInfo equip = saved.ToEquip();
+                if (equip == null)
+                {
+                    continue;
+                }
+                if (equip.IsEquiped)
+                {
+                    this.EquipedList[equip.EquipPosition] = equip;
+                }
+                else
+                {
+                    this.BagEquipList.Add(equip);
+                }
+            }
+            foreach (int id in data.Fashions)
+            {
+                FashionInfo fashion = Singleton<FashionManager>.Instance.GetFashionCopy(id);
+                if (fashion == null)
+                {
+                    continue;
+                }
+                fashion.IsNew = false;
+                this.BagFashionList.Add(fashion);
+                if (data.WornFashions.Contains(id))
+                {
+                    fashion.IsEquiped = true;
+                    this.BodyFashionList[fashion.FaPosition] = fashion;
+                }
+            }
+            int i = 0;
+            foreach (EquipPos pos in System.Enum.GetValues(typeof(EquipPos)))
+            {
+                this.PosRefineData[pos].CurLevel = data.RefineLevels[i];
+                this.PosRefineData[pos].CurRank = data.RefineRanks[i];
+                Singleton<EquipRefineManager>.Instance.RefreshRefineInfo(this.PosRefineData[pos]);
+                i++;
+            }
+            this.RefreshPower();
+        }
+    }
+}
+
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// What is saved of the hero's gear.
+    /// </summary>
+    public class HeroGearSaveData
+    {
+        public int MeltValue;
+        public int LeftAttribute;
+        public double[] AddedAttribute;
+        public List<EquipSaveData> Equips;
+        public List<int> Fashions;
+        public List<int> WornFashions;
+        public List<int> RefineLevels;
+        public List<int> RefineRanks;
+    }
+
+    /// <summary>
+    /// A saved piece: its table row, colour, whether it is worn, and its attributes.
+    /// </summary>
+    public class EquipSaveData
+    {
+        public int ID;
+        public string EquipColor;
+        public bool IsEquiped;
+        public bool IsNew;
+        public int JewelNum;
+        public double[] Base;
+        public double[] Color;
+
+        public static EquipSaveData From(EquipInfo equip)
+        {
+            EquipSaveData data = new EquipSaveData();
+            data.ID = equip.ID;
+            data.EquipColor = equip.EquipColor.ToString();
+            data.IsEquiped = equip.IsEquiped;
+            data.IsNew = equip.IsNew;
+            data.JewelNum = equip.JewelNum;
+            data.Base = new double[12];
+            foreach (SLAttri attri in System.Enum.GetValues(typeof(SLAttri)))
+            {
+                data.Base[(int)attri] = equip.BaseAttribute.GetAttri(attri);
+            }
+            data.Color = new double[6];
+            foreach (FLAttri attri in System.Enum.GetValues(typeof(FLAttri)))
+            {
+                data.Color[(int)attri] = equip.ColorAttribute.GetAttriValue(attri);
+            }
+            return data;
+        }
+
+        public EquipInfo ToEquip()
+        {
+            EquipInfo row = Singleton<EquipManager>.Instance.EquipList.Find(e => e.ID == this.ID);
+            if (row == null)
+            {
+                return null;
+            }
+            EquipInfo equip = row.GetCopy();
+            equip.EquipColor = (EquipColor)System.Enum.Parse(typeof(EquipColor), this.EquipColor);
+            equip.IsEquiped = this.IsEquiped;
+            equip.IsNew = this.IsNew;
+            equip.JewelNum = this.JewelNum;
+            equip.EmptyJewelSlot = this.JewelNum;
+            equip.BaseAttribute = new SLAttribute();
+            foreach (SLAttri attri in System.Enum.GetValues(typeof(SLAttri)))
+            {
+                equip.BaseAttribute.SetAttri(attri, (float)this.Base[(int)attri]);
+            }
+            equip.ColorAttribute = new FLAttribute();
+            foreach (FLAttri attri in System.Enum.GetValues(typeof(FLAttri)))
+            {
+                equip.ColorAttribute.SetAttriValue(attri, (float)this.Color[(int)attri]);
+            }
+            return equip;
         }
     }
 }
