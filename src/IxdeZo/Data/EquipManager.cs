@@ -27,7 +27,7 @@ namespace IxdeZo.Data
         public override void InitLocalData()
         {
             List<EquipData> rows = new List<EquipData>();
-            DataTableLoader.LoadList("EquipData", rows);
+            JsonHelper.LoadJson_ListFromAB("EquipData", rows);
             this.EquipList.Clear();
             foreach (EquipData row in rows)
             {

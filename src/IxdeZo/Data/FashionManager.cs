@@ -16,7 +16,7 @@ namespace IxdeZo.Data
         public override void InitLocalData()
         {
             List<FashionData> rows = new List<FashionData>();
-            DataTableLoader.LoadList("FashionData", rows);
+            JsonHelper.LoadJson_ListFromAB("FashionData", rows);
             this.FashionInfoList.Clear();
             foreach (FashionData row in rows)
             {
