@@ -55,5 +55,13 @@ namespace IxdeZo.Data
         {
             get { return Singleton<EquipManager>.Instance.GetPoint(this); }
         }
+
+        /// <summary>
+        /// Every piece fits every class.
+        /// </summary>
+        public bool MatchCurHero
+        {
+            get { return true; }
+        }
     }
 }

@@ -105,6 +105,14 @@ namespace IxdeZo.Data
             return this.GetPoint(equipInfo.BaseAttribute) + (int)(5f * SumOf(equipInfo.ColorAttribute));
         }
 
+        /// <summary>
+        /// The score of what a slot's refine adds.
+        /// </summary>
+        public int GetPoint(RefineInfo rInfo)
+        {
+            return this.GetPoint(rInfo.GetCurFinalRefineAttri(User.Me.CurHero.HeroType));
+        }
+
         public int GetPoint(SLAttribute slAttri)
         {
             return (int)(slAttri.HP * 0.2f + slAttri.PhyAttack + slAttri.MagAttack + slAttri.Armour * 2f + slAttri.MagicRes * 2f

@@ -64,5 +64,10 @@ namespace IxdeZo.Data
             Singleton<MessageManager>.Instance.CastEvent("Data", "ItemChange");
             return true;
         }
+
+        public bool UseItem(ItemInfo item, int num)
+        {
+            return this.UseItem(item.ID, num);
+        }
     }
 }

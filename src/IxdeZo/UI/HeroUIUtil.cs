@@ -21,5 +21,30 @@ namespace IxdeZo.UI
         {
             return "headframe_" + frameId;
         }
+
+        /// <summary>
+        /// The class's name; from the advance level on, the advanced class's nickname.
+        /// </summary>
+        public static string GetHeroTypeDes(HeroType heroType, int upgradeLevel)
+        {
+            if (upgradeLevel <= 0)
+            {
+                return GetHeroTypeDes(heroType);
+            }
+            return Localization.Get(heroType.ToString() + "_" + upgradeLevel);
+        }
+
+        public static string GetHeroTypeDes(HeroType heroType)
+        {
+            return Localization.Get(heroType.ToString());
+        }
+
+        /// <summary>
+        /// Which classes a costume fits.
+        /// </summary>
+        public static string GetMatchTypeDes(MatchedHeroType matchedType)
+        {
+            return Localization.Get("match_" + matchedType.ToString());
+        }
     }
 }
