@@ -39,6 +39,12 @@ namespace IxdeZo.Data
                 }
                 this.TimesDiamondPrice[(PurchaseTimesType)System.Enum.Parse(typeof(PurchaseTimesType), kind)] = prices;
             }
+            this.SkillLevelUpDic.Clear();
+            foreach (string level in data["SkillLevelUpDic"].Keys)
+            {
+                this.SkillLevelUpDic[int.Parse(level)] = (int)data["SkillLevelUpDic"][level];
+            }
+            this.GoldOncePrice = (int)data["GoldOncePrice"];
         }
 
         /// <summary>
@@ -54,5 +60,15 @@ namespace IxdeZo.Data
             }
             return prices[System.Math.Min(timesToday, prices.Count - 1)];
         }
+
+        /// <summary>
+        /// Honour that takes a skill from the level (the key) to the next.
+        /// </summary>
+        public Dictionary<int, int> SkillLevelUpDic = new Dictionary<int, int>();
+
+        /// <summary>
+        /// Diamonds one paid talent draw costs.
+        /// </summary>
+        public int GoldOncePrice;
     }
 }

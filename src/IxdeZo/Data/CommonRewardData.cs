@@ -38,6 +38,10 @@ namespace IxdeZo.Data
                 case CommonRewardType.Item:
                     this.Item = Singleton<ItemManager>.Instance.GetItemInfo(rewardId);
                     break;
+                case CommonRewardType.GeniusFrag:
+                case CommonRewardType.Genius:
+                    this.Genius = Singleton<GeniusManager>.Instance.GetGeniusInfoById(rewardId);
+                    break;
                 case CommonRewardType.Jewel:
                     JewelBaseInfo jewelInfo;
                     if (Singleton<JewelManager>.Instance.AllJewelList.TryGetValue(rewardId, out jewelInfo))
@@ -46,6 +50,14 @@ namespace IxdeZo.Data
                     }
                     break;
             }
+        }
+
+        public GeniusInfo Genius;
+
+        public CommonRewardData(CommonRewardType rewardType, GeniusInfo genius, int value)
+            : this(rewardType, genius.Id, value)
+        {
+            this.Genius = genius;
         }
     }
 }

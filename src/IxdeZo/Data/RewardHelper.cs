@@ -19,6 +19,14 @@ namespace IxdeZo.Data
             return new CommonRewardData(rewardType, rewardId, value);
         }
 
+        /// <summary>
+        /// Opens the chest popup on a won stage chest; it opens on a click or by itself.
+        /// </summary>
+        public static void ShowStageChest(EDStageChestInfo chest)
+        {
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("GeniusChestPopup", FensaVel.UI.MMUIHelper.Hash("StageChest", chest));
+        }
+
         public static void GetReward(List<CommonRewardData> rewardList, RewardSourceType sourceType)
         {
             if (rewardList == null)
@@ -49,6 +57,13 @@ namespace IxdeZo.Data
                     hero.CurrentHonour += value;
                     hero.TotalHonour += value;
                     Singleton<MessageManager>.Instance.CastEvent("Data", "CurrentHonourChange");
+                    break;
+                case CommonRewardType.GeniusFrag:
+                    hero.AddGeniusFrag(reward.RewardID, value);
+                    hero.SaveGeniusData();
+                    break;
+                case CommonRewardType.Genius:
+                    hero.AddGenius(reward.RewardID, value);
                     break;
                 case CommonRewardType.Item:
                     Singleton<ItemManager>.Instance.AddItem(reward.RewardID, value);

@@ -32,6 +32,9 @@ namespace IxdeZo.Data
             this.UnlockHonourNum = data.UnlockHonour;
             this.CurrentLevel = 1;
             this.MaxLevel = 10;
+            this.LastSkillId = data.LastSkillId;
+            this.SkillRank = data.SkillRank;
+            this.skillData = data;
         }
 
         public bool IsOverHeroLevel
@@ -56,6 +59,57 @@ namespace IxdeZo.Data
         public SkillInfo GetCopy()
         {
             return (SkillInfo)this.MemberwiseClone();
+        }
+
+        public int LastSkillId;
+
+        public int SkillRank;
+
+        private SkillData skillData;
+
+        /// <summary>
+        /// The description with the skill's value at its current level put in for #value#.
+        /// </summary>
+        public string SkillDesDisplay
+        {
+            get
+            {
+                float value = this.skillData.SkillBaseValue + (this.CurrentLevel - 1) * this.skillData.SkillDeltaValue;
+                return (this.skillData.SkillDescribe ?? string.Empty).Replace("#value#", value.ToString("0%"));
+            }
+        }
+
+        /// <summary>
+        /// Spends the unlock honour and makes this copy the hero's at level 1. While the honour or
+        /// the upgrade level falls short nothing is spent and the copy stays at level 0, which the
+        /// hero does not take.
+        /// </summary>
+        public void Unlock()
+        {
+            if (!this.CanUnlock)
+            {
+                this.CurrentLevel = 0;
+                MessageHelper.ShowShortMessage("解锁条件未达成");
+                return;
+            }
+            User.Me.CurHero.CurrentHonour -= this.UnlockHonourNum;
+            this.CurrentLevel = 1;
+            Singleton<MessageManager>.Instance.CastEvent("Data", "CurrentHonourChange");
+            MonoSingleton<ServerManager>.Instance.UserBehavior("解锁技能", "技能ID:" + this.Id);
+        }
+
+        /// <summary>
+        /// Spends the honour the current level costs (CommonData.SkillLevelUpDic) and raises the
+        /// level by one.
+        /// </summary>
+        public void LevelUp()
+        {
+            User.Me.CurHero.CurrentHonour -= Singleton<CommonData>.Instance.SkillLevelUpDic[this.CurrentLevel];
+            this.CurrentLevel++;
+            Singleton<MessageManager>.Instance.CastEvent("Data", "CurrentHonourChange");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "SkillLevelUp");
+            Singleton<SkillManager>.Instance.SaveHeroSkill(User.Me.CurHero);
+            MonoSingleton<ServerManager>.Instance.UserBehavior("升级技能", "技能ID:" + this.Id + " 升级后等级:" + this.CurrentLevel);
         }
     }
 }
