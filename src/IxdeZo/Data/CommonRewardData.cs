@@ -58,6 +58,13 @@ namespace IxdeZo.Data
             : this(rewardType, genius.Id, value)
         {
             this.Genius = genius;
+        /// <summary>
+        /// What the reward shows: the item's name or the kind, and the count ("Gold x100").
+        /// </summary>
+        public override string ToString()
+        {
+            string name = this.Item != null ? this.Item.Name : this.RewardType.ToString();
+            return name + " x" + (int)this.Value;
         }
     }
 }
