@@ -58,6 +58,8 @@ namespace IxdeZo.Data
             : this(rewardType, genius.Id, value)
         {
             this.Genius = genius;
+        }
+
         /// <summary>
         /// What the reward shows: the item's name or the kind, and the count ("Gold x100").
         /// </summary>
