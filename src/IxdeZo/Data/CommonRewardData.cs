@@ -47,5 +47,18 @@ namespace IxdeZo.Data
                     break;
             }
         }
+    
+
+        public CommonRewardData(CommonRewardType rewardType, PetInfo pet, int value)
+            : this(rewardType, pet.PetID, value)
+        {
+            this.pet = pet;
+        }
+
+        public CommonRewardData(CommonRewardType rewardType, ItemInfo item, int value)
+            : this(rewardType, item.ID, value)
+        {
+            this.Item = item;
+        }
     }
 }

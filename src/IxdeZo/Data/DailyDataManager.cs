@@ -21,6 +21,9 @@ namespace IxdeZo.Data
         {
             this.LeftFriCoinReceiveTime = FriendCoinReceiveLimit;
             this.DressStoreRefreshTime = 0;
+            this.RefreshPetTime_num = 0;
         }
+
+        public int RefreshPetTime_num;
     }
 }

@@ -64,5 +64,11 @@ namespace IxdeZo.Data
             Singleton<MessageManager>.Instance.CastEvent("Data", "ItemChange");
             return true;
         }
+    
+
+        public ItemInfo GetItemInfoByID(int id)
+        {
+            return this.GetItemInfo(id);
+        }
     }
 }

@@ -6,7 +6,8 @@ namespace IxdeZo.Data
     public enum PetColorType
     {
         Normal = 0,
-        Gold = 1
+        Gold = 1,
+        Color1 = Gold
     }
 
     public enum PetMoveType
@@ -41,6 +42,8 @@ namespace IxdeZo.Data
         /// </summary>
         Lock = 0,//未解锁
         Available = 1,//未使用
-        Assist = 2//跟随宠物
+        Assist = 2,//跟随宠物
+        Unavailable = Lock,
+        Locked = Lock
     }
 }

@@ -1,48 +1,191 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
 namespace IxdeZo.Data
 {
     /// <summary>
-    /// A pet: its level, star and skill level, each raised with fragments and gold.
+    /// A pet of the pet table and the hero's state of it: summoned or not, level and experience,
+    /// stars, colour, its skill and the assist attributes its stars unlock.
     /// </summary>
     public class PetInfo
     {
+        public const int MaxStar = 5;
+
         public int PetID;
 
         public string PetName;
 
-        public int CurrentLevel;
+        public int CurrentLevel = 1;
 
-        public int CurrentStar;
+        public int CurExp;
 
-        public int MaxStar;
+        public int CurrentStar = 1;
 
-        public int LevelUpGold;
+        public PetState CurrentPetState = PetState.Unavailable;
 
-        public int NextStarUnlockNum;
+        public PetColorType ColorType = PetColorType.Normal;
 
-        public int SkillLevel;
+        public PetMoveType PetMoveType;
 
-        public int SkillUpNum;
+        public PetQualityType ThisQuality;
 
-        public int FragItemId;
+        public List<PetSourceType> PetComeFrom = new List<PetSourceType>();
 
+        public List<PetSkillInfo> PetSkillList = new List<PetSkillInfo>();
+
+        /// <summary>
+        /// Slot id (1..MaxStar-1) to its attribute; null while the star that unlocks it is missing.
+        /// </summary>
+        public Dictionary<int, PetAssistAttriInfo> AssistAttriInfoSlot = new Dictionary<int, PetAssistAttriInfo>();
+
+        public PetBaseData BaseData;
+
+        public PetInfo(PetBaseData data)
+        {
+            this.BaseData = data;
+            this.PetID = data.ID;
+            this.PetName = data.Name;
+            this.ThisQuality = (PetQualityType)Enum.Parse(typeof(PetQualityType), data.Quality);
+            this.PetMoveType = (PetMoveType)Enum.Parse(typeof(PetMoveType), data.MoveType);
+            foreach (string source in data.ComeFrom)
+            {
+                this.PetComeFrom.Add((PetSourceType)Enum.Parse(typeof(PetSourceType), source));
+            }
+            this.PetSkillList.Add(new PetSkillInfo(data));
+            for (int slot = 1; slot < MaxStar; slot++)
+            {
+                this.AssistAttriInfoSlot[slot] = null;
+            }
+        }
+
+        /// <summary>
+        /// Fragments the next star (or the summon) takes; -1 at full star.
+        /// </summary>
+        public int NextStarUnlockNum
+        {
+            get
+            {
+                if (this.CurrentPetState == PetState.Unavailable)
+                {
+                    return 10;
+                }
+                return this.CurrentStar >= MaxStar ? -1 : this.CurrentStar * 10;
+            }
+        }
+
+        /// <summary>
+        /// Total experience of the next level; -1 when the pet has reached the hero's level.
+        /// </summary>
+        public int NextLevelUpNum
+        {
+            get
+            {
+                if (this.CurrentLevel >= User.Me.CurHero.CurLevel)
+                {
+                    return -1;
+                }
+                return Singleton<PetManager>.Instance.GetLevelUpNum(this.CurrentLevel + 1);
+            }
+        }
+
+        public float FinalAttack
+        {
+            get { return (this.BaseData.Attack + this.BaseData.AttackPerLevel * (this.CurrentLevel - 1)) * (1f + 0.1f * (this.CurrentStar - 1)); }
+        }
+
+        public float FinalHp
+        {
+            get { return (this.BaseData.Hp + this.BaseData.HpPerLevel * (this.CurrentLevel - 1)) * (1f + 0.1f * (this.CurrentStar - 1)); }
+        }
+
+        public int FightPower
+        {
+            get { return (int)(this.FinalAttack * 5f + this.FinalHp * 0.5f); }
+        }
+
+        /// <summary>
+        /// Some feed item is at hand and the pet is below the hero's level.
+        /// </summary>
         public bool IsPetLevelAvailable
         {
-            get { return User.Me.CurHero.Gold >= this.LevelUpGold; }
+            get
+            {
+                if (this.CurrentPetState == PetState.Unavailable || this.NextLevelUpNum == -1)
+                {
+                    return false;
+                }
+                for (int id = PetManager.FirstFeedItemId; id < PetManager.FirstFeedItemId + PetManager.FeedItemCount; id++)
+                {
+                    if (Singleton<ItemManager>.Instance.GetItemNumById(id) > 0)
+                    {
+                        return true;
+                    }
+                }
+                return false;
+            }
         }
 
         public bool IsPetStarAvailable
         {
-            get { return this.CurrentStar < this.MaxStar && Singleton<ItemManager>.Instance.GetItemNumById(this.FragItemId) >= this.NextStarUnlockNum; }
+            get
+            {
+                return this.CurrentPetState != PetState.Unavailable && this.NextStarUnlockNum != -1
+                    && Singleton<PetManager>.Instance.GetPetFragNum(this.PetID) >= this.NextStarUnlockNum;
+            }
         }
 
+        /// <summary>
+        /// The skill may rise up to the pet's own star, paid with skill items.
+        /// </summary>
         public bool IsPetSkillAvailable
         {
-            get { return this.SkillLevel < this.CurrentStar && Singleton<ItemManager>.Instance.GetItemNumById(this.FragItemId) >= this.SkillUpNum; }
+            get
+            {
+                if (this.CurrentPetState == PetState.Unavailable || this.PetSkillList[0].CurrentStar >= this.CurrentStar)
+                {
+                    return false;
+                }
+                int cost = Singleton<PetManager>.Instance.GetSkillUpNum(this.PetSkillList[0].CurrentStar + 1);
+                return cost != -1 && Singleton<ItemManager>.Instance.GetItemNumById(PetManager.SkillItemId) >= cost;
+            }
         }
 
+        /// <summary>
+        /// Spends the fragments of the next star, raises the star (which unlocks the next assist
+        /// attribute) and casts "PetStarUp" with the pet before and after.
+        /// </summary>
+        public void StarUp()
+        {
+            int need = this.NextStarUnlockNum;
+            if (need == -1 || !Singleton<PetManager>.Instance.UsePetFrag(this, need))
+            {
+                return;
+            }
+            PetInfo oldPet = this.GetCopy();
+            this.CurrentStar++;
+            Singleton<PetManager>.Instance.UnlockAssistAttri(this);
+            Singleton<PetManager>.Instance.Save();
+            Singleton<MessageManager>.Instance.CastEvent("Data", oldPet, this.GetCopy(), "PetStarUp");
+        }
+
+        /// <summary>
+        /// A copy that keeps its own skill and attribute values, for before/after views.
+        /// </summary>
         public PetInfo GetCopy()
         {
-            return (PetInfo)this.MemberwiseClone();
+            PetInfo copy = (PetInfo)this.MemberwiseClone();
+            copy.PetSkillList = new List<PetSkillInfo>();
+            foreach (PetSkillInfo skill in this.PetSkillList)
+            {
+                copy.PetSkillList.Add(skill.GetCopy());
+            }
+            copy.AssistAttriInfoSlot = new Dictionary<int, PetAssistAttriInfo>();
+            foreach (KeyValuePair<int, PetAssistAttriInfo> pair in this.AssistAttriInfoSlot)
+            {
+                copy.AssistAttriInfoSlot[pair.Key] = pair.Value == null ? null : pair.Value.GetCopy(copy);
+            }
+            return copy;
         }
     }
 }

@@ -53,6 +53,12 @@ namespace IxdeZo.Data
                 case CommonRewardType.Item:
                     Singleton<ItemManager>.Instance.AddItem(reward.RewardID, value);
                     break;
+                case CommonRewardType.PetFrag:
+                    Singleton<PetManager>.Instance.AddPetFrag(reward.RewardID, value);
+                    break;
+                case CommonRewardType.Pet:
+                    Singleton<PetManager>.Instance.AddPet(reward.RewardID);
+                    break;
                 default:
                     Debug.LogWarning("RewardHelper: " + reward.RewardType + " rewards from " + sourceType + " are not handed out yet");
                     return;
@@ -64,6 +70,42 @@ namespace IxdeZo.Data
         {
             LastTipsReward = reward;
             Debug.Log("RewardHelper: tips for " + reward.RewardType + " " + (int)reward.RewardID + " x" + (int)reward.Value);
+        }
+    
+
+        /// <summary>
+        /// Opens the pet egg (type "PetEgg") or gift box popup with the rewards it gave.
+        /// </summary>
+        public static void ShowPetChest(List<CommonRewardData> rewardList, string type)
+        {
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("PetEggPopup", FensaVel.UI.MMUIHelper.Hash("RewardList", rewardList, "Type", type));
+        }
+
+        /// <summary>
+        /// Shows what a pet draw gave; callBack runs when the popup closes, retry draws again.
+        /// </summary>
+        public static void ShowPetDrawingPopUp(List<CommonRewardData> rewardList, System.Action callBack, System.Action retry)
+        {
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("PetDrawingRewardPopup", FensaVel.UI.MMUIHelper.Hash("RewardList", rewardList, "CallBack", callBack, "Retry", retry));
+        }
+
+        /// <summary>
+        /// Where a pet item comes from: the source tips of the item.
+        /// </summary>
+        public static void ShowPetSource(ItemInfo item)
+        {
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("SourceTipsPopup", FensaVel.UI.MMUIHelper.Hash("ItemInfo", item, "CanBuy", true));
+        }
+
+        /// <summary>
+        /// Puts an instantiated prefab under parent with the given scale and local position.
+        /// </summary>
+        public static GameObject AddPrefab(Transform parent, GameObject go, Vector3 scale, Vector3 position)
+        {
+            go.transform.parent = parent;
+            go.transform.localScale = scale;
+            go.transform.localPosition = position;
+            return go;
         }
     }
 }
