@@ -31,5 +31,8 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
             this.IsLoaded = true;
         }
+    
+
+        public List<PetBaseData> AllPetData = new List<PetBaseData>();
     }
 }

@@ -9,6 +9,10 @@ namespace IxdeZo.Data
 
         public bool HasUsedFreeDraw;
 
+        public int OncePrice = 120;
+
+        public int TencePrice = 1080;
+
         public bool HasNewPetActivity
         {
             get { return this.IsActivityOpen && !this.HasUsedFreeDraw; }

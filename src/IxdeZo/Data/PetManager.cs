@@ -44,8 +44,8 @@ namespace IxdeZo.Data
         [SingletonData("Init", "IxdeZo.Data.ItemManager.InitLocalData")]
         public override void InitLocalData()
         {
-            List<PetBaseData> rows = new List<PetBaseData>();
-            DataTableLoader.LoadList("PetData", rows);
+            List<PetBaseData> rows = MonoSingleton<LocalData>.Instance.AllPetData;
+            JsonHelper.LoadJson_ListFromAB("PetData", rows);
             this.AllPetList.Clear();
             foreach (PetBaseData row in rows)
             {
