@@ -19,6 +19,22 @@ namespace IxdeZo.Data
 
         public List<GuildBossTotalDamageRewardData> GuildBossTotalDamageRewardDataList = new List<GuildBossTotalDamageRewardData>();
 
+        public List<DailyTaskData> DailyTaskDataList = new List<DailyTaskData>();
+
+        public List<ChestTaskData> ChestTaskDataList = new List<ChestTaskData>();
+
+        public List<AchievementTaskData> AchievementTaskDataList = new List<AchievementTaskData>();
+
+        public List<PurchaseData> PurchaseDataList = new List<PurchaseData>();
+
+        public List<RankRewardData> PowerRankRewardList = new List<RankRewardData>();
+
+        public List<RankRewardData> PvpDamageRewardList = new List<RankRewardData>();
+
+        public List<EDActivityData> RankChestList = new List<EDActivityData>();
+
+        public List<MagicCardData> MagicCardDataList = new List<MagicCardData>();
+
         public bool IsLoaded { get; private set; }
 
         public void LoadAllData()
@@ -29,6 +45,14 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("WorldBossData", this.WorldBossDataList);
             JsonHelper.LoadJson_ListFromAB("GuildBossData", this.GuildBossDataList);
             JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("DailyTaskData", this.DailyTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("ChestTaskData", this.ChestTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("AchievementTaskData", this.AchievementTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("PurchaseData", this.PurchaseDataList);
+            JsonHelper.LoadJson_ListFromAB("PowerRankRewardData", this.PowerRankRewardList);
+            JsonHelper.LoadJson_ListFromAB("PvpDamageRewardData", this.PvpDamageRewardList);
+            JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
+            JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.IsLoaded = true;
         }
     
