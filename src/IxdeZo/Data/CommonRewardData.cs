@@ -47,7 +47,6 @@ namespace IxdeZo.Data
                     break;
             }
         }
-    
 
         public CommonRewardData(CommonRewardType rewardType, PetInfo pet, int value)
             : this(rewardType, pet.PetID, value)
@@ -59,6 +58,7 @@ namespace IxdeZo.Data
             : this(rewardType, item.ID, value)
         {
             this.Item = item;
+        }
 
         /// <summary>
         /// What the reward shows: the item's name or the kind, and the count ("Gold x100").
