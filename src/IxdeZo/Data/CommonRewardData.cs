@@ -58,6 +58,16 @@ namespace IxdeZo.Data
             : this(rewardType, genius.Id, value)
         {
             this.Genius = genius;
+        public CommonRewardData(CommonRewardType rewardType, PetInfo pet, int value)
+            : this(rewardType, pet.PetID, value)
+        {
+            this.pet = pet;
+        }
+
+        public CommonRewardData(CommonRewardType rewardType, ItemInfo item, int value)
+            : this(rewardType, item.ID, value)
+        {
+            this.Item = item;
         }
 
         /// <summary>

@@ -24,6 +24,7 @@ namespace IxdeZo.Data
         {
             this.LeftFriCoinReceiveTime = FriendCoinReceiveLimit;
             this.DressStoreRefreshTime = 0;
+            this.RefreshPetTime_num = 0;
             this.PurchaseGoldTime_Num = 1;
         }
 
@@ -97,6 +98,8 @@ namespace IxdeZo.Data
             }
             return true;
         }
+
+        public int RefreshPetTime_num;
     }
 
     public class DailySaveData

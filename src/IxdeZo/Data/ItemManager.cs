@@ -68,6 +68,11 @@ namespace IxdeZo.Data
         public bool UseItem(ItemInfo item, int num)
         {
             return this.UseItem(item.ID, num);
+    
+
+        public ItemInfo GetItemInfoByID(int id)
+        {
+            return this.GetItemInfo(id);
         }
     }
 }

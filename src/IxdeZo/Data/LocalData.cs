@@ -55,5 +55,8 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.IsLoaded = true;
         }
+    
+
+        public List<PetBaseData> AllPetData = new List<PetBaseData>();
     }
 }
