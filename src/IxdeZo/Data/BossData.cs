@@ -74,6 +74,28 @@ namespace IxdeZo.Data
         public bool IsInGuild;
 
         public GuildBossInfo BossInfo = new GuildBossInfo();
+
+        public GuildShowData BasicGuildData = new GuildShowData();
+
+        public GuildAuthor MyAuthor = GuildAuthor.Member;
+
+        public string GuildLeaderName = string.Empty;
+
+        public string GuildDes = string.Empty;
+
+        public int CurrentGuildEXP;
+
+        public int EXPNeeded;
+
+        public bool IsMaxLevel;
+
+        public List<GuildMemberInfo> GuildMemberList = new List<GuildMemberInfo>();
+
+        public List<GuildLogData> GuildLogList = new List<GuildLogData>();
+
+        public GuildDonateInfo DonateInfo = new GuildDonateInfo();
+
+        public GuildTechInfo TechInfo = new GuildTechInfo();
     }
 
     /// <summary>

@@ -1,9 +1,18 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
+using FensaVel.UI;
+using IxdeZo.UI;
+using LitJson;
+using UnityEngine;
 
 namespace IxdeZo.Data
 {
     /// <summary>
     /// The player's guild and which guild boss prizes they have taken (one flag per prize, in order).
+    /// The guilds, their members and logs are kept by the server: every guild action is a request
+    /// whose answer carries the guild as the server now holds it ("guild") and the player's own
+    /// part of it ("me"), which this manager copies into MyCurrentGuildStatus.
     /// </summary>
     public class GuildDataManager : Singleton<GuildDataManager>
     {
@@ -12,5 +21,498 @@ namespace IxdeZo.Data
         public List<bool> BossKillPrizeRecordList = new List<bool>();
 
         public List<bool> BossTotalDamagePrizeRecordList = new List<bool>();
+
+        /// <summary>
+        /// The guilds the join page shows: the last list or search answer.
+        /// </summary>
+        public List<GuildShowData> CurShowDataList = new List<GuildShowData>();
+
+        /// <summary>
+        /// The donation tier being sent; its cost is paid when the server accepts it.
+        /// </summary>
+        public GuildCommonSettingObscured donatingInfo;
+
+        /// <summary>
+        /// The tech being learnt; it is marked learnt when the server accepts it.
+        /// </summary>
+        public GuildTechItemData LearningTech;
+
+        public int FightDamageCount;
+
+        private int myGuildGoldNumber;
+
+        /// <summary>
+        /// What to open when the player's guild arrives: the guild home, or the create and join
+        /// window when the player has none.
+        /// </summary>
+        private string windowToOpen;
+
+        /// <summary>
+        /// The player's guild currency (given by donations, spent on tech and in the guild store).
+        /// </summary>
+        public int MyGuildGoldNumber
+        {
+            get { return this.myGuildGoldNumber; }
+            set
+            {
+                this.myGuildGoldNumber = value;
+                Singleton<MessageManager>.Instance.CastEvent("Data", null, value, "GuildGold");
+            }
+        }
+
+        [SingletonData("Init", new string[0])]
+        public override void InitLocalData()
+        {
+            this.PrepareLocalData();
+        }
+
+        [SingletonData("InitEventListener", new string[0])]
+        public override void InitEventListener()
+        {
+            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += new ServerManager.OnServerMessageDelegate(this.HandleServerMessage);
+            Singleton<AccountManager>.Instance.LoginEvent += new Action(this.AskMyGuild);
+        }
+
+        /// <summary>
+        /// Loads the guild tables and builds the two tech trees from GuildTechData.
+        /// </summary>
+        public void PrepareLocalData()
+        {
+            LocalData data = MonoSingleton<LocalData>.Instance;
+            JsonHelper.LoadJson_ListFromAB("GuildCommonSetting", data.GuildCommonSettingList);
+            JsonHelper.LoadJson_ListFromAB("GuildTechData", data.GuildTechDataList);
+            GuildTechInfo tech = this.MyCurrentGuildStatus.TechInfo;
+            tech.HPTechDataList.Clear();
+            tech.DMGTechDataList.Clear();
+            foreach (GuildTechData row in data.GuildTechDataList)
+            {
+                GuildTechItemData item = new GuildTechItemData();
+                item.bonusType = row.BonusType == "HP" ? GuildTechBonusType.HP : GuildTechBonusType.Damage;
+                item.techLevel = row.Level;
+                item.costGold = row.CostGold;
+                item.value = row.Value;
+                if (item.bonusType == GuildTechBonusType.HP)
+                {
+                    tech.HPTechDataList.Add(item);
+                }
+                else
+                {
+                    tech.DMGTechDataList.Add(item);
+                }
+            }
+            tech.HPTechDataList.Sort((a, b) => a.techLevel.CompareTo(b.techLevel));
+            tech.DMGTechDataList.Sort((a, b) => a.techLevel.CompareTo(b.techLevel));
+        }
+
+        #region requests
+
+        /// <summary>
+        /// Asks for the player's guild without opening anything (after login).
+        /// </summary>
+        public void AskMyGuild()
+        {
+            this.Send("guildMine", this.NewRequest());
+        }
+
+        /// <summary>
+        /// The way into the guild: the guild home when the player has a guild, else the create
+        /// and join window.
+        /// </summary>
+        public void InitGuildMainData()
+        {
+            this.windowToOpen = "GuildMainWindow";
+            this.Send("guildMine", this.NewRequest());
+        }
+
+        public void InitGuildDonateData()
+        {
+            this.windowToOpen = "GuildDonateWindow";
+            this.Send("guildMine", this.NewRequest());
+        }
+
+        public void InitGuildGiftData()
+        {
+            this.windowToOpen = "GuildGiftWindow";
+            this.Send("guildMine", this.NewRequest());
+        }
+
+        public void InitGuildBossData()
+        {
+            this.windowToOpen = "GuildBossWindow";
+            this.Send("guildMine", this.NewRequest());
+        }
+
+        public void RefreshJoinGuildList()
+        {
+            this.Send("guildList", this.NewRequest());
+        }
+
+        public void SearchGuild(string name)
+        {
+            JsonData data = this.NewRequest();
+            data["name"] = name ?? string.Empty;
+            this.Send("guildSearch", data);
+        }
+
+        public void AskToJoinGuild(int guildId)
+        {
+            JsonData data = this.NewRequest();
+            data["guildId"] = guildId;
+            this.Send("guildJoin", data);
+        }
+
+        /// <summary>
+        /// The diamonds are paid when the server has made the guild.
+        /// </summary>
+        public void AskToCreateGuild(string name, int badgeId, TermsOfEntry entry, int powerNeeded, string des)
+        {
+            JsonData data = this.NewRequest();
+            data["name"] = name;
+            data["iconId"] = badgeId;
+            data["entryTerm"] = (int)entry;
+            data["powerNeeded"] = powerNeeded;
+            data["des"] = des ?? string.Empty;
+            data["cost"] = CreateGuildCost();
+            this.Send("guildCreate", data);
+        }
+
+        public void GetGuildMemberList()
+        {
+            this.Send("guildMembers", this.NewRequest());
+        }
+
+        public void ChangeGuildSetting(int badgeId, TermsOfEntry entry, int powerNeeded, string des)
+        {
+            JsonData data = this.NewRequest();
+            data["iconId"] = badgeId;
+            data["entryTerm"] = (int)entry;
+            data["powerNeeded"] = powerNeeded;
+            data["des"] = des ?? string.Empty;
+            this.Send("guildSetting", data);
+        }
+
+        /// <summary>
+        /// Donates at a tier (1 to 3); the guild gains getExp and the player getGold guild gold.
+        /// One donation a day.
+        /// </summary>
+        public void GuildDonate(int level, int getGold, int getExp)
+        {
+            if (this.MyCurrentGuildStatus.DonateInfo.RemainChance <= 0)
+            {
+                MessageHelper.ShowShortMessage(new string[] { "今日捐献次数已用完！" });
+                return;
+            }
+            JsonData data = this.NewRequest();
+            data["level"] = level;
+            data["getGold"] = getGold;
+            data["getExp"] = getExp;
+            this.Send("guildDonate", data);
+        }
+
+        public void LearnNewGuildTech(int level, string bonusType)
+        {
+            JsonData data = this.NewRequest();
+            data["level"] = level;
+            data["bonusType"] = bonusType;
+            data["cost"] = this.LearningTech == null ? 0 : (int)this.LearningTech.costGold;
+            this.Send("guildLearnTech", data);
+        }
+
+        public void KickMember(string heroUUID)
+        {
+            this.SendMemberAction("guildKick", heroUUID);
+        }
+
+        public void ChangeLeader(string heroUUID)
+        {
+            this.SendMemberAction("guildChangeLeader", heroUUID);
+        }
+
+        public void ImproveMember(string heroUUID)
+        {
+            this.SendMemberAction("guildPromote", heroUUID);
+        }
+
+        public void DemoteMember(string heroUUID)
+        {
+            this.SendMemberAction("guildDemote", heroUUID);
+        }
+
+        public void ExitGuild()
+        {
+            this.Send("guildExit", this.NewRequest());
+        }
+
+        public void DissolveGuild()
+        {
+            this.Send("guildDissolve", this.NewRequest());
+        }
+
+        private void SendMemberAction(string cmd, string heroUUID)
+        {
+            JsonData data = this.NewRequest();
+            data["target"] = heroUUID;
+            this.Send(cmd, data);
+        }
+
+        /// <summary>
+        /// Every guild request says who asks, with what the member list shows of the player.
+        /// </summary>
+        private JsonData NewRequest()
+        {
+            JsonData data = new JsonData();
+            HeroInfo hero = User.Me.CurHero;
+            if (hero != null)
+            {
+                data["HeroUUID"] = hero.HeroUUID;
+                data["UserHeroName"] = hero.UserHeroName;
+                data["HeroType"] = (int)hero.HeroType;
+                data["CurLevel"] = (int)hero.CurLevel;
+                data["FightPower"] = (int)hero.TotalPower;
+                data["FrameID"] = hero.FrameID;
+            }
+            return data;
+        }
+
+        private void Send(string cmd, JsonData data)
+        {
+            MonoSingleton<ServerManager>.Instance.Send(cmd, data, cmd);
+        }
+
+        public static int CreateGuildCost()
+        {
+            float createNeed = 1000;
+            foreach (GuildCommonSetting res in MonoSingleton<LocalData>.Instance.GuildCommonSettingList)
+            {
+                if (res.ValueDescribe == "CreateGuildCost")
+                {
+                    createNeed = res.CostValue;
+                }
+            }
+            return (int)createNeed;
+        }
+
+        #endregion
+
+        #region answers
+
+        public void HandleServerMessage(string key, JsonData data)
+        {
+            if (key == null || !key.StartsWith("guild"))
+            {
+                return;
+            }
+            IDictionary dict = data as IDictionary;
+            if (dict != null && dict.Contains("error") && data["error"] != null)
+            {
+                this.windowToOpen = null;
+                MessageHelper.ShowShortMessage(new string[] { data["error"].ToString() });
+                return;
+            }
+            if (dict != null && dict.Contains("list"))
+            {
+                this.ReadShowList(data["list"]);
+            }
+            if (dict != null && dict.Contains("guild"))
+            {
+                this.ReadGuild(data["guild"], dict.Contains("me") ? data["me"] : null);
+            }
+            switch (key)
+            {
+                case "guildList":
+                case "guildSearch":
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildList");
+                    return;
+                case "guildCreate":
+                    User.Me.CurHero.Diamond -= (int)data["cost"];
+                    User.Me.Save();
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+                    MessageHelper.ShowShortMessage(new string[] { "公会创建成功！" });
+                    this.SwitchWindow("GuildCreateJoinWindow", "GuildMainWindow");
+                    break;
+                case "guildJoin":
+                    MessageHelper.ShowShortMessage(new string[] { "加入公会成功！" });
+                    this.SwitchWindow("GuildCreateJoinWindow", "GuildMainWindow");
+                    break;
+                case "guildDonate":
+                    this.PayDonation(data);
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildDonateData");
+                    break;
+                case "guildLearnTech":
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "learnNewGuildTech");
+                    break;
+                case "guildMembers":
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildMemberData");
+                    break;
+                case "guildExit":
+                case "guildDissolve":
+                    this.SwitchWindow("GuildHallWindow", "GuildCreateJoinWindow");
+                    break;
+                case "guildMine":
+                    if (this.windowToOpen != null)
+                    {
+                        string name = this.MyCurrentGuildStatus.IsInGuild ? this.windowToOpen : "GuildCreateJoinWindow";
+                        this.windowToOpen = null;
+                        Singleton<MMUIManager>.Instance.CloseWindow("GuildMainWindow");
+                        Singleton<MMUIManager>.Instance.OpenWindow(name);
+                    }
+                    break;
+            }
+            Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildData");
+        }
+
+        private void SwitchWindow(string from, string to)
+        {
+            Singleton<MMUIManager>.Instance.CloseWindow("GuildMemberInfoPopup");
+            Singleton<MMUIManager>.Instance.CloseWindow(from);
+            Singleton<MMUIManager>.Instance.OpenWindow(to);
+        }
+
+        /// <summary>
+        /// The accepted donation is paid: tier 1 in gold, the others in diamonds.
+        /// </summary>
+        private void PayDonation(JsonData data)
+        {
+            if (this.donatingInfo == null)
+            {
+                return;
+            }
+            int cost = (int)(float)this.donatingInfo.CostValue;
+            if ((int)data["level"] == 1)
+            {
+                User.Me.CurHero.Gold -= cost;
+                Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
+            }
+            else
+            {
+                User.Me.CurHero.Diamond -= cost;
+                Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+            }
+            User.Me.Save();
+            this.donatingInfo = null;
+            MessageHelper.ShowShortMessage(new string[] { "捐献成功！" });
+        }
+
+        private void ReadShowList(JsonData list)
+        {
+            this.CurShowDataList.Clear();
+            if (list == null || !list.IsArray)
+            {
+                return;
+            }
+            for (int i = 0; i < list.Count; i++)
+            {
+                this.CurShowDataList.Add(ReadShowData(list[i]));
+            }
+        }
+
+        private static GuildShowData ReadShowData(JsonData g)
+        {
+            GuildShowData show = new GuildShowData();
+            show.GuildID = Int(g, "GuildID");
+            show.GuildName = Str(g, "GuildName");
+            show.GuildIconID = Int(g, "GuildIconID");
+            show.GuildLevel = Int(g, "GuildLevel");
+            show.GuildRank = Int(g, "GuildRank");
+            show.GuildTotalPower = Int(g, "GuildTotalPower");
+            show.CurMemberCount = Int(g, "CurMemberCount");
+            show.CurMaxMember = Int(g, "CurMaxMember");
+            show.EntryTerm = (TermsOfEntry)Int(g, "EntryTerm");
+            show.EntryPowerNeeded = Int(g, "EntryPowerNeeded");
+            return show;
+        }
+
+        /// <summary>
+        /// Copies the server's guild into MyCurrentGuildStatus; a null guild means the player has
+        /// none.
+        /// </summary>
+        private void ReadGuild(JsonData g, JsonData me)
+        {
+            GuildStatusInfo status = this.MyCurrentGuildStatus;
+            if (me != null && me.IsObject)
+            {
+                this.MyGuildGoldNumber = Int(me, "GuildGold");
+                status.MyAuthor = (GuildAuthor)Int(me, "MyAuthor");
+                status.DonateInfo.MyDonateLevelToday = Int(me, "DonateLevelToday");
+                status.TechInfo.SetLearnt(Int(me, "HPTechLevel"), Int(me, "DMGTechLevel"));
+            }
+            if (g == null || !g.IsObject)
+            {
+                status.IsInGuild = false;
+                status.BasicGuildData = new GuildShowData();
+                status.GuildMemberList.Clear();
+                status.GuildLogList.Clear();
+                status.DonateInfo.DonateLogDataList.Clear();
+                return;
+            }
+            status.IsInGuild = true;
+            status.BasicGuildData = ReadShowData(g);
+            status.GuildLeaderName = Str(g, "GuildLeaderName");
+            status.GuildDes = Str(g, "GuildDes");
+            status.CurrentGuildEXP = Int(g, "CurrentGuildEXP");
+            status.EXPNeeded = Int(g, "EXPNeeded");
+            status.IsMaxLevel = ((IDictionary)g).Contains("IsMaxLevel") && (bool)g["IsMaxLevel"];
+            status.TechInfo.GuildLevel = status.BasicGuildData.GuildLevel;
+            status.GuildMemberList.Clear();
+            JsonData members = g["members"];
+            for (int i = 0; i < members.Count; i++)
+            {
+                JsonData m = members[i];
+                GuildMemberInfo info = new GuildMemberInfo();
+                info.HeroUUID = Str(m, "HeroUUID");
+                info.UserHeroName = Str(m, "UserHeroName");
+                info.HeroType = (HeroType)Int(m, "HeroType");
+                info.CurLevel = Int(m, "CurLevel");
+                info.TotalLevel = Int(m, "CurLevel");
+                info.FrameID = Int(m, "FrameID");
+                info.UpgradeLevel = Int(m, "FrameID");
+                info.FightPower = Int(m, "FightPower");
+                info.MemberAuthor = (GuildAuthor)Int(m, "MemberAuthor");
+                info.OffLineTime = Int(m, "OffLineTime");
+                info.Privilege = Int(m, "Privilege");
+                info.GuildBossDamage = Int(m, "GuildBossDamage");
+                status.GuildMemberList.Add(info);
+            }
+            status.GuildLogList.Clear();
+            JsonData logs = g["logs"];
+            for (int i = 0; i < logs.Count; i++)
+            {
+                GuildLogData log = new GuildLogData();
+                log.Action = (GuildCommonAction)Int(logs[i], "Action");
+                log.Name = Str(logs[i], "Name");
+                status.GuildLogList.Add(log);
+            }
+            status.DonateInfo.DonateLogDataList.Clear();
+            JsonData donates = g["donateLogs"];
+            for (int i = 0; i < donates.Count; i++)
+            {
+                GuildDonateLogData log = new GuildDonateLogData();
+                log.DonateLevel = Int(donates[i], "DonateLevel");
+                log.Name = Str(donates[i], "Name");
+                status.DonateInfo.DonateLogDataList.Add(log);
+            }
+        }
+
+        private static int Int(JsonData data, string key)
+        {
+            if (!((IDictionary)data).Contains(key) || data[key] == null)
+            {
+                return 0;
+            }
+            int value;
+            int.TryParse(data[key].ToString(), out value);
+            return value;
+        }
+
+        private static string Str(JsonData data, string key)
+        {
+            if (!((IDictionary)data).Contains(key) || data[key] == null)
+            {
+                return string.Empty;
+            }
+            return data[key].ToString();
+        }
+
+        #endregion
     }
 }

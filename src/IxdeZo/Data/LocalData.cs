@@ -31,5 +31,9 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
             this.IsLoaded = true;
         }
+
+        public List<IxdeZo.UI.GuildCommonSetting> GuildCommonSettingList = new List<IxdeZo.UI.GuildCommonSetting>();
+
+        public List<GuildTechData> GuildTechDataList = new List<GuildTechData>();
     }
 }

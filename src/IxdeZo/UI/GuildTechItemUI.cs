@@ -58,7 +58,7 @@ namespace IxdeZo.UI
             }
             this.shineK.SetActive(false);
 
-            if (data.bonusType == GuildTechBonusType.combat) {
+            if (data.bonusType == GuildTechBonusType.HP) {
                 this.GetComponent<UISprite>().spriteName = "kj_1_" + data.techLevel.ToString();
             }
             else{
