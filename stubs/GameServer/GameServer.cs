@@ -20,7 +20,7 @@ namespace GameServer
     /// POST /verify/verify-{sdk}-account form fields -> {"isSuccess","uId","sessionId"}
     /// GET  /time, GET /records, GET /players/{account}
     /// </summary>
-    public sealed class GameServer : IDisposable
+    public sealed partial class GameServer : IDisposable
     {
         public const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
 
@@ -287,13 +287,9 @@ namespace GameServer
                     // No billing reaches this server, so no order is ever paid.
                     return new JsonObject { ["orderId"] = (string)data["orderId"], ["isPaid"] = false };
                 case "getGuildTotalPowerRank":
-                    return new JsonObject
-                    {
-                        ["guildTotalPowerRank"] = new JsonArray(),
-                        ["myRank"] = new JsonObject()
-                    };
+                    return GuildPowerRank(player);
                 default:
-                    return new JsonObject();
+                    return GuildAnswer(cmd, player, data) ?? new JsonObject();
             }
         }
 
