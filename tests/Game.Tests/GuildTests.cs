@@ -1,0 +1,122 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Text.Json.Nodes;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The guild rules the server stand-in holds, driven through its guild commands.
+    /// </summary>
+    public class GuildTests : IDisposable
+    {
+        private readonly string dataDir = Path.Combine(Path.GetTempPath(), "guild-tests-" + Guid.NewGuid().ToString("N"));
+        private readonly GameServer.GameServer server;
+        private readonly HttpClient http = new HttpClient();
+
+        public GuildTests()
+        {
+            server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir);
+        }
+
+        public void Dispose()
+        {
+            server.Dispose();
+            http.Dispose();
+            Directory.Delete(dataDir, true);
+        }
+
+        private JsonObject Ask(string hero, string cmd, JsonObject data = null)
+        {
+            data = data ?? new JsonObject();
+            data["HeroUUID"] = hero;
+            data["UserHeroName"] = "name-" + hero;
+            if (data["FightPower"] == null)
+            {
+                data["FightPower"] = 1000;
+            }
+            var body = new JsonObject { ["account"] = "acc-" + hero, ["data"] = data };
+            var answer = http.PostAsync(server.Url + "game/" + cmd, new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json")).Result;
+            return JsonNode.Parse(answer.Content.ReadAsStringAsync().Result)["data"].AsObject();
+        }
+
+        private void MakeGuild(string leader, string name)
+        {
+            var made = Ask(leader, "guildCreate", new JsonObject { ["name"] = name, ["iconId"] = 2, ["entryTerm"] = 0, ["powerNeeded"] = 0, ["des"] = "d", ["cost"] = 500 });
+            Assert.Null(made["error"]);
+        }
+
+        [Fact]
+        public void CreateListJoinAndEntryRules()
+        {
+            Assert.Equal(3, Ask("a", "guildList")["list"].AsArray().Count);
+            Assert.Equal("公会名不能为空", (string)Ask("a", "guildCreate", new JsonObject { ["name"] = "" })["error"]);
+
+            MakeGuild("a", "新公会");
+            var search = Ask("b", "guildSearch", new JsonObject { ["name"] = "新" })["list"].AsArray();
+            Assert.Single(search);
+            int id = (int)search[0]["GuildID"];
+            Assert.Equal("公会名已存在", (string)Ask("b", "guildCreate", new JsonObject { ["name"] = "新公会" })["error"]);
+
+            var joined = Ask("b", "guildJoin", new JsonObject { ["guildId"] = id });
+            Assert.Equal(2, joined["guild"]["members"].AsArray().Count);
+            Assert.Equal("name-a", (string)joined["guild"]["GuildLeaderName"]);
+            Assert.Equal(2, (int)joined["me"]["MyAuthor"]);
+            Assert.Equal("你已经有公会了", (string)Ask("b", "guildJoin", new JsonObject { ["guildId"] = 1 })["error"]);
+
+            // Seeded guild 2 asks for 50万 power, guild 3 takes nobody.
+            Assert.Equal("战力未达到公会要求", (string)Ask("c", "guildJoin", new JsonObject { ["guildId"] = 2 })["error"]);
+            Assert.Equal("该公会不接受加入", (string)Ask("c", "guildJoin", new JsonObject { ["guildId"] = 3 })["error"]);
+            Assert.Null(Ask("c", "guildJoin", new JsonObject { ["guildId"] = 2, ["FightPower"] = 600000 })["error"]);
+        }
+
+        [Fact]
+        public void RanksDecideWhoMayKickPromoteAndChangeSettings()
+        {
+            MakeGuild("a", "G");
+            int id = (int)Ask("a", "guildMine")["guild"]["GuildID"];
+            Ask("b", "guildJoin", new JsonObject { ["guildId"] = id });
+            Ask("c", "guildJoin", new JsonObject { ["guildId"] = id });
+
+            Assert.Equal("权限不足", (string)Ask("b", "guildKick", new JsonObject { ["target"] = "c" })["error"]);
+            Assert.Equal("权限不足", (string)Ask("b", "guildSetting", new JsonObject { ["des"] = "x" })["error"]);
+            Assert.Equal(3, Ask("a", "guildMine")["guild"]["members"].AsArray().Count);
+
+            Assert.Null(Ask("a", "guildPromote", new JsonObject { ["target"] = "b" })["error"]);
+            Assert.Equal("权限不足", (string)Ask("b", "guildKick", new JsonObject { ["target"] = "a" })["error"]);
+            var kicked = Ask("b", "guildKick", new JsonObject { ["target"] = "c" });
+            Assert.Equal(2, kicked["guild"]["members"].AsArray().Count);
+            Assert.Equal(2, (int)kicked["guild"]["logs"][0]["Action"]);
+
+            Assert.Equal("会长不能离开公会", (string)Ask("a", "guildExit")["error"]);
+            Assert.Null(Ask("a", "guildChangeLeader", new JsonObject { ["target"] = "b" })["error"]);
+            Assert.Equal(0, (int)Ask("b", "guildMine")["me"]["MyAuthor"]);
+            Assert.Null(Ask("a", "guildExit")["guild"]);
+        }
+
+        [Fact]
+        public void DonationOncePerDayAndTechPaidWithGuildGold()
+        {
+            MakeGuild("a", "G");
+            var tech = new JsonObject { ["level"] = 1, ["bonusType"] = "HP", ["cost"] = 20 };
+            Assert.Equal("你的公会币不足！", (string)Ask("a", "guildLearnTech", tech)["error"]);
+
+            var donated = Ask("a", "guildDonate", new JsonObject { ["level"] = 3, ["getGold"] = 100, ["getExp"] = 1200 });
+            Assert.Equal(100, (int)donated["me"]["GuildGold"]);
+            Assert.Equal(3, (int)donated["me"]["DonateLevelToday"]);
+            Assert.Equal(2, (int)donated["guild"]["GuildLevel"]);
+            Assert.Equal(200, (int)donated["guild"]["CurrentGuildEXP"]);
+            Assert.Equal("今日捐献次数已用完！", (string)Ask("a", "guildDonate", new JsonObject { ["level"] = 1, ["getGold"] = 10, ["getExp"] = 50 })["error"]);
+
+            server.Clock = () => DateTime.Now.AddDays(1);
+            Assert.Null(Ask("a", "guildDonate", new JsonObject { ["level"] = 1, ["getGold"] = 10, ["getExp"] = 50 })["error"]);
+
+            Assert.Equal("必须先学习该科技树中前置的科技！", (string)Ask("a", "guildLearnTech", new JsonObject { ["level"] = 2, ["bonusType"] = "HP", ["cost"] = 60 })["error"]);
+            var learnt = Ask("a", "guildLearnTech", new JsonObject { ["level"] = 1, ["bonusType"] = "HP", ["cost"] = 20 });
+            Assert.Equal(1, (int)learnt["me"]["HPTechLevel"]);
+            Assert.Equal(90, (int)learnt["me"]["GuildGold"]);
+        }
+    }
+}
