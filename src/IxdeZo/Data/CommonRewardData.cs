@@ -58,6 +58,8 @@ namespace IxdeZo.Data
             : this(rewardType, genius.Id, value)
         {
             this.Genius = genius;
+        }
+
         public CommonRewardData(CommonRewardType rewardType, PetInfo pet, int value)
             : this(rewardType, pet.PetID, value)
         {

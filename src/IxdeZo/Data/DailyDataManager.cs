@@ -25,7 +25,35 @@ namespace IxdeZo.Data
             this.LeftFriCoinReceiveTime = FriendCoinReceiveLimit;
             this.DressStoreRefreshTime = 0;
             this.RefreshPetTime_num = 0;
+            this.BuildTime_Num = 0;
             this.PurchaseGoldTime_Num = 1;
+        }
+
+        /// <summary>
+        /// How many times the forge's offers were refreshed today.
+        /// </summary>
+        public ObscuredInt BuildTime_Num;
+
+        public int MaxBuildTime
+        {
+            get { return 10; }
+        }
+
+        public int LeftBuildTime
+        {
+            get { return System.Math.Max(0, this.MaxBuildTime - (int)this.BuildTime_Num); }
+        }
+
+        /// <summary>
+        /// Whether a refresh of this kind is left today.
+        /// </summary>
+        public bool IsRefreshTimeAvailable(PurchaseTimesType kind)
+        {
+            if (kind == PurchaseTimesType.Build)
+            {
+                return this.LeftBuildTime > 0;
+            }
+            return true;
         }
 
         public const string SaveKey = "DailyData";
@@ -69,34 +97,6 @@ namespace IxdeZo.Data
             this.LeftFriCoinReceiveTime = data.LeftFriCoinReceiveTime;
             this.DressStoreRefreshTime = data.DressStoreRefreshTime;
             this.PurchaseGoldTime_Num = data.PurchaseGoldTime_Num < 1 ? 1 : data.PurchaseGoldTime_Num;
-            this.BuildTime_Num = 0;
-        }
-
-        /// <summary>
-        /// How many times the forge's offers were refreshed today.
-        /// </summary>
-        public ObscuredInt BuildTime_Num;
-
-        public int MaxBuildTime
-        {
-            get { return 10; }
-        }
-
-        public int LeftBuildTime
-        {
-            get { return System.Math.Max(0, this.MaxBuildTime - (int)this.BuildTime_Num); }
-        }
-
-        /// <summary>
-        /// Whether a refresh of this kind is left today.
-        /// </summary>
-        public bool IsRefreshTimeAvailable(PurchaseTimesType kind)
-        {
-            if (kind == PurchaseTimesType.Build)
-            {
-                return this.LeftBuildTime > 0;
-            }
-            return true;
         }
 
         public int RefreshPetTime_num;

@@ -32,6 +32,8 @@ namespace IxdeZo.Data
             Singleton<MessageManager>.Instance.CastEvent("Data", "EndGuildBossFight");
             this.FightDamageCount = 0;
         }
+
+        /// <summary>
         /// The guilds the join page shows: the last list or search answer.
         /// </summary>
         public List<GuildShowData> CurShowDataList = new List<GuildShowData>();
@@ -45,8 +47,6 @@ namespace IxdeZo.Data
         /// The tech being learnt; it is marked learnt when the server accepts it.
         /// </summary>
         public GuildTechItemData LearningTech;
-
-        public int FightDamageCount;
 
         private int myGuildGoldNumber;
 

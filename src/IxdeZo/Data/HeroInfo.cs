@@ -493,50 +493,6 @@ namespace IxdeZo.Data
             manager.RefreshRefineInfo(refine);
             Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
             this.OnGearChange("Refine");
-        public const int GeniusSlotCount = 6;
-
-        public List<GeniusInfo> GeniusList = new List<GeniusInfo>();
-
-        /// <summary>
-        /// The talent in each slot (slots count from 1; null for an empty slot).
-        /// </summary>
-        public Dictionary<int, GeniusInfo> GeniusSlotInfo = new Dictionary<int, GeniusInfo>();
-
-        public ObscuredInt FriendCoin;
-
-        public bool ContainsGenius(GeniusInfo genius)
-        {
-            return this.GeniusList.Exists(g => g.Id == genius.Id);
-        }
-
-        public void AddGeniusFrag(int geniusId, int num)
-        {
-            ObscuredInt have;
-            this.GeniusFragList.TryGetValue(geniusId, out have);
-            this.GeniusFragList[geniusId] = have + num;
-            Singleton<MessageManager>.Instance.CastEvent("Data", "GeFragChange");
-        }
-
-        public void ExpendGeniusFrag(int geniusId, int num)
-        {
-            this.GeniusFragList[geniusId] = this.GeniusFragList[geniusId] - num;
-            Singleton<MessageManager>.Instance.CastEvent("Data", "GeFragChange");
-        }
-
-        /// <summary>
-        /// Creates a talent the hero lacks from its fragments: a copy of the table's talent, which
-        /// Unlock raises to its first level. Refused while the fragments are too few.
-        /// </summary>
-        public bool GainNewGenius(GeniusInfo genius)
-        {
-            if (this.ContainsGenius(genius) || !genius.IsLevelUpAvailable)
-            {
-                return false;
-            }
-            genius.Unlock();
-            this.GeniusList.Add(genius);
-            Singleton<MessageManager>.Instance.CastEvent("Data", "GainNewGenius");
-            this.SaveGeniusData();
             return true;
         }
 
@@ -710,6 +666,127 @@ namespace IxdeZo.Data
             }
             this.RefreshPower();
         }
+
+        public const int GeniusSlotCount = 6;
+
+        public List<GeniusInfo> GeniusList = new List<GeniusInfo>();
+
+        /// <summary>
+        /// The talent in each slot (slots count from 1; null for an empty slot).
+        /// </summary>
+        public Dictionary<int, GeniusInfo> GeniusSlotInfo = new Dictionary<int, GeniusInfo>();
+
+        public ObscuredInt FriendCoin;
+
+        public bool ContainsGenius(GeniusInfo genius)
+        {
+            return this.GeniusList.Exists(g => g.Id == genius.Id);
+        }
+
+        public void AddGeniusFrag(int geniusId, int num)
+        {
+            ObscuredInt have;
+            this.GeniusFragList.TryGetValue(geniusId, out have);
+            this.GeniusFragList[geniusId] = have + num;
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GeFragChange");
+        }
+
+        public void ExpendGeniusFrag(int geniusId, int num)
+        {
+            this.GeniusFragList[geniusId] = this.GeniusFragList[geniusId] - num;
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GeFragChange");
+        }
+
+        /// <summary>
+        /// Creates a talent the hero lacks from its fragments: a copy of the table's talent, which
+        /// Unlock raises to its first level. Refused while the fragments are too few.
+        /// </summary>
+        public bool GainNewGenius(GeniusInfo genius)
+        {
+            if (this.ContainsGenius(genius) || !genius.IsLevelUpAvailable)
+            {
+                return false;
+            }
+            genius.Unlock();
+            this.GeniusList.Add(genius);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GainNewGenius");
+            this.SaveGeniusData();
+            return true;
+        }
+
+        /// <summary>
+        /// Puts an owned talent into a slot. A slot holds one talent and a talent sits in one
+        /// slot: the slot's old talent and the talent's old slot are emptied.
+        /// </summary>
+        public void EquipGenius(int slotId, GeniusInfo genius)
+        {
+            GeniusInfo owned = this.GeniusList.Find(g => g.Id == genius.Id);
+            if (owned == null || !this.GeniusSlotInfo.ContainsKey(slotId))
+            {
+                return;
+            }
+            foreach (int key in new List<int>(this.GeniusSlotInfo.Keys))
+            {
+                if (this.GeniusSlotInfo[key] != null && this.GeniusSlotInfo[key].Id == owned.Id)
+                {
+                    this.GeniusSlotInfo[key] = null;
+                }
+            }
+            if (this.GeniusSlotInfo[slotId] != null)
+            {
+                this.GeniusSlotInfo[slotId].IsEquiped = false;
+            }
+            owned.IsEquiped = true;
+            this.GeniusSlotInfo[slotId] = owned;
+            Singleton<MessageManager>.Instance.CastEvent("Data", "EquipGenius");
+            Singleton<MessageManager>.Instance.CastEvent("TotalPower", "Genius");
+            this.SaveGeniusData();
+        }
+
+        public void UnEquipGenius(int slotId)
+        {
+            GeniusInfo genius;
+            if (!this.GeniusSlotInfo.TryGetValue(slotId, out genius) || genius == null)
+            {
+                return;
+            }
+            genius.IsEquiped = false;
+            this.GeniusSlotInfo[slotId] = null;
+            Singleton<MessageManager>.Instance.CastEvent("Data", "UnEquipGenius");
+            Singleton<MessageManager>.Instance.CastEvent("TotalPower", "Genius");
+            this.SaveGeniusData();
+        }
+
+        /// <summary>
+        /// A whole talent as a reward: a talent the hero lacks joins at its first level, one
+        /// already owned turns into its fragments (ChangeFragNum each).
+        /// </summary>
+        public void AddGenius(int geniusId, int num)
+        {
+            GeniusInfo genius = Singleton<GeniusManager>.Instance.GetGeniusInfoById(geniusId);
+            if (genius == null)
+            {
+                return;
+            }
+            if (!this.ContainsGenius(genius))
+            {
+                GeniusInfo owned = genius.GetCopy();
+                owned.SetCurrentLevel(owned.InitLevel);
+                this.GeniusList.Add(owned);
+                num--;
+                Singleton<MessageManager>.Instance.CastEvent("Data", "GainNewGenius");
+            }
+            if (num > 0)
+            {
+                this.AddGeniusFrag(geniusId, genius.ChangeFragNum * num);
+            }
+            this.SaveGeniusData();
+        }
+
+        public void SaveGeniusData()
+        {
+            Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
+        }
     }
 }
 
@@ -788,77 +865,6 @@ namespace IxdeZo.Data
                 equip.ColorAttribute.SetAttriValue(attri, (float)this.Color[(int)attri]);
             }
             return equip;
-        /// Puts an owned talent into a slot. A slot holds one talent and a talent sits in one
-        /// slot: the slot's old talent and the talent's old slot are emptied.
-        /// </summary>
-        public void EquipGenius(int slotId, GeniusInfo genius)
-        {
-            GeniusInfo owned = this.GeniusList.Find(g => g.Id == genius.Id);
-            if (owned == null || !this.GeniusSlotInfo.ContainsKey(slotId))
-            {
-                return;
-            }
-            foreach (int key in new List<int>(this.GeniusSlotInfo.Keys))
-            {
-                if (this.GeniusSlotInfo[key] != null && this.GeniusSlotInfo[key].Id == owned.Id)
-                {
-                    this.GeniusSlotInfo[key] = null;
-                }
-            }
-            if (this.GeniusSlotInfo[slotId] != null)
-            {
-                this.GeniusSlotInfo[slotId].IsEquiped = false;
-            }
-            owned.IsEquiped = true;
-            this.GeniusSlotInfo[slotId] = owned;
-            Singleton<MessageManager>.Instance.CastEvent("Data", "EquipGenius");
-            Singleton<MessageManager>.Instance.CastEvent("TotalPower", "Genius");
-            this.SaveGeniusData();
-        }
-
-        public void UnEquipGenius(int slotId)
-        {
-            GeniusInfo genius;
-            if (!this.GeniusSlotInfo.TryGetValue(slotId, out genius) || genius == null)
-            {
-                return;
-            }
-            genius.IsEquiped = false;
-            this.GeniusSlotInfo[slotId] = null;
-            Singleton<MessageManager>.Instance.CastEvent("Data", "UnEquipGenius");
-            Singleton<MessageManager>.Instance.CastEvent("TotalPower", "Genius");
-            this.SaveGeniusData();
-        }
-
-        /// <summary>
-        /// A whole talent as a reward: a talent the hero lacks joins at its first level, one
-        /// already owned turns into its fragments (ChangeFragNum each).
-        /// </summary>
-        public void AddGenius(int geniusId, int num)
-        {
-            GeniusInfo genius = Singleton<GeniusManager>.Instance.GetGeniusInfoById(geniusId);
-            if (genius == null)
-            {
-                return;
-            }
-            if (!this.ContainsGenius(genius))
-            {
-                GeniusInfo owned = genius.GetCopy();
-                owned.SetCurrentLevel(owned.InitLevel);
-                this.GeniusList.Add(owned);
-                num--;
-                Singleton<MessageManager>.Instance.CastEvent("Data", "GainNewGenius");
-            }
-            if (num > 0)
-            {
-                this.AddGeniusFrag(geniusId, genius.ChangeFragNum * num);
-            }
-            this.SaveGeniusData();
-        }
-
-        public void SaveGeniusData()
-        {
-            Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
         }
     }
 }

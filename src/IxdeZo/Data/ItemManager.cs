@@ -68,7 +68,8 @@ namespace IxdeZo.Data
         public bool UseItem(ItemInfo item, int num)
         {
             return this.UseItem(item.ID, num);
-    
+        }
+
 
         public ItemInfo GetItemInfoByID(int id)
         {

@@ -55,7 +55,6 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.IsLoaded = true;
         }
-    
 
         public List<PetBaseData> AllPetData = new List<PetBaseData>();
 

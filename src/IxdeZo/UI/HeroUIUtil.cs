@@ -45,30 +45,6 @@ namespace IxdeZo.UI
         public static string GetMatchTypeDes(MatchedHeroType matchedType)
         {
             return Localization.Get("match_" + matchedType.ToString());
-        /// The class name of a hero type, with the total level after it once it is above zero.
-        /// </summary>
-        public static string GetHeroTypeDes(HeroType heroType, int totalLevel)
-        {
-            string des;
-            switch (heroType)
-            {
-                case HeroType.Knight:
-                    des = "骑士";
-                    break;
-                case HeroType.Warrior:
-                    des = "战士";
-                    break;
-                case HeroType.Archer:
-                    des = "弓手";
-                    break;
-                case HeroType.Mage:
-                    des = "法师";
-                    break;
-                default:
-                    des = heroType.ToString();
-                    break;
-            }
-            return totalLevel > 0 ? des + " Lv" + totalLevel : des;
         }
     }
 }
