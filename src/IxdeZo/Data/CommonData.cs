@@ -23,6 +23,7 @@ namespace IxdeZo.Data
                 return;
             }
             this.ChangeNamePrice = (int)data["ChangeNamePrice"];
+            this.DevelopFundPrice = (int)data["DevelopFundPrice"];
             this.EnlargeBagCost.Clear();
             foreach (string capacity in data["EnlargeBagCost"].Keys)
             {
@@ -54,5 +55,10 @@ namespace IxdeZo.Data
             }
             return prices[System.Math.Min(timesToday, prices.Count - 1)];
         }
+
+        /// <summary>
+        /// The diamonds that buying the growth fund costs.
+        /// </summary>
+        public int DevelopFundPrice;
     }
 }

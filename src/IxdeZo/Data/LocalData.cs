@@ -29,7 +29,33 @@ namespace IxdeZo.Data
             DataTableLoader.LoadList("WorldBossData", this.WorldBossDataList);
             DataTableLoader.LoadList("GuildBossData", this.GuildBossDataList);
             DataTableLoader.LoadList("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
+            this.LoadActivityData();
             this.IsLoaded = true;
+        }
+
+        public List<EDActivityData> SevenDayLoginList = new List<EDActivityData>();
+
+        public List<EDActivityData> FirstBuyDataList = new List<EDActivityData>();
+
+        public List<EDActivityData> DevelopFundList = new List<EDActivityData>();
+
+        public List<TimeLimitedGiftData> PrivilegeGiftList = new List<TimeLimitedGiftData>();
+
+        public List<EDActivityData> TimeLimitedLoginData = new List<EDActivityData>();
+
+        public List<EDActivityData> TimeLimitedSumData = new List<EDActivityData>();
+
+        public List<EDActivityData> TimeLimitedPurchaseData = new List<EDActivityData>();
+
+        private void LoadActivityData()
+        {
+            DataTableLoader.LoadList("SevenDayLoginData", this.SevenDayLoginList);
+            DataTableLoader.LoadList("FirstBuyData", this.FirstBuyDataList);
+            DataTableLoader.LoadList("DevelopFundData", this.DevelopFundList);
+            DataTableLoader.LoadList("PrivilegeGiftData", this.PrivilegeGiftList);
+            DataTableLoader.LoadList("TimeLimitedLoginData", this.TimeLimitedLoginData);
+            DataTableLoader.LoadList("TimeLimitedSumData", this.TimeLimitedSumData);
+            DataTableLoader.LoadList("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
         }
     }
 }
