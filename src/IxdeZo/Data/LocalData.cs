@@ -30,6 +30,12 @@ namespace IxdeZo.Data
             DataTableLoader.LoadList("GuildBossData", this.GuildBossDataList);
             DataTableLoader.LoadList("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
             this.LoadActivityData();
+            JsonHelper.LoadJson_ListFromAB("ItemData", this.ItemDataList);
+            JsonHelper.LoadJson_ListFromAB("SkillData", this.SkillDataList);
+            JsonHelper.LoadJson_ListFromAB("JewelData", this.JewelDataList);
+            JsonHelper.LoadJson_ListFromAB("WorldBossData", this.WorldBossDataList);
+            JsonHelper.LoadJson_ListFromAB("GuildBossData", this.GuildBossDataList);
+            JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
             this.IsLoaded = true;
         }
 
