@@ -23,19 +23,13 @@ namespace IxdeZo.Data
 
         public void LoadAllData()
         {
-            DataTableLoader.LoadList("ItemData", this.ItemDataList);
-            DataTableLoader.LoadList("SkillData", this.SkillDataList);
-            DataTableLoader.LoadList("JewelData", this.JewelDataList);
-            DataTableLoader.LoadList("WorldBossData", this.WorldBossDataList);
-            DataTableLoader.LoadList("GuildBossData", this.GuildBossDataList);
-            DataTableLoader.LoadList("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
-            this.LoadActivityData();
             JsonHelper.LoadJson_ListFromAB("ItemData", this.ItemDataList);
             JsonHelper.LoadJson_ListFromAB("SkillData", this.SkillDataList);
             JsonHelper.LoadJson_ListFromAB("JewelData", this.JewelDataList);
             JsonHelper.LoadJson_ListFromAB("WorldBossData", this.WorldBossDataList);
             JsonHelper.LoadJson_ListFromAB("GuildBossData", this.GuildBossDataList);
             JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
+            this.LoadActivityData();
             this.IsLoaded = true;
         }
 
@@ -55,13 +49,13 @@ namespace IxdeZo.Data
 
         private void LoadActivityData()
         {
-            DataTableLoader.LoadList("SevenDayLoginData", this.SevenDayLoginList);
-            DataTableLoader.LoadList("FirstBuyData", this.FirstBuyDataList);
-            DataTableLoader.LoadList("DevelopFundData", this.DevelopFundList);
-            DataTableLoader.LoadList("PrivilegeGiftData", this.PrivilegeGiftList);
-            DataTableLoader.LoadList("TimeLimitedLoginData", this.TimeLimitedLoginData);
-            DataTableLoader.LoadList("TimeLimitedSumData", this.TimeLimitedSumData);
-            DataTableLoader.LoadList("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
+            JsonHelper.LoadJson_ListFromAB("SevenDayLoginData", this.SevenDayLoginList);
+            JsonHelper.LoadJson_ListFromAB("FirstBuyData", this.FirstBuyDataList);
+            JsonHelper.LoadJson_ListFromAB("DevelopFundData", this.DevelopFundList);
+            JsonHelper.LoadJson_ListFromAB("PrivilegeGiftData", this.PrivilegeGiftList);
+            JsonHelper.LoadJson_ListFromAB("TimeLimitedLoginData", this.TimeLimitedLoginData);
+            JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
+            JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
         }
     }
 }

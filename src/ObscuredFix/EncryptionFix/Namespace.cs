@@ -1,0 +1,5 @@
+// The files import these namespaces ("using ObscuredFix;", "using ObscuredFix.EncryptionFix;") but
+// use none of their types here.
+namespace ObscuredFix.EncryptionFix
+{
+}
