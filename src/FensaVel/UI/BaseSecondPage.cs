@@ -27,5 +27,13 @@ namespace FensaVel.UI
                 panel.sortingOrder = MMUIManager.Instance.GetMaxUISortOrder() + 1;
             }
         }
+
+        /// <summary>The help button of an activity page (the rules).</summary>
+        protected GameObject btn_help;
+
+        /// <summary>The activity popup hands each page the activity of its button.</summary>
+        public virtual void SetActivityInfo(IxdeZo.Data.ActivityInfo activity)
+        {
+        }
     }
 }
