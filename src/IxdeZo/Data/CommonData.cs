@@ -40,6 +40,12 @@ namespace IxdeZo.Data
                 }
                 this.TimesDiamondPrice[(PurchaseTimesType)System.Enum.Parse(typeof(PurchaseTimesType), kind)] = prices;
             }
+            this.SkillLevelUpDic.Clear();
+            foreach (string level in data["SkillLevelUpDic"].Keys)
+            {
+                this.SkillLevelUpDic[int.Parse(level)] = (int)data["SkillLevelUpDic"][level];
+            }
+            this.GoldOncePrice = (int)data["GoldOncePrice"];
         }
 
         /// <summary>
@@ -60,5 +66,13 @@ namespace IxdeZo.Data
         /// The diamonds that buying the growth fund costs.
         /// </summary>
         public int DevelopFundPrice;
+        /// Honour that takes a skill from the level (the key) to the next.
+        /// </summary>
+        public Dictionary<int, int> SkillLevelUpDic = new Dictionary<int, int>();
+
+        /// <summary>
+        /// Diamonds one paid talent draw costs.
+        /// </summary>
+        public int GoldOncePrice;
     }
 }

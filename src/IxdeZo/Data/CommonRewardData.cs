@@ -38,6 +38,10 @@ namespace IxdeZo.Data
                 case CommonRewardType.Item:
                     this.Item = Singleton<ItemManager>.Instance.GetItemInfo(rewardId);
                     break;
+                case CommonRewardType.GeniusFrag:
+                case CommonRewardType.Genius:
+                    this.Genius = Singleton<GeniusManager>.Instance.GetGeniusInfoById(rewardId);
+                    break;
                 case CommonRewardType.Jewel:
                     JewelBaseInfo jewelInfo;
                     if (Singleton<JewelManager>.Instance.AllJewelList.TryGetValue(rewardId, out jewelInfo))
@@ -46,6 +50,33 @@ namespace IxdeZo.Data
                     }
                     break;
             }
+        }
+
+        public GeniusInfo Genius;
+
+        public CommonRewardData(CommonRewardType rewardType, GeniusInfo genius, int value)
+            : this(rewardType, genius.Id, value)
+        {
+            this.Genius = genius;
+        public CommonRewardData(CommonRewardType rewardType, PetInfo pet, int value)
+            : this(rewardType, pet.PetID, value)
+        {
+            this.pet = pet;
+        }
+
+        public CommonRewardData(CommonRewardType rewardType, ItemInfo item, int value)
+            : this(rewardType, item.ID, value)
+        {
+            this.Item = item;
+        }
+
+        /// <summary>
+        /// What the reward shows: the item's name or the kind, and the count ("Gold x100").
+        /// </summary>
+        public override string ToString()
+        {
+            string name = this.Item != null ? this.Item.Name : this.RewardType.ToString();
+            return name + " x" + (int)this.Value;
         }
     }
 }
