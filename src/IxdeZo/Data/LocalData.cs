@@ -45,6 +45,14 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("WorldBossData", this.WorldBossDataList);
             JsonHelper.LoadJson_ListFromAB("GuildBossData", this.GuildBossDataList);
             JsonHelper.LoadJson_ListFromAB("GuildBossTotalDamageRewardData", this.GuildBossTotalDamageRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("DailyTaskData", this.DailyTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("ChestTaskData", this.ChestTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("AchievementTaskData", this.AchievementTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("PurchaseData", this.PurchaseDataList);
+            JsonHelper.LoadJson_ListFromAB("PowerRankRewardData", this.PowerRankRewardList);
+            JsonHelper.LoadJson_ListFromAB("PvpDamageRewardData", this.PvpDamageRewardList);
+            JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
+            JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.LoadActivityData();
             this.IsLoaded = true;
         }
@@ -73,17 +81,6 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
         }
-            JsonHelper.LoadJson_ListFromAB("DailyTaskData", this.DailyTaskDataList);
-            JsonHelper.LoadJson_ListFromAB("ChestTaskData", this.ChestTaskDataList);
-            JsonHelper.LoadJson_ListFromAB("AchievementTaskData", this.AchievementTaskDataList);
-            JsonHelper.LoadJson_ListFromAB("PurchaseData", this.PurchaseDataList);
-            JsonHelper.LoadJson_ListFromAB("PowerRankRewardData", this.PowerRankRewardList);
-            JsonHelper.LoadJson_ListFromAB("PvpDamageRewardData", this.PvpDamageRewardList);
-            JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
-            JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
-            this.IsLoaded = true;
-        }
-    
 
         public List<PetBaseData> AllPetData = new List<PetBaseData>();
     }
