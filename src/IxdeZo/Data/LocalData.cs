@@ -83,5 +83,9 @@ namespace IxdeZo.Data
         }
 
         public List<PetBaseData> AllPetData = new List<PetBaseData>();
+
+        public List<IxdeZo.UI.GuildCommonSetting> GuildCommonSettingList = new List<IxdeZo.UI.GuildCommonSetting>();
+
+        public List<GuildTechData> GuildTechDataList = new List<GuildTechData>();
     }
 }
