@@ -57,6 +57,12 @@ namespace IxdeZo.Data
             this.IsLoaded = true;
         }
 
+        public List<PetBaseData> AllPetData = new List<PetBaseData>();
+
+        public List<IxdeZo.UI.GuildCommonSetting> GuildCommonSettingList = new List<IxdeZo.UI.GuildCommonSetting>();
+
+        public List<GuildTechData> GuildTechDataList = new List<GuildTechData>();
+
         public List<EDActivityData> SevenDayLoginList = new List<EDActivityData>();
 
         public List<EDActivityData> FirstBuyDataList = new List<EDActivityData>();
@@ -81,11 +87,5 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
         }
-
-        public List<PetBaseData> AllPetData = new List<PetBaseData>();
-
-        public List<IxdeZo.UI.GuildCommonSetting> GuildCommonSettingList = new List<IxdeZo.UI.GuildCommonSetting>();
-
-        public List<GuildTechData> GuildTechDataList = new List<GuildTechData>();
     }
 }
