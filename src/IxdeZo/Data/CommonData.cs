@@ -23,6 +23,7 @@ namespace IxdeZo.Data
                 return;
             }
             this.ChangeNamePrice = (int)data["ChangeNamePrice"];
+            this.DevelopFundPrice = (int)data["DevelopFundPrice"];
             this.EnlargeBagCost.Clear();
             foreach (string capacity in data["EnlargeBagCost"].Keys)
             {
@@ -62,6 +63,9 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
+        /// The diamonds that buying the growth fund costs.
+        /// </summary>
+        public int DevelopFundPrice;
         /// Honour that takes a skill from the level (the key) to the next.
         /// </summary>
         public Dictionary<int, int> SkillLevelUpDic = new Dictionary<int, int>();

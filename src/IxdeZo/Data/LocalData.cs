@@ -53,6 +53,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("PvpDamageRewardData", this.PvpDamageRewardList);
             JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
+            this.LoadActivityData();
             this.IsLoaded = true;
         }
 
@@ -61,5 +62,30 @@ namespace IxdeZo.Data
         public List<IxdeZo.UI.GuildCommonSetting> GuildCommonSettingList = new List<IxdeZo.UI.GuildCommonSetting>();
 
         public List<GuildTechData> GuildTechDataList = new List<GuildTechData>();
+
+        public List<EDActivityData> SevenDayLoginList = new List<EDActivityData>();
+
+        public List<EDActivityData> FirstBuyDataList = new List<EDActivityData>();
+
+        public List<EDActivityData> DevelopFundList = new List<EDActivityData>();
+
+        public List<TimeLimitedGiftData> PrivilegeGiftList = new List<TimeLimitedGiftData>();
+
+        public List<EDActivityData> TimeLimitedLoginData = new List<EDActivityData>();
+
+        public List<EDActivityData> TimeLimitedSumData = new List<EDActivityData>();
+
+        public List<EDActivityData> TimeLimitedPurchaseData = new List<EDActivityData>();
+
+        private void LoadActivityData()
+        {
+            JsonHelper.LoadJson_ListFromAB("SevenDayLoginData", this.SevenDayLoginList);
+            JsonHelper.LoadJson_ListFromAB("FirstBuyData", this.FirstBuyDataList);
+            JsonHelper.LoadJson_ListFromAB("DevelopFundData", this.DevelopFundList);
+            JsonHelper.LoadJson_ListFromAB("PrivilegeGiftData", this.PrivilegeGiftList);
+            JsonHelper.LoadJson_ListFromAB("TimeLimitedLoginData", this.TimeLimitedLoginData);
+            JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
+            JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
+        }
     }
 }
