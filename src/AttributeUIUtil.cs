@@ -3,7 +3,7 @@ using IxdeZo.Data;
 /// <summary>
 /// The names of the attributes as the UI shows them (from the localization table).
 /// </summary>
-public static class AttributeUIUtil
+public class AttributeUIUtil
 {
     public static string GetFLAttriString(FLAttri attri)
     {

@@ -5,7 +5,7 @@ namespace IxdeZo.UI
     /// <summary>
     /// Sprite names of the hero's head icon and head frame in the UI atlas.
     /// </summary>
-    public static class HeroUIUtil
+    public class HeroUIUtil
     {
         public static string GetHeroHeadIconName(HeroType heroType)
         {
