@@ -300,7 +300,7 @@ namespace GameServer
             bool newDay = !DateTime.TryParse((string)player["lastLogin"], out last) || last.Date < now.Date;
             player["lastLogin"] = now.ToString(TimeFormat);
             var saved = (JsonObject)player["saved"];
-            return new JsonObject
+            return ActivityLogin(new JsonObject
             {
                 ["serverData"] = saved.DeepClone(),
                 ["privilegeInfo"] = player["privilegeInfo"].DeepClone(),
@@ -308,7 +308,7 @@ namespace GameServer
                 ["needRefreshSignUp"] = newDay,
                 ["needRefreshCommonData"] = newDay,
                 ["isNewAccount"] = saved.Count == 0
-            };
+            });
         }
 
         private JsonObject ExchangeGift(JsonObject player, string code)

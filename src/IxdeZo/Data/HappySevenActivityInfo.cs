@@ -11,5 +11,11 @@ namespace IxdeZo.Data
         {
             get { return "七日狂欢"; }
         }
+
+        /// <summary>Restores the claim from the save.</summary>
+        public void SetReceived(bool received)
+        {
+            this.isReceived = received;
+        }
     }
 }

@@ -1,0 +1,41 @@
+// Stand-in for the game server: the activities it runs (activities.json in the data folder) and the prize wheel's table.
+using System.IO;
+using System.Text.Json.Nodes;
+
+namespace GameServer
+{
+    /// <summary>
+    /// The login answer carries the open activities ("activityKey": the key list as JSON text and
+    /// the server's reward overrides) and the prize wheel's slots ("plateReward", as JSON text).
+    /// </summary>
+    public sealed partial class GameServer
+    {
+        private const string DefaultActivities = "[" +
+            "{\"ButtonName\":\"btn_sevenDay\",\"ActivityName\":\"七日登录\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_fund\",\"ActivityName\":\"成长基金\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_priGift\",\"ActivityName\":\"特价礼包\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_totalLogin\",\"ActivityName\":\"累积登录\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_plate\",\"ActivityName\":\"幸运转盘\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_weeklyActivity\",\"ActivityName\":\"每周任务\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_changeCode\",\"ActivityName\":\"兑换码\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}" +
+            "]";
+
+        private const string PlateRewards = "[" +
+            "{\"Id\":1,\"Weight\":30,\"RewardType\":\"Gold\",\"RewardID\":0,\"RewardNum\":5000}," +
+            "{\"Id\":2,\"Weight\":10,\"RewardType\":\"Diamond\",\"RewardID\":0,\"RewardNum\":50}," +
+            "{\"Id\":3,\"Weight\":30,\"RewardType\":\"Gold\",\"RewardID\":0,\"RewardNum\":10000}," +
+            "{\"Id\":4,\"Weight\":5,\"RewardType\":\"Diamond\",\"RewardID\":0,\"RewardNum\":200}," +
+            "{\"Id\":5,\"Weight\":20,\"RewardType\":\"Gold\",\"RewardID\":0,\"RewardNum\":20000}," +
+            "{\"Id\":6,\"Weight\":5,\"RewardType\":\"Diamond\",\"RewardID\":0,\"RewardNum\":500}" +
+            "]";
+
+        private JsonObject ActivityLogin(JsonObject answer)
+        {
+            string file = Path.Combine(dataDir, "activities.json");
+            string keys = File.Exists(file) ? File.ReadAllText(file) : DefaultActivities;
+            answer["activityKey"] = new JsonObject { ["activityKey"] = keys, ["activityReward"] = new JsonArray() };
+            answer["plateReward"] = new JsonObject { ["plateReward"] = PlateRewards };
+            return answer;
+        }
+    }
+}
