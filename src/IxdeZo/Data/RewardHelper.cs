@@ -122,5 +122,41 @@ namespace IxdeZo.Data
             go.transform.localPosition = position;
             return go;
         }
+
+        /// <summary>
+        /// Shows what the rewards gave, one line each ("获得 Diamond x100").
+        /// </summary>
+        public static void ShowCommonRewardPopup(List<CommonRewardData> rewardList, float delay, float offset)
+        {
+            List<string> lines = new List<string>();
+            foreach (CommonRewardData reward in rewardList)
+            {
+                lines.Add("获得 " + reward.RewardType + " x" + (int)reward.Value);
+            }
+            if (lines.Count > 0)
+            {
+                MessageHelper.ShowShortMessage(lines.ToArray());
+            }
+        }
+
+        public static void ShowCommonRewardPopup(List<CommonRewardData> rewardList)
+        {
+            ShowCommonRewardPopup(rewardList, 0f, 0f);
+        }
+
+        public static void ShowCommonRewardPopup(CommonRewardData[] rewards)
+        {
+            ShowCommonRewardPopup(new List<CommonRewardData>(rewards), 0f, 0f);
+        }
+
+        /// <summary>Shows the rewards, then runs onShown.</summary>
+        public static void ShowCommonRewardPopup(List<CommonRewardData> rewardList, System.Action onShown)
+        {
+            ShowCommonRewardPopup(rewardList, 0f, 0f);
+            if (onShown != null)
+            {
+                onShown();
+            }
+        }
     }
 }
