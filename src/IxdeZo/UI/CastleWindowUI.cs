@@ -1,0 +1,103 @@
+using System.Collections;
+using FensaVel.UI;
+using IxdeZo.Data;
+using UnityEngine;
+using XLua;
+
+namespace IxdeZo.UI
+{
+    /// <summary>
+    /// The castle tab of the main menu: the ways into the guild and the adventure, and the gold
+    /// earned while away with its new-content badge.
+    /// </summary>
+    [LuaCallCSharp]
+    public class CastleWindowUI : MMUIBaseWindow
+    {
+        private GameObject btn_guild;
+        private GameObject btn_adventure;
+        private GameObject btn_offline;
+        private GameObject offlineHaveNew;
+        private UILabel label_offlineTime;
+
+        public override void LoadContent()
+        {
+            btn_guild = MMUIHelper.FindDeepChild(gameObject, "btn_guild").gameObject;
+            btn_adventure = MMUIHelper.FindDeepChild(gameObject, "btn_adventure").gameObject;
+            btn_offline = MMUIHelper.FindDeepChild(gameObject, "btn_offline").gameObject;
+            offlineHaveNew = MMUIHelper.FindDeepChild(btn_offline, "haveNew").gameObject;
+            label_offlineTime = MMUIHelper.FindDeepChild(btn_offline, "label_offlineTime").GetComponent<UILabel>();
+        }
+
+        public override void OnInitialize()
+        {
+            base.OnInitialize();
+            Register("Data");
+            UIEventListener.Get(btn_guild).onClick = OnGuildButtonClick;
+            UIEventListener.Get(btn_adventure).onClick = OnAdventureButtonClick;
+        }
+
+        public override void OnWindowOpen(Hashtable userData, MMUIWindowInfo windowData)
+        {
+            base.OnWindowOpen(userData, windowData);
+            RefreshOfflineReward();
+        }
+
+        public override void OnDestroy()
+        {
+            Obsolete();
+            base.OnDestroy();
+        }
+
+        public void Register(string keyName)
+        {
+            Singleton<MessageManager>.Instance.AddListener(EventHandler, keyName);
+        }
+
+        public void Obsolete()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        }
+
+        public void EventHandler(string keyName, Hashtable parmList)
+        {
+            if (!gameObject.activeSelf)
+            {
+                return;
+            }
+            HandleNewLogicChange(keyName);
+        }
+
+        /// <summary>
+        /// A change that can give or take the castle's new-content marks.
+        /// </summary>
+        public void HandleNewLogicChange(string keyName)
+        {
+            if (keyName == "GetOfflineReward" || keyName == "GameStart")
+            {
+                RefreshOfflineReward();
+            }
+        }
+
+        /// <summary>
+        /// Shows how long the player has been away and marks the reward once it can be taken.
+        /// </summary>
+        public void RefreshOfflineReward()
+        {
+            OffLineRewardManager offline = Singleton<OffLineRewardManager>.Instance;
+            bool available = offline.IsOfflineOpen && offline.IsRewardAvailable;
+            offlineHaveNew.SetActive(available);
+            label_offlineTime.text = string.Format("{0:00}:{1:00}", (int)offline.OfflineTime.TotalHours, offline.OfflineTime.Minutes);
+        }
+
+        private void OnGuildButtonClick(GameObject btn)
+        {
+            GuildDataManager.Instance.InitGuildMainData();
+        }
+
+        private void OnAdventureButtonClick(GameObject btn)
+        {
+            MMUIManager.Instance.CloseWindow("CastleWindow");
+            MMUIManager.Instance.OpenWindow("AdventureWindow");
+        }
+    }
+}
