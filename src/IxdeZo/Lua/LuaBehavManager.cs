@@ -10,7 +10,7 @@ namespace IxdeZo.Lua
     /// Resources/Lua named for the global table it defines (Lua/AntiCheat defines AntiCheat); it
     /// runs the first time that global is read, so GetInPath("AntiCheat.DoDetection") finds it.
     /// </summary>
-    public class LuaBehavManager : MonoSingleton<LuaBehavManager>
+    public class LuaBehavManager : Singleton<LuaBehavManager>
     {
         public const string ScriptFolder = "Lua/";
 
@@ -54,14 +54,6 @@ namespace IxdeZo.Lua
             }
             SharedLuaEnv.DoString(script.text, scriptName);
             return true;
-        }
-
-        private void Update()
-        {
-            if (sharedLuaEnv != null)
-            {
-                sharedLuaEnv.Tick();
-            }
         }
     }
 }
