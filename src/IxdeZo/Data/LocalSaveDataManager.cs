@@ -1,27 +1,37 @@
 using System.Collections.Generic;
-using FensaVel.Helper;
 
 namespace IxdeZo.Data
 {
     /// <summary>
-    /// The current hero's own saves on this device: each key is kept apart per hero (HeroUUID),
-    /// through DBHelper.
+    /// The current hero's own saves on this device: each key is kept apart per hero (HeroUUID), as
+    /// JSON text in the player prefs.
     /// </summary>
     public class LocalSaveDataManager : Singleton<LocalSaveDataManager>
     {
         public void SaveHeroData(string key, object value)
         {
-            MonoSingleton<DBHelper>.Instance.SavePlayerPrefs(this.HeroKey(key), value);
+            PlayerPrefsX.SetString(this.HeroKey(key), JsonHelper.Serialize(value));
+            PlayerPrefsX.Save();
         }
 
         public T LoadHeroData<T>(string key) where T : class
         {
-            return MonoSingleton<DBHelper>.Instance.LoadPlayerPref<T>(this.HeroKey(key));
+            string heroKey = this.HeroKey(key);
+            if (!PlayerPrefsX.HasKey(heroKey))
+            {
+                return null;
+            }
+            return JsonHelper.Deserialize<T>(PlayerPrefsX.GetString(heroKey));
         }
 
         public List<T> LoadHeroDataList<T>(string key) where T : class
         {
-            return MonoSingleton<DBHelper>.Instance.LoadPlayerPrefs<T>(this.HeroKey(key));
+            string heroKey = this.HeroKey(key);
+            if (!PlayerPrefsX.HasKey(heroKey))
+            {
+                return null;
+            }
+            return JsonHelper.JsonToClasses<T>(PlayerPrefsX.GetString(heroKey));
         }
 
         private string HeroKey(string key)

@@ -17,5 +17,8 @@ namespace IxdeZo.Data
         {
             get { return this.IsActivityOpen && !this.HasUsedFreeDraw; }
         }
+
+        /// <summary>Which pet event runs: the server sets it with the pet event's activity (its discount value).</summary>
+        public int activityType;
     }
 }
