@@ -307,7 +307,9 @@ namespace GameServer
                 ["DressLastRefreshTime"] = saved["DressLastRefreshTime"] == null ? string.Empty : saved["DressLastRefreshTime"].ToString(),
                 ["needRefreshSignUp"] = newDay,
                 ["needRefreshCommonData"] = newDay,
-                ["isNewAccount"] = saved.Count == 0
+                ["isNewAccount"] = saved.Count == 0,
+                // The store is open; billing itself still answers unpaid (queryOrder).
+                ["isPurchaseOpen"] = true
             };
         }
 

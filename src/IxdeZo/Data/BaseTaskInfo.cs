@@ -117,5 +117,13 @@ namespace IxdeZo.Data
             RewardHelper.GetReward(this.RewardList, RewardSourceType.Task);
             this.isReceived = true;
         }
+
+        /// <summary>
+        /// Sets the progress to a value the owner counts itself (liveness, a tier, a stat).
+        /// </summary>
+        public virtual void RefreshData(int value)
+        {
+            this.CurrentValue = value;
+        }
     }
 }

@@ -1,8 +1,11 @@
+using System.Collections;
+using LitJson;
+
 namespace IxdeZo.Data
 {
     /// <summary>
-    /// Purchase state. Purchasing opens only where the billing service is there; HavePurchase
-    /// turns true only when a purchase is confirmed, never by itself.
+    /// Purchase state. Whether the store is open comes from the server's login answer
+    /// ("isPurchaseOpen"); HavePurchase turns true only when a purchase is confirmed, never by itself.
     /// </summary>
     public class SDKPayMentManager : Singleton<SDKPayMentManager>
     {
@@ -17,6 +20,24 @@ namespace IxdeZo.Data
         {
             this.HavePurchase = true;
             Singleton<MessageManager>.Instance.CastEvent("Data", "PurchaseSuccesss");
+        }
+
+        /// <summary>
+        /// Listens before the login is sent, so the store's state is known before the managers
+        /// read the login answer (PrivilegeManager drops the VIP level while the store is shut).
+        /// </summary>
+        [SingletonData("InitEventListener")]
+        public override void InitEventListener()
+        {
+            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += this.OnServerMessage;
+        }
+
+        private void OnServerMessage(string eventName, JsonData data)
+        {
+            if (eventName == "login" && data != null && data.IsObject && ((IDictionary)data).Contains("isPurchaseOpen"))
+            {
+                this.IsPurchaseOpen = (bool)data["isPurchaseOpen"];
+            }
         }
     }
 }
