@@ -787,6 +787,11 @@ namespace IxdeZo.Data
         {
             Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
         }
+
+        /// <summary>
+        /// The hero's place on the arena damage board, as the server last said.
+        /// </summary>
+        public int PvpDamageRank;
     }
 }
 
