@@ -8,5 +8,10 @@ namespace IxdeZo.Data
         public int Id;
         public RoleSkillEffect SkillEffect;
         public float SkillValue;
+
+        public JewelSkillInfo GetCopy()
+        {
+            return (JewelSkillInfo)this.MemberwiseClone();
+        }
     }
 }
