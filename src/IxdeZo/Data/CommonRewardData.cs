@@ -80,5 +80,13 @@ namespace IxdeZo.Data
             string name = this.Item != null ? this.Item.Name : this.RewardType.ToString();
             return name + " x" + (int)this.Value;
         }
+
+        /// <summary>
+        /// For a costume reward, the reward id the costume is found by.
+        /// </summary>
+        public FashionRewardInfo FashionReward
+        {
+            get { return this.RewardType == CommonRewardType.FashionReward ? new FashionRewardInfo(this.RewardID) : null; }
+        }
     }
 }

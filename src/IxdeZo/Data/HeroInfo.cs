@@ -787,6 +787,15 @@ namespace IxdeZo.Data
         {
             Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
         }
+
+        /// <summary>
+        /// Advances the hero has taken.
+        /// </summary>
+        public int UpgradeLevel
+        {
+            get { return Singleton<UpgradeManager>.Instance.UpgradeLevel; }
+        }
+
     }
 }
 

@@ -87,5 +87,9 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
         }
+
+        public List<UpgradeMaxLevel> UpgradeMaxLevelList = new List<UpgradeMaxLevel>();
+
+        public List<RebornExchangeRate> RebornExchangeRateData = new List<RebornExchangeRate>();
     }
 }
