@@ -73,5 +73,43 @@ namespace IxdeZo.Data
         {
             IsLogin = false;
         }
+
+        [SingletonData("InitEventListener", new string[0])]
+        public override void InitEventListener()
+        {
+            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += new ServerManager.OnServerMessageDelegate(this.HandleServerMessage);
+        }
+
+        /// <summary>
+        /// Asks the server for the new hero name; the diamonds are paid when it agrees.
+        /// </summary>
+        public void AskForChangeName(string newName)
+        {
+            JsonData data = new JsonData();
+            data["name"] = newName;
+            MonoSingleton<ServerManager>.Instance.Send("changeName", data, "changeName");
+        }
+
+        private void HandleServerMessage(string key, JsonData data)
+        {
+            if (key != "changeName")
+            {
+                return;
+            }
+            System.Collections.IDictionary dict = data as System.Collections.IDictionary;
+            if (dict != null && dict.Contains("error") && data["error"] != null)
+            {
+                MessageHelper.ShowShortMessage(new string[] { data["error"].ToString() });
+                return;
+            }
+            HeroInfo hero = User.Me.CurHero;
+            hero.Diamond -= Singleton<CommonData>.Instance.ChangeNamePrice;
+            hero.UserHeroName = data["name"].ToString();
+            User.Me.Save();
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "ChangeName");
+            Singleton<FensaVel.UI.MMUIManager>.Instance.CloseWindow("ChangeNamePopup");
+            MessageHelper.ShowShortMessage(new string[] { "改名成功！" });
+        }
     }
 }
