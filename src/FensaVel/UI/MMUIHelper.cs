@@ -69,7 +69,7 @@ namespace FensaVel.UI
             return sb.ToString();
         }
 
-        public static void DestroyAllChildren(Transform parent)
+        public static void DestroyAllChildren(this Transform parent)
         {
             for (int i = parent.childCount - 1; i >= 0; i--)
             {

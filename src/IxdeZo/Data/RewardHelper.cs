@@ -74,6 +74,11 @@ namespace IxdeZo.Data
                 case CommonRewardType.Pet:
                     Singleton<PetManager>.Instance.AddPet(reward.RewardID);
                     break;
+                case CommonRewardType.Jewel:
+                    Singleton<JewelManager>.Instance.AddJewel(reward.RewardID, value);
+                    Singleton<JewelManager>.Instance.Save();
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "JewelChange");
+                    break;
                 default:
                     Debug.LogWarning("RewardHelper: " + reward.RewardType + " rewards from " + sourceType + " are not handed out yet");
                     return;
@@ -157,6 +162,31 @@ namespace IxdeZo.Data
             {
                 onShown();
             }
+        }
+
+        private static List<ChooseRewardItemData> chooseRewardRows;
+
+        /// <summary>
+        /// Opens the choice of a choice box: its rewards come from the ChooseRewardItemData rows
+        /// of the item (one of them for a choice box, one kind many times for a many-choice box).
+        /// </summary>
+        public static void ShowChooseReward(ItemInfo item)
+        {
+            if (chooseRewardRows == null)
+            {
+                chooseRewardRows = new List<ChooseRewardItemData>();
+                JsonHelper.LoadJson_ListFromAB("ChooseRewardItemData", chooseRewardRows);
+            }
+            List<CommonRewardData> rewardList = new List<CommonRewardData>();
+            foreach (ChooseRewardItemData row in chooseRewardRows)
+            {
+                if (row.Id == item.ID)
+                {
+                    rewardList.Add(GetCommonReward((CommonRewardType)System.Enum.Parse(typeof(CommonRewardType), row.RewardType), row.RewardId, row.RewardNum));
+                }
+            }
+            string window = item.ThisItemType == ItemType.ManyChooseBox ? "ChooseManyRewardPopup" : "ChooseRewardPopup";
+            Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow(window, FensaVel.UI.MMUIHelper.Hash("ItemInfo", item, "RewardList", rewardList));
         }
     }
 }
