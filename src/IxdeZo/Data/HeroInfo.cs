@@ -792,6 +792,15 @@ namespace IxdeZo.Data
         /// The hero's place on the arena damage board, as the server last said.
         /// </summary>
         public int PvpDamageRank;
+
+        /// <summary>
+        /// Advances the hero has taken.
+        /// </summary>
+        public int UpgradeLevel
+        {
+            get { return Singleton<UpgradeManager>.Instance.UpgradeLevel; }
+        }
+
     }
 }
 
