@@ -55,13 +55,12 @@ namespace IxdeZo
         }
 
         /// <summary>
-        /// The one place that opens the main window. The UI framework (MMUIManager) is not in the
-        /// build yet; once it is, this becomes:
-        /// Singleton&lt;FensaVel.UI.MMUIManager&gt;.Instance.OpenWindow("MenuFixWindow");
+        /// The one place that opens the main window: the main menu (MenuFixWindow) through the
+        /// window manager.
         /// </summary>
         private void OpenMainWindow()
         {
-            Debug.Log("GameManager: the game has started; the main window (MenuFixWindow) opens once the UI framework is in the build");
+            Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("MenuFixWindow");
         }
 
         /// <summary>

@@ -1,9 +1,7 @@
 namespace IxdeZo.Data
 {
-    using GameRuntimeData;
     using LitJson;
     using FensaVel;
-    using FensaVel.Effect;
     using FensaVel.UI;
     using Org.BouncyCastle.Utilities.Collections;
     using System;
