@@ -100,6 +100,28 @@ namespace IxdeZo.Data
         }
 
         public int RefreshPetTime_num;
+
+        /// <summary>
+        /// Arena challenges left today (the server counts them; its answers set this).
+        /// </summary>
+        public int LeftPvpRushTime;
+
+        /// <summary>
+        /// Buys more of today's tries of a kind: asks through the purchase popup, and the kind's
+        /// manager spends the diamonds.
+        /// </summary>
+        public void PurchaseTimes(PurchaseTimesType kind)
+        {
+            if (kind == PurchaseTimesType.Pvp)
+            {
+                int price = PvpManager.PurchaseTimesPrice;
+                System.Action onBuy = delegate
+                {
+                    Singleton<PvpManager>.Instance.PurchaseTimes();
+                };
+                FensaVel.UI.MMUIManager.Instance.OpenWindow("NormalPurchasePopup", FensaVel.UI.MMUIHelper.Hash("Title", "购买次数", "Content", "购买5次竞技场挑战次数", "ContentTips", "今日剩余次数: " + this.LeftPvpRushTime, "Price", price, "PurchaseCallBack", onBuy));
+            }
+        }
     }
 
     public class DailySaveData

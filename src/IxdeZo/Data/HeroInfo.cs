@@ -33,7 +33,7 @@ namespace IxdeZo.Data
 
         public ObscuredInt TotalHonour;
 
-        public ObscuredInt CurMaxStage;
+        protected ObscuredInt curMaxStage;
 
         public ObscuredInt TotalPower;
 
@@ -786,6 +786,64 @@ namespace IxdeZo.Data
         public void SaveGeniusData()
         {
             Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
+        }
+
+        /// <summary>
+        /// The farthest stage reached; an opponent's profile keeps its own.
+        /// </summary>
+        public virtual ObscuredInt CurMaxStage
+        {
+            get { return this.curMaxStage; }
+            set { this.curMaxStage = value; }
+        }
+
+        /// <summary>
+        /// The pets that follow the hero, by slot.
+        /// </summary>
+        public virtual Dictionary<int, PetInfo> CurrentPetSlot
+        {
+            get { return Singleton<PetManager>.Instance.CurrentPetSlot; }
+        }
+
+        public virtual int UpgradeLevel
+        {
+            get { return Singleton<UpgradeManager>.Instance.currentLevel; }
+        }
+
+        /// <summary>
+        /// The guild shown on the hero's profile.
+        /// </summary>
+        public SimpleGuildData MySimpleGuildData;
+
+        /// <summary>
+        /// Puts on the saved costumes: each piece found by id goes to its position.
+        /// </summary>
+        public void LoadFashionData(List<FashionSaveData> bagFashionList, List<FashionSaveData> wornFashionList)
+        {
+            if (bagFashionList != null)
+            {
+                this.BagFashionList.Clear();
+                foreach (FashionSaveData save in bagFashionList)
+                {
+                    FashionInfo fashion = Singleton<FashionManager>.Instance.GetFashionCopy(save.FashionId);
+                    if (fashion != null)
+                    {
+                        this.BagFashionList.Add(fashion);
+                    }
+                }
+            }
+            if (wornFashionList != null)
+            {
+                foreach (FashionSaveData save in wornFashionList)
+                {
+                    FashionInfo fashion = Singleton<FashionManager>.Instance.GetFashionCopy(save.FashionId);
+                    if (fashion != null)
+                    {
+                        fashion.IsEquiped = true;
+                        this.BodyFashionList[fashion.FaPosition] = fashion;
+                    }
+                }
+            }
         }
     }
 }

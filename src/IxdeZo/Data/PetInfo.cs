@@ -187,5 +187,15 @@ namespace IxdeZo.Data
             }
             return copy;
         }
+
+        /// <summary>
+        /// Takes another player's saved level and stars onto this pet.
+        /// </summary>
+        public void ResolveData(PetSaveData save)
+        {
+            this.CurrentLevel = save.CurrentLevel;
+            this.CurrentStar = save.CurrentStar;
+            this.CurrentPetState = PetState.Available;
+        }
     }
 }

@@ -3,7 +3,6 @@ using UnityEngine;
 using FensaVel;
 using IxdeZo;
 using IxdeZo.Data;
-using ED;
 
 namespace IxdeZo.UI
 {
