@@ -53,6 +53,10 @@ namespace IxdeZo.Data
             {
                 return this.LeftBuildTime > 0;
             }
+            if (kind == PurchaseTimesType.FastFight)
+            {
+                return this.IsFastFightAvailable();
+            }
             return true;
         }
 
@@ -100,6 +104,128 @@ namespace IxdeZo.Data
         }
 
         public int RefreshPetTime_num;
+
+        /// <summary>
+        /// A fast fight bought: one of today's left, paid with the day's diamond price.
+        /// </summary>
+        private bool IsFastFightAvailable()
+        {
+            if (this.LeftFastFightTime <= 0)
+            {
+                MessageHelper.ShowShortMessage("今日快速战斗次数已用完！");
+                return false;
+            }
+            int price = Singleton<CommonData>.Instance.GetTimesDiamondPrice(PurchaseTimesType.FastFight, this.FastFightTime_Num);
+            HeroInfo hero = User.Me.CurHero;
+            if (hero.Diamond < price)
+            {
+                MessageHelper.ShowShortMessage("钻石不足！");
+                return false;
+            }
+            hero.Diamond -= price;
+            User.Me.Save();
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+            return true;
+        }
+
+        public const int StageRushTimesPerDay = 3;
+
+        public const int StageRushTimesPerPurchase = 3;
+
+        public const int MaxFastFightTime = 3;
+
+        public const string StageDailySaveKey = "StageDailyData";
+
+        /// <summary>
+        /// Teleports to a passed stage left today.
+        /// </summary>
+        public int LeftStageRushTime = StageRushTimesPerDay;
+
+        public int StageRushBuyTime_Num;
+
+        /// <summary>
+        /// Fast fights bought today (after the free first one).
+        /// </summary>
+        public int FastFightTime_Num;
+
+        public int LeftFastFightTime
+        {
+            get { return System.Math.Max(0, MaxFastFightTime - this.FastFightTime_Num); }
+        }
+
+        [SingletonData("NewHeroData")]
+        public void ResetStageDaily()
+        {
+            this.LeftStageRushTime = StageRushTimesPerDay;
+            this.StageRushBuyTime_Num = 0;
+            this.FastFightTime_Num = 0;
+        }
+
+        [SingletonData("InitEventListener")]
+        public void ListenStageDaily()
+        {
+            MonoSingleton<ServerManager>.Instance.DailyCommonRefreshServer += delegate
+            {
+                this.ResetStageDaily();
+                this.SaveStageDaily();
+            };
+        }
+
+        public void SaveStageDaily()
+        {
+            DailyCommonSaveData data = new DailyCommonSaveData();
+            data.LeftStageRushTime = this.LeftStageRushTime;
+            data.StageRushBuyTime_Num = this.StageRushBuyTime_Num;
+            data.FastFightTime_Num = this.FastFightTime_Num;
+            PlayerPrefsX.SetString(StageDailySaveKey, JsonMapper.ToJson(data));
+            PlayerPrefsX.Save();
+        }
+
+        [SingletonData("LoadData")]
+        public void LoadStageDaily()
+        {
+            this.ResetStageDaily();
+            if (!PlayerPrefsX.HasKey(StageDailySaveKey))
+            {
+                return;
+            }
+            DailyCommonSaveData data = JsonMapper.ToObject<DailyCommonSaveData>(PlayerPrefsX.GetString(StageDailySaveKey));
+            this.LeftStageRushTime = data.LeftStageRushTime;
+            this.StageRushBuyTime_Num = data.StageRushBuyTime_Num;
+            this.FastFightTime_Num = data.FastFightTime_Num;
+        }
+
+        /// <summary>
+        /// Asks whether to buy more of a daily count for the day's diamond price, and buys it on
+        /// yes when the hero has the diamonds.
+        /// </summary>
+        public void PurchaseTimes(PurchaseTimesType kind)
+        {
+            if (kind != PurchaseTimesType.Stage)
+            {
+                return;
+            }
+            int price = Singleton<CommonData>.Instance.GetTimesDiamondPrice(kind, this.StageRushBuyTime_Num);
+            System.Action action_yes = delegate
+            {
+                HeroInfo hero = User.Me.CurHero;
+                if (hero.Diamond < price)
+                {
+                    MessageHelper.ShowShortMessage("钻石不足！");
+                    return;
+                }
+                hero.Diamond -= price;
+                this.StageRushBuyTime_Num++;
+                this.LeftStageRushTime += StageRushTimesPerPurchase;
+                this.SaveStageDaily();
+                User.Me.Save();
+                Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+                Singleton<MessageManager>.Instance.CastEvent("Data", "purchaseTimeSuccess");
+            };
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("NormalMessagePopup", FensaVel.UI.MMUIHelper.Hash(
+                "action_yes", action_yes,
+                "content", string.Format("是否花费{0}钻石购买{1}次传送次数？", price, StageRushTimesPerPurchase)));
+        }
     }
 
     public class DailySaveData

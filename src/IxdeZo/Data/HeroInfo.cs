@@ -787,6 +787,22 @@ namespace IxdeZo.Data
         {
             Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
         }
+
+        /// <summary>
+        /// Fragments of a genius won in play (a boss's drop).
+        /// </summary>
+        public void GainGeniusFrag(int geniusId, int num)
+        {
+            this.AddGeniusFrag(geniusId, num);
+        }
+
+        /// <summary>
+        /// Saves the hero's common state (claimed chests and the like) with the player.
+        /// </summary>
+        public void SaveCommonData()
+        {
+            User.Me.Save();
+        }
     }
 }
 

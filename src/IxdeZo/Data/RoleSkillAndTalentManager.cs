@@ -52,5 +52,19 @@ namespace IxdeZo.Data
                 list.RemoveAll(s => s.SkillBaseData.SkillID == skillData.SkillBaseData.SkillID);
             }
         }
+
+        /// <summary>
+        /// The fast fight's buff: the hero's attack rises by the ratio until it runs out.
+        /// </summary>
+        public float FastFightBuffRatio;
+
+        public System.DateTime FastFightBuffEndTime;
+
+        public void TriggerFastFightBuff(float ratio, int seconds)
+        {
+            FastFightBuffRatio = ratio;
+            FastFightBuffEndTime = System.DateTime.Now.AddSeconds(seconds);
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "FastFightBuff");
+        }
     }
 }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace IxdeZo.Data
 {
     /// <summary>
@@ -21,7 +23,7 @@ namespace IxdeZo.Data
         /// </summary>
         public int CurrentStageID
         {
-            get { return (int)User.Me.CurHero.CurMaxStage; }
+            get { return this.curStageId > 0 ? this.curStageId : (int)User.Me.CurHero.CurMaxStage; }
         }
 
         public void OnMonsterKilled()
@@ -43,11 +45,86 @@ namespace IxdeZo.Data
             HeroInfo hero = User.Me.CurHero;
             hero.Gold += LastClearGold;
             hero.AddExp(LastClearExp);
-            hero.CurMaxStage = stage + 1;
+            if (stage + 1 > (int)hero.CurMaxStage)
+                hero.CurMaxStage = stage + 1;
+            curStageId = 0;
             mKilledInStage = 0;
             User.Me.Save();
             Singleton<MessageManager>.Instance.CastEvent("Data", "StageClear");
             return stage % 5 == 0;
+        }
+
+        /// <summary>
+        /// The stage fought after a teleport; 0 while the hero fights at its farthest stage.
+        /// </summary>
+        private int curStageId;
+
+        public List<StageInfo> StageInfoList = new List<StageInfo>();
+
+        /// <summary>
+        /// The stage chests: chest n opens once the hero has passed stage 10·n.
+        /// </summary>
+        public List<StageChestInfo> StageChestRewardList = new List<StageChestInfo>();
+
+        /// <summary>
+        /// The stage fought now; past the table's end, its last stage.
+        /// </summary>
+        public StageInfo CurrentStage
+        {
+            get
+            {
+                int id = CurrentStageID;
+                StageInfo info = StageInfoList.Find(s => s.ID == id);
+                if (info == null && StageInfoList.Count > 0)
+                    info = StageInfoList[StageInfoList.Count - 1];
+                return info;
+            }
+        }
+
+        [SingletonData("Init", "IxdeZo.Data.GeniusManager.InitLocalData", "IxdeZo.Data.ItemManager.InitLocalData")]
+        public override void InitLocalData()
+        {
+            List<StageData> stageRows = new List<StageData>();
+            JsonHelper.LoadJson_ListFromAB("StageData", stageRows);
+            StageInfoList.Clear();
+            foreach (StageData row in stageRows)
+            {
+                StageInfoList.Add(new StageInfo(row));
+            }
+            List<StageChestData> chestRows = new List<StageChestData>();
+            JsonHelper.LoadJson_ListFromAB("StageChestData", chestRows);
+            StageChestRewardList.Clear();
+            foreach (StageChestData row in chestRows)
+            {
+                StageChestRewardList.Add(new StageChestInfo(row));
+            }
+        }
+
+        /// <summary>
+        /// Teleports the fight to a stage already passed, for one of today's teleports: the kill
+        /// count starts again there and the map closes on the fight.
+        /// </summary>
+        public void OnRush(StageInfo sInfo)
+        {
+            if (sInfo == null || sInfo.ID >= (int)User.Me.CurHero.CurMaxStage)
+                return;
+            DailyDataManager daily = Singleton<DailyDataManager>.Instance;
+            if (daily.LeftStageRushTime <= 0)
+                return;
+            daily.LeftStageRushTime--;
+            daily.SaveStageDaily();
+            curStageId = sInfo.ID;
+            mKilledInStage = 0;
+            isAutoChallenge = true;
+            IxdeZo.Stage.StageShell stage = IxdeZo.Stage.StageShell.Instance;
+            if (stage.IsStart)
+            {
+                stage.SwitchVisualScene();
+                stage.Start();
+            }
+            FensaVel.UI.MMUIManager.Instance.CloseWindow("StagePopup");
+            FensaVel.UI.MMUIManager.Instance.CloseWindow("BigMapWindow");
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "RushStage");
         }
     }
 }
