@@ -125,6 +125,10 @@ namespace IxdeZo.Data
                 };
                 FensaVel.UI.MMUIManager.Instance.OpenWindow("NormalPurchasePopup", FensaVel.UI.MMUIHelper.Hash("Title", "购买次数", "Content", "购买5次竞技场挑战次数", "ContentTips", "今日剩余次数: " + this.LeftPvpRushTime, "Price", price, "PurchaseCallBack", onBuy));
             }
+            else if (kind == PurchaseTimesType.Stage)
+            {
+                this.PurchaseStageTimes();
+            }
         }
 
         /// <summary>
@@ -221,13 +225,9 @@ namespace IxdeZo.Data
         /// Asks whether to buy more of a daily count for the day's diamond price, and buys it on
         /// yes when the hero has the diamonds.
         /// </summary>
-        public void PurchaseTimes(PurchaseTimesType kind)
+        private void PurchaseStageTimes()
         {
-            if (kind != PurchaseTimesType.Stage)
-            {
-                return;
-            }
-            int price = Singleton<CommonData>.Instance.GetTimesDiamondPrice(kind, this.StageRushBuyTime_Num);
+            int price = Singleton<CommonData>.Instance.GetTimesDiamondPrice(PurchaseTimesType.Stage, this.StageRushBuyTime_Num);
             System.Action action_yes = delegate
             {
                 HeroInfo hero = User.Me.CurHero;
