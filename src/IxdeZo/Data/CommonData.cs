@@ -46,6 +46,7 @@ namespace IxdeZo.Data
                 this.SkillLevelUpDic[int.Parse(level)] = (int)data["SkillLevelUpDic"][level];
             }
             this.GoldOncePrice = (int)data["GoldOncePrice"];
+            this.SendFriendCoinNumOnce = (int)data["SendFriendCoinNumOnce"];
         }
 
         /// <summary>
@@ -74,5 +75,11 @@ namespace IxdeZo.Data
         /// Diamonds one paid talent draw costs.
         /// </summary>
         public int GoldOncePrice;
+    
+
+        /// <summary>
+        /// Friend coins one received friend coin gives.
+        /// </summary>
+        public int SendFriendCoinNumOnce;
     }
 }

@@ -87,5 +87,8 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
         }
+    
+
+        public List<EmotionBaseInfo> EmotionInfoList = new List<EmotionBaseInfo>();
     }
 }

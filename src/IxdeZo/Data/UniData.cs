@@ -42,5 +42,27 @@ namespace IxdeZo.Data
                 }
             }
         }
+    
+
+        /// <summary>
+        /// The three red pack sizes: diamonds in the pack, shares, and the VIP level that may send it.
+        /// </summary>
+        public int RedPack_S_TotalDiamond;
+
+        public int RedPack_S_TotalNum;
+
+        public int RedPack_S_NeedVIPLevel;
+
+        public int RedPack_M_TotalDiamond;
+
+        public int RedPack_M_TotalNum;
+
+        public int RedPack_M_NeedVIPLevel;
+
+        public int RedPack_L_TotalDiamond;
+
+        public int RedPack_L_TotalNum;
+
+        public int RedPack_L_NeedVIPLevel;
     }
 }

@@ -1,4 +1,3 @@
-using Assets.Scripts.Common.Utils;
 using FensaVel.UI;
 using UnityEngine;
 using XLua;

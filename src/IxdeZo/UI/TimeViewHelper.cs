@@ -23,5 +23,34 @@ namespace IxdeZo.UI
             }
             return clock;
         }
+    
+
+        /// <summary>
+        /// How long ago a moment was: "刚刚", "5分钟前", "3小时前", "2天前".
+        /// </summary>
+        public static string GetTimeString(DateTime time)
+        {
+            return GetTimeString((int)(DateTime.Now - time).TotalSeconds);
+        }
+
+        /// <summary>
+        /// The same for a number of seconds ago.
+        /// </summary>
+        public static string GetTimeString(int secondsAgo)
+        {
+            if (secondsAgo < 60)
+            {
+                return "刚刚";
+            }
+            if (secondsAgo < 3600)
+            {
+                return (secondsAgo / 60) + "分钟前";
+            }
+            if (secondsAgo < 86400)
+            {
+                return (secondsAgo / 3600) + "小时前";
+            }
+            return (secondsAgo / 86400) + "天前";
+        }
     }
 }
