@@ -248,6 +248,14 @@ namespace IxdeZo.Data
                 "action_yes", action_yes,
                 "content", string.Format("是否花费{0}钻石购买{1}次传送次数？", price, StageRushTimesPerPurchase)));
         }
+
+        /// <summary>
+        /// The limits of the player's VIP level.
+        /// </summary>
+        public PrivilegeDataInfo PrivilegeData
+        {
+            get { return Singleton<PrivilegeManager>.Instance.Privilege; }
+        }
     }
 
     public class DailySaveData

@@ -54,6 +54,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.LoadActivityData();
+            this.LoadShopData();
             this.IsLoaded = true;
         }
 
@@ -93,5 +94,30 @@ namespace IxdeZo.Data
         public List<RebornExchangeRate> RebornExchangeRateData = new List<RebornExchangeRate>();
 
         public List<EmotionBaseInfo> EmotionInfoList = new List<EmotionBaseInfo>();
+
+        public List<PrivilegeData> PrivilegeDataList = new List<PrivilegeData>();
+
+        public List<VIPDescribeLabel> VIPLabels = new List<VIPDescribeLabel>();
+
+        public List<VIPRewardData> VIPRewardList = new List<VIPRewardData>();
+
+        public List<PrivilegeDiamondData> diamondPlateList = new List<PrivilegeDiamondData>();
+
+        public List<EDActivityData> SumupDataList = new List<EDActivityData>();
+
+        public List<EDActivityData> dailyDiamondDataList = new List<EDActivityData>();
+
+        public List<SevenDayActivity> SevenDayDiamondActivityList = new List<SevenDayActivity>();
+
+        private void LoadShopData()
+        {
+            JsonHelper.LoadJson_ListFromAB("PrivilegeData", this.PrivilegeDataList);
+            JsonHelper.LoadJson_ListFromAB("VIPDescribeLabel", this.VIPLabels);
+            JsonHelper.LoadJson_ListFromAB("VIPRewardData", this.VIPRewardList);
+            JsonHelper.LoadJson_ListFromAB("PrivilegeDiamondData", this.diamondPlateList);
+            JsonHelper.LoadJson_ListFromAB("SumupDiamondData", this.SumupDataList);
+            JsonHelper.LoadJson_ListFromAB("DailyDiamondData", this.dailyDiamondDataList);
+            JsonHelper.LoadJson_ListFromAB("SevenDayDiamondData", this.SevenDayDiamondActivityList);
+        }
     }
 }

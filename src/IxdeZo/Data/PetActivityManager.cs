@@ -20,5 +20,28 @@ namespace IxdeZo.Data
 
         /// <summary>Which pet event runs: the server sets it with the pet event's activity (its discount value).</summary>
         public int activityType;
+
+        /// <summary>
+        /// Keeps whether today's free draw is used.
+        /// </summary>
+        public void Save()
+        {
+            LocalSaveDataManager.Instance.SaveHeroData("_PetActivityData", new PetActivitySaveData { HasUsedFreeDraw = this.HasUsedFreeDraw });
+        }
+
+        [SingletonData("LoadData")]
+        public void Load()
+        {
+            PetActivitySaveData data = LocalSaveDataManager.Instance.LoadHeroData<PetActivitySaveData>("_PetActivityData");
+            if (data != null)
+            {
+                this.HasUsedFreeDraw = data.HasUsedFreeDraw;
+            }
+        }
+    }
+
+    public class PetActivitySaveData
+    {
+        public bool HasUsedFreeDraw;
     }
 }
