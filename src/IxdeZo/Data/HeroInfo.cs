@@ -260,6 +260,10 @@ namespace IxdeZo.Data
                         attri.Add(equip.ColorAttribute);
                     }
                 }
+                if (User.Me != null && User.Me.CurHero == this)
+                {
+                    attri.Add(Singleton<JewelManager>.Instance.GetAllJewelAttribute());
+                }
                 return attri;
             }
         }
