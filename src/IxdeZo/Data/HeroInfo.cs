@@ -413,10 +413,13 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Ten more bag places; the price is paid by the caller.
+        /// Ten more bag places for the diamonds the current capacity's step costs (the caller
+        /// checks the diamonds).
         /// </summary>
         public void EnlargeBagCap()
         {
+            this.Diamond -= Singleton<CommonData>.Instance.EnlargeBagCost[this.BagCapacity];
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             this.BagCapacity += EnlargeBagStep;
             Singleton<MessageManager>.Instance.CastEvent("Data", "EnlargeBag");
             User.Me.Save();
