@@ -91,5 +91,7 @@ namespace IxdeZo.Data
         public List<UpgradeMaxLevel> UpgradeMaxLevelList = new List<UpgradeMaxLevel>();
 
         public List<RebornExchangeRate> RebornExchangeRateData = new List<RebornExchangeRate>();
+
+        public List<EmotionBaseInfo> EmotionInfoList = new List<EmotionBaseInfo>();
     }
 }
