@@ -104,5 +104,14 @@ namespace IxdeZo.Data
     public class WorldBossSimpleData
     {
         public int BossID = 1;
+
+        /// <summary>
+        /// Which of the three bosses (1 lava, 2 frost, 3 storm) this level is.
+        /// </summary>
+        public int BossType = 1;
+
+        public double HPRemain = 1d;
+
+        public double totalHP = 1d;
     }
 }

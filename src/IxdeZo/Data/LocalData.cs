@@ -54,6 +54,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.LoadActivityData();
+            this.LoadPvpData();
             this.IsLoaded = true;
         }
 
@@ -86,6 +87,22 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedLoginData", this.TimeLimitedLoginData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
+        }
+
+        public List<WorldBossEncourageCostData> WorldBossEncourageCostDataList = new List<WorldBossEncourageCostData>();
+
+        public List<WorldBossRankRewardData> WorldBossRankRewardDataList = new List<WorldBossRankRewardData>();
+
+        public List<WorldBossGuildRankRewardData> WorldBossGuildRankRewardDataList = new List<WorldBossGuildRankRewardData>();
+
+        public List<TeamStageData> TeamStageDataList = new List<TeamStageData>();
+
+        private void LoadPvpData()
+        {
+            JsonHelper.LoadJson_ListFromAB("WorldBossEncourageCostData", this.WorldBossEncourageCostDataList);
+            JsonHelper.LoadJson_ListFromAB("WorldBossRankRewardData", this.WorldBossRankRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("WorldBossGuildRankRewardData", this.WorldBossGuildRankRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("TeamStageData", this.TeamStageDataList);
         }
     }
 }
