@@ -289,7 +289,7 @@ namespace GameServer
                 case "getGuildTotalPowerRank":
                     return GuildPowerRank(player);
                 default:
-                    return GuildAnswer(cmd, player, data) ?? new JsonObject();
+                    return GuildAnswer(cmd, player, data) ?? HeroAnswer(cmd, player, data) ?? new JsonObject();
             }
         }
 
@@ -300,15 +300,17 @@ namespace GameServer
             bool newDay = !DateTime.TryParse((string)player["lastLogin"], out last) || last.Date < now.Date;
             player["lastLogin"] = now.ToString(TimeFormat);
             var saved = (JsonObject)player["saved"];
-            return new JsonObject
+            return ActivityLogin(new JsonObject
             {
                 ["serverData"] = saved.DeepClone(),
                 ["privilegeInfo"] = player["privilegeInfo"].DeepClone(),
                 ["DressLastRefreshTime"] = saved["DressLastRefreshTime"] == null ? string.Empty : saved["DressLastRefreshTime"].ToString(),
                 ["needRefreshSignUp"] = newDay,
                 ["needRefreshCommonData"] = newDay,
-                ["isNewAccount"] = saved.Count == 0
-            };
+                ["isNewAccount"] = saved.Count == 0,
+                // The store is open; billing itself still answers unpaid (queryOrder).
+                ["isPurchaseOpen"] = true
+            });
         }
 
         private JsonObject ExchangeGift(JsonObject player, string code)

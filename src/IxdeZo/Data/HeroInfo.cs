@@ -805,11 +805,6 @@ namespace IxdeZo.Data
             get { return Singleton<PetManager>.Instance.CurrentPetSlot; }
         }
 
-        public virtual int UpgradeLevel
-        {
-            get { return Singleton<UpgradeManager>.Instance.currentLevel; }
-        }
-
         /// <summary>
         /// The guild shown on the hero's profile.
         /// </summary>
@@ -845,6 +840,20 @@ namespace IxdeZo.Data
                 }
             }
         }
+
+        /// <summary>
+        /// The hero's place on the arena damage board, as the server last said.
+        /// </summary>
+        public int PvpDamageRank;
+
+        /// <summary>
+        /// Advances the hero has taken.
+        /// </summary>
+        public virtual int UpgradeLevel
+        {
+            get { return Singleton<UpgradeManager>.Instance.UpgradeLevel; }
+        }
+
     }
 }
 

@@ -104,5 +104,9 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("WorldBossGuildRankRewardData", this.WorldBossGuildRankRewardDataList);
             JsonHelper.LoadJson_ListFromAB("TeamStageData", this.TeamStageDataList);
         }
+
+        public List<UpgradeMaxLevel> UpgradeMaxLevelList = new List<UpgradeMaxLevel>();
+
+        public List<RebornExchangeRate> RebornExchangeRateData = new List<RebornExchangeRate>();
     }
 }
