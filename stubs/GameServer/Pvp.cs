@@ -152,6 +152,11 @@ namespace GameServer
             return answer;
         }
 
+        private static long Long(JsonNode node)
+        {
+            return node == null ? 0L : long.Parse(node.ToString());
+        }
+
         private static int IndexOf(JsonArray list, string uuid)
         {
             for (int i = 0; i < list.Count; i++)
@@ -212,7 +217,7 @@ namespace GameServer
                     day["bossLeft"] = (int)day["bossLeft"] - 1;
                     break;
                 case "worldBossEnd":
-                    long damage = data["Damage"] == null ? 0 : (long)data["Damage"];
+                    long damage = data["Damage"] == null ? 0 : Long(data["Damage"]);
                     if (mine == null)
                     {
                         mine = new JsonObject { ["HeroUUID"] = uuid, ["Damage"] = 0L };
@@ -222,8 +227,8 @@ namespace GameServer
                     {
                         mine[key] = data[key] == null ? null : data[key].DeepClone();
                     }
-                    mine["Damage"] = (long)mine["Damage"] + damage;
-                    long left = (long)boss["HPRemain"] - damage;
+                    mine["Damage"] = Long(mine["Damage"]) + damage;
+                    long left = Long(boss["HPRemain"]) - damage;
                     if (left <= 0)
                     {
                         int level = (int)boss["BossID"] + 1;
@@ -234,7 +239,7 @@ namespace GameServer
                     boss["HPRemain"] = left;
                     break;
                 case "worldBossRank":
-                    answer["rankList"] = new JsonArray(damages.Select(d => (JsonObject)d).OrderByDescending(d => (long)d["Damage"]).Take(20).Select(d => (JsonNode)d.DeepClone()).ToArray());
+                    answer["rankList"] = new JsonArray(damages.Select(d => (JsonObject)d).OrderByDescending(d => Long(d["Damage"])).Take(20).Select(d => (JsonNode)d.DeepClone()).ToArray());
                     break;
                 case "worldBossGuildRank":
                     answer["guildList"] = new JsonArray();
@@ -243,12 +248,12 @@ namespace GameServer
             answer["boss"] = new JsonObject
             {
                 ["BossID"] = (int)boss["BossID"], ["BossType"] = ((int)boss["BossID"] - 1) / 50 % 3 + 1,
-                ["HPRemain"] = (long)boss["HPRemain"], ["totalHP"] = (long)boss["totalHP"]
+                ["HPRemain"] = Long(boss["HPRemain"]), ["totalHP"] = Long(boss["totalHP"])
             };
             answer["challengeRemain"] = (int)day["bossLeft"];
             answer["encourageCount"] = (int)day["encourage"];
             answer["available"] = Clock().Hour >= 5;
-            answer["myDamage"] = mine == null ? 0L : (long)mine["Damage"];
+            answer["myDamage"] = mine == null ? 0L : Long(mine["Damage"]);
             SavePvp();
             return answer;
         }
