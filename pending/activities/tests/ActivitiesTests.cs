@@ -18,9 +18,14 @@ namespace Game.Tests
         /// What the server stand-in's login answers on a new day: the open activities and the
         /// wheel's slots (the wheel test's table).
         /// </summary>
-        static void Login()
+        static string Key(string button, string name, int version)
         {
-            string keys = "[{\"ButtonName\":\"btn_plate\",\"ActivityName\":\"幸运转盘\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}]";
+            return "{\"ButtonName\":\"" + button + "\",\"ActivityName\":\"" + name + "\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":" + version + ",\"DiscountValue\":0}";
+        }
+
+        public static void Login()
+        {
+            string keys = "[" + Key("btn_sevenDay", "七日登录", 1) + "," + Key("btn_fund", "成长基金", 0) + "," + Key("btn_priGift", "特价礼包", 1) + "," + Key("btn_plate", "幸运转盘", 0) + "," + Key("btn_changeCode", "兑换码", 0) + "]";
             string plate = "[{\"Id\":1,\"Weight\":0,\"RewardType\":\"Gold\",\"RewardID\":0,\"RewardNum\":5000},{\"Id\":2,\"Weight\":1,\"RewardType\":\"Diamond\",\"RewardID\":0,\"RewardNum\":50}]";
             LitJson.JsonData answer = new LitJson.JsonData();
             answer["serverData"] = new LitJson.JsonData();
