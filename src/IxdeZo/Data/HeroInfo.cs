@@ -33,7 +33,7 @@ namespace IxdeZo.Data
 
         public ObscuredInt TotalHonour;
 
-        public ObscuredInt CurMaxStage;
+        protected ObscuredInt curMaxStage;
 
         public ObscuredInt TotalPower;
 
@@ -786,6 +786,88 @@ namespace IxdeZo.Data
         public void SaveGeniusData()
         {
             Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
+        }
+
+        /// <summary>
+        /// The hero's place on the arena damage board, as the server last said.
+        /// </summary>
+        public int PvpDamageRank;
+
+        /// <summary>
+        /// The farthest stage reached; an opponent's profile keeps its own.
+        /// </summary>
+        public virtual ObscuredInt CurMaxStage
+        {
+            get { return this.curMaxStage; }
+            set { this.curMaxStage = value; }
+        }
+
+        /// <summary>
+        /// The pets that follow the hero, by slot.
+        /// </summary>
+        public virtual Dictionary<int, PetInfo> CurrentPetSlot
+        {
+            get { return Singleton<PetManager>.Instance.CurrentPetSlot; }
+        }
+
+        /// <summary>
+        /// Advances the hero has taken.
+        /// </summary>
+        public virtual int UpgradeLevel
+        {
+            get { return Singleton<UpgradeManager>.Instance.UpgradeLevel; }
+        }
+
+        /// <summary>
+        /// The guild shown on the hero's profile.
+        /// </summary>
+        public SimpleGuildData MySimpleGuildData;
+
+        /// <summary>
+        /// Puts on the saved costumes: each piece found by id goes to its position.
+        /// </summary>
+        public void LoadFashionData(List<FashionSaveData> bagFashionList, List<FashionSaveData> wornFashionList)
+        {
+            if (bagFashionList != null)
+            {
+                this.BagFashionList.Clear();
+                foreach (FashionSaveData save in bagFashionList)
+                {
+                    FashionInfo fashion = Singleton<FashionManager>.Instance.GetFashionCopy(save.FashionId);
+                    if (fashion != null)
+                    {
+                        this.BagFashionList.Add(fashion);
+                    }
+                }
+            }
+            if (wornFashionList != null)
+            {
+                foreach (FashionSaveData save in wornFashionList)
+                {
+                    FashionInfo fashion = Singleton<FashionManager>.Instance.GetFashionCopy(save.FashionId);
+                    if (fashion != null)
+                    {
+                        fashion.IsEquiped = true;
+                        this.BodyFashionList[fashion.FaPosition] = fashion;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Fragments of a genius won in play (a boss's drop).
+        /// </summary>
+        public void GainGeniusFrag(int geniusId, int num)
+        {
+            this.AddGeniusFrag(geniusId, num);
+        }
+
+        /// <summary>
+        /// Saves the hero's common state (claimed chests and the like) with the player.
+        /// </summary>
+        public void SaveCommonData()
+        {
+            User.Me.Save();
         }
     }
 }
