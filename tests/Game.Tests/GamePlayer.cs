@@ -1,6 +1,8 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Loader;
 using UnityEngine;
 using Xunit;
 
@@ -40,10 +42,49 @@ namespace Game.Tests
             }
         }
 
-        /// <summary>Boots the player in this process on a fresh scene, for tests of the engine side.</summary>
+        /// <summary>
+        /// Runs a test body as a fresh start of the game: in its own copy of the game's assemblies,
+        /// so no static state (singletons, the scene) is left from another test. The body is a
+        /// lambda that captures nothing.
+        /// </summary>
+        public static void InFreshGame(Action body)
+        {
+            FreshContext context = new FreshContext();
+            try
+            {
+                Type type = context.LoadFromAssemblyPath(body.Method.DeclaringType.Assembly.Location).GetType(body.Method.DeclaringType.FullName);
+                MethodInfo method = type.GetMethod(body.Method.Name, BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+                method.Invoke(method.IsStatic ? null : Activator.CreateInstance(type, true), null);
+            }
+            catch (TargetInvocationException e)
+            {
+                throw new Xunit.Sdk.XunitException(e.InnerException.ToString());
+            }
+            finally
+            {
+                context.Unload();
+            }
+        }
+
+        class FreshContext : AssemblyLoadContext
+        {
+            public FreshContext() : base(true)
+            {
+            }
+
+            protected override Assembly Load(AssemblyName name)
+            {
+                string path = Path.Combine(AppContext.BaseDirectory, name.Name + ".dll");
+                return File.Exists(path) && !name.Name.StartsWith("System.") ? LoadFromAssemblyPath(path) : null;
+            }
+        }
+
+        /// <summary>
+        /// Boots the player in this process with a new save folder. What the game keeps across
+        /// scene loads (its singletons) stays, as in one run of the game.
+        /// </summary>
         public static void BootInProcess()
         {
-            Engine.Reset();
             Player.Program.Boot(NewSaveFolder());
         }
     }

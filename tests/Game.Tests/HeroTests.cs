@@ -27,159 +27,177 @@ namespace Game.Tests
         [Fact]
         public void GemMergeNeedsThreeThroughTheWindow()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            hero.Gold = 1000;
-            Singleton<JewelManager>.Instance.AddJewel(1, 2);
-            Singleton<MMUIManager>.Instance.OpenWindow("JewelGeneratePopup");
-            Player.Program.Command("wait 0.2");
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                hero.Gold = 1000;
+                Singleton<JewelManager>.Instance.AddJewel(1, 2);
+                Singleton<MMUIManager>.Instance.OpenWindow("JewelGeneratePopup");
+                Player.Program.Command("wait 0.2");
 
-            Player.Program.Command("click JewelGeneratePopup/bg/jewelList/JewelItem(Clone)");
-            Assert.Contains("合成目标：Fine Ruby", Player.Program.Command("show"));
-            Player.Program.Command("click JewelGeneratePopup/bg/btn_generate");
-            Assert.Contains("宝石数量不足3个！", Player.Program.Command("show"));
-            Assert.Equal(2, Bag(1));
-            Assert.Equal(1000, (int)hero.Gold);
+                Player.Program.Command("click JewelGeneratePopup/bg/jewelList/JewelItem(Clone)");
+                Assert.Contains("合成目标：Fine Ruby", Player.Program.Command("show"));
+                Player.Program.Command("click JewelGeneratePopup/bg/btn_generate");
+                Assert.Contains("宝石数量不足3个！", Player.Program.Command("show"));
+                Assert.Equal(2, Bag(1));
+                Assert.Equal(1000, (int)hero.Gold);
 
-            Singleton<JewelManager>.Instance.AddJewel(1, 1);
-            Player.Program.Command("click JewelGeneratePopup/bg/btn_generate");
-            Player.Program.Command("wait 0.5");
-            Assert.Equal(0, Bag(1));
-            Assert.Equal(1, Bag(2));
-            Assert.Equal(900, (int)hero.Gold);
-            Assert.Contains("2_2", Player.Program.Command("show"));
+                Singleton<JewelManager>.Instance.AddJewel(1, 1);
+                Player.Program.Command("click JewelGeneratePopup/bg/btn_generate");
+                Player.Program.Command("wait 0.5");
+                Assert.Equal(0, Bag(1));
+                Assert.Equal(1, Bag(2));
+                Assert.Equal(900, (int)hero.Gold);
+                Assert.Contains("2_2", Player.Program.Command("show"));
+            });
         }
 
         [Fact]
         public void RenameRefusesAnEmptyNameThenPaysTheFee()
         {
-            string dataDir = Path.Combine(Path.GetTempPath(), "hero-tests-" + Guid.NewGuid().ToString("N"));
-            using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir))
+            GamePlayer.InFreshGame(static () =>
             {
-                ServerManager.MainServerUri = server.Url;
-                Boot();
-                HeroInfo hero = User.Me.CurHero;
-                hero.Diamond = 150;
-                string oldName = hero.UserHeroName;
-                Singleton<MMUIManager>.Instance.OpenWindow("ChangeNamePopup");
-                Player.Program.Command("wait 0.2");
-                Assert.Contains("100", Player.Program.Command("show"));
+                string dataDir = Path.Combine(Path.GetTempPath(), "hero-tests-" + Guid.NewGuid().ToString("N"));
+                using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir))
+                {
+                    ServerManager.MainServerUri = server.Url;
+                    Boot();
+                    HeroInfo hero = User.Me.CurHero;
+                    hero.Diamond = 150;
+                    string oldName = hero.UserHeroName;
+                    Singleton<MMUIManager>.Instance.OpenWindow("ChangeNamePopup");
+                    Player.Program.Command("wait 0.2");
+                    Assert.Contains("100", Player.Program.Command("show"));
 
-                Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                Assert.Contains("名字不能为空", Player.Program.Command("show"));
-                Assert.Equal(oldName, hero.UserHeroName);
-                Assert.Equal(150, (int)hero.Diamond);
+                    Player.Program.Command("click ChangeNamePopup/bg/btn_go");
+                    Assert.Contains("名字不能为空", Player.Program.Command("show"));
+                    Assert.Equal(oldName, hero.UserHeroName);
+                    Assert.Equal(150, (int)hero.Diamond);
 
-                Player.Program.Command("type ChangeNamePopup/bg/name_input Lancelot");
-                Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                Player.Program.Command("wait 1");
-                Assert.Equal("Lancelot", hero.UserHeroName);
-                Assert.Equal(50, (int)hero.Diamond);
-                Assert.Contains("改名成功！", Player.Program.Command("show"));
+                    Player.Program.Command("type ChangeNamePopup/bg/name_input Lancelot");
+                    Player.Program.Command("click ChangeNamePopup/bg/btn_go");
+                    Player.Program.Command("wait 1");
+                    Assert.Equal("Lancelot", hero.UserHeroName);
+                    Assert.Equal(50, (int)hero.Diamond);
+                    Assert.Contains("改名成功！", Player.Program.Command("show"));
 
-                Singleton<MMUIManager>.Instance.OpenWindow("ChangeNamePopup");
-                Player.Program.Command("wait 0.2");
-                Player.Program.Command("type ChangeNamePopup/bg/name_input Percival");
-                Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                Assert.Contains("钻石不足！", Player.Program.Command("show"));
-                Assert.Equal("Lancelot", hero.UserHeroName);
-            }
-            ServerManager.MainServerUri = null;
-            Directory.Delete(dataDir, true);
+                    Singleton<MMUIManager>.Instance.OpenWindow("ChangeNamePopup");
+                    Player.Program.Command("wait 0.2");
+                    Player.Program.Command("type ChangeNamePopup/bg/name_input Percival");
+                    Player.Program.Command("click ChangeNamePopup/bg/btn_go");
+                    Assert.Contains("钻石不足！", Player.Program.Command("show"));
+                    Assert.Equal("Lancelot", hero.UserHeroName);
+                }
+                ServerManager.MainServerUri = null;
+                Directory.Delete(dataDir, true);
+            });
         }
 
         [Fact]
         public void EquipSwapPutsTheWornPieceBackAndChangesAttributes()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            EquipInfo first = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Weapon);
-            EquipInfo second = Singleton<EquipManager>.Instance.CreateEquip(30, EquipColor.Purple, false, EquipPos.Weapon);
-            hero.ForceAddEquipToBag(first, true);
-            hero.ForceAddEquipToBag(second, true);
-            hero.WearEquip(first);
-            float before = hero.FinalAttribute.PhyAttack + hero.FinalAttribute.MagAttack + hero.FinalAttribute.HP;
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                EquipInfo first = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Weapon);
+                EquipInfo second = Singleton<EquipManager>.Instance.CreateEquip(30, EquipColor.Purple, false, EquipPos.Weapon);
+                hero.ForceAddEquipToBag(first, true);
+                hero.ForceAddEquipToBag(second, true);
+                hero.WearEquip(first);
+                float before = hero.FinalAttribute.PhyAttack + hero.FinalAttribute.MagAttack + hero.FinalAttribute.HP;
 
-            hero.WearEquip(second);
-            Assert.Same(second, hero.EquipedList[EquipPos.Weapon]);
-            Assert.Contains(first, hero.BagEquipList);
-            Assert.DoesNotContain(second, hero.BagEquipList);
-            Assert.False(first.IsEquiped);
-            Assert.NotEqual(before, hero.FinalAttribute.PhyAttack + hero.FinalAttribute.MagAttack + hero.FinalAttribute.HP);
+                hero.WearEquip(second);
+                Assert.Same(second, hero.EquipedList[EquipPos.Weapon]);
+                Assert.Contains(first, hero.BagEquipList);
+                Assert.DoesNotContain(second, hero.BagEquipList);
+                Assert.False(first.IsEquiped);
+                Assert.NotEqual(before, hero.FinalAttribute.PhyAttack + hero.FinalAttribute.MagAttack + hero.FinalAttribute.HP);
+            });
         }
 
         [Fact]
         public void GemSocketsFollowTheWornPieceAndUnloadBackToTheBag()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            JewelManager jewels = Singleton<JewelManager>.Instance;
-            EquipInfo armour = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Armour);
-            hero.ForceAddEquipToBag(armour, true);
-            hero.WearEquip(armour);
-            jewels.AddJewel(1, 1);
-            jewels.AddJewel(21, 1);
-            float strength = hero.FinalFLAttribute.Strength;
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                JewelManager jewels = Singleton<JewelManager>.Instance;
+                EquipInfo armour = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Armour);
+                hero.ForceAddEquipToBag(armour, true);
+                hero.WearEquip(armour);
+                jewels.AddJewel(1, 1);
+                jewels.AddJewel(21, 1);
+                float strength = hero.FinalFLAttribute.Strength;
 
-            Assert.False(jewels.EquipJewel(jewels.AllJewelList[21], EquipPos.Armour, 1));
-            Assert.False(jewels.EquipJewel(jewels.AllJewelList[1], EquipPos.Armour, armour.JewelNum + 1));
-            Assert.True(jewels.EquipJewel(jewels.AllJewelList[1], EquipPos.Armour, 1));
-            Assert.Equal(0, Bag(1));
-            Assert.Equal(strength + 5, hero.FinalFLAttribute.Strength);
-            Assert.Equal(1, (int)jewels.EquipedJewelList[1]);
+                Assert.False(jewels.EquipJewel(jewels.AllJewelList[21], EquipPos.Armour, 1));
+                Assert.False(jewels.EquipJewel(jewels.AllJewelList[1], EquipPos.Armour, armour.JewelNum + 1));
+                Assert.True(jewels.EquipJewel(jewels.AllJewelList[1], EquipPos.Armour, 1));
+                Assert.Equal(0, Bag(1));
+                Assert.Equal(strength + 5, hero.FinalFLAttribute.Strength);
+                Assert.Equal(1, (int)jewels.EquipedJewelList[1]);
 
-            jewels.UnloadAllJewel();
-            Assert.Equal(1, Bag(1));
-            Assert.Empty(jewels.EquipedJewelRecords);
-            Assert.Equal(strength, hero.FinalFLAttribute.Strength);
+                jewels.UnloadAllJewel();
+                Assert.Equal(1, Bag(1));
+                Assert.Empty(jewels.EquipedJewelRecords);
+                Assert.Equal(strength, hero.FinalFLAttribute.Strength);
+            });
         }
 
         [Fact]
         public void AdvanceWaitsForItsTasksThenRebirthStartsAgainAtLevelOne()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            UpgradeManager upgrade = Singleton<UpgradeManager>.Instance;
-            Assert.Equal(UpgradeType.Upgrade, upgrade.TargetType);
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                UpgradeManager upgrade = Singleton<UpgradeManager>.Instance;
+                Assert.Equal(UpgradeType.Upgrade, upgrade.TargetType);
 
-            upgrade.GoUpgrade();
-            Assert.Contains("进阶任务未完成！", Player.Program.Command("show"));
-            Assert.Equal(0, (int)upgrade.currentLevel);
+                upgrade.GoUpgrade();
+                Assert.Contains("进阶任务未完成！", Player.Program.Command("show"));
+                Assert.Equal(0, (int)upgrade.currentLevel);
 
-            hero.CurLevel = 20;
-            hero.CurMaxStage = 5;
-            upgrade.GoUpgrade();
-            Assert.Equal(1, upgrade.UpgradeLevel);
-            Assert.Equal(UpgradeType.Reborn, upgrade.TargetType);
+                hero.CurLevel = 20;
+                hero.CurMaxStage = 5;
+                upgrade.GoUpgrade();
+                Assert.Equal(1, upgrade.UpgradeLevel);
+                Assert.Equal(UpgradeType.Reborn, upgrade.TargetType);
 
-            int slots = hero.UnlockedGeniusNum;
-            upgrade.GoUpgrade();
-            Assert.Equal(1, (int)upgrade.ReBornLevel);
-            Assert.Equal(1, (int)hero.CurLevel);
-            Assert.Equal(slots + 1, hero.UnlockedGeniusNum);
-            Assert.True(upgrade.OnReborn);
+                int slots = hero.UnlockedGeniusNum;
+                upgrade.GoUpgrade();
+                Assert.Equal(1, (int)upgrade.ReBornLevel);
+                Assert.Equal(1, (int)hero.CurLevel);
+                Assert.Equal(slots + 1, hero.UnlockedGeniusNum);
+                Assert.True(upgrade.OnReborn);
+            });
         }
 
         [Fact]
         public void BagEnlargePriceFollowsTheCapacityAndTooFewDiamondsAreRefused()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            hero.Diamond = 120;
-            Singleton<MMUIManager>.Instance.OpenWindow("EnlargeBagPopup");
-            Player.Program.Command("wait 0.2");
-            string shown = Player.Program.Command("show");
-            Assert.Contains("50", shown);
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                hero.Diamond = 120;
+                Singleton<MMUIManager>.Instance.OpenWindow("EnlargeBagPopup");
+                Player.Program.Command("wait 0.2");
+                string shown = Player.Program.Command("show");
+                Assert.Contains("50", shown);
 
-            Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
-            Assert.Equal(40, hero.BagCapacity);
-            Assert.Equal(70, (int)hero.Diamond);
-            Assert.Contains("背包扩容成功！", Player.Program.Command("show"));
+                Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
+                Assert.Equal(40, hero.BagCapacity);
+                Assert.Equal(70, (int)hero.Diamond);
+                Assert.Contains("背包扩容成功！", Player.Program.Command("show"));
 
-            Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
-            Assert.Equal(40, hero.BagCapacity);
-            Assert.Equal(70, (int)hero.Diamond);
-            Assert.Contains("notEnoughDiamond", Player.Program.Command("show"));
+                Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
+                Assert.Equal(40, hero.BagCapacity);
+                Assert.Equal(70, (int)hero.Diamond);
+                Assert.Contains("notEnoughDiamond", Player.Program.Command("show"));
+            });
         }
     }
 }

@@ -17,19 +17,22 @@ namespace Game.Tests
         [Fact]
         public void DBHelperSavesEncryptedAndReadsBack()
         {
-            GamePlayer.BootInProcess();
-            DBHelper db = DBHelper.Instance;
-            db.SaveData("records", new[] { new Record { Name = "Knight", Level = 3 } });
-            db.SavePlayerPrefs("one", new Record { Name = "Pet", Level = 7 });
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                DBHelper db = DBHelper.Instance;
+                db.SaveData("records", new[] { new Record { Name = "Knight", Level = 3 } });
+                db.SavePlayerPrefs("one", new Record { Name = "Pet", Level = 7 });
 
-            string file = Application.persistentDataPath + "/SaveData/records.txt";
-            Assert.DoesNotContain("Knight", File.ReadAllText(file));
+                string file = Application.persistentDataPath + "/SaveData/records.txt";
+                Assert.DoesNotContain("Knight", File.ReadAllText(file));
 
-            List<Record> list = db.LoadDatas<Record>("records");
-            Assert.Equal("Knight", list[0].Name);
-            Assert.Equal(3, list[0].Level);
-            Assert.Equal(7, db.LoadPlayerPref<Record>("one").Level);
-            Assert.Null(db.LoadData<Record>("missing"));
+                List<Record> list = db.LoadDatas<Record>("records");
+                Assert.Equal("Knight", list[0].Name);
+                Assert.Equal(3, list[0].Level);
+                Assert.Equal(7, db.LoadPlayerPref<Record>("one").Level);
+                Assert.Null(db.LoadData<Record>("missing"));
+            });
         }
     }
 }

@@ -11,24 +11,27 @@ namespace Game.Tests
         [Fact]
         public void FenvaTixCallsBackAfterSecondsOrFramesAndDestroysItself()
         {
-            GamePlayer.BootInProcess();
-            int calls = 0;
-            FenvaTix seconds = new GameObject("tix").AddComponent<FenvaTix>();
-            seconds.StartCount(() => calls++, 1f);
-            Player.Program.Wait(0.9f);
-            Assert.Equal(0, calls);
-            Player.Program.Wait(0.2f);
-            Assert.Equal(1, calls);
-            Assert.True(seconds == null);
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                int calls = 0;
+                FenvaTix seconds = new GameObject("tix").AddComponent<FenvaTix>();
+                seconds.StartCount(() => calls++, 1f);
+                Player.Program.Wait(0.9f);
+                Assert.Equal(0, calls);
+                Player.Program.Wait(0.2f);
+                Assert.Equal(1, calls);
+                Assert.True(seconds == null);
 
-            FenvaTix frames = new GameObject("tix2").AddComponent<FenvaTix>();
-            frames.StartCount(() => calls++, 3);
-            for (int i = 0; i < 3; i++)
+                FenvaTix frames = new GameObject("tix2").AddComponent<FenvaTix>();
+                frames.StartCount(() => calls++, 3);
+                for (int i = 0; i < 3; i++)
+                    UnityEngine.Engine.Frame(Player.Program.FrameTime);
+                Assert.Equal(1, calls);
                 UnityEngine.Engine.Frame(Player.Program.FrameTime);
-            Assert.Equal(1, calls);
-            UnityEngine.Engine.Frame(Player.Program.FrameTime);
-            Assert.Equal(2, calls);
-            Assert.True(frames == null);
+                Assert.Equal(2, calls);
+                Assert.True(frames == null);
+            });
         }
 
         enum Door
@@ -78,19 +81,22 @@ namespace Game.Tests
         [Fact]
         public void RunnerUpdatesMachinesWhileTheirComponentIsEnabled()
         {
-            GamePlayer.BootInProcess();
-            Lamp lamp = new GameObject("lamp").AddComponent<Lamp>();
-            StateMachine<Lamp.Mode> fsm = StateMachine<Lamp.Mode>.Initialize(lamp, Lamp.Mode.On);
-            Player.Program.Wait(0.1f);
-            int seen = lamp.updates;
-            Assert.True(seen >= 2);
-            lamp.enabled = false;
-            Player.Program.Wait(0.1f);
-            Assert.Equal(seen, lamp.updates);
-            Assert.Equal(Lamp.Mode.On, fsm.State);
-            lamp.enabled = true;
-            Player.Program.Wait(0.1f);
-            Assert.True(lamp.updates > seen);
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Lamp lamp = new GameObject("lamp").AddComponent<Lamp>();
+                StateMachine<Lamp.Mode> fsm = StateMachine<Lamp.Mode>.Initialize(lamp, Lamp.Mode.On);
+                Player.Program.Wait(0.1f);
+                int seen = lamp.updates;
+                Assert.True(seen >= 2);
+                lamp.enabled = false;
+                Player.Program.Wait(0.1f);
+                Assert.Equal(seen, lamp.updates);
+                Assert.Equal(Lamp.Mode.On, fsm.State);
+                lamp.enabled = true;
+                Player.Program.Wait(0.1f);
+                Assert.True(lamp.updates > seen);
+            });
         }
     }
 }
