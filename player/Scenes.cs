@@ -1,6 +1,5 @@
 // The scenes as the engine would load them: each builder creates only the objects the code needs,
 // with their serialized fields.
-using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -23,8 +22,7 @@ namespace Player
             Image image2 = Child(ui, "SplashImage2").AddComponent<Image>();
             image.color = new Color(1f, 1f, 1f, 0f);
             image2.color = new Color(1f, 1f, 1f, 0f);
-            GameObject go = new GameObject("SplashSceneManager");
-            Add(go, "SplashSceneManager", ("UI", ui), ("splashImage", image), ("splashImage2", image2));
+            Add<SplashSceneManager>(new GameObject("SplashSceneManager"), ("UI", ui), ("splashImage", image), ("splashImage2", image2));
         }
 
         static void BuildIntro()
@@ -32,8 +30,7 @@ namespace Player
             GameObject ui = new GameObject("IntroUI");
             Image image = Child(ui, "SplashImage").AddComponent<Image>();
             image.color = new Color(1f, 1f, 1f, 0f);
-            GameObject go = new GameObject("PlayMovie");
-            Add(go, "PlayMovie", ("splashImage", image), ("UI", ui));
+            Add<PlayMovie>(new GameObject("PlayMovie"), ("splashImage", image), ("UI", ui));
         }
 
         static void BuildMain()
@@ -48,12 +45,11 @@ namespace Player
             return go;
         }
 
-        /// <summary>Adds the game's script by name with its serialized fields set before Awake, as a scene does.</summary>
-        static Component Add(GameObject go, string type, params (string field, object value)[] fields)
+        /// <summary>Adds the game's script with its serialized fields set before Awake, as a scene does.</summary>
+        static T Add<T>(GameObject go, params (string field, object value)[] fields) where T : Component
         {
-            Type t = typeof(FenvaTix).Assembly.GetType(type, true);
             go.SetActive(false);
-            Component c = go.AddComponent(t);
+            T c = go.AddComponent<T>();
             foreach ((string field, object value) in fields)
                 Engine.SetSerialized(c, field, value);
             go.SetActive(true);

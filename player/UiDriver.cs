@@ -63,7 +63,7 @@ namespace Player
                 uiRoots.Add(uiRoot.gameObject);
             foreach (GameObject root in uiRoots.Count > 0 ? uiRoots : new List<GameObject>(Engine.Roots()))
                 Show(root.transform, 0, sb);
-            return sb.ToString();
+            return sb.Append('\n').ToString();
         }
 
         static void Show(Transform t, int depth, StringBuilder sb)

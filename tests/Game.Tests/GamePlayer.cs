@@ -87,5 +87,11 @@ namespace Game.Tests
         {
             Player.Program.Boot(NewSaveFolder());
         }
+
+        /// <summary>Boots the player in this process on the save folder that GAME_SAVE_DIR names.</summary>
+        public static void BootInProcessOnSave()
+        {
+            Player.Program.Boot(Environment.GetEnvironmentVariable("GAME_SAVE_DIR"));
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using FensaVel.Helper;
@@ -15,23 +16,26 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void DBHelperSavesEncryptedAndReadsBack()
+        public void SavesWrittenInOneRunAreReadBackInTheNext()
         {
+            Environment.SetEnvironmentVariable("GAME_SAVE_DIR", GamePlayer.NewSaveFolder());
             GamePlayer.InFreshGame(static () =>
             {
-                GamePlayer.BootInProcess();
-                DBHelper db = DBHelper.Instance;
-                db.SaveData("records", new[] { new Record { Name = "Knight", Level = 3 } });
-                db.SavePlayerPrefs("one", new Record { Name = "Pet", Level = 7 });
-
-                string file = Application.persistentDataPath + "/SaveData/records.txt";
-                Assert.DoesNotContain("Knight", File.ReadAllText(file));
-
-                List<Record> list = db.LoadDatas<Record>("records");
+                GamePlayer.BootInProcessOnSave();
+                DBHelper.Instance.SaveData("records", new[] { new Record { Name = "Knight", Level = 3 } });
+                DBHelper.Instance.SavePlayerPrefs("one", new Record { Name = "Pet", Level = 7 });
+                PlayerPrefsX.SetIntArray("slots", 4, 5, 6);
+                Assert.DoesNotContain("Knight", File.ReadAllText(Application.persistentDataPath + "/SaveData/records.txt"));
+            });
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcessOnSave();
+                List<Record> list = DBHelper.Instance.LoadDatas<Record>("records");
                 Assert.Equal("Knight", list[0].Name);
                 Assert.Equal(3, list[0].Level);
-                Assert.Equal(7, db.LoadPlayerPref<Record>("one").Level);
-                Assert.Null(db.LoadData<Record>("missing"));
+                Assert.Equal(7, DBHelper.Instance.LoadPlayerPref<Record>("one").Level);
+                Assert.Equal(new[] { 4, 5, 6 }, PlayerPrefsX.GetIntArray("slots"));
+                Assert.Null(DBHelper.Instance.LoadData<Record>("missing"));
             });
         }
     }
