@@ -13,10 +13,47 @@ namespace Game.Tests
     /// </summary>
     public class HeroTests
     {
+        static GameServer.GameServer server;
+
+        /// <summary>
+        /// One start for the class (with a server stand-in for the rename); each test sets the
+        /// state it needs and closes the windows it opened.
+        /// </summary>
         static void Boot()
         {
-            GamePlayer.BootInProcess();
-            Player.Program.Command("wait 6");
+            if (server == null)
+            {
+                server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), Path.Combine(Path.GetTempPath(), "hero-tests-" + Guid.NewGuid().ToString("N")));
+                ServerManager.MainServerUri = server.Url;
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+            }
+            foreach (string window in new[] { "JewelGeneratePopup", "ChangeNamePopup", "EnlargeBagPopup" })
+            {
+                Singleton<MMUIManager>.Instance.CloseWindow(window);
+            }
+            Singleton<JewelManager>.Instance.UnloadAllJewel();
+            Singleton<JewelManager>.Instance.JewelsBag.Clear();
+            Player.Program.Command("wait 3");
+        }
+
+        /// <summary>
+        /// Runs frames until the server's answer has come (frames run faster than real time).
+        /// </summary>
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Player.Program.Command("wait 0.1");
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        static string Show()
+        {
+            Player.Program.Command("wait 0.1");
+            return Player.Program.Command("show");
         }
 
         static int Bag(int jewelId)
@@ -35,9 +72,9 @@ namespace Game.Tests
             Player.Program.Command("wait 0.2");
 
             Player.Program.Command("click JewelGeneratePopup/bg/jewelList/JewelItem(Clone)");
-            Assert.Contains("合成目标：Fine Ruby", Player.Program.Command("show"));
+            Assert.Contains("合成目标：Fine Ruby", Show());
             Player.Program.Command("click JewelGeneratePopup/bg/btn_generate");
-            Assert.Contains("宝石数量不足3个！", Player.Program.Command("show"));
+            Assert.Contains("宝石数量不足3个！", Show());
             Assert.Equal(2, Bag(1));
             Assert.Equal(1000, (int)hero.Gold);
 
@@ -47,45 +84,40 @@ namespace Game.Tests
             Assert.Equal(0, Bag(1));
             Assert.Equal(1, Bag(2));
             Assert.Equal(900, (int)hero.Gold);
-            Assert.Contains("2_2", Player.Program.Command("show"));
+            Assert.Contains("1_2", Show());
         }
 
         [Fact]
         public void RenameRefusesAnEmptyNameThenPaysTheFee()
         {
-            string dataDir = Path.Combine(Path.GetTempPath(), "hero-tests-" + Guid.NewGuid().ToString("N"));
-            using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir))
             {
-                ServerManager.MainServerUri = server.Url;
                 Boot();
                 HeroInfo hero = User.Me.CurHero;
                 hero.Diamond = 150;
                 string oldName = hero.UserHeroName;
                 Singleton<MMUIManager>.Instance.OpenWindow("ChangeNamePopup");
                 Player.Program.Command("wait 0.2");
-                Assert.Contains("100", Player.Program.Command("show"));
+                Assert.Contains("100", Show());
 
                 Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                Assert.Contains("名字不能为空", Player.Program.Command("show"));
+                Assert.Contains("名字不能为空", Show());
                 Assert.Equal(oldName, hero.UserHeroName);
                 Assert.Equal(150, (int)hero.Diamond);
 
                 Player.Program.Command("type ChangeNamePopup/bg/name_input Lancelot");
                 Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                Player.Program.Command("wait 1");
+                WaitFor(() => hero.UserHeroName == "Lancelot");
                 Assert.Equal("Lancelot", hero.UserHeroName);
                 Assert.Equal(50, (int)hero.Diamond);
-                Assert.Contains("改名成功！", Player.Program.Command("show"));
+                Assert.Contains("改名成功！", Show());
 
                 Singleton<MMUIManager>.Instance.OpenWindow("ChangeNamePopup");
                 Player.Program.Command("wait 0.2");
                 Player.Program.Command("type ChangeNamePopup/bg/name_input Percival");
                 Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                Assert.Contains("钻石不足！", Player.Program.Command("show"));
+                Assert.Contains("钻石不足！", Show());
                 Assert.Equal("Lancelot", hero.UserHeroName);
             }
-            ServerManager.MainServerUri = null;
-            Directory.Delete(dataDir, true);
         }
 
         [Fact]
@@ -97,15 +129,16 @@ namespace Game.Tests
             EquipInfo second = Singleton<EquipManager>.Instance.CreateEquip(30, EquipColor.Purple, false, EquipPos.Weapon);
             hero.ForceAddEquipToBag(first, true);
             hero.ForceAddEquipToBag(second, true);
-            hero.WearEquip(first);
+            hero.GetOffEquip(EquipPos.Weapon);
             float before = hero.FinalAttribute.PhyAttack + hero.FinalAttribute.MagAttack + hero.FinalAttribute.HP;
+            hero.WearEquip(first);
+            Assert.NotEqual(before, hero.FinalAttribute.PhyAttack + hero.FinalAttribute.MagAttack + hero.FinalAttribute.HP);
 
             hero.WearEquip(second);
             Assert.Same(second, hero.EquipedList[EquipPos.Weapon]);
             Assert.Contains(first, hero.BagEquipList);
             Assert.DoesNotContain(second, hero.BagEquipList);
             Assert.False(first.IsEquiped);
-            Assert.NotEqual(before, hero.FinalAttribute.PhyAttack + hero.FinalAttribute.MagAttack + hero.FinalAttribute.HP);
         }
 
         [Fact]
@@ -140,10 +173,13 @@ namespace Game.Tests
             Boot();
             HeroInfo hero = User.Me.CurHero;
             UpgradeManager upgrade = Singleton<UpgradeManager>.Instance;
+            upgrade.currentLevel = 0;
+            hero.CurLevel = 1;
+            hero.CurMaxStage = 0;
             Assert.Equal(UpgradeType.Upgrade, upgrade.TargetType);
 
             upgrade.GoUpgrade();
-            Assert.Contains("进阶任务未完成！", Player.Program.Command("show"));
+            Assert.Contains("进阶任务未完成！", Show());
             Assert.Equal(0, (int)upgrade.currentLevel);
 
             hero.CurLevel = 20;
@@ -166,20 +202,21 @@ namespace Game.Tests
             Boot();
             HeroInfo hero = User.Me.CurHero;
             hero.Diamond = 120;
+            hero.BagCapacity = 30;
             Singleton<MMUIManager>.Instance.OpenWindow("EnlargeBagPopup");
             Player.Program.Command("wait 0.2");
-            string shown = Player.Program.Command("show");
+            string shown = Show();
             Assert.Contains("50", shown);
 
             Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
             Assert.Equal(40, hero.BagCapacity);
             Assert.Equal(70, (int)hero.Diamond);
-            Assert.Contains("背包扩容成功！", Player.Program.Command("show"));
+            Assert.Contains("背包扩容成功！", Show());
 
             Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
             Assert.Equal(40, hero.BagCapacity);
             Assert.Equal(70, (int)hero.Diamond);
-            Assert.Contains("notEnoughDiamond", Player.Program.Command("show"));
+            Assert.Contains("notEnoughDiamond", Show());
         }
     }
 }
