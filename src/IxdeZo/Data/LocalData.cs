@@ -54,6 +54,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.LoadActivityData();
+            this.LoadAdventureData();
             this.IsLoaded = true;
         }
 
@@ -86,6 +87,25 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedLoginData", this.TimeLimitedLoginData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
+        }
+
+        public List<AdvRewardData> AdvWinRewardDataList = new List<AdvRewardData>();
+
+        public List<AdvRewardData> AdvLoseRewardDataList = new List<AdvRewardData>();
+
+        public List<PetActivityRewardData> WishPetFragList = new List<PetActivityRewardData>();
+
+        public List<PetActivityRewardData> WishGeniusFragList = new List<PetActivityRewardData>();
+
+        public List<PetActivityRewardData> WishTotemList = new List<PetActivityRewardData>();
+
+        private void LoadAdventureData()
+        {
+            JsonHelper.LoadJson_ListFromAB("AdvWinRewardData", this.AdvWinRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("AdvLoseRewardData", this.AdvLoseRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("WishPetFragData", this.WishPetFragList);
+            JsonHelper.LoadJson_ListFromAB("WishGeniusFragData", this.WishGeniusFragList);
+            JsonHelper.LoadJson_ListFromAB("WishTotemData", this.WishTotemList);
         }
     }
 }

@@ -42,5 +42,17 @@ namespace IxdeZo.Data
                 }
             }
         }
+
+        /// <summary>
+        /// Diamonds on an adventure grid of one diamond, and of two.
+        /// </summary>
+        public int GridDiamondReward;
+
+        public int GridDoubleDiamondReward;
+
+        /// <summary>
+        /// What a missed adventure event costs more each time it is put off.
+        /// </summary>
+        public int MissEventDeltaCost;
     }
 }
