@@ -35,11 +35,12 @@ namespace IxdeZo.Data
         /// <summary>
         /// The stage's boss is beaten: gold and experience for the stage, the next stage opens and
         /// the kill count starts again. Returns true when the stage is a boss stage (every fifth),
-        /// which drops the big chest.
+        /// which drops the big chest (GetStageChest).
         /// </summary>
         public bool OnStageClear()
         {
             int stage = CurrentStageID;
+            StageInfo cleared = CurrentStage;
             LastClearGold = 100 * stage;
             LastClearExp = 50 * stage;
             HeroInfo hero = User.Me.CurHero;
@@ -47,15 +48,17 @@ namespace IxdeZo.Data
             hero.AddExp(LastClearExp);
             if (stage + 1 > (int)hero.CurMaxStage)
                 hero.CurMaxStage = stage + 1;
-            curStageId = 0;
-            mKilledInStage = 0;
-            User.Me.Save();
+            GotoNextStage();
+            UpdateStageData();
+            bool isBoss = cleared != null ? cleared.IsBossStage : stage % 5 == 0;
+            if (isBoss && cleared != null)
+                GetStageChest(cleared);
             Singleton<MessageManager>.Instance.CastEvent("Data", "StageClear");
-            return stage % 5 == 0;
+            return isBoss;
         }
 
         /// <summary>
-        /// The stage fought after a teleport; 0 while the hero fights at its farthest stage.
+        /// The stage fought now (after a teleport, one already passed); 0 before the first set.
         /// </summary>
         private int curStageId;
 
@@ -104,17 +107,16 @@ namespace IxdeZo.Data
         /// Teleports the fight to a stage already passed, for one of today's teleports: the kill
         /// count starts again there and the map closes on the fight.
         /// </summary>
-        public void OnRush(StageInfo sInfo)
+        public bool OnRush(StageInfo sInfo)
         {
             if (sInfo == null || sInfo.ID >= (int)User.Me.CurHero.CurMaxStage)
-                return;
+                return false;
             DailyDataManager daily = Singleton<DailyDataManager>.Instance;
             if (daily.LeftStageRushTime <= 0)
-                return;
+                return false;
             daily.LeftStageRushTime--;
             daily.SaveStageDaily();
-            curStageId = sInfo.ID;
-            mKilledInStage = 0;
+            SetStageData(sInfo.ID);
             isAutoChallenge = true;
             IxdeZo.Stage.StageShell stage = IxdeZo.Stage.StageShell.Instance;
             if (stage.IsStart)
@@ -125,6 +127,85 @@ namespace IxdeZo.Data
             FensaVel.UI.MMUIManager.Instance.CloseWindow("StagePopup");
             FensaVel.UI.MMUIManager.Instance.CloseWindow("BigMapWindow");
             Singleton<MessageManager>.Instance.CastEvent("Stage", "RushStage");
+            return true;
+        }
+
+        /// <summary>
+        /// The equipment the last stage chest held.
+        /// </summary>
+        public List<EquipInfo> CurDropList = new List<EquipInfo>();
+
+        [SingletonData("InitEventListener")]
+        public override void InitEventListener()
+        {
+            Singleton<MessageManager>.Instance.AddListener(DataEventHandler, "Data");
+        }
+
+        [SingletonData("NewHeroData")]
+        public override void InitNewHeroData()
+        {
+            Refresh();
+        }
+
+        public void DataEventHandler(string message, System.Collections.Hashtable data)
+        {
+            if (message == "GameStart")
+            {
+                Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Back to the hero's farthest stage.
+        /// </summary>
+        public void Refresh()
+        {
+            SetStageData((int)User.Me.CurHero.CurMaxStage);
+        }
+
+        /// <summary>
+        /// The fight goes on at the given stage, from no kills.
+        /// </summary>
+        public void SetStageData(int stageId)
+        {
+            curStageId = stageId;
+            mKilledInStage = 0;
+        }
+
+        public void UpdateStageData()
+        {
+            User.Me.Save();
+        }
+
+        /// <summary>
+        /// After a clear, on to the stage after the one cleared.
+        /// </summary>
+        public void GotoNextStage()
+        {
+            SetStageData(CurrentStageID + 1);
+        }
+
+        /// <summary>
+        /// The chest a boss stage drops: an equipment of the stage's drop level for each colour
+        /// whose drop number it reaches, into the bag while it has room.
+        /// </summary>
+        public void GetStageChest(StageInfo target)
+        {
+            CurDropList = new List<EquipInfo>();
+            HeroInfo hero = User.Me.CurHero;
+            foreach (KeyValuePair<EquipColor, float> drop in target.EquipDropNumDic)
+            {
+                if (drop.Value > 0f && UnityEngine.Random.value < drop.Value)
+                {
+                    CurDropList.Add(Singleton<EquipManager>.Instance.CreateEquip(target.EDropLevel, drop.Key));
+                }
+            }
+            foreach (EquipInfo equip in CurDropList)
+            {
+                if (hero.IsBagFull)
+                    break;
+                hero.ForceAddEquipToBag(equip, true);
+            }
         }
     }
 }
