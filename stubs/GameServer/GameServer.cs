@@ -289,7 +289,7 @@ namespace GameServer
                 case "getGuildTotalPowerRank":
                     return GuildPowerRank(player);
                 default:
-                    return GuildAnswer(cmd, player, data) ?? new JsonObject();
+                    return GuildAnswer(cmd, player, data) ?? HeroAnswer(cmd, player, data) ?? SocialAnswer(cmd, player, data) ?? PvpAnswer(cmd, player, data) ?? new JsonObject();
             }
         }
 
@@ -307,7 +307,9 @@ namespace GameServer
                 ["DressLastRefreshTime"] = saved["DressLastRefreshTime"] == null ? string.Empty : saved["DressLastRefreshTime"].ToString(),
                 ["needRefreshSignUp"] = newDay,
                 ["needRefreshCommonData"] = newDay,
-                ["isNewAccount"] = saved.Count == 0
+                ["isNewAccount"] = saved.Count == 0,
+                // The store is open; billing itself still answers unpaid (queryOrder).
+                ["isPurchaseOpen"] = true
             });
         }
 

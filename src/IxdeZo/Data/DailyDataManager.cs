@@ -106,6 +106,32 @@ namespace IxdeZo.Data
         public int RefreshPetTime_num;
 
         /// <summary>
+        /// Arena challenges left today (the server counts them; its answers set this).
+        /// </summary>
+        public int LeftPvpRushTime;
+
+        /// <summary>
+        /// Buys more of today's tries of a kind: asks through the purchase popup, and the kind's
+        /// manager spends the diamonds.
+        /// </summary>
+        public void PurchaseTimes(PurchaseTimesType kind)
+        {
+            if (kind == PurchaseTimesType.Pvp)
+            {
+                int price = PvpManager.PurchaseTimesPrice;
+                System.Action onBuy = delegate
+                {
+                    Singleton<PvpManager>.Instance.PurchaseTimes();
+                };
+                FensaVel.UI.MMUIManager.Instance.OpenWindow("NormalPurchasePopup", FensaVel.UI.MMUIHelper.Hash("Title", "购买次数", "Content", "购买5次竞技场挑战次数", "ContentTips", "今日剩余次数: " + this.LeftPvpRushTime, "Price", price, "PurchaseCallBack", onBuy));
+            }
+            else if (kind == PurchaseTimesType.Stage)
+            {
+                this.PurchaseStageTimes();
+            }
+        }
+
+        /// <summary>
         /// A fast fight bought: one of today's left, paid with the day's diamond price.
         /// </summary>
         private bool IsFastFightAvailable()
@@ -199,13 +225,9 @@ namespace IxdeZo.Data
         /// Asks whether to buy more of a daily count for the day's diamond price, and buys it on
         /// yes when the hero has the diamonds.
         /// </summary>
-        public void PurchaseTimes(PurchaseTimesType kind)
+        private void PurchaseStageTimes()
         {
-            if (kind != PurchaseTimesType.Stage)
-            {
-                return;
-            }
-            int price = Singleton<CommonData>.Instance.GetTimesDiamondPrice(kind, this.StageRushBuyTime_Num);
+            int price = Singleton<CommonData>.Instance.GetTimesDiamondPrice(PurchaseTimesType.Stage, this.StageRushBuyTime_Num);
             System.Action action_yes = delegate
             {
                 HeroInfo hero = User.Me.CurHero;
@@ -225,6 +247,14 @@ namespace IxdeZo.Data
             FensaVel.UI.MMUIManager.Instance.OpenWindow("NormalMessagePopup", FensaVel.UI.MMUIHelper.Hash(
                 "action_yes", action_yes,
                 "content", string.Format("是否花费{0}钻石购买{1}次传送次数？", price, StageRushTimesPerPurchase)));
+        }
+
+        /// <summary>
+        /// The limits of the player's VIP level.
+        /// </summary>
+        public PrivilegeDataInfo PrivilegeData
+        {
+            get { return Singleton<PrivilegeManager>.Instance.Privilege; }
         }
     }
 

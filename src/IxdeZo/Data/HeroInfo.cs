@@ -33,7 +33,7 @@ namespace IxdeZo.Data
 
         public ObscuredInt TotalHonour;
 
-        public ObscuredInt CurMaxStage;
+        protected ObscuredInt curMaxStage;
 
         public ObscuredInt TotalPower;
 
@@ -260,6 +260,10 @@ namespace IxdeZo.Data
                         attri.Add(equip.ColorAttribute);
                     }
                 }
+                if (User.Me != null && User.Me.CurHero == this)
+                {
+                    attri.Add(Singleton<JewelManager>.Instance.GetAllJewelAttribute());
+                }
                 return attri;
             }
         }
@@ -409,10 +413,13 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Ten more bag places; the price is paid by the caller.
+        /// Ten more bag places for the diamonds the current capacity's step costs (the caller
+        /// checks the diamonds).
         /// </summary>
         public void EnlargeBagCap()
         {
+            this.Diamond -= Singleton<CommonData>.Instance.EnlargeBagCost[this.BagCapacity];
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             this.BagCapacity += EnlargeBagStep;
             Singleton<MessageManager>.Instance.CastEvent("Data", "EnlargeBag");
             User.Me.Save();
@@ -786,6 +793,72 @@ namespace IxdeZo.Data
         public void SaveGeniusData()
         {
             Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
+        }
+
+        /// <summary>
+        /// The hero's place on the arena damage board, as the server last said.
+        /// </summary>
+        public int PvpDamageRank;
+
+        /// <summary>
+        /// The farthest stage reached; an opponent's profile keeps its own.
+        /// </summary>
+        public virtual ObscuredInt CurMaxStage
+        {
+            get { return this.curMaxStage; }
+            set { this.curMaxStage = value; }
+        }
+
+        /// <summary>
+        /// The pets that follow the hero, by slot.
+        /// </summary>
+        public virtual Dictionary<int, PetInfo> CurrentPetSlot
+        {
+            get { return Singleton<PetManager>.Instance.CurrentPetSlot; }
+        }
+
+        /// <summary>
+        /// Advances the hero has taken.
+        /// </summary>
+        public virtual int UpgradeLevel
+        {
+            get { return Singleton<UpgradeManager>.Instance.UpgradeLevel; }
+        }
+
+        /// <summary>
+        /// The guild shown on the hero's profile.
+        /// </summary>
+        public SimpleGuildData MySimpleGuildData;
+
+        /// <summary>
+        /// Puts on the saved costumes: each piece found by id goes to its position.
+        /// </summary>
+        public void LoadFashionData(List<FashionSaveData> bagFashionList, List<FashionSaveData> wornFashionList)
+        {
+            if (bagFashionList != null)
+            {
+                this.BagFashionList.Clear();
+                foreach (FashionSaveData save in bagFashionList)
+                {
+                    FashionInfo fashion = Singleton<FashionManager>.Instance.GetFashionCopy(save.FashionId);
+                    if (fashion != null)
+                    {
+                        this.BagFashionList.Add(fashion);
+                    }
+                }
+            }
+            if (wornFashionList != null)
+            {
+                foreach (FashionSaveData save in wornFashionList)
+                {
+                    FashionInfo fashion = Singleton<FashionManager>.Instance.GetFashionCopy(save.FashionId);
+                    if (fashion != null)
+                    {
+                        fashion.IsEquiped = true;
+                        this.BodyFashionList[fashion.FaPosition] = fashion;
+                    }
+                }
+            }
         }
 
         /// <summary>

@@ -55,6 +55,8 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             this.LoadActivityData();
             this.LoadAdventureData();
+            this.LoadShopData();
+            this.LoadPvpData();
             this.IsLoaded = true;
         }
 
@@ -106,6 +108,53 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("WishPetFragData", this.WishPetFragList);
             JsonHelper.LoadJson_ListFromAB("WishGeniusFragData", this.WishGeniusFragList);
             JsonHelper.LoadJson_ListFromAB("WishTotemData", this.WishTotemList);
+        }
+
+        public List<WorldBossEncourageCostData> WorldBossEncourageCostDataList = new List<WorldBossEncourageCostData>();
+
+        public List<WorldBossRankRewardData> WorldBossRankRewardDataList = new List<WorldBossRankRewardData>();
+
+        public List<WorldBossGuildRankRewardData> WorldBossGuildRankRewardDataList = new List<WorldBossGuildRankRewardData>();
+
+        public List<TeamStageData> TeamStageDataList = new List<TeamStageData>();
+
+        private void LoadPvpData()
+        {
+            JsonHelper.LoadJson_ListFromAB("WorldBossEncourageCostData", this.WorldBossEncourageCostDataList);
+            JsonHelper.LoadJson_ListFromAB("WorldBossRankRewardData", this.WorldBossRankRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("WorldBossGuildRankRewardData", this.WorldBossGuildRankRewardDataList);
+            JsonHelper.LoadJson_ListFromAB("TeamStageData", this.TeamStageDataList);
+        }
+
+        public List<UpgradeMaxLevel> UpgradeMaxLevelList = new List<UpgradeMaxLevel>();
+
+        public List<RebornExchangeRate> RebornExchangeRateData = new List<RebornExchangeRate>();
+
+        public List<EmotionBaseInfo> EmotionInfoList = new List<EmotionBaseInfo>();
+
+        public List<PrivilegeData> PrivilegeDataList = new List<PrivilegeData>();
+
+        public List<VIPDescribeLabel> VIPLabels = new List<VIPDescribeLabel>();
+
+        public List<VIPRewardData> VIPRewardList = new List<VIPRewardData>();
+
+        public List<PrivilegeDiamondData> diamondPlateList = new List<PrivilegeDiamondData>();
+
+        public List<EDActivityData> SumupDataList = new List<EDActivityData>();
+
+        public List<EDActivityData> dailyDiamondDataList = new List<EDActivityData>();
+
+        public List<SevenDayActivity> SevenDayDiamondActivityList = new List<SevenDayActivity>();
+
+        private void LoadShopData()
+        {
+            JsonHelper.LoadJson_ListFromAB("PrivilegeData", this.PrivilegeDataList);
+            JsonHelper.LoadJson_ListFromAB("VIPDescribeLabel", this.VIPLabels);
+            JsonHelper.LoadJson_ListFromAB("VIPRewardData", this.VIPRewardList);
+            JsonHelper.LoadJson_ListFromAB("PrivilegeDiamondData", this.diamondPlateList);
+            JsonHelper.LoadJson_ListFromAB("SumupDiamondData", this.SumupDataList);
+            JsonHelper.LoadJson_ListFromAB("DailyDiamondData", this.dailyDiamondDataList);
+            JsonHelper.LoadJson_ListFromAB("SevenDayDiamondData", this.SevenDayDiamondActivityList);
         }
     }
 }
