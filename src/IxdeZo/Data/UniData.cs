@@ -42,7 +42,18 @@ namespace IxdeZo.Data
                 }
             }
         }
-    
+
+        /// <summary>
+        /// Diamonds on an adventure grid of one diamond, and of two.
+        /// </summary>
+        public int GridDiamondReward;
+
+        public int GridDoubleDiamondReward;
+
+        /// <summary>
+        /// What a missed adventure event costs more each time it is put off.
+        /// </summary>
+        public int MissEventDeltaCost;
 
         /// <summary>
         /// The three red pack sizes: diamonds in the pack, shares, and the VIP level that may send it.
