@@ -148,5 +148,33 @@ namespace Game.Tests
             Assert.Equal(diamond + 50, (int)hero.Diamond);
             Assert.Equal(gold, (int)hero.Gold);
         }
+
+        [Fact]
+        public void WeeklyTaskClimbsItsTiersAndIsReceivedAfterTheLast()
+        {
+            HeroInfo hero = Boot();
+            WeeklyActivityInfo task = Singleton<WeeklyActivityManager>.Instance.CurrentWeeklyTaskList[0];
+            Assert.Equal(2, task.MaxLevel);
+            for (int i = 0; i < 19; i++)
+            {
+                task.GetData(null, "StageClear");
+            }
+            Assert.False(task.IsCompleted);
+            task.GetData(null, "StageClear");
+            Assert.True(task.IsCompleted);
+            int gold = hero.Gold;
+            Singleton<WeeklyActivityManager>.Instance.ReceiveTask(task);
+            Assert.Equal(gold + 5000, (int)hero.Gold);
+            Assert.Equal(2, (int)task.CurrentLevel);
+            Assert.False(task.IsReceived);
+            Assert.False(task.IsCompleted);
+            for (int i = 0; i < 30; i++)
+            {
+                task.GetData(null, "StageClear");
+            }
+            Singleton<WeeklyActivityManager>.Instance.ReceiveTask(task);
+            Assert.True(task.IsReceived);
+            Assert.Equal(gold + 5000 + 10000, (int)hero.Gold);
+        }
     }
 }
