@@ -188,5 +188,18 @@ namespace IxdeZo.Data
             string window = item.ThisItemType == ItemType.ManyChooseBox ? "ChooseManyRewardPopup" : "ChooseRewardPopup";
             Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow(window, FensaVel.UI.MMUIHelper.Hash("ItemInfo", item, "RewardList", rewardList));
         }
+
+        /// <summary>Makes the object a button (a UIButton and a collider to click), if it is not one yet.</summary>
+        public static void AddButtonEvent(GameObject go)
+        {
+            if (go.GetComponent<UIButton>() == null)
+            {
+                go.AddComponent<UIButton>();
+            }
+            if (go.GetComponent<BoxCollider>() == null)
+            {
+                go.AddComponent<BoxCollider>();
+            }
+        }
     }
 }

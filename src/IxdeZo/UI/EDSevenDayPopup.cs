@@ -130,7 +130,7 @@ namespace IxdeZo.UI
                 }
             };
             UIEventListener.Get(genius).onClick = (GameObject go) => {
-                ItemData reward = RewardHelper.GetCommonReward(CommonRewardType.GeniusFrag, (int)Singleton<HappySevenDayManager>.Instance.HappySevenRewardID, 1);
+                CommonRewardData reward = RewardHelper.GetCommonReward(CommonRewardType.GeniusFrag, (int)Singleton<HappySevenDayManager>.Instance.HappySevenRewardID, 1);
                 RewardHelper.ShowCommonRewardTips(reward);
             };
 
