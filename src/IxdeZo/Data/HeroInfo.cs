@@ -787,6 +787,20 @@ namespace IxdeZo.Data
         {
             Singleton<GeniusManager>.Instance.SaveHeroGenius(this);
         }
+
+        /// <summary>
+        /// The hero's place on the arena damage board, as the server last said.
+        /// </summary>
+        public int PvpDamageRank;
+
+        /// <summary>
+        /// Advances the hero has taken.
+        /// </summary>
+        public int UpgradeLevel
+        {
+            get { return Singleton<UpgradeManager>.Instance.UpgradeLevel; }
+        }
+
     }
 }
 
