@@ -24,18 +24,21 @@ namespace Game.Tests
                 Singleton<MMUIManager>.Instance.OpenWindow("PetColorPopup");
                 Player.Program.Command("wait 0.2");
 
-                Player.Program.Command("click PetColorPopup/btn_color");
+                Player.Program.Command("click PetColorPopup/bg/btn_color");
+                Player.Program.Command("wait 0.1");
                 Assert.Contains("请选择一只宠物！", Player.Program.Command("show"));
                 Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(34));
 
                 starter.ColorType = PetColorType.Color1;
-                Player.Program.Command("click PetColorPopup/petHeadBg/ColorPetHead(Clone)");
-                Player.Program.Command("click PetColorPopup/btn_color");
+                Player.Program.Command("click PetColorPopup/bg/petHeadBg/ColorPetHead(Clone)");
+                Player.Program.Command("click PetColorPopup/bg/btn_color");
+                Player.Program.Command("wait 0.1");
                 Assert.Contains("已经是金色了！", Player.Program.Command("show"));
                 Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(34));
 
                 starter.ColorType = PetColorType.Normal;
-                Player.Program.Command("click PetColorPopup/btn_color");
+                Player.Program.Command("click PetColorPopup/bg/btn_color");
+                Player.Program.Command("wait 0.1");
                 Assert.Contains("染色成功！", Player.Program.Command("show"));
                 Assert.Equal(0, Singleton<ItemManager>.Instance.GetItemNumById(34));
                 Assert.Equal(PetColorType.Color1, starter.ColorType);
