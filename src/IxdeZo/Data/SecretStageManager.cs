@@ -63,13 +63,13 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage(info.OpenLevel.ToString() + "级开启！");
                 return;
             }
-            MMUIManager.Instance.OpenWindow("ChooseTeamPopup", MMUIHelper.Hash("SecretInfo", info));
+            MMUIManager.Instance.OpenWindow("ChooseSecretPopup", MMUIHelper.Hash("SecretInfo", info));
         }
 
         public void SelectTeamMate(FriendInfo friend)
         {
             this.MyTeammate = friend;
-            Singleton<MessageManager>.Instance.CastEvent("Data", "SelectTeamMate");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "selectTeamMate");
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace IxdeZo.Data
             }
             this.CurrentSecretInfo = info;
             IxdeZo.Utils.Singleton<StageShell>.Instance.m_pendingStartSecret = true;
-            MMUIManager.Instance.CloseWindow("ChooseTeamPopup");
+            MMUIManager.Instance.CloseWindow("ChooseSecretPopup");
             MMUIManager.Instance.CloseWindow("TeamWindow");
             Singleton<MessageManager>.Instance.CastEvent("Stage", "StartSecret");
             return true;

@@ -18,6 +18,8 @@ namespace IxdeZo.UI
         private GameObject btn_offline;
         private GameObject offlineHaveNew;
         private UILabel label_offlineTime;
+        private GameObject btn_pvp;
+        private GameObject btn_team;
 
         public override void LoadContent()
         {
@@ -26,6 +28,8 @@ namespace IxdeZo.UI
             btn_offline = MMUIHelper.FindDeepChild(gameObject, "btn_offline").gameObject;
             offlineHaveNew = MMUIHelper.FindDeepChild(btn_offline, "haveNew").gameObject;
             label_offlineTime = MMUIHelper.FindDeepChild(btn_offline, "label_offlineTime").GetComponent<UILabel>();
+            btn_pvp = MMUIHelper.FindDeepChild(gameObject, "btn_pvp").gameObject;
+            btn_team = MMUIHelper.FindDeepChild(gameObject, "btn_team").gameObject;
         }
 
         public override void OnInitialize()
@@ -34,6 +38,8 @@ namespace IxdeZo.UI
             Register("Data");
             UIEventListener.Get(btn_guild).onClick = OnGuildButtonClick;
             UIEventListener.Get(btn_adventure).onClick = OnAdventureButtonClick;
+            UIEventListener.Get(btn_pvp).onClick = (go) => JumpHelper.JumpTo("PvpWindow");
+            UIEventListener.Get(btn_team).onClick = (go) => JumpHelper.JumpTo("TeamWindow");
         }
 
         public override void OnWindowOpen(Hashtable userData, MMUIWindowInfo windowData)
