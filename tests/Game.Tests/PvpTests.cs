@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+using FensaVel.Guider;
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
+using IxdeZo.Stage;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The arena through its windows, with its own server stand-in: the way in from the castle,
+    /// the opponents and the rank tab from the server, and a challenge refused with none left.
+    /// </summary>
+    public class PvpTests
+    {
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Player.Program.Command("wait 0.1");
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        static string Show()
+        {
+            Player.Program.Command("wait 0.1");
+            return Player.Program.Command("show");
+        }
+
+        [Fact]
+        public void ArenaFromTheCastleRankTabAndNoChallengeLeft()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                string data = Path.Combine(Path.GetTempPath(), "pvp-tests-" + Guid.NewGuid().ToString("N"));
+                using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), data))
+                {
+                    Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+                    try
+                    {
+                        GamePlayer.BootInProcess();
+                        Player.Program.Command("wait 6");
+                        Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
+                        Player.Program.Command("click CastleWindow/btn_pvp");
+                        Assert.Contains("竞技场尚未开启！", Show());
+                        Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
+
+                        User.Me.CurHero.CurMaxStage = 20;
+                        Singleton<GuiderManager>.Instance.RefreshUnlockedModules(20);
+                        // The stage runs (its start belongs to the fight, not built yet): challenges may begin.
+                        IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart = true;
+                        Player.Program.Command("click CastleWindow/btn_pvp");
+                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
+                        Assert.True(Singleton<PvpManager>.Instance.OpponentList.Count > 0, "opp");
+                        string arena = Show();
+                        Assert.Contains("playerInfoItem3", arena);
+                        Assert.Contains("排名： " + User.Me.CurHero.CurrentPvpRank, arena);
+
+                        Player.Program.Command("click PvpWindow/btn_rank");
+                        WaitFor(() => Singleton<PvpManager>.Instance.RankList.Count > 0);
+                        string rank = Show();
+                        Assert.Contains("PvpRankItem", rank);
+                        Assert.Contains(Singleton<PvpManager>.Instance.RankList[0].UserHeroName, rank);
+
+                        Player.Program.Command("click PvpWindow/btn_arena");
+                        Singleton<DailyDataManager>.Instance.LeftPvpRushTime = 0;
+                        Player.Program.Command("click playerInfoItem1/btn_challenge");
+                        Assert.Contains("今日挑战次数已用完！", Show());
+                        Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
+                        Assert.False(Singleton<PvpManager>.Instance.IsInPvp);
+                    }
+                    finally
+                    {
+                        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+                    }
+                }
+                Directory.Delete(data, true);
+            });
+        }
+    }
+}
