@@ -3,6 +3,7 @@
 // commands (click, type, wait, show, quit), one a line.
 using System;
 using System.IO;
+using System.Net.Http;
 using System.Text;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -39,9 +40,35 @@ namespace Player
             Application.persistentDataPath = saveFolder;
             Application.streamingAssetsPath = Path.Combine(root, "StreamingAssets");
             Directory.CreateDirectory(saveFolder);
+            StartServerIfNoneAnswers();
             Scenes.Register();
             SceneManager.LoadScene("Splash");
             Engine.Frame(FrameTime);
+        }
+
+        static GameServer.GameServer server;
+
+        /// <summary>
+        /// Starts the game server's stand-in on the address the setting names (GAME_SERVER_URL or
+        /// GAME_SERVER_PORT) when nothing answers there; its data folder is GAME_SERVER_DATA, or
+        /// server-data in the current folder.
+        /// </summary>
+        static void StartServerIfNoneAnswers()
+        {
+            Uri uri = new Uri(IxdeZo.ServerManager.MainServerUri);
+            using (HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(2) })
+            {
+                try
+                {
+                    client.GetAsync(new Uri(uri, "time")).Result.Dispose();
+                    return;
+                }
+                catch (AggregateException)
+                {
+                }
+            }
+            string data = Environment.GetEnvironmentVariable("GAME_SERVER_DATA");
+            server = GameServer.GameServer.Start(uri.Port, data ?? Path.Combine(Directory.GetCurrentDirectory(), "server-data"));
         }
 
         /// <summary>Runs one command; returns what it prints, or null for quit.</summary>

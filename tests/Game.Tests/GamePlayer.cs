@@ -29,6 +29,8 @@ namespace Game.Tests
                 RedirectStandardError = true,
                 UseShellExecute = false
             };
+            if (Environment.GetEnvironmentVariable("GAME_SERVER_DATA") == null)
+                start.Environment["GAME_SERVER_DATA"] = saveFolder + "-server";
             using (Process p = Process.Start(start))
             {
                 var err = p.StandardError.ReadToEndAsync();
