@@ -131,37 +131,28 @@ namespace IxdeZo.Data
         /// <summary>
         /// Shows what the rewards gave, one line each ("获得 Diamond x100").
         /// </summary>
+        /// <summary>
+        /// Shows the rewards in the reward popup, one icon each with name and count.
+        /// </summary>
         public static void ShowCommonRewardPopup(List<CommonRewardData> rewardList, float delay, float offset)
         {
-            List<string> lines = new List<string>();
-            foreach (CommonRewardData reward in rewardList)
-            {
-                lines.Add("获得 " + reward.RewardType + " x" + (int)reward.Value);
-            }
-            if (lines.Count > 0)
-            {
-                MessageHelper.ShowShortMessage(lines.ToArray());
-            }
+            ShowCommonRewardPopup(rewardList, null);
         }
 
         public static void ShowCommonRewardPopup(List<CommonRewardData> rewardList)
         {
-            ShowCommonRewardPopup(rewardList, 0f, 0f);
+            ShowCommonRewardPopup(rewardList, null);
         }
 
         public static void ShowCommonRewardPopup(CommonRewardData[] rewards)
         {
-            ShowCommonRewardPopup(new List<CommonRewardData>(rewards), 0f, 0f);
+            ShowCommonRewardPopup(new List<CommonRewardData>(rewards), null);
         }
 
-        /// <summary>Shows the rewards, then runs onShown.</summary>
-        public static void ShowCommonRewardPopup(List<CommonRewardData> rewardList, System.Action onShown)
+        /// <summary>Shows the rewards; onClose runs when the popup is closed.</summary>
+        public static void ShowCommonRewardPopup(List<CommonRewardData> rewardList, System.Action onClose)
         {
-            ShowCommonRewardPopup(rewardList, 0f, 0f);
-            if (onShown != null)
-            {
-                onShown();
-            }
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("CommonRewardPopup", FensaVel.UI.MMUIHelper.Hash("rewardList", rewardList, "onClose", onClose));
         }
 
         private static List<ChooseRewardItemData> chooseRewardRows;

@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using FensaVel.UI;
+using IxdeZo.Data;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The window manager, the message popups and the reward display.</summary>
+    public class UiFrameworkTests
+    {
+        static string Show()
+        {
+            Player.Program.Command("wait 0.1");
+            return Player.Program.Command("show");
+        }
+
+        [Fact]
+        public void RewardPopupShowsOneIconWithNameAndCountPerReward()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                int closed = 0;
+                RewardHelper.ShowCommonRewardPopup(new List<CommonRewardData>
+                {
+                    RewardHelper.GetCommonReward(CommonRewardType.Gold, 0, 100),
+                    RewardHelper.GetCommonReward(CommonRewardType.Item, 1, 3)
+                }, () => closed++);
+                string screen = Show();
+                Assert.Equal(2, Regex.Matches(screen, "RewardIcon").Count);
+                Assert.Contains("label_name [label \"x100\"]\n          label_detail [label \"金币\"]", screen);
+                Assert.Contains("label_name [label \"x3\"]\n          label_detail [label \"Refine Stone\"]", screen);
+                Player.Program.Command("click CommonRewardPopup/bg/btn_close");
+                Assert.DoesNotContain("CommonRewardPopup", Show());
+                Assert.Equal(1, closed);
+            });
+        }
+
+        [Fact]
+        public void MessagePopupRunsItsActionOnYesOnlyAndAWindowOpensOnce()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                int yes = 0;
+                Action onYes = () => yes++;
+                MMUIManager.Instance.OpenWindow("NormalMessagePopup", MMUIHelper.Hash("content", "Buy it?", "action_yes", onYes));
+                MMUIManager.Instance.OpenWindow("NormalMessagePopup", MMUIHelper.Hash("content", "Buy it?", "action_yes", onYes));
+                string screen = Show();
+                Assert.Single(Regex.Matches(screen, "  NormalMessagePopup\n"));
+                Assert.Contains("label_content [label \"Buy it?\"]", screen);
+                Player.Program.Command("click NormalMessagePopup/bg/btn_close");
+                Assert.Equal(0, yes);
+                Assert.False(MMUIManager.Instance.IsWindowOpen("NormalMessagePopup"));
+
+                MMUIManager.Instance.OpenWindow("NormalMessagePopup", MMUIHelper.Hash("content", "Buy it?", "action_yes", onYes));
+                Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
+                Assert.Equal(1, yes);
+                Assert.DoesNotContain("NormalMessagePopup", Show());
+
+                MMUIManager.Instance.OpenWindow("NoSuchWindow");
+                Assert.DoesNotContain("NoSuchWindow", Show());
+            });
+        }
+    }
+}
