@@ -260,6 +260,10 @@ namespace IxdeZo.Data
                         attri.Add(equip.ColorAttribute);
                     }
                 }
+                if (User.Me != null && User.Me.CurHero == this)
+                {
+                    attri.Add(Singleton<JewelManager>.Instance.GetAllJewelAttribute());
+                }
                 return attri;
             }
         }
@@ -409,10 +413,13 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Ten more bag places; the price is paid by the caller.
+        /// Ten more bag places for the diamonds the current capacity's step costs (the caller
+        /// checks the diamonds).
         /// </summary>
         public void EnlargeBagCap()
         {
+            this.Diamond -= Singleton<CommonData>.Instance.EnlargeBagCost[this.BagCapacity];
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             this.BagCapacity += EnlargeBagStep;
             Singleton<MessageManager>.Instance.CastEvent("Data", "EnlargeBag");
             User.Me.Save();
