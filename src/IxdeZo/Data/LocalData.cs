@@ -89,6 +89,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedLoginData", this.TimeLimitedLoginData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
+            JsonHelper.LoadJson_ListFromAB("WeeklyTaskData", this.WeeklyTaskData);
         }
 
         public List<AdvRewardData> AdvWinRewardDataList = new List<AdvRewardData>();
@@ -156,5 +157,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("DailyDiamondData", this.dailyDiamondDataList);
             JsonHelper.LoadJson_ListFromAB("SevenDayDiamondData", this.SevenDayDiamondActivityList);
         }
+
+        public List<WeeklyActivityData> WeeklyTaskData = new List<WeeklyActivityData>();
     }
 }
