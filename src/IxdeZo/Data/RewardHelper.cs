@@ -250,5 +250,18 @@ namespace IxdeZo.Data
         {
             RewardFigureOut(reason, new List<CommonRewardData>(rewards), changeType);
         }
+
+        /// <summary>Makes the object a button (a UIButton and a collider to click), if it is not one yet.</summary>
+        public static void AddButtonEvent(GameObject go)
+        {
+            if (go.GetComponent<UIButton>() == null)
+            {
+                go.AddComponent<UIButton>();
+            }
+            if (go.GetComponent<BoxCollider>() == null)
+            {
+                go.AddComponent<BoxCollider>();
+            }
+        }
     }
 }
