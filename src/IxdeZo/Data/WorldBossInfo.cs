@@ -1,0 +1,11 @@
+using System;
+
+namespace IxdeZo.Data
+{
+    /// <summary>
+    /// A world boss level built from its WorldBossData row.
+    /// </summary>
+    public class WorldBossInfo
+    {
+    }
+}
