@@ -1,0 +1,83 @@
+using System;
+using System.IO;
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Mail through its window, with its own server stand-in: the list comes at sign-in, a read
+    /// mail shows its text and attachments, and the attachments are granted once.
+    /// </summary>
+    public class MailTests
+    {
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Player.Program.Command("wait 0.1");
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        static string Show()
+        {
+            Player.Program.Command("wait 0.1");
+            return Player.Program.Command("show");
+        }
+
+        [Fact]
+        public void WelcomeMailIsClaimedOnce()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                string data = Path.Combine(Path.GetTempPath(), "mail-tests-" + Guid.NewGuid().ToString("N"));
+                using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), data))
+                {
+                    Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+                    try
+                    {
+                        GamePlayer.BootInProcess();
+                        Player.Program.Command("wait 6");
+                        MailBoxManager mails = Singleton<MailBoxManager>.Instance;
+                        mails.AskForServerData();
+                        WaitFor(() => mails.CurrentMailDataList.Count > 0);
+                        HeroInfo hero = User.Me.CurHero;
+                        int diamond = (int)hero.Diamond;
+
+                        // What a mail row's click does: the mail becomes the one read, and its popup opens.
+                        mails.BeingReadingMail = mails.CurrentMailDataList[0];
+                        Singleton<MMUIManager>.Instance.OpenWindow("OpenMailPopup");
+                        string read = Show();
+                        Assert.Contains("欢迎来到游戏", read);
+                        Assert.Contains("勇士，欢迎你！送上一份见面礼。", read);
+                        Assert.Contains("MailItem", read);
+
+                        Player.Program.Command("click OpenMailPopup/ReceiveButton");
+                        WaitFor(() => mails.CurrentMailDataList[0].IsReceived);
+                        Assert.Contains("领取成功！", Show());
+                        Assert.Equal(diamond + 100, (int)hero.Diamond);
+
+                        Singleton<MMUIManager>.Instance.OpenWindow("OpenMailPopup");
+                        Player.Program.Command("click OpenMailPopup/ReceiveButton");
+                        mails.TryReceiveAllMails();
+                        Assert.Contains("没有可以领取的邮件！", Show());
+                        mails.CurrentMailDataList.Clear();
+                        mails.AskForServerData();
+                        WaitFor(() => mails.CurrentMailDataList.Count > 0);
+                        Assert.True(mails.CurrentMailDataList[0].IsReceived);
+                        Assert.Equal(diamond + 100, (int)hero.Diamond);
+                    }
+                    finally
+                    {
+                        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+                    }
+                }
+                Directory.Delete(data, true);
+            });
+        }
+    }
+}
