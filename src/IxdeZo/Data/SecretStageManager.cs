@@ -139,7 +139,7 @@ namespace IxdeZo.Data
             this.LeftResetCount--;
             this.AllSecretInfoList.ForEach(t => t.ResetSecret());
             this.Save();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshSecret");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "ResetSecret");
         }
 
         public void Save()
