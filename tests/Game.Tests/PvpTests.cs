@@ -81,5 +81,61 @@ namespace Game.Tests
                 Directory.Delete(data, true);
             });
         }
+
+        /// <summary>
+        /// The team dungeon from the castle: an area's team choice refuses to start without a
+        /// teammate, then starts with one picked from the candidates.
+        /// </summary>
+        [Fact]
+        public void TeamFightNeedsATeammateThenStarts()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                string data = Path.Combine(Path.GetTempPath(), "team-tests-" + Guid.NewGuid().ToString("N"));
+                using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), data))
+                {
+                    Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+                    try
+                    {
+                        GamePlayer.BootInProcess();
+                        Player.Program.Command("wait 6");
+                        User.Me.CurHero.CurMaxStage = 20;
+                        User.Me.CurHero.CurLevel = 30;
+                        Singleton<GuiderManager>.Instance.RefreshUnlockedModules(20);
+                        IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart = true;
+                        Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
+                        Player.Program.Command("click CastleWindow/btn_team");
+                        Assert.Contains("幽暗密林", Show());
+
+                        Player.Program.Command("click SecretItemList/SecretChooseItem(Clone)");
+                        Assert.Contains("0/3", Show());
+                        Player.Program.Command("click ChooseSecretPopup/btn_go");
+                        Assert.Contains("请先选择一名队友！", Show());
+                        Assert.Equal(0, Singleton<SecretStageManager>.Instance.CurrentSecretInfo.ID);
+
+                        // The candidates: friends within ten levels, else the recommended players
+                        // (what the friends window's add page asks for).
+                        Singleton<FriendsManager>.Instance.SendRefreshRecFriend();
+                        WaitFor(() => Singleton<FriendsManager>.Instance.RecommendFriendList.Count > 0);
+                        Player.Program.Command("click ChooseSecretPopup/emptyTeammate");
+                        WaitFor(() => Player.Program.Command("show").Contains("label_pro"));
+                        Player.Program.Command("click itemParent/TeamPlayerItem/btn_go");
+                        Assert.NotNull(Singleton<SecretStageManager>.Instance.MyTeammate);
+                        Player.Program.Command("click TeamPlayerPopup/btn_close");
+                        Assert.Contains(Singleton<SecretStageManager>.Instance.MyTeammate.Name, Show());
+
+                        Player.Program.Command("click ChooseSecretPopup/btn_go");
+                        Player.Program.Command("wait 0.1");
+                        Assert.Equal(1, Singleton<SecretStageManager>.Instance.CurrentSecretInfo.ID);
+                        Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("TeamWindow"));
+                    }
+                    finally
+                    {
+                        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+                    }
+                }
+                Directory.Delete(data, true);
+            });
+        }
     }
 }
