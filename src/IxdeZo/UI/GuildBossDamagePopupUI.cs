@@ -6,7 +6,6 @@ using FensaVel.UI;
 using IxdeZo.Data;
 using IxdeZo.Utils;
 using IxdeZo.Stage;
-using Logic;
 
 namespace IxdeZo.UI
 {
