@@ -167,6 +167,11 @@ namespace GameServer
                         me[field] = techLevel;
                     }
                     break;
+                case "guildStore":
+                case "guildStoreBuy":
+                case "guildStoreRefresh":
+                    error = GuildStoreAnswer(cmd, me, data, answer);
+                    break;
                 case "guildKick":
                 case "guildChangeLeader":
                 case "guildPromote":

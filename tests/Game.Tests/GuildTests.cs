@@ -118,5 +118,26 @@ namespace Game.Tests
             Assert.Equal(1, (int)learnt["me"]["HPTechLevel"]);
             Assert.Equal(90, (int)learnt["me"]["GuildGold"]);
         }
+
+        [Fact]
+        public void StoreSellsEachGoodOnceForGuildCoinsAndRefreshesCount()
+        {
+            MakeGuild("a", "G");
+            var store = Ask("a", "guildStore")["store"];
+            Assert.Equal(6, store["items"].AsArray().Count);
+            Assert.Equal(0, (int)store["refreshTimes"]);
+            Assert.Equal("你的公会币不足！", (string)Ask("a", "guildStoreBuy", new JsonObject { ["index"] = 1 })["error"]);
+
+            Ask("a", "guildDonate", new JsonObject { ["level"] = 3, ["getGold"] = 100, ["getExp"] = 10 });
+            int price = (int)store["items"][0]["Price"];
+            var bought = Ask("a", "guildStoreBuy", new JsonObject { ["index"] = 1 });
+            Assert.True((bool)bought["store"]["items"][0]["IsSoldOut"]);
+            Assert.Equal(100 - price, (int)bought["me"]["GuildGold"]);
+            Assert.Equal("该商品已售罄！", (string)Ask("a", "guildStoreBuy", new JsonObject { ["index"] = 1 })["error"]);
+
+            var refreshed = Ask("a", "guildStoreRefresh")["store"];
+            Assert.Equal(1, (int)refreshed["refreshTimes"]);
+            Assert.DoesNotContain(refreshed["items"].AsArray(), g => (bool)g["IsSoldOut"]);
+        }
     }
 }
