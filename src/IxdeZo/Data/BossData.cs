@@ -64,6 +64,11 @@ namespace IxdeZo.Data
         public long TotalDamage;
 
         public List<GuildBossSimpleData> GuildBossDataList = new List<GuildBossSimpleData>();
+
+        /// <summary>
+        /// The guilds' damage ranking, as the server last sent it.
+        /// </summary>
+        public List<GuildBossGuildRankShowData> GuildRankDataList = new List<GuildBossGuildRankShowData>();
     }
 
     /// <summary>

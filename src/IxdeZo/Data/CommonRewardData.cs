@@ -88,5 +88,10 @@ namespace IxdeZo.Data
         {
             get { return this.RewardType == CommonRewardType.FashionReward ? new FashionRewardInfo(this.RewardID) : null; }
         }
+
+        public CommonRewardData(CommonRewardType rewardType, JewelBaseInfo jewel, int value)
+            : this(rewardType, jewel.Id, value)
+        {
+        }
     }
 }
