@@ -176,5 +176,36 @@ namespace Game.Tests
             Assert.True(task.IsReceived);
             Assert.Equal(gold + 5000 + 10000, (int)hero.Gold);
         }
+
+        [Fact]
+        public void SevenDayEventTaskIsClaimedOnceAndTheChestOnlyAfterTheTasksClose()
+        {
+            HeroInfo hero = Boot();
+            HappySevenDayManager manager = Singleton<HappySevenDayManager>.Instance;
+            HappySevenActivityInfo task = manager.AllHappySevenActivityInfo.Find(t => t.ID == 1);
+            int diamond = hero.Diamond;
+            manager.ReceiveTask(task);
+            Assert.False(task.IsReceived);
+            task.GetData(5, "LevelUp");
+            manager.ReceiveTask(task);
+            manager.ReceiveTask(task);
+            Assert.True(task.IsReceived);
+            Assert.Equal(diamond + 50, (int)hero.Diamond);
+            Assert.Equal(1, manager.TaskReceiveNum);
+
+            manager.GetAllReward();
+            Assert.Contains("活动结束后才能领取", Player.Program.Command("show"));
+            manager.StartDay = System.DateTime.Now.Date.AddDays(-7);
+            Assert.True(manager.IsActivityClose);
+            manager.GetAllReward();
+            Assert.Contains("完成的任务不足", Player.Program.Command("show"));
+            Assert.False(manager.IsChestReceived);
+
+            manager.TaskReceiveNum = HappySevenDayManager.ChestNeededNum;
+            manager.GetAllReward();
+            Assert.True(manager.IsChestReceived);
+            manager.GetAllReward();
+            Assert.Contains("已经领取过了！", Player.Program.Command("show"));
+        }
     }
 }
