@@ -90,6 +90,8 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
             JsonHelper.LoadJson_ListFromAB("WeeklyTaskData", this.WeeklyTaskData);
+            JsonHelper.LoadJson_ListFromAB("SignUpPrizeData", this.SignUpPrizeDataList);
+            JsonHelper.LoadJson_ListFromAB("TotalSignUpPrizeData", this.TotalSignUpPrizeDataList);
         }
 
         public List<AdvRewardData> AdvWinRewardDataList = new List<AdvRewardData>();
@@ -159,5 +161,9 @@ namespace IxdeZo.Data
         }
 
         public List<WeeklyActivityData> WeeklyTaskData = new List<WeeklyActivityData>();
+
+        public List<SignUpPrizeData> SignUpPrizeDataList = new List<SignUpPrizeData>();
+
+        public List<TotalSignUpPrizeData> TotalSignUpPrizeDataList = new List<TotalSignUpPrizeData>();
     }
 }
