@@ -154,5 +154,24 @@ namespace Game.Tests
             Assert.Equal(6, (int)User.Me.CurHero.CurMaxStage);
             Assert.Equal(3, stages.CurrentStageID);
         }
+
+        [Fact]
+        public void BlackStoreSellsEachSlotOnceUntilRefreshed()
+        {
+            Boot();
+            StoreManager store = Singleton<StoreManager>.Instance;
+            Assert.NotEmpty(store.AllStoreItemList);
+            StoreItemInfo slot = store.AllStoreItemList[0];
+            ItemManager items = Singleton<ItemManager>.Instance;
+            int have = items.GetItemNumById(slot.Item.ID);
+
+            store.PurchaseItem(slot);
+            store.PurchaseItem(slot);
+            Assert.Equal(have + (int)slot.Value, items.GetItemNumById(slot.Item.ID));
+            Assert.True(slot.IsSoldOut);
+
+            store.RefreshStore();
+            Assert.DoesNotContain(store.AllStoreItemList, s => s.IsSoldOut);
+        }
     }
 }
