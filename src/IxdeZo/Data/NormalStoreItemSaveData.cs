@@ -18,15 +18,3 @@ namespace IxdeZo.Data
         public bool IsSoldOut;
     }
 }
-using System;
-
-namespace IxdeZo.Data
-{
-    /// <summary>
-    /// The saved form of a StoreItemInfo, kept in the store's list of the player's save.
-    /// </summary>
-    [Serializable]
-    public class NormalStoreItemSaveData
-    {
-    }
-}

@@ -139,14 +139,3 @@ namespace IxdeZo.Data
         }
     }
 }
-using System;
-
-namespace IxdeZo.Data
-{
-    /// <summary>
-    /// One goods slot of a store: what it sells, at which price, and whether it is sold out.
-    /// </summary>
-    public class StoreItemInfo
-    {
-    }
-}
