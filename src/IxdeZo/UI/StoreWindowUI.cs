@@ -3,13 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using FensaVel.UI;
-using FensaVel.Audio;
-using FensaVel.LevelSystem;
-using Blade.Role;
-using Blade.Bag;
-using FensaVel.Resource;
-using Blade.Skills;
-using Blade.Data;
 using IxdeZo.Data;
 using FensaVel.Guider;
 namespace IxdeZo.UI
