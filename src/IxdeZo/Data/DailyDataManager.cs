@@ -256,6 +256,50 @@ namespace IxdeZo.Data
         {
             get { return Singleton<PrivilegeManager>.Instance.Privilege; }
         }
+
+        public const string GuildTaskDailySaveKey = "GuildTaskDailyData";
+
+        private ObscuredInt guildTaskRefreshTimes;
+
+        /// <summary>
+        /// Paid guild task refreshes today; the next one is priced at this count. Each change is saved.
+        /// </summary>
+        public ObscuredInt GuildTaskRefreshTimes
+        {
+            get { return this.guildTaskRefreshTimes; }
+            set
+            {
+                this.guildTaskRefreshTimes = value;
+                this.SaveGuildTaskDaily();
+            }
+        }
+
+        [SingletonData("InitEventListener")]
+        public void ListenGuildTaskDaily()
+        {
+            MonoSingleton<ServerManager>.Instance.DailyCommonRefreshServer += delegate
+            {
+                this.GuildTaskRefreshTimes = 0;
+            };
+        }
+
+        public void SaveGuildTaskDaily()
+        {
+            DailyCommonSaveData data = new DailyCommonSaveData();
+            data.GuildTaskRefreshTimes = this.guildTaskRefreshTimes;
+            PlayerPrefsX.SetString(GuildTaskDailySaveKey, JsonMapper.ToJson(data));
+            PlayerPrefsX.Save();
+        }
+
+        [SingletonData("LoadData")]
+        public void LoadGuildTaskDaily()
+        {
+            this.guildTaskRefreshTimes = 0;
+            if (PlayerPrefsX.HasKey(GuildTaskDailySaveKey))
+            {
+                this.guildTaskRefreshTimes = JsonMapper.ToObject<DailyCommonSaveData>(PlayerPrefsX.GetString(GuildTaskDailySaveKey)).GuildTaskRefreshTimes;
+            }
+        }
     }
 
     public class DailySaveData

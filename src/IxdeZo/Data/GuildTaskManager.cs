@@ -127,17 +127,17 @@ namespace IxdeZo.Data
                     // Qualities other than Blue, Purple and Gold add to no counter.
                     int geniusId = (int) hash["newValue"];
                     info = Singleton<GeniusManager>.Instance.AllGeniusList.Find(t => t.Id == geniusId);
-                    if (info.QualityLevel == QualityLevel.Blue)
+                    if (info.QualityLevel == (int)QualityLevel.Blue)
                     {
                         int blueGeniusTimes = this.BlueGeniusTimes;
                         this.BlueGeniusTimes = blueGeniusTimes + 1;
                     }
-                    if (info.QualityLevel == QualityLevel.Purple)
+                    if (info.QualityLevel == (int)QualityLevel.Purple)
                     {
                         int purpleGeniusTimes = this.PurpleGeniusTimes;
                         this.PurpleGeniusTimes = purpleGeniusTimes + 1;
                     }
-                    if (info.QualityLevel == QualityLevel.Gold)
+                    if (info.QualityLevel == (int)QualityLevel.Gold)
                     {
                         int goldGeniusTimes = this.GoldGeniusTimes;
                         this.GoldGeniusTimes = goldGeniusTimes + 1;

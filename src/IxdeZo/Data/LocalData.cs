@@ -57,6 +57,7 @@ namespace IxdeZo.Data
             this.LoadAdventureData();
             this.LoadShopData();
             this.LoadPvpData();
+            this.LoadGuildTaskAndSignUpData();
             this.IsLoaded = true;
         }
 
@@ -159,5 +160,18 @@ namespace IxdeZo.Data
         }
 
         public List<WeeklyActivityData> WeeklyTaskData = new List<WeeklyActivityData>();
+
+        public List<GuildTaskData> GuildTaskDataList = new List<GuildTaskData>();
+
+        public List<SignUpPrizeData> SignUpPrizeDataList = new List<SignUpPrizeData>();
+
+        public List<TotalSignUpPrizeData> TotalSignUpPrizeDataList = new List<TotalSignUpPrizeData>();
+
+        private void LoadGuildTaskAndSignUpData()
+        {
+            JsonHelper.LoadJson_ListFromAB("GuildTaskData", this.GuildTaskDataList);
+            JsonHelper.LoadJson_ListFromAB("SignUpPrizeData", this.SignUpPrizeDataList);
+            JsonHelper.LoadJson_ListFromAB("TotalSignUpPrizeData", this.TotalSignUpPrizeDataList);
+        }
     }
 }
