@@ -27,6 +27,7 @@ namespace IxdeZo.Data
             this.RefreshPetTime_num = 0;
             this.BuildTime_Num = 0;
             this.PurchaseGoldTime_Num = 1;
+            this.GuildTaskRefreshTimes = 0;
         }
 
         /// <summary>
@@ -85,6 +86,7 @@ namespace IxdeZo.Data
             data.LeftFriCoinReceiveTime = this.LeftFriCoinReceiveTime;
             data.DressStoreRefreshTime = this.DressStoreRefreshTime;
             data.PurchaseGoldTime_Num = this.PurchaseGoldTime_Num;
+            data.GuildTaskRefreshTimes = this.GuildTaskRefreshTimes;
             PlayerPrefsX.SetString(SaveKey, JsonMapper.ToJson(data));
             PlayerPrefsX.Save();
         }
@@ -101,6 +103,7 @@ namespace IxdeZo.Data
             this.LeftFriCoinReceiveTime = data.LeftFriCoinReceiveTime;
             this.DressStoreRefreshTime = data.DressStoreRefreshTime;
             this.PurchaseGoldTime_Num = data.PurchaseGoldTime_Num < 1 ? 1 : data.PurchaseGoldTime_Num;
+            this.GuildTaskRefreshTimes = data.GuildTaskRefreshTimes;
         }
 
         public int RefreshPetTime_num;
@@ -256,6 +259,11 @@ namespace IxdeZo.Data
         {
             get { return Singleton<PrivilegeManager>.Instance.Privilege; }
         }
+
+        /// <summary>
+        /// Paid guild task refreshes today; the next one is priced at this count.
+        /// </summary>
+        public ObscuredInt GuildTaskRefreshTimes;
     }
 
     public class DailySaveData
@@ -265,5 +273,7 @@ namespace IxdeZo.Data
         public int DressStoreRefreshTime;
 
         public int PurchaseGoldTime_Num;
+
+        public int GuildTaskRefreshTimes;
     }
 }

@@ -53,6 +53,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("PvpDamageRewardData", this.PvpDamageRewardList);
             JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
+            JsonHelper.LoadJson_ListFromAB("GuildTaskData", this.GuildTaskDataList);
             this.LoadActivityData();
             this.LoadAdventureData();
             this.LoadShopData();
@@ -159,5 +160,7 @@ namespace IxdeZo.Data
         }
 
         public List<WeeklyActivityData> WeeklyTaskData = new List<WeeklyActivityData>();
+
+        public List<GuildTaskData> GuildTaskDataList = new List<GuildTaskData>();
     }
 }
