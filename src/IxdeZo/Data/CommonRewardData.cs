@@ -94,5 +94,10 @@ namespace IxdeZo.Data
         {
             this.jewel = jewel;
         }
+
+        public CommonRewardData(CommonRewardType rewardType, JewelBaseInfo jewel, int value)
+            : this(rewardType, jewel.Id, value)
+        {
+        }
     }
 }

@@ -57,6 +57,7 @@ namespace IxdeZo.Data
             this.LoadAdventureData();
             this.LoadShopData();
             this.LoadPvpData();
+            this.LoadGuildTaskData();
             this.IsLoaded = true;
         }
 
@@ -90,6 +91,8 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("TimeLimitedSumData", this.TimeLimitedSumData);
             JsonHelper.LoadJson_ListFromAB("TimeLimitedPurchaseData", this.TimeLimitedPurchaseData);
             JsonHelper.LoadJson_ListFromAB("WeeklyTaskData", this.WeeklyTaskData);
+            JsonHelper.LoadJson_ListFromAB("SignUpPrizeData", this.SignUpPrizeDataList);
+            JsonHelper.LoadJson_ListFromAB("TotalSignUpPrizeData", this.TotalSignUpPrizeDataList);
         }
 
         public List<AdvRewardData> AdvWinRewardDataList = new List<AdvRewardData>();
@@ -159,5 +162,16 @@ namespace IxdeZo.Data
         }
 
         public List<WeeklyActivityData> WeeklyTaskData = new List<WeeklyActivityData>();
+
+        public List<SignUpPrizeData> SignUpPrizeDataList = new List<SignUpPrizeData>();
+
+        public List<TotalSignUpPrizeData> TotalSignUpPrizeDataList = new List<TotalSignUpPrizeData>();
+
+        public List<GuildTaskData> GuildTaskDataList = new List<GuildTaskData>();
+
+        private void LoadGuildTaskData()
+        {
+            JsonHelper.LoadJson_ListFromAB("GuildTaskData", this.GuildTaskDataList);
+        }
     }
 }
