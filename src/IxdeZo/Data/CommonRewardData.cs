@@ -94,10 +94,5 @@ namespace IxdeZo.Data
         {
             this.jewel = jewel;
         }
-
-        public CommonRewardData(CommonRewardType rewardType, JewelBaseInfo jewel, int value)
-            : this(rewardType, jewel.Id, value)
-        {
-        }
     }
 }
