@@ -31,6 +31,11 @@ namespace Game.Tests
             return Player.Program.Command("show");
         }
 
+        /// <summary>
+        /// The arena from the castle: locked before its stage, then the opponents and the rank tab
+        /// from the server; a won challenge moves the rank and pays the new best; the record of it;
+        /// a challenge refused with none left.
+        /// </summary>
         [Fact]
         public void ArenaFromTheCastleRankTabAndNoChallengeLeft()
         {
@@ -66,7 +71,34 @@ namespace Game.Tests
                         Assert.Contains("PvpRankItem", rank);
                         Assert.Contains(Singleton<PvpManager>.Instance.RankList[0].UserHeroName, rank);
 
+                        // A won challenge against a better rank: the fight's end reports it, the
+                        // ranks swap and the new best rank pays its diamonds.
                         Player.Program.Command("click PvpWindow/btn_arena");
+                        PvpManager pvp = Singleton<PvpManager>.Instance;
+                        int oldRank = User.Me.CurHero.CurrentPvpRank;
+                        int theirRank = pvp.OpponentList[0].CurrentPvpRank;
+                        int diamond = (int)User.Me.CurHero.Diamond;
+                        Player.Program.Command("click playerInfoItem1/btn_challenge");
+                        Assert.True(pvp.IsInPvp);
+                        Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
+                        pvp.EndPvp(pvp.CurrentOpponent, true);
+                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpResultPopup"));
+                        Player.Program.Command("wait 1.2");
+                        string result = Show();
+                        Assert.Contains("label_currentRank [label \"" + theirRank + "\"]", result);
+                        Assert.Contains("label_rewardDiamond [label \"" + PvpManager.TopRankReward(oldRank, theirRank) + "\"]", result);
+                        Assert.Equal(diamond + PvpManager.TopRankReward(oldRank, theirRank), (int)User.Me.CurHero.Diamond);
+                        Player.Program.Command("click TopPvpRankPopup/btn_quit");
+                        Player.Program.Command("click PvpResultPopup/btn_quit");
+
+                        Player.Program.Command("click CastleWindow/btn_pvp");
+                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
+                        Player.Program.Command("click arenaPage/btn_record");
+                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpRecordPopup"));
+                        Assert.Equal(1, pvp.RecordList.Count);
+                        Assert.Contains("PlayerRecordItem", Show());
+                        Player.Program.Command("click PvpRecordPopup/btn_close");
+
                         Singleton<DailyDataManager>.Instance.LeftPvpRushTime = 0;
                         Player.Program.Command("click playerInfoItem1/btn_challenge");
                         Assert.Contains("今日挑战次数已用完！", Show());
