@@ -98,6 +98,10 @@ namespace Game.Tests
                         Assert.Equal(1, pvp.RecordList.Count);
                         Assert.Contains("PlayerRecordItem", Show());
                         Player.Program.Command("click PvpRecordPopup/btn_close");
+                        Player.Program.Command("click arenaPage/btn_rule");
+                        Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("pvprulePopup"));
+                        Player.Program.Command("click pvprulePopup/btn_close");
+                        Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("pvprulePopup"));
 
                         Singleton<DailyDataManager>.Instance.LeftPvpRushTime = 0;
                         Player.Program.Command("click playerInfoItem1/btn_challenge");
