@@ -244,7 +244,15 @@ namespace GameServer
                 case "worldBossGuildRank":
                     answer["guildList"] = new JsonArray();
                     break;
+                case "worldBossSaveCommon":
+                    if (store["bossKillPrizes"] == null)
+                    {
+                        store["bossKillPrizes"] = new JsonObject();
+                    }
+                    store["bossKillPrizes"][uuid] = data["killPrizes"] == null ? new JsonArray() : data["killPrizes"].DeepClone();
+                    break;
             }
+            answer["killPrizes"] = store["bossKillPrizes"]?[uuid] == null ? new JsonArray() : store["bossKillPrizes"][uuid].DeepClone();
             answer["boss"] = new JsonObject
             {
                 ["BossID"] = (int)boss["BossID"], ["BossType"] = ((int)boss["BossID"] - 1) / 50 % 3 + 1,

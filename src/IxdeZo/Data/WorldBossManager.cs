@@ -253,9 +253,10 @@ namespace IxdeZo.Data
             this.IsWorldBossAvailable = (bool)data["available"];
             this.MyTotalDamage = long.Parse(data["myDamage"].ToString());
             this.BossKillPrizeRecordList.Clear();
+            JsonData claimed = ((IDictionary)data).Contains("killPrizes") ? data["killPrizes"] : null;
             for (int i = 1; i < this.CurWorldBossData.BossID; i++)
             {
-                this.BossKillPrizeRecordList.Add(false);
+                this.BossKillPrizeRecordList.Add(claimed != null && i <= claimed.Count && (bool)claimed[i - 1]);
             }
         }
 
@@ -323,6 +324,22 @@ namespace IxdeZo.Data
         public static int AttendEssence(int damage)
         {
             return System.Math.Max(10, damage / 100);
+        }
+
+        /// <summary>
+        /// Keeps on the server which boss kill prizes were claimed, so each is claimed once.
+        /// </summary>
+        public void SaveWorldBossModuleCommonData()
+        {
+            JsonData claimed = new JsonData();
+            claimed.SetJsonType(JsonType.Array);
+            foreach (bool got in this.BossKillPrizeRecordList)
+            {
+                claimed.Add(got);
+            }
+            JsonData data = this.NewRequest();
+            data["killPrizes"] = claimed;
+            this.Send("worldBossSaveCommon", data);
         }
     }
 }
