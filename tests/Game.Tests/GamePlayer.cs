@@ -29,8 +29,11 @@ namespace Game.Tests
                 RedirectStandardError = true,
                 UseShellExecute = false
             };
-            if (Environment.GetEnvironmentVariable("GAME_SERVER_DATA") == null)
+            if (Environment.GetEnvironmentVariable("GAME_SERVER_URL") == null)
+            {
+                start.Environment["GAME_SERVER_PORT"] = GameServer.GameServer.FreePort().ToString();
                 start.Environment["GAME_SERVER_DATA"] = saveFolder + "-server";
+            }
             using (Process p = Process.Start(start))
             {
                 var err = p.StandardError.ReadToEndAsync();
@@ -87,12 +90,23 @@ namespace Game.Tests
         /// </summary>
         public static void BootInProcess()
         {
+            OwnServerPort();
             Player.Program.Boot(NewSaveFolder());
+        }
+
+        /// <summary>Unless a test points the game at its own server, the player starts one on a free port.</summary>
+        static void OwnServerPort()
+        {
+            if (Environment.GetEnvironmentVariable("GAME_SERVER_URL") != null)
+                return;
+            Environment.SetEnvironmentVariable("GAME_SERVER_PORT", GameServer.GameServer.FreePort().ToString());
+            Environment.SetEnvironmentVariable("GAME_SERVER_DATA", NewSaveFolder());
         }
 
         /// <summary>Boots the player in this process on the save folder that GAME_SAVE_DIR names.</summary>
         public static void BootInProcessOnSave()
         {
+            OwnServerPort();
             Player.Program.Boot(Environment.GetEnvironmentVariable("GAME_SAVE_DIR"));
         }
     }

@@ -35,143 +35,164 @@ namespace Game.Tests
         [Fact]
         public void MapShowsStagesAndTeleportsToAPassedStage()
         {
-            Boot();
-            User.Me.CurHero.CurMaxStage = 9;
-            string map = Open("BigMapWindow");
-            Assert.Contains("label_leftTime [label \"3\"]", map);
-            Assert.Contains("label_sId [label \"第21关\"]", map);
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                User.Me.CurHero.CurMaxStage = 9;
+                string map = Open("BigMapWindow");
+                Assert.Contains("label_leftTime [label \"3\"]", map);
+                Assert.Contains("label_sId [label \"第21关\"]", map);
 
-            string popup = Do("click MapItem/stage3");
-            Assert.Contains("label_stageName [label \"第3关\"]", popup);
-            Assert.Contains("label_bossDetail [label \"Goblin King  Lv3\"]", popup);
-            Assert.Contains("btn_rush", popup);
+                string popup = Do("click MapItem/stage3");
+                Assert.Contains("label_stageName [label \"第3关\"]", popup);
+                Assert.Contains("label_bossDetail [label \"Goblin King  Lv3\"]", popup);
+                Assert.Contains("btn_rush", popup);
 
-            string after = Do("click StagePopup/btn_rush");
-            Assert.DoesNotContain("StagePopup", after);
-            Assert.DoesNotContain("BigMapWindow", after);
-            Assert.Equal(3, Singleton<StageManager>.Instance.CurrentStageID);
-            Assert.Equal(2, Singleton<DailyDataManager>.Instance.LeftStageRushTime);
-            Assert.Equal(9, (int)User.Me.CurHero.CurMaxStage);
+                string after = Do("click StagePopup/btn_rush");
+                Assert.DoesNotContain("StagePopup", after);
+                Assert.DoesNotContain("BigMapWindow", after);
+                Assert.Equal(3, Singleton<StageManager>.Instance.CurrentStageID);
+                Assert.Equal(2, Singleton<DailyDataManager>.Instance.LeftStageRushTime);
+                Assert.Equal(9, (int)User.Me.CurHero.CurMaxStage);
+            });
         }
 
         [Fact]
         public void LockedStageHasNoTeleportAndTeleportsAreBoughtWithDiamonds()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            hero.CurMaxStage = 3;
-            Open("BigMapWindow");
-            Assert.DoesNotContain("btn_rush", Do("click MapItem/stage5"));
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                hero.CurMaxStage = 3;
+                Open("BigMapWindow");
+                Assert.DoesNotContain("btn_rush", Do("click MapItem/stage5"));
 
-            Singleton<DailyDataManager>.Instance.LeftStageRushTime = 0;
-            hero.Diamond = 5;
-            Do("click MapItem/stage2");
-            Assert.Contains("是否花费20钻石购买3次传送次数？", Do("click StagePopup/btn_rush"));
-            Assert.Contains("钻石不足！", Do("click NormalMessagePopup/bg/btn_yes"));
-            Assert.Equal(0, Singleton<DailyDataManager>.Instance.LeftStageRushTime);
-            Assert.Equal(5, (int)hero.Diamond);
+                Singleton<DailyDataManager>.Instance.LeftStageRushTime = 0;
+                hero.Diamond = 5;
+                Do("click MapItem/stage2");
+                Assert.Contains("是否花费20钻石购买3次传送次数？", Do("click StagePopup/btn_rush"));
+                Assert.Contains("钻石不足！", Do("click NormalMessagePopup/bg/btn_yes"));
+                Assert.Equal(0, Singleton<DailyDataManager>.Instance.LeftStageRushTime);
+                Assert.Equal(5, (int)hero.Diamond);
 
-            hero.Diamond = 25;
-            Do("click StagePopup/btn_rush");
-            Do("click NormalMessagePopup/bg/btn_yes");
-            Assert.Equal(3, Singleton<DailyDataManager>.Instance.LeftStageRushTime);
-            Assert.Equal(5, (int)hero.Diamond);
+                hero.Diamond = 25;
+                Do("click StagePopup/btn_rush");
+                Do("click NormalMessagePopup/bg/btn_yes");
+                Assert.Equal(3, Singleton<DailyDataManager>.Instance.LeftStageRushTime);
+                Assert.Equal(5, (int)hero.Diamond);
+            });
         }
 
         [Fact]
         public void StageChestIsClaimedOnceAfterItsStages()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            hero.CurMaxStage = 12;
-            int diamonds = hero.Diamond;
-            string chest = Open("StageChestDetailPopup");
-            Assert.Contains("label_title [label \"通过10关之后可领取\"]", chest);
-            Assert.Contains("label_name [label \"diamond x100\"]", chest);
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                hero.CurMaxStage = 12;
+                int diamonds = hero.Diamond;
+                string chest = Open("StageChestDetailPopup");
+                Assert.Contains("label_title [label \"通过10关之后可领取\"]", chest);
+                Assert.Contains("label_name [label \"diamond x100\"]", chest);
 
-            string next = Do("click StageChestDetailPopup/bg/btn_get");
-            Assert.Contains("label_title [label \"通过20关之后可领取\"]", next);
-            Assert.Equal(diamonds + 100, (int)hero.Diamond);
-            Assert.Equal(new[] { 1 }, hero.StageChestGetList.ToArray());
+                string next = Do("click StageChestDetailPopup/bg/btn_get");
+                Assert.Contains("label_title [label \"通过20关之后可领取\"]", next);
+                Assert.Equal(diamonds + 100, (int)hero.Diamond);
+                Assert.Equal(new[] { 1 }, hero.StageChestGetList.ToArray());
 
-            Do("click StageChestDetailPopup/bg/btn_get");
-            Assert.Equal(diamonds + 100, (int)hero.Diamond);
-            Assert.Single(hero.StageChestGetList);
+                Do("click StageChestDetailPopup/bg/btn_get");
+                Assert.Equal(diamonds + 100, (int)hero.Diamond);
+                Assert.Single(hero.StageChestGetList);
+            });
         }
 
         [Fact]
         public void FastFightIsFreeOnceThenCostsDiamonds()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            int gold = hero.Gold;
-            Assert.Contains("label_value [label \"免费\"]", Open("FastFightPopup"));
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                int gold = hero.Gold;
+                Assert.Contains("label_value [label \"免费\"]", Open("FastFightPopup"));
 
-            string bonus = Do("click FastFightPopup/btn_purchase");
-            Assert.Contains("popupTitle [label \"快速战斗\"]", bonus);
-            Assert.Contains("label_gold [label \"2400\"]", bonus);
-            Assert.Equal(gold + 2400, (int)hero.Gold);
-            Assert.Contains("label_value [label \"10\"]", bonus);
+                string bonus = Do("click FastFightPopup/btn_purchase");
+                Assert.Contains("popupTitle [label \"快速战斗\"]", bonus);
+                Assert.Contains("label_gold [label \"2400\"]", bonus);
+                Assert.Equal(gold + 2400, (int)hero.Gold);
+                Assert.Contains("label_value [label \"10\"]", bonus);
 
-            hero.Diamond = 0;
-            gold = hero.Gold;
-            Assert.Contains("钻石不足！", Do("click FastFightPopup/btn_purchase"));
-            Assert.Equal(gold, (int)hero.Gold);
-            Assert.Equal(0, Singleton<DailyDataManager>.Instance.FastFightTime_Num);
+                hero.Diamond = 0;
+                gold = hero.Gold;
+                Assert.Contains("钻石不足！", Do("click FastFightPopup/btn_purchase"));
+                Assert.Equal(gold, (int)hero.Gold);
+                Assert.Equal(0, Singleton<DailyDataManager>.Instance.FastFightTime_Num);
+            });
         }
 
         [Fact]
         public void OfflineBonusIsGivenOnceForTheTimeAway()
         {
-            Boot();
-            HeroInfo hero = User.Me.CurHero;
-            int gold = hero.Gold;
-            OfflineBonusManager offline = Singleton<OfflineBonusManager>.Instance;
-            offline.LastOnlineTime = DateTime.Now.AddMinutes(-90);
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                int gold = hero.Gold;
+                OfflineBonusManager offline = Singleton<OfflineBonusManager>.Instance;
+                offline.LastOnlineTime = DateTime.Now.AddMinutes(-90);
 
-            Assert.NotNull(offline.TakeOfflineBonus());
-            Player.Program.Command("wait 0.2");
-            string shown = Player.Program.Command("show");
-            Assert.Contains("label_time [label \"1hour30minute\"]", shown);
-            Assert.Contains("label_gold [label \"1800\"]", shown);
-            Assert.Equal(gold + 1800, (int)hero.Gold);
+                Assert.NotNull(offline.TakeOfflineBonus());
+                Player.Program.Command("wait 0.2");
+                string shown = Player.Program.Command("show");
+                Assert.Contains("label_time [label \"1hour30minute\"]", shown);
+                Assert.Contains("label_gold [label \"1800\"]", shown);
+                Assert.Equal(gold + 1800, (int)hero.Gold);
 
-            Assert.Null(offline.TakeOfflineBonus());
-            Assert.Equal(gold + 1800, (int)hero.Gold);
+                Assert.Null(offline.TakeOfflineBonus());
+                Assert.Equal(gold + 1800, (int)hero.Gold);
+            });
         }
 
         [Fact]
         public void TeleportRefusesLockedStagesAndAClearAfterItKeepsTheFarthestStage()
         {
-            Boot();
-            StageManager stages = Singleton<StageManager>.Instance;
-            User.Me.CurHero.CurMaxStage = 6;
-            Assert.False(stages.OnRush(stages.StageInfoList.Find(s => s.ID == 6)));
-            Assert.Equal(3, Singleton<DailyDataManager>.Instance.LeftStageRushTime);
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                StageManager stages = Singleton<StageManager>.Instance;
+                User.Me.CurHero.CurMaxStage = 6;
+                Assert.False(stages.OnRush(stages.StageInfoList.Find(s => s.ID == 6)));
+                Assert.Equal(3, Singleton<DailyDataManager>.Instance.LeftStageRushTime);
 
-            Assert.True(stages.OnRush(stages.StageInfoList.Find(s => s.ID == 2)));
-            stages.OnStageClear();
-            Assert.Equal(6, (int)User.Me.CurHero.CurMaxStage);
-            Assert.Equal(3, stages.CurrentStageID);
+                Assert.True(stages.OnRush(stages.StageInfoList.Find(s => s.ID == 2)));
+                stages.OnStageClear();
+                Assert.Equal(6, (int)User.Me.CurHero.CurMaxStage);
+                Assert.Equal(3, stages.CurrentStageID);
+            });
         }
 
         [Fact]
         public void BlackStoreSellsEachSlotOnceUntilRefreshed()
         {
-            Boot();
-            StoreManager store = Singleton<StoreManager>.Instance;
-            Assert.NotEmpty(store.AllStoreItemList);
-            StoreItemInfo slot = store.AllStoreItemList[0];
-            ItemManager items = Singleton<ItemManager>.Instance;
-            int have = items.GetItemNumById(slot.Item.ID);
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                StoreManager store = Singleton<StoreManager>.Instance;
+                Assert.NotEmpty(store.AllStoreItemList);
+                StoreItemInfo slot = store.AllStoreItemList[0];
+                ItemManager items = Singleton<ItemManager>.Instance;
+                int have = items.GetItemNumById(slot.Item.ID);
 
-            store.PurchaseItem(slot);
-            store.PurchaseItem(slot);
-            Assert.Equal(have + (int)slot.Value, items.GetItemNumById(slot.Item.ID));
-            Assert.True(slot.IsSoldOut);
+                store.PurchaseItem(slot);
+                store.PurchaseItem(slot);
+                Assert.Equal(have + (int)slot.Value, items.GetItemNumById(slot.Item.ID));
+                Assert.True(slot.IsSoldOut);
 
-            store.RefreshStore();
-            Assert.DoesNotContain(store.AllStoreItemList, s => s.IsSoldOut);
+                store.RefreshStore();
+                Assert.DoesNotContain(store.AllStoreItemList, s => s.IsSoldOut);
+            });
         }
     }
 }
