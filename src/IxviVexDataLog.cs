@@ -289,7 +289,7 @@ public class IxviVexDataLog
         MonoSingleton<ServerManager>.Instance.Send("ixviVexLogRecharge", data);
     }
 
-    public static void LogLoginOff(int optype, int isfirst)
+    public static void LogLoginOff(int optype, int isfirst = 0)
     {
         JsonData data = new JsonData();
         data["etime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");

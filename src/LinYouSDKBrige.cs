@@ -5,7 +5,6 @@ using FensaVel.UI;
 using UnityEngine;
 using BestHTTP;
 using LitJson;
-using spec;
 
 public class LinYouSDKBrige : MonoBehaviour
 {

@@ -75,4 +75,24 @@ public class MMSDKBrige : MonoSingleton<MMSDKBrige>
                 break;
         }
     }
+    /// <summary>
+    /// The current hero as the quicksdk role it reports.
+    /// </summary>
+    public quicksdk.GameRoleInfo GameRoleInfo
+    {
+        get
+        {
+            IxdeZo.Data.HeroInfo hero = IxdeZo.User.Me.CurHero;
+            quicksdk.GameRoleInfo role = new quicksdk.GameRoleInfo();
+            role.serverID = "1";
+            role.serverName = SDKBridge.GetArea();
+            role.gameRoleName = hero.UserHeroName;
+            role.gameRoleID = hero.HeroUUID;
+            role.gameUserLevel = hero.CurLevel.ToString();
+            role.vipLevel = Singleton<IxdeZo.Data.PrivilegeManager>.Instance.UserPrivilege.ToString();
+            role.gameUserBalance = hero.Diamond.ToString();
+            role.partyName = string.Empty;
+            return role;
+        }
+    }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using LitJson;
-using MyNetGame;
 using UnityEngine;
 
 namespace IxdeZo
