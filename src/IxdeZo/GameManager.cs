@@ -48,6 +48,8 @@ namespace IxdeZo
                 User.Me.CreateHero(NewHeroType, NewHeroName);
             }
             SingletonDataInitializer.RunPhase(loaded ? SingletonDataInitializer.LoadData : SingletonDataInitializer.NewHeroData);
+            // A new hero's power is counted once its managers hold their data.
+            User.Me.CurHero.RefreshPower();
 
             IsGameStart = true;
             Singleton<MessageManager>.Instance.CastEvent("Data", "GameStart");

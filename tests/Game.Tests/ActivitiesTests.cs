@@ -31,6 +31,7 @@ namespace Game.Tests
             answer["serverData"] = new LitJson.JsonData();
             answer["serverData"].SetJsonType(LitJson.JsonType.Object);
             answer["needRefreshSignUp"] = true;
+            answer["DressLastRefreshTime"] = string.Empty;
             answer["needRefreshCommonData"] = true;
             answer["activityKey"] = new LitJson.JsonData();
             answer["activityKey"]["activityKey"] = keys;
