@@ -32,6 +32,7 @@ namespace Game.Tests
             answer["serverData"].SetJsonType(LitJson.JsonType.Object);
             answer["needRefreshSignUp"] = true;
             answer["DressLastRefreshTime"] = "";
+            answer["DressLastRefreshTime"] = string.Empty;
             answer["needRefreshCommonData"] = true;
             answer["activityKey"] = new LitJson.JsonData();
             answer["activityKey"]["activityKey"] = keys;
