@@ -105,7 +105,17 @@ namespace Game.Tests
             Boot();
             HeroInfo hero = User.Me.CurHero;
             int gold = hero.Gold;
-            Assert.Contains("label_value [label \"免费\"]", Open("FastFightPopup"));
+            JumpHelper.JumpTo("FastFightPopup");
+            Player.Program.Command("wait 0.2");
+            string locked = Player.Program.Command("show");
+            Assert.Contains("快速战斗尚未开启！", locked);
+            Assert.DoesNotContain("FastFightPopup", locked);
+
+            hero.CurMaxStage = 4;
+            FensaVel.Guider.GuiderManager.Instance.RefreshUnlockedModules(4);
+            JumpHelper.JumpTo("FastFightPopup");
+            Player.Program.Command("wait 0.2");
+            Assert.Contains("label_value [label \"免费\"]", Player.Program.Command("show"));
 
             string bonus = Do("click FastFightPopup/btn_purchase");
             Assert.Contains("popupTitle [label \"快速战斗\"]", bonus);
