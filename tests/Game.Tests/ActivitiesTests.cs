@@ -30,6 +30,7 @@ namespace Game.Tests
             LitJson.JsonData answer = new LitJson.JsonData();
             answer["serverData"] = new LitJson.JsonData();
             answer["serverData"].SetJsonType(LitJson.JsonType.Object);
+            answer["DressLastRefreshTime"] = string.Empty;
             answer["needRefreshSignUp"] = true;
             answer["needRefreshCommonData"] = true;
             answer["activityKey"] = new LitJson.JsonData();
