@@ -57,7 +57,7 @@ namespace IxdeZo.Data
             this.LoadAdventureData();
             this.LoadShopData();
             this.LoadPvpData();
-            this.LoadGuildTaskAndSignUpData();
+            this.LoadGuildTaskData();
             this.IsLoaded = true;
         }
 
@@ -169,15 +169,9 @@ namespace IxdeZo.Data
 
         public List<GuildTaskData> GuildTaskDataList = new List<GuildTaskData>();
 
-        public List<SignUpPrizeData> SignUpPrizeDataList = new List<SignUpPrizeData>();
-
-        public List<TotalSignUpPrizeData> TotalSignUpPrizeDataList = new List<TotalSignUpPrizeData>();
-
-        private void LoadGuildTaskAndSignUpData()
+        private void LoadGuildTaskData()
         {
             JsonHelper.LoadJson_ListFromAB("GuildTaskData", this.GuildTaskDataList);
-            JsonHelper.LoadJson_ListFromAB("SignUpPrizeData", this.SignUpPrizeDataList);
-            JsonHelper.LoadJson_ListFromAB("TotalSignUpPrizeData", this.TotalSignUpPrizeDataList);
         }
     }
 }
