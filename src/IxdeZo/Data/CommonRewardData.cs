@@ -92,6 +92,7 @@ namespace IxdeZo.Data
         public CommonRewardData(CommonRewardType rewardType, JewelBaseInfo jewel, int value)
             : this(rewardType, jewel.Id, value)
         {
+            this.jewel = jewel;
         }
     }
 }
