@@ -156,8 +156,11 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("SumupDiamondData", this.SumupDataList);
             JsonHelper.LoadJson_ListFromAB("DailyDiamondData", this.dailyDiamondDataList);
             JsonHelper.LoadJson_ListFromAB("SevenDayDiamondData", this.SevenDayDiamondActivityList);
+            JsonHelper.LoadJson_ListFromAB("RankPrizeData", this.RankPrizeDataList);
         }
 
         public List<WeeklyActivityData> WeeklyTaskData = new List<WeeklyActivityData>();
+
+        public List<IxdeZo.UI.RankPrizeData> RankPrizeDataList = new List<IxdeZo.UI.RankPrizeData>();
     }
 }
