@@ -1,5 +1,11 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
+using IxdeZo.UI;
+using UnityEngine;
 using Xunit;
 
 namespace Game.Tests
@@ -10,6 +16,53 @@ namespace Game.Tests
         {
             GamePlayer.BootInProcess();
             Player.Program.Command("wait 6");
+        }
+
+        /// <summary>What the screen shows a frame later (short messages appear on the next frame).</summary>
+        static string Show()
+        {
+            Player.Program.Command("wait 0.1");
+            return Player.Program.Command("show");
+        }
+
+        /// <summary>Boots the game against a fresh server stand-in, runs the body, stops the server.</summary>
+        static void WithServer(Action body)
+        {
+            string dataDir = Path.Combine(Path.GetTempPath(), "shop-tests-" + Guid.NewGuid().ToString("N"));
+            using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir))
+            {
+                Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+                try
+                {
+                    Boot();
+                    // Nothing in the start sends the login yet; the store's state comes with its answer.
+                    AccountManager.Instance.Login();
+                    WaitFor(() => Singleton<SDKPayMentManager>.Instance.IsPurchaseOpen);
+                    body();
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+                }
+            }
+            Directory.Delete(dataDir, true);
+        }
+
+        static void Open(string window)
+        {
+            Singleton<MMUIManager>.Instance.OpenWindow(window);
+            Player.Program.Command("wait 0.2");
+        }
+
+        /// <summary>Runs frames until the server's answer has come (frames run faster than real time).</summary>
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Player.Program.Command("wait 0.1");
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         [Fact]
@@ -62,6 +115,158 @@ namespace Game.Tests
             Assert.Equal(goldAtLimit, (int)hero.Gold);
             Assert.Equal(diamondsAtLimit, (int)hero.Diamond);
             Assert.Contains("今日购买次数不足！", Player.Program.Command("show"));
+        }
+    
+        [Fact]
+        public void GoldWindowRefusesWithoutDiamondsThenBuysOnce()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                hero.Diamond = 0;
+                int gold = hero.Gold;
+                Open("EDPurchaseGoldPopup");
+                Assert.Contains("(0/5)", Show());
+
+                Player.Program.Command("click EDPurchaseGoldPopup/bg/btn_purchase");
+                Assert.Contains("钻石不足", Show());
+                Assert.Equal(gold, (int)hero.Gold);
+
+                hero.Diamond = 1000;
+                Player.Program.Command("click EDPurchaseGoldPopup/bg/btn_purchase");
+                Assert.True(hero.Gold > gold);
+                Assert.True(hero.Diamond < 1000);
+                Assert.Contains("(1/5)", Show());
+            });
+        }
+
+        [Fact]
+        public void VipGiftPackIsClaimedOnceAndAHigherLevelIsRefused()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                WithServer(static () =>
+                {
+                    HeroInfo hero = User.Me.CurHero;
+                    int gold = hero.Gold;
+                    Open("PrivilegePopup");
+                    string screen = Show();
+                    Assert.Contains("VIP0 特权信息", screen);
+                    Assert.Contains("btn_get", screen);
+
+                    Player.Program.Command("click PrivilegePopup/bg/btn_get");
+                    Assert.Equal(gold + 5000, (int)hero.Gold);
+                    screen = Show();
+                    Assert.DoesNotContain("btn_get", screen);
+                    Assert.Contains("btn_finish", screen);
+
+                    Player.Program.Command("click PrivilegePopup/bg/spr_right");
+                    Assert.Contains("VIP1 特权信息", Show());
+                    int diamonds = hero.Diamond;
+                    Player.Program.Command("click PrivilegePopup/bg/btn_get");
+                    Assert.Contains("尚未达到vip等级！", Show());
+                    Assert.Equal(diamonds, (int)hero.Diamond);
+                    Assert.False(Singleton<PrivilegeManager>.Instance.PrivilegeRewardDic[1].IsReceived);
+                });
+            });
+        }
+
+        [Fact]
+        public void MonthCardWindowSendsTheCardToBillingWhichAnswersUnpaid()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                WithServer(static () =>
+                {
+                    HeroInfo hero = User.Me.CurHero;
+                    int diamonds = hero.Diamond;
+                    Open("MonthCardPopup");
+                    Assert.Contains("monthCard_btn_purchase", Show());
+
+                    Player.Program.Command("click MonthCardPopup/bg/monthCard/monthCard_btn_purchase");
+                    Assert.Contains("支付失败", Show());
+                    Assert.False(Singleton<MonthCardManager>.Instance.IsMonthCardUser);
+                    Assert.Equal(diamonds, (int)hero.Diamond);
+                    Assert.Contains("monthCard_btn_purchase", Show());
+                });
+            });
+        }
+
+        [Fact]
+        public void MagicCardTurnsTwoCardsAndRefusesAThird()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                Singleton<MagicCardManager>.Instance.AddMagicCard(1);
+                Singleton<MagicCardManager>.Instance.UseNewMagicCard();
+                Player.Program.Command("wait 0.2");
+                MagicCardInfo card = Singleton<MagicCardManager>.Instance.UsingMagicCard;
+                Assert.Contains("点击翻开一张魔法卡", Show());
+
+                Player.Program.Command("click MagicCardPopup/RewardCardItem1/RewardCardTurnOver");
+                Player.Program.Command("click MagicCardPopup/RewardCardItem2/RewardCardTurnOver");
+                Assert.Equal(2, card.OpenTimes);
+                Assert.Contains("本次翻牌机会已用完！", Show());
+
+                Player.Program.Command("click MagicCardPopup/RewardCardItem3/RewardCardTurnOver");
+                Assert.Equal(2, card.OpenTimes);
+            });
+        }
+
+        [Fact]
+        public void LeaderboardTabFillsFromTheServersAnswer()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                WithServer(static () =>
+                {
+                    HeroInfo hero = User.Me.CurHero;
+                    // The hero's entry as the server ranks it (nothing in the start uploads it yet).
+                    LitJson.JsonData entry = new LitJson.JsonData();
+                    entry["HeroUUID"] = hero.HeroUUID;
+                    entry["Name"] = hero.UserHeroName;
+                    entry["CurLevel"] = 1;
+                    entry["HeroType"] = hero.HeroType.ToString();
+                    entry["Power"] = 500;
+                    entry["PvpRank"] = 0;
+                    entry["CurMaxStage"] = 1;
+                    entry["BonusScore"] = 30;
+                    Singleton<ServerDataManager>.Instance.SaveRankInfo(entry);
+                    Player.Program.Command("wait 0.5");
+                    Open("EDTotalRankPopup");
+                    WaitFor(() => Show().Contains("PvpRankItem [sprite"));
+                    string screen = Show();
+                    Assert.Contains("rank_power", screen);
+                    Assert.Contains("战力: 500", screen);
+                    Assert.Equal(1, hero.PowerRank);
+
+                    Player.Program.Command("click EDTotalRankPopup/bg/btn_bonus");
+                    WaitFor(() => Show().Contains("赏金: 30"));
+                    screen = Show();
+                    Assert.Contains("rank_bonus", screen);
+                    Assert.Contains("赏金: 30", screen);
+                    Assert.Equal(1, hero.BonusRank);
+                });
+            });
+        }
+
+        [Fact]
+        public void RankPrizePageListsEachLeaderboardsPrizesFromTheTable()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                GameObject page = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Activity/SecondPages/page_rankPrize"), Singleton<MMUIManager>.Instance.UIRootObject.transform);
+                page.GetComponent<RankPrizePageUI>().RefreshUI();
+                page.GetComponent<RankPrizePageUI>().RefreshUI();
+                Assert.Equal(21, MMUIHelper.FindDeepChild(page, "powerBar").childCount);
+                string screen = Show();
+                Assert.Contains("第[F2CE70FF]1[-]名", screen);
+                Assert.Contains("x1000", screen);
+                Assert.Contains("ding_5_6", screen);
+            });
         }
     }
 }
