@@ -173,5 +173,53 @@ namespace Game.Tests
                 Directory.Delete(data, true);
             });
         }
+
+        /// <summary>
+        /// The world boss from the castle: the day's boss and challenges left from the server; the
+        /// boost refused without diamonds, then bought.
+        /// </summary>
+        [Fact]
+        public void WorldBossBoostNeedsDiamonds()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                string data = Path.Combine(Path.GetTempPath(), "boss-tests-" + Guid.NewGuid().ToString("N"));
+                using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), data))
+                {
+                    Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
+                    try
+                    {
+                        GamePlayer.BootInProcess();
+                        Player.Program.Command("wait 6");
+                        Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
+                        Player.Program.Command("click CastleWindow/btn_worldBoss");
+                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossWindow"));
+                        string boss = Show();
+                        Assert.Contains("熔岩领主拉瓦", boss);
+                        Assert.Contains("今日剩余挑战次数: 3/3", boss);
+                        Assert.Contains("鼓舞(0)", boss);
+
+                        HeroInfo hero = User.Me.CurHero;
+                        hero.Diamond = 10;
+                        Player.Program.Command("click WorldBossWindow/btn_encourage");
+                        Assert.Contains("钻石不足！", Show());
+                        Assert.Equal(0, Singleton<WorldBossManager>.Instance.EncourageCount);
+
+                        hero.Diamond = 100;
+                        Player.Program.Command("click WorldBossWindow/btn_encourage");
+                        WaitFor(() => Singleton<WorldBossManager>.Instance.EncourageCount == 1);
+                        string boosted = Show();
+                        Assert.Contains("鼓舞(1)", boosted);
+                        Assert.Contains("当前攻击加成: 10%", boosted);
+                        Assert.Equal(80, (int)hero.Diamond);
+                    }
+                    finally
+                    {
+                        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
+                    }
+                }
+                Directory.Delete(data, true);
+            });
+        }
     }
 }

@@ -20,6 +20,7 @@ namespace IxdeZo.UI
         private UILabel label_offlineTime;
         private GameObject btn_pvp;
         private GameObject btn_team;
+        private GameObject btn_worldBoss;
 
         public override void LoadContent()
         {
@@ -30,6 +31,7 @@ namespace IxdeZo.UI
             label_offlineTime = MMUIHelper.FindDeepChild(btn_offline, "label_offlineTime").GetComponent<UILabel>();
             btn_pvp = MMUIHelper.FindDeepChild(gameObject, "btn_pvp").gameObject;
             btn_team = MMUIHelper.FindDeepChild(gameObject, "btn_team").gameObject;
+            btn_worldBoss = MMUIHelper.FindDeepChild(gameObject, "btn_worldBoss").gameObject;
         }
 
         public override void OnInitialize()
@@ -40,6 +42,7 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_adventure).onClick = OnAdventureButtonClick;
             UIEventListener.Get(btn_pvp).onClick = (go) => JumpHelper.JumpTo("PvpWindow");
             UIEventListener.Get(btn_team).onClick = (go) => JumpHelper.JumpTo("TeamWindow");
+            UIEventListener.Get(btn_worldBoss).onClick = (go) => WorldBossManager.Instance.OpenBaseWindow();
         }
 
         public override void OnWindowOpen(Hashtable userData, MMUIWindowInfo windowData)
