@@ -268,5 +268,35 @@ namespace Game.Tests
                 Assert.Contains("ding_5_6", screen);
             });
         }
+    
+        [Fact]
+        public void DailyTaskIsClaimedOnceAndTheAchievementTabLists()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                DailyTaskInfo login = EDTaskManager.Instance.CurrentDailyTaskList.Find(t => t.ID == 1);
+                login.RefreshData(login.TargetValue);
+                int gold = hero.Gold;
+                Open("EDTaskPopup");
+                string screen = Show();
+                Assert.Contains("每日登录", screen);
+                Assert.Contains("0/10", screen);
+
+                Player.Program.Command("click EDTaskPopup/bg/page_daily/contentPanel/itemParent/DailyTaskItem/btn_Get");
+                Assert.Equal(gold + 500, (int)hero.Gold);
+                Assert.True(login.IsReceived);
+                Assert.Contains("bg_finish", Show());
+
+                EDTaskManager.Instance.ReceiveTask(login);
+                Assert.Equal(gold + 500, (int)hero.Gold);
+
+                Player.Program.Command("click EDTaskPopup/bg/btn_achievement");
+                screen = Show();
+                Assert.Contains("page_achievement", screen);
+                Assert.DoesNotContain("page_daily", screen);
+            });
+        }
     }
 }
