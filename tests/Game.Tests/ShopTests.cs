@@ -45,7 +45,14 @@ namespace Game.Tests
                     Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
                 }
             }
-            Directory.Delete(dataDir, true);
+            try
+            {
+                Directory.Delete(dataDir, true);
+            }
+            catch (IOException)
+            {
+                // A last save may still be landing in it.
+            }
         }
 
         static void Open(string window)
@@ -132,7 +139,7 @@ namespace Game.Tests
                 HeroInfo hero = User.Me.CurHero;
                 hero.Diamond = 0;
                 int gold = hero.Gold;
-                Open("EDPurchaseGoldPopup");
+                Player.Program.Command("click MenuFixWindow/top/btn_addGold");
                 Assert.Contains("(0/5)", Show());
 
                 Player.Program.Command("click EDPurchaseGoldPopup/bg/btn_purchase");
@@ -285,7 +292,7 @@ namespace Game.Tests
                 DailyTaskInfo login = EDTaskManager.Instance.CurrentDailyTaskList.Find(t => t.ID == 1);
                 login.RefreshData(login.TargetValue);
                 int gold = hero.Gold;
-                Open("EDTaskPopup");
+                Player.Program.Command("click MenuFixWindow/tagButtons/btn_task");
                 string screen = Show();
                 Assert.Contains("每日登录", screen);
                 Assert.Contains("0/10", screen);
@@ -302,6 +309,33 @@ namespace Game.Tests
                 screen = Show();
                 Assert.Contains("page_achievement", screen);
                 Assert.DoesNotContain("page_daily", screen);
+            });
+        }
+    
+        [Fact]
+        public void DiamondShopListsPacksByPriceAndAnUnpaidBuyGrantsNothing()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                WithServer(static () =>
+                {
+                    HeroInfo hero = User.Me.CurHero;
+                    int diamonds = hero.Diamond;
+                    Player.Program.Command("click MenuFixWindow/top/btn_addDiamond");
+                    string screen = Show();
+                    Assert.Contains("EDPurchasePopup", screen);
+                    Assert.Contains("label_CVIP [label \"VIP0\"]", screen);
+                    List<PurchaseInfo> packs = new List<PurchaseInfo>(Singleton<PurchaseManager>.Instance.ProductDic.Values);
+                    packs.Sort((a, b) => ((int)a.Price).CompareTo((int)b.Price));
+                    int first = screen.IndexOf("label_price [label \"[FFFF28FF]¥[-] " + (int)packs[0].Price + "\"]");
+                    int last = screen.IndexOf("label_price [label \"[FFFF28FF]¥[-] " + (int)packs[packs.Count - 1].Price + "\"]");
+                    Assert.True(first >= 0 && last > first, screen);
+
+                    Player.Program.Command("click EDPurchasePopup/bg/content/PurchaseItem(Clone)/btn_purchase");
+                    Assert.Contains("支付失败", Show());
+                    Assert.Equal(diamonds, (int)hero.Diamond);
+                    Assert.False(Singleton<SDKPayMentManager>.Instance.HavePurchase);
+                });
             });
         }
     }
