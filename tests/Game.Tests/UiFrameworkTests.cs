@@ -66,5 +66,15 @@ namespace Game.Tests
                 Assert.DoesNotContain("NoSuchWindow", Show());
             });
         }
+
+        [Fact]
+        public void SoftGuideShowsOnItsStageAndEndsOnItsTargetsClick()
+        {
+            string save = GamePlayer.NewSaveFolder();
+            string[] screens = GamePlayer.Run(save, "wait 7", "show", "click MenuFixWindow/bottom/btn_fight", "wait 0.2", "show").Split("\n\n");
+            Assert.Contains("GuiderPanel\n    Arrow_fight(Clone)\n      arrow [sprite guide_arrow]", screens[0]);
+            Assert.DoesNotContain("Arrow_fight", screens[1]);
+            Assert.DoesNotContain("Arrow_fight", GamePlayer.Run(save, "wait 7", "show"));
+        }
     }
 }

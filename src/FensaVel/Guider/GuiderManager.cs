@@ -121,6 +121,27 @@ namespace FensaVel.Guider
             return list;
         }
 
+        /// <summary>
+        /// The game's progress drives the guides: at the start and at each cleared stage the
+        /// modules of the farthest stage unlock and that stage's soft guide starts.
+        /// </summary>
+        [SingletonData("InitEventListener")]
+        public void ListenProgress()
+        {
+            Singleton<MessageManager>.Instance.AddListener(OnProgress, "Data");
+        }
+
+        void OnProgress(string keyName, System.Collections.Hashtable hash)
+        {
+            if (keyName != "GameStart" && keyName != "StageClear")
+            {
+                return;
+            }
+            int maxStage = IxdeZo.User.Me.CurHero.CurMaxStage;
+            RefreshUnlockedModules(maxStage);
+            TryStartSoftGuider(maxStage);
+        }
+
         /// <summary>Unlocks every module whose stage is at most maxStage.</summary>
         public void RefreshUnlockedModules(int maxStage)
         {
