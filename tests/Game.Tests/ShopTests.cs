@@ -163,7 +163,8 @@ namespace Game.Tests
                 {
                     HeroInfo hero = User.Me.CurHero;
                     int gold = hero.Gold;
-                    Open("PrivilegePopup");
+                    Player.Program.Command("click MenuFixWindow/top/btn_addDiamond");
+                    Player.Program.Command("click EDPurchasePopup/bg/topContent/btn_buy");
                     string screen = Show();
                     Assert.Contains("VIP0 特权信息", screen);
                     Assert.Contains("btn_get", screen);
