@@ -40,6 +40,9 @@ namespace Player
             Application.persistentDataPath = saveFolder;
             Application.streamingAssetsPath = Path.Combine(root, "StreamingAssets");
             Directory.CreateDirectory(saveFolder);
+            // With a platform SDK set (GAME_SDK_TYPE) the game runs as on Android, where the SDKs live.
+            if (!string.IsNullOrEmpty(Environment.GetEnvironmentVariable("GAME_SDK_TYPE")))
+                Application.platform = RuntimePlatform.Android;
             StartServerIfNoneAnswers();
             Scenes.Register();
             SceneManager.LoadScene("Splash");
@@ -117,8 +120,17 @@ namespace Player
 
         public static void Wait(float seconds)
         {
+            System.Diagnostics.Stopwatch settling = new System.Diagnostics.Stopwatch();
             for (float t = 0f; t < seconds - 1e-4f; t += FrameTime)
+            {
                 Engine.Frame(FrameTime);
+                // Frames run faster than real time; a frame with requests out waits for the
+                // server's answers (at most 3 s in all per wait), as the time would pass on a device.
+                settling.Start();
+                while (BestHTTP.HTTPManager.RunningCount > 0 && settling.ElapsedMilliseconds < 3000)
+                    System.Threading.Thread.Sleep(1);
+                settling.Stop();
+            }
         }
     }
 }

@@ -36,6 +36,10 @@ namespace Player
         static void BuildMain()
         {
             new GameObject("GameManager").AddComponent<IxdeZo.GameManager>();
+            // The platform SDKs' receivers: the objects their answers are sent to.
+            new GameObject("SDKMessageManager").AddComponent<SDKMessageManager>();
+            new GameObject("IxviVexReceiver").AddComponent<IxviVexReceiver>();
+            new GameObject("QuickSDKEventListener").AddComponent<QuickSDKEventListener>();
         }
 
         static GameObject Child(GameObject parent, string name)

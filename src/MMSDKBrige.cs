@@ -73,6 +73,9 @@ public class MMSDKBrige : MonoSingleton<MMSDKBrige>
             case AndroidSDKType.IxviVex:
                 IxviVexBrige.Login();
                 break;
+            case AndroidSDKType.QuickSDK:
+                quicksdk.QuickSDK.getInstance().login();
+                break;
         }
     }
     /// <summary>

@@ -1,6 +1,5 @@
 using IxdeZo.Data;
 using UnityEngine;
-using UnityEngine.SceneManagement;
 
 namespace IxdeZo
 {
@@ -11,8 +10,6 @@ namespace IxdeZo
     /// </summary>
     public class GameManager : MonoSingleton<GameManager>
     {
-        public const string LoginSceneName = "Splash";
-
         public const HeroType NewHeroType = HeroType.Knight;
 
         public const string NewHeroName = "Hero";
@@ -42,14 +39,80 @@ namespace IxdeZo
 
             SingletonDataInitializer.RunPhase(SingletonDataInitializer.Init);
             SingletonDataInitializer.RunPhase(SingletonDataInitializer.InitEventListener);
-            bool loaded = User.Me.Load();
+            this.StartCoroutine(this.SignIn());
+        }
+
+        /// <summary>
+        /// Sign-in: with a platform SDK (and no SDK user yet, or after an SDK logout) the SDK's
+        /// login answers through its receiver, which has the server verify the account and then
+        /// reports MMSDKBrige.StateChange(true); without one the device account is used. Waits a
+        /// frame so that the SDK listeners of the scene are set up first.
+        /// </summary>
+        private System.Collections.IEnumerator SignIn()
+        {
+            yield return null;
+            MMSDKBrige sdk = MonoSingleton<MMSDKBrige>.Instance;
+            if (sdk.AndroidSdkType != MMSDKBrige.AndroidSDKType.None && (string.IsNullOrEmpty(MMSDKBrige.SDKUserName) || UI.LoginWindowUI.ShowSDKLogin))
+            {
+                sdk.OnStateChange -= this.OnSDKStateChange;
+                sdk.OnStateChange += this.OnSDKStateChange;
+                sdk.Login();
+            }
+            else
+            {
+                this.LoginToServer();
+            }
+        }
+
+        private void OnSDKStateChange(bool isLogin)
+        {
+            if (isLogin)
+            {
+                MonoSingleton<MMSDKBrige>.Instance.OnStateChange -= this.OnSDKStateChange;
+                this.LoginToServer();
+            }
+        }
+
+        /// <summary>
+        /// Sends the login for the signed-in account. The answer loads the hero first (the saved
+        /// one, or else the one the server keeps, or else a new one), then the managers get the
+        /// login events, then play begins.
+        /// </summary>
+        private void LoginToServer()
+        {
+            UI.LoginWindowUI.ShowSDKLogin = false;
+            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent -= this.OnLoginAnswer;
+            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += this.OnLoginAnswer;
+            Singleton<AccountManager>.Instance.LoginEvent -= this.EnterGame;
+            Singleton<AccountManager>.Instance.LoginEvent += this.EnterGame;
+            Singleton<AccountManager>.Instance.Login();
+        }
+
+        private void OnLoginAnswer(string eventName, LitJson.JsonData data)
+        {
+            if (eventName != "login")
+            {
+                return;
+            }
+            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent -= this.OnLoginAnswer;
+            if (User.Me.CurHero != null)
+            {
+                return;
+            }
+            bool loaded = User.Me.Load() || User.Me.LoadFromServer(data);
             if (!loaded)
             {
                 User.Me.CreateHero(NewHeroType, NewHeroName);
             }
+            Singleton<AccountManager>.Instance.HeroUUID = User.Me.CurHero.HeroUUID;
             SingletonDataInitializer.RunPhase(loaded ? SingletonDataInitializer.LoadData : SingletonDataInitializer.NewHeroData);
+        }
 
+        private void EnterGame()
+        {
+            Singleton<AccountManager>.Instance.LoginEvent -= this.EnterGame;
             IsGameStart = true;
+            BlockGame = false;
             Singleton<MessageManager>.Instance.CastEvent("Data", "GameStart");
             this.OpenMainWindow();
         }
@@ -64,14 +127,27 @@ namespace IxdeZo
         }
 
         /// <summary>
-        /// Logs the player out: saves the hero, stops play and goes back to the login scene.
+        /// Logs the player out: saves the hero, stops play, closes the windows and goes back to
+        /// sign-in.
         /// </summary>
         public void SendLogoutRequest()
         {
             BlockGame = true;
             User.Me.Save();
             IsGameStart = false;
-            SceneManager.LoadScene(LoginSceneName);
+            LitJson.JsonData data = new LitJson.JsonData();
+            data["HeroUUID"] = User.Me.CurHero == null ? string.Empty : User.Me.CurHero.HeroUUID;
+            MonoSingleton<ServerManager>.Instance.SendImmediately("logout", data);
+            Singleton<AccountManager>.Instance.Logout();
+            FensaVel.UI.MMUIManager ui = Singleton<FensaVel.UI.MMUIManager>.Instance;
+            foreach (string name in new System.Collections.Generic.List<string>(ui.AllUIWindowInfo.Keys))
+            {
+                if (ui.IsWindowOpen(name))
+                {
+                    ui.CloseWindow(name);
+                }
+            }
+            this.StartCoroutine(this.SignIn());
         }
     }
 }

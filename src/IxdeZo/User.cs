@@ -73,6 +73,7 @@ namespace IxdeZo
             hero.SaveGear();
             PlayerPrefsX.SetString(SaveKey, JsonMapper.ToJson(data));
             PlayerPrefsX.Save();
+            Singleton<ServerDataManager>.Instance.SaveHeroData(PlayerPrefsX.GetString(SaveKey));
         }
 
         /// <summary>
@@ -124,6 +125,26 @@ namespace IxdeZo
             this.CurHero = hero;
             hero.LoadGear();
             return true;
+        }
+
+        /// <summary>
+        /// Loads the hero the server keeps for this account (the login answer's "serverData"),
+        /// when there is none saved here; false when the server keeps none.
+        /// </summary>
+        public bool LoadFromServer(JsonData loginAnswer)
+        {
+            if (loginAnswer == null || !loginAnswer.IsObject || !((System.Collections.IDictionary)loginAnswer).Contains("serverData"))
+            {
+                return false;
+            }
+            JsonData kept = loginAnswer["serverData"];
+            if (!kept.IsObject || !((System.Collections.IDictionary)kept).Contains(ServerDataManager.HeroDataKey) || kept[ServerDataManager.HeroDataKey] == null)
+            {
+                return false;
+            }
+            PlayerPrefsX.SetString(SaveKey, kept[ServerDataManager.HeroDataKey].ToString());
+            PlayerPrefsX.Save();
+            return this.Load();
         }
     }
 

@@ -28,6 +28,12 @@ namespace BestHTTP
             get { return running.Count + finished.Count; }
         }
 
+        /// <summary>Requests sent whose answers have not come in yet.</summary>
+        public static int RunningCount
+        {
+            get { return running.Count - finished.Count; }
+        }
+
         public static HTTPRequest SendRequest(HTTPRequest request)
         {
             EnsureDelegator();

@@ -200,5 +200,15 @@ namespace IxdeZo.Data
         {
             Save("MagicCardData", cardDatas);
         }
+
+        public const string HeroDataKey = "HeroData";
+
+        /// <summary>
+        /// The saved hero (User.Save's text), which a start without a local save loads back.
+        /// </summary>
+        public void SaveHeroData(string heroJson)
+        {
+            Save(HeroDataKey, heroJson);
+        }
     }
 }
