@@ -24,6 +24,8 @@ namespace IxdeZo
         /// </summary>
         public static bool BlockGame;
 
+        private static bool listenersAdded;
+
         private void Start()
         {
             this.StartGame();
@@ -38,7 +40,12 @@ namespace IxdeZo
             Singleton<CommonData>.Instance.LoadData();
 
             SingletonDataInitializer.RunPhase(SingletonDataInitializer.Init);
-            SingletonDataInitializer.RunPhase(SingletonDataInitializer.InitEventListener);
+            // The managers live for the whole process: their listeners are added once.
+            if (!listenersAdded)
+            {
+                listenersAdded = true;
+                SingletonDataInitializer.RunPhase(SingletonDataInitializer.InitEventListener);
+            }
             this.StartCoroutine(this.SignIn());
         }
 

@@ -22,6 +22,12 @@ namespace Game.Tests
 
         public static string Run(string saveFolder, params string[] commands)
         {
+            return RunWith(null, saveFolder, commands);
+        }
+
+        /// <summary>Runs the player with these settings (environment variables) added.</summary>
+        public static string RunWith(System.Collections.Generic.IDictionary<string, string> settings, string saveFolder, params string[] commands)
+        {
             ProcessStartInfo start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Player.dll") + "\" --save \"" + saveFolder + "\"")
             {
                 RedirectStandardInput = true,
@@ -31,6 +37,9 @@ namespace Game.Tests
             };
             if (Environment.GetEnvironmentVariable("GAME_SERVER_DATA") == null)
                 start.Environment["GAME_SERVER_DATA"] = saveFolder + "-server";
+            if (settings != null)
+                foreach (var setting in settings)
+                    start.Environment[setting.Key] = setting.Value;
             using (Process p = Process.Start(start))
             {
                 var err = p.StandardError.ReadToEndAsync();
