@@ -39,6 +39,8 @@ namespace IxdeZo
 
             SingletonDataInitializer.RunPhase(SingletonDataInitializer.Init);
             SingletonDataInitializer.RunPhase(SingletonDataInitializer.InitEventListener);
+            // Heard before the server data's own listener, so the hero is loaded before the login events.
+            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += this.OnLoginAnswer;
             this.StartCoroutine(this.SignIn());
         }
 
@@ -81,8 +83,6 @@ namespace IxdeZo
         private void LoginToServer()
         {
             UI.LoginWindowUI.ShowSDKLogin = false;
-            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent -= this.OnLoginAnswer;
-            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += this.OnLoginAnswer;
             Singleton<AccountManager>.Instance.LoginEvent -= this.EnterGame;
             Singleton<AccountManager>.Instance.LoginEvent += this.EnterGame;
             Singleton<AccountManager>.Instance.Login();
@@ -90,12 +90,7 @@ namespace IxdeZo
 
         private void OnLoginAnswer(string eventName, LitJson.JsonData data)
         {
-            if (eventName != "login")
-            {
-                return;
-            }
-            MonoSingleton<ServerManager>.Instance.OnServerMessageEvent -= this.OnLoginAnswer;
-            if (User.Me.CurHero != null)
+            if (eventName != "login" || User.Me.CurHero != null)
             {
                 return;
             }
