@@ -75,5 +75,11 @@ namespace IxdeZo.Data
         public int RedPack_L_TotalNum;
 
         public int RedPack_L_NeedVIPLevel;
+    
+        public int AdvInitDiceNum;
+
+        public int AdvMonsterPower;
+
+        public int AdvEventPrice;
     }
 }

@@ -20,6 +20,8 @@ namespace IxdeZo.UI
         private UILabel label_offlineTime;
         private GameObject btn_pvp;
         private GameObject btn_team;
+        private GameObject guildHaveNew;
+        private GameObject castleHaveNew;
 
         public override void LoadContent()
         {
@@ -30,6 +32,8 @@ namespace IxdeZo.UI
             label_offlineTime = MMUIHelper.FindDeepChild(btn_offline, "label_offlineTime").GetComponent<UILabel>();
             btn_pvp = MMUIHelper.FindDeepChild(gameObject, "btn_pvp").gameObject;
             btn_team = MMUIHelper.FindDeepChild(gameObject, "btn_team").gameObject;
+            guildHaveNew = MMUIHelper.FindDeepChild(btn_guild, "haveNew").gameObject;
+            castleHaveNew = MMUIHelper.FindDeepChild(gameObject, "castle_new").gameObject;
         }
 
         public override void OnInitialize()
@@ -46,6 +50,7 @@ namespace IxdeZo.UI
         {
             base.OnWindowOpen(userData, windowData);
             RefreshOfflineReward();
+            CheckNewTag();
         }
 
         public override void OnDestroy()
@@ -57,11 +62,13 @@ namespace IxdeZo.UI
         public void Register(string keyName)
         {
             Singleton<MessageManager>.Instance.AddListener(EventHandler, keyName);
+            NewLogicManager.Instance.NewLogicEvent += HandleNewLogicChange;
         }
 
         public void Obsolete()
         {
             Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
         }
 
         public void EventHandler(string keyName, Hashtable parmList)
@@ -82,6 +89,17 @@ namespace IxdeZo.UI
             {
                 RefreshOfflineReward();
             }
+            CheckNewTag();
+        }
+
+        /// <summary>
+        /// The guild's mark follows NewLogicManager's guild flag, the castle's own mark the same
+        /// flag as the main menu's castle tab.
+        /// </summary>
+        public void CheckNewTag()
+        {
+            guildHaveNew.SetActive(NewLogicManager.Instance.HasNewGuild);
+            castleHaveNew.SetActive(NewLogicManager.Instance.IsCastleNew);
         }
 
         /// <summary>
