@@ -22,6 +22,7 @@ namespace IxdeZo.UI
         private GameObject btn_team;
         private GameObject guildHaveNew;
         private GameObject castleHaveNew;
+        private GameObject btn_worldBoss;
 
         public override void LoadContent()
         {
@@ -34,6 +35,7 @@ namespace IxdeZo.UI
             btn_team = MMUIHelper.FindDeepChild(gameObject, "btn_team").gameObject;
             guildHaveNew = MMUIHelper.FindDeepChild(btn_guild, "haveNew").gameObject;
             castleHaveNew = MMUIHelper.FindDeepChild(gameObject, "castle_new").gameObject;
+            btn_worldBoss = MMUIHelper.FindDeepChild(gameObject, "btn_worldBoss").gameObject;
         }
 
         public override void OnInitialize()
@@ -44,6 +46,7 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_adventure).onClick = OnAdventureButtonClick;
             UIEventListener.Get(btn_pvp).onClick = (go) => JumpHelper.JumpTo("PvpWindow");
             UIEventListener.Get(btn_team).onClick = (go) => JumpHelper.JumpTo("TeamWindow");
+            UIEventListener.Get(btn_worldBoss).onClick = (go) => WorldBossManager.Instance.OpenBaseWindow();
         }
 
         public override void OnWindowOpen(Hashtable userData, MMUIWindowInfo windowData)
