@@ -82,7 +82,7 @@ namespace Game.Tests
             offline.LastReceiveTime = DateTime.Now;
             MMUIManager.Instance.OpenWindow("CastleWindow");
             Component castle = MMUIManager.Instance.GetWindow("CastleWindow").Window;
-            GameObject mark = MMUIHelper.FindDeepChild(castle.gameObject, "haveNew").gameObject;
+            GameObject mark = MMUIHelper.FindDeepChild(MMUIHelper.FindDeepChild(castle.gameObject, "btn_offline"), "haveNew").gameObject;
             Assert.False(mark.activeSelf);
             Assert.Equal("00:00", Label(castle, "label_offlineTime"));
 
