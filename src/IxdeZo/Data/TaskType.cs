@@ -27,6 +27,7 @@ namespace IxdeZo.Data
         /// Common and super jewel levels are counted separately.
         /// </summary>
         CommonJewleLevel = 19,//普通宝石强化
-        SuperJewelLevel = 20//超级宝石强化
+        SuperJewelLevel = 20,//超级宝石强化
+        ScoreGift
     }
 }
