@@ -38,5 +38,41 @@ namespace Game.Tests
                 Assert.Contains("通关10个关卡", Player.Program.Command("show"));
             });
         }
+
+        [Fact]
+        public void DailyPerkTabSellsItsDealOnlyPastTheCardOrVipCheck()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                User.Me.CurHero.Diamond = 1000;
+                Singleton<MMUIManager>.Instance.OpenWindow("EDSevenDayPopup");
+                string row = "EDSevenDayPopup/contentBg/contentPanel/itemParent/SingleSevenDayItem/";
+
+                // Day 1's perk wants a month card, which a new player has not bought.
+                Player.Program.Command("click EDSevenDayPopup/toggle2");
+                string shown = Player.Program.Command("show");
+                Assert.Contains("月卡特惠", shown);
+                Assert.Contains("label_price [label \"100\"]", shown);
+                Assert.DoesNotContain("btn_go", shown);
+                Player.Program.Command("click " + row + "btn_buy");
+                Assert.Contains("非月卡用户，是否前往购买？", Player.Program.Command("show"));
+                Assert.Equal(1000, (int)User.Me.CurHero.Diamond);
+
+                // Day 2's perk wants VIP3: refused below it, bought once at it.
+                Player.Program.Command("click EDSevenDayPopup/days/day2");
+                Assert.Contains("VIP3特惠", Player.Program.Command("show"));
+                Player.Program.Command("click " + row + "btn_buy");
+                Assert.Contains("VIP等级不足，是否前往充值？", Player.Program.Command("show"));
+                Assert.Equal(1000, (int)User.Me.CurHero.Diamond);
+                Singleton<PrivilegeManager>.Instance.UserPrivilege = 3;
+                Player.Program.Command("click " + row + "btn_buy");
+                Assert.Equal(1000 - 200 + 400, (int)User.Me.CurHero.Diamond);
+                shown = Player.Program.Command("show");
+                Assert.Contains("btn_finish", shown);
+                Assert.DoesNotContain("btn_buy", shown);
+            });
+        }
     }
 }

@@ -626,6 +626,7 @@ public class FirstBuyActivityInfo : BaseActivityInfo
 
             this.ID = data.ID;
             this.TaskDescribe = data.ActivityName;
+            this.TaskTypeKey = TaskType.ScoreGift;
             this.Price=data.Price;
             this.NeedNum=data.NeededNum;
             // Enum.Parse throws ArgumentException for a NeedType that is not an ActivityNeededType
