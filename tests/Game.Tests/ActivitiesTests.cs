@@ -23,9 +23,9 @@ namespace Game.Tests
             return "{\"ButtonName\":\"" + button + "\",\"ActivityName\":\"" + name + "\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":" + version + ",\"DiscountValue\":0}";
         }
 
-        public static void Login()
+        public static void Login(string more = "")
         {
-            string keys = "[" + Key("btn_sevenDay", "七日登录", 1) + "," + Key("btn_fund", "成长基金", 0) + "," + Key("btn_priGift", "特价礼包", 1) + "," + Key("btn_plate", "幸运转盘", 0) + "," + Key("btn_changeCode", "兑换码", 0) + "]";
+            string keys = "[" + Key("btn_sevenDay", "七日登录", 1) + "," + Key("btn_fund", "成长基金", 0) + "," + Key("btn_priGift", "特价礼包", 1) + "," + Key("btn_plate", "幸运转盘", 0) + "," + Key("btn_changeCode", "兑换码", 0) + (more == "" ? "" : "," + Key(more, more, 1)) + "]";
             string plate = "[{\"Id\":1,\"Weight\":0,\"RewardType\":\"Gold\",\"RewardID\":0,\"RewardNum\":5000},{\"Id\":2,\"Weight\":1,\"RewardType\":\"Diamond\",\"RewardID\":0,\"RewardNum\":50}]";
             LitJson.JsonData answer = new LitJson.JsonData();
             answer["serverData"] = new LitJson.JsonData();

@@ -64,5 +64,40 @@ namespace Game.Tests
                 Assert.Equal(4990, (int)User.Me.CurHero.Diamond);
             });
         }
+
+        [Fact]
+        public void WeeklyPageListsTheWeekTasksAndAClaimedTierMovesToTheNext()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                ActivitiesTests.Login("btn_weeklyActivity");
+                Singleton<SDKPayMentManager>.Instance.IsPurchaseOpen = true;
+                Singleton<MMUIManager>.Instance.OpenWindow("EDActivityPopup");
+                Player.Program.Command("click EDActivityPopup/leftButton/btn_weeklyActivity");
+                string shown = Player.Program.Command("show");
+                Assert.Contains("本周通关20个关卡", shown);
+                Assert.Contains("label_process [label \"0/20\"]", shown);
+                Assert.Contains("本周挑战竞技场5次", shown);
+                Assert.DoesNotContain("btn_get", shown.Substring(shown.IndexOf("page_weeklyActivity")));
+
+                // Twenty cleared stages finish the first tier (shown when the tab is chosen again);
+                // its claim gives the rewards once and the row moves to the fifty-stage tier.
+                for (int i = 0; i < 20; i++)
+                {
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "StageClear", MMUIHelper.Hash("newValue", 1));
+                }
+                int gold = User.Me.CurHero.Gold;
+                Player.Program.Command("click EDActivityPopup/leftButton/btn_weeklyActivity");
+                Assert.Contains("label_process [label \"20/20\"]", Player.Program.Command("show"));
+                Player.Program.Command("click page_weeklyActivity/contentPanel/itemParent/WeeklyActivityItem/btn_get");
+                shown = Player.Program.Command("show");
+                Assert.Equal(gold + 5000, (int)User.Me.CurHero.Gold);
+                Assert.Contains("本周通关50个关卡", shown);
+                Assert.Contains("label_process [label \"20/50\"]", shown);
+                Assert.DoesNotContain("btn_get", shown.Substring(shown.IndexOf("page_weeklyActivity")));
+            });
+        }
     }
 }
