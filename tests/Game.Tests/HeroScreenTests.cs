@@ -99,6 +99,11 @@ namespace Game.Tests
                 Assert.Contains("num [label \"2\"]", shown);
                 Assert.Contains("btn_jewelUp", shown);
                 Assert.DoesNotContain("btn_melt", shown);
+
+                // A jewel of the bag shows its detail with the count owned.
+                shown = Part(Do("click BagWindow/bg/jewelPage/jewelList/JewelItem(Clone)"), "JewelDetailPopup");
+                Assert.Contains("jewelName [label \"" + Singleton<JewelManager>.Instance.AllJewelList[1].Name, shown);
+                Assert.Contains("label_num [label \"2\"]", shown);
             });
         }
 
