@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     /// <summary>
     /// The hero screens reached from the main menu's tabs: hero detail, the bag's four tabs, and
-    /// an equip swap through the change popup of a worn slot.
+    /// an equip swap through the change popup of a worn slot, and a costume put on the same way.
     /// </summary>
     public class HeroScreenTests
     {
@@ -136,5 +136,27 @@ namespace Game.Tests
                 Assert.Contains("label_phyAtk [label \"" + hero.FinalAttribute.PhyAttack.ToString("0") + "\"]", Part(shown, "HeroDetailWindow"));
             });
         }
-    }
+
+        [Fact]
+        public void ChangeFashionPopupPutsOnACostume()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                FashionInfo hood = Singleton<FashionManager>.Instance.GetFashionCopy(1);
+                hero.BagFashionList.Add(hood);
+
+                Do("click MenuFixWindow/bottom/btn_role", "click HeroDetailWindow/bg/btn_efSwitch");
+                string shown = Part(Do("click HeroDetailWindow/bg/FashionInfo/Left/Helmet"), "ChangeFashionPopup");
+                Assert.Contains("label_fTitle", shown);
+                Assert.Contains(hood.FaName, shown);
+
+                shown = Do("click ChangeFashionPopup/bg/availableFashionList/itemParent/ChangeFashionItem/btn_loadOrUnload");
+                Assert.DoesNotContain("ChangeFashionPopup", shown);
+                Assert.Same(hood, hero.BodyFashionList[FashionPos.Helmet]);
+                Assert.Contains("label_name [label \"" + hood.FaName + "\"]", Part(shown, "FashionInfo"));
+            });
+        }
+}
 }
