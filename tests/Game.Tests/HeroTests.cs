@@ -194,7 +194,11 @@ namespace Game.Tests
                 Assert.Equal(1, (int)upgrade.ReBornLevel);
                 Assert.Equal(1, (int)hero.CurLevel);
                 Assert.Equal(slots + 1, hero.UnlockedGeniusNum);
-                Assert.True(upgrade.OnReborn);
+                // The rebirth result popup shows the new slot count and clears the pending flag.
+                string shown = Show();
+                Assert.Contains("RebornPopup", shown);
+                Assert.Contains("currentSlot [label \"" + hero.UnlockedGeniusNum + "\"]", shown);
+                Assert.False(upgrade.OnReborn);
             });
         }
 
