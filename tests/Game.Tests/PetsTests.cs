@@ -67,5 +67,46 @@ namespace Game.Tests
                 Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(PetManager.FirstFeedItemId));
             });
         }
+        [Fact]
+        public void PetWindowSummonsFromFragmentsSendsOutAndOpensTraining()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                Player.Program.Command("click MenuFixWindow/bottom/btn_pet");
+                Player.Program.Command("wait 0.2");
+                string shown = Player.Program.Command("show");
+                Assert.Contains("btn_pet [sprite di_1_2]", shown);
+                Assert.Contains("Fire Fox   Lv.1", shown);
+                Assert.Contains("0/10", shown);
+                Assert.Contains("查看", shown);
+
+                Singleton<PetManager>.Instance.AddPetFrag(2, 10);
+                Player.Program.Command("wait 0.1");
+                Assert.Contains("召唤", Player.Program.Command("show"));
+                Player.Program.Command("click PetWindow/bookList/pet2/btn_detail");
+                Player.Program.Command("wait 0.1");
+                Assert.Contains("出阵", Player.Program.Command("show"));
+                Assert.Equal(0, Singleton<PetManager>.Instance.GetPetFragNum(2));
+
+                Player.Program.Command("click PetWindow/bookList/pet2/btn_detail");
+                Player.Program.Command("wait 0.1");
+                Assert.Same(Singleton<PetManager>.Instance.AllPetList[2], Singleton<PetManager>.Instance.CurrentPetSlot[2]);
+                Assert.Contains("Wind Owl   Lv.1", Player.Program.Command("show"));
+
+                Player.Program.Command("click PetWindow/slots/slot2/unlocked/equiped/petIcon");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.Contains("label_petName [label \"Wind Owl\"]", shown);
+                Assert.Contains("label_level [label \"等级 1\"]", shown);
+
+                Player.Program.Command("click PetCultivateWindow/tabs/btn_skill");
+                Player.Program.Command("wait 0.1");
+                Assert.Contains("label_skillName [label \"Gale\"]", Player.Program.Command("show"));
+                Player.Program.Command("click PetCultivateWindow/btn_back");
+                Player.Program.Command("wait 0.1");
+                Assert.DoesNotContain("PetCultivateWindow", Player.Program.Command("show"));
+            });
+        }
     }
 }
