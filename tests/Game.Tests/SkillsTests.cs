@@ -57,5 +57,56 @@ namespace Game.Tests
                 Assert.Contains("label_honour [label \"10\"]", shown);
             });
         }
+
+        [Fact]
+        public void GeniusBookMakesATalentFromFragmentsAndTheSlotEquipsIt()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                JumpHelper.JumpTo("GeniusWindow");
+                Player.Program.Command("wait 0.1");
+                string shown = Player.Program.Command("show");
+                Assert.Contains("天赋尚未开启！", shown);
+                Assert.DoesNotContain("GeniusWindow", shown);
+
+                Singleton<GuiderManager>.Instance.UnlockedModuleList.Add(ModuleEnum.Genius);
+                User.Me.CurHero.AddGeniusFrag(1, 10);
+                JumpHelper.JumpTo("GeniusWindow");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.Contains("btn_selectGenius", shown);
+                Assert.Contains("des [label \"转生1次后解锁\"]", shown);
+
+                // The book: talent 1 has its 10 fragments and can be made; talent 3 cannot.
+                Player.Program.Command("click GeniusWindow/btn_allGenius");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.Contains("detail [label \"10/10\"]", shown);
+                Assert.Contains("label_detail [label \"合成\"]", shown);
+                Assert.Contains("detail [label \"0/20\"]", shown);
+                Player.Program.Command("click GeniusHandBookWindow/geniusPanel/itemParent/GeniusBookSingle(Clone)/btn_detail");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.Contains("label_gTitle [label \"Magic Strength  1级\"]", shown);
+                Assert.Contains("label_owned [label \"已拥有\"]", shown);
+                Assert.Equal(0, (int)User.Me.CurHero.GeniusFragList[1]);
+                Assert.Single(User.Me.CurHero.GeniusList);
+
+                // Back to the slots: the empty slot lists the new talent, and choosing it equips it.
+                Player.Program.Command("click GeniusHandBookWindow/btn_back");
+                Player.Program.Command("click GeniusWindow/bg/slot1/unlocked/empty/btn_selectGenius");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.Contains("ChooseGeniusPopup", shown);
+                Assert.Contains("label_choose [label \"装备\"]", shown);
+                Player.Program.Command("click ChooseGeniusPopup/bg/contentPanel/itemParent/ChangeGeniusItem/equiped/btn_choose");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.DoesNotContain("ChooseGeniusPopup", shown);
+                Assert.Same(User.Me.CurHero.GeniusList[0], User.Me.CurHero.GeniusSlotInfo[1]);
+                Assert.Matches("slot1\\s+unlocked\\s+equiped\\s+geIcon \\[sprite tf_1\\][\\s\\S]*label_gTitle \\[label \"Magic Strength  1级\"\\]", shown);
+            });
+        }
     }
 }
