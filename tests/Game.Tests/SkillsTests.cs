@@ -93,6 +93,16 @@ namespace Game.Tests
                 Assert.Equal(0, (int)User.Me.CurHero.GeniusFragList[1]);
                 Assert.Single(User.Me.CurHero.GeniusList);
 
+                // A made talent opens its page: no fragments for the next level, so no level-up button.
+                Player.Program.Command("click GeniusHandBookWindow/geniusPanel/itemParent/GeniusBookSingle(Clone)/btn_detail");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.Contains("GeniusGeneratePopup", shown);
+                Assert.Contains("label_tips [label \"关卡——第1关\"]", shown);
+                Assert.Contains("label_tips [label \"商城——天赋抽取\"]", shown);
+                Assert.DoesNotContain("btn_generate", shown);
+                Player.Program.Command("click GeniusGeneratePopup/bg/btn_close");
+
                 // Back to the slots: the empty slot lists the new talent, and choosing it equips it.
                 Player.Program.Command("click GeniusHandBookWindow/btn_back");
                 Player.Program.Command("click GeniusWindow/bg/slot1/unlocked/empty/btn_selectGenius");
@@ -106,6 +116,17 @@ namespace Game.Tests
                 Assert.DoesNotContain("ChooseGeniusPopup", shown);
                 Assert.Same(User.Me.CurHero.GeniusList[0], User.Me.CurHero.GeniusSlotInfo[1]);
                 Assert.Matches("slot1\\s+unlocked\\s+equiped\\s+geIcon \\[sprite tf_1\\][\\s\\S]*label_gTitle \\[label \"Magic Strength  1级\"\\]", shown);
+
+                // The equipped talent's page, and its change button back to the choice with the talent to take out.
+                Player.Program.Command("click GeniusWindow/bg/slot1/unlocked/equiped/geIcon");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.Contains("label_title [label \"Magic Strength  1级\"]", shown);
+                Player.Program.Command("click GeniusDetailPopup/bg/content_top/btn_change");
+                Player.Program.Command("wait 0.2");
+                shown = Player.Program.Command("show");
+                Assert.DoesNotContain("GeniusDetailPopup", shown);
+                Assert.Contains("label_choose [label \"卸下\"]", shown);
             });
         }
     }
