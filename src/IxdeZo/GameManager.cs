@@ -54,6 +54,26 @@ namespace IxdeZo
             IsGameStart = true;
             Singleton<MessageManager>.Instance.CastEvent("Data", "GameStart");
             this.OpenMainWindow();
+            this.StartCoroutine(this.StartFight());
+        }
+
+        /// <summary>
+        /// The fight runs behind the menu from the start: the role models load (their progress
+        /// goes to the loading popup), then the stage starts at the hero's farthest stage.
+        /// </summary>
+        private System.Collections.IEnumerator StartFight()
+        {
+            bool loaded = false;
+            IxdeZo.Stage.StageShell.Instance.Initialize(progress =>
+            {
+                Singleton<IxdeZo.UI.LoadProgressEvent>.Instance.CastProgress(progress, "Roles");
+                loaded = progress >= 1f;
+            });
+            while (!loaded)
+            {
+                yield return null;
+            }
+            IxdeZo.Stage.StageShell.Instance.Start();
         }
 
         /// <summary>

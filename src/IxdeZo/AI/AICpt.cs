@@ -1482,7 +1482,7 @@ namespace IxdeZo.AI
 		{
             // Friend heroes run SkillAICpt only while in AIAttack. It is switched on in
             // onEnterAIAttack.
-            if ((cptRole as Hero).IsFriendHero)
+            if (cptRole is Hero && (cptRole as Hero).IsFriendHero)
             {
                 GetComponent<SkillAICpt>().enabled = false;
             }
@@ -1503,7 +1503,7 @@ namespace IxdeZo.AI
 				heroCamera.TheaterModeOn();
             }
 
-            if ((cptRole as Hero).IsFriendHero)
+            if (cptRole is Hero && (cptRole as Hero).IsFriendHero)
             {
                 GetComponent<SkillAICpt>().enabled = true;
             }

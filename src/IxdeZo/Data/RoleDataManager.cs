@@ -199,7 +199,9 @@ namespace IxdeZo.Data
             System.Collections.Hashtable hash = new System.Collections.Hashtable();
             hash["newValue"] = new CombatLog(from, to, taken);
             hash["isCrit"] = isCrit;
-            Singleton<MessageManager>.Instance.CastEvent("Stage", "NewCombatLog", hash);
+            // The combat log books the heroes' damage (DamageAccount reads its source as a hero).
+            if (from is Hero)
+                Singleton<MessageManager>.Instance.CastEvent("Stage", "NewCombatLog", hash);
             if (!to.RoleData.ALive && to.RoleBehaviorData.RoleType == RoleTypeEnum.Monster)
                 Singleton<StageManager>.Instance.OnMonsterKilled();
             return taken;

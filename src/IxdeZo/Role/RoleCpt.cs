@@ -127,6 +127,7 @@ namespace IxdeZo.Role
         public void StartAI()
         {
             m_bAIOn = true;
+            GetComponent<IxdeZo.AI.AICpt>().OnStart();
         }
 
         public void StopAI()

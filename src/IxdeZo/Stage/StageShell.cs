@@ -169,6 +169,7 @@ namespace IxdeZo.Stage
                 doorObj.transform.position = door.Position;
                 doors[door.DoorID] = doorObj;
             }
+            PrefabBuilder.Builder("Levels", "HeroCamera");
             PrefabBuilder.End();
             foreach (RoomData data in datas)
             {
@@ -185,6 +186,7 @@ namespace IxdeZo.Stage
                 return;
             }
             Hero hero = go.GetComponent<Hero>();
+            hero.SetMainHero();
             go.transform.position = MoveAPI.GetBornPointByRandomRoom();
             if (AutoSkillOn)
                 EnableAutoSkill();
