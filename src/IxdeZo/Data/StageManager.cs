@@ -30,6 +30,9 @@ namespace IxdeZo.Data
         {
             mKilledInStage++;
             Singleton<MessageManager>.Instance.CastEvent("Stage", "MonsterKilled");
+            // With the challenge automatic, the boss comes once the kills are made.
+            if (mKilledInStage == KillsForBoss && isAutoChallenge)
+                IxdeZo.Stage.StageShell.Instance.StartBossFight();
         }
 
         /// <summary>

@@ -170,6 +170,7 @@ namespace IxdeZo.Stage
                 doors[door.DoorID] = doorObj;
             }
             PrefabBuilder.Builder("Levels", "HeroCamera");
+            PrefabBuilder.Builder("Levels", "HUD");
             PrefabBuilder.End();
             foreach (RoomData data in datas)
             {
