@@ -20,8 +20,8 @@ namespace Game.Tests
         {
             string save = GamePlayer.NewSaveFolder();
             GamePlayer.Run(save, "wait 110");
-            string hero = File.ReadAllText(Path.Combine(save, "PlayerPrefs.json"));
-            Assert.Contains("\\\"CurMaxStage\\\":2", hero);
+            string hero = System.Text.Json.JsonDocument.Parse(File.ReadAllText(Path.Combine(save, "PlayerPrefs.json"))).RootElement.GetProperty("User_CurHero").GetString();
+            Assert.Contains("\"CurMaxStage\":2", hero);
 
             string menu = GamePlayer.Run(save, "wait 3", "show");
             Assert.Contains("label_gold [label \"1100\"]", menu);
