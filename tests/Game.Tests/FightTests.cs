@@ -38,6 +38,7 @@ namespace Game.Tests
                 Assert.True(StageShell.Instance.IsStart);
                 Hero hero = RoleManager.Instance.MainHero();
                 Assert.NotNull(hero);
+                Assert.True(hero.Pets[1].gameObject.activeSelf);
                 StageShell.Instance.StopHeroAI();
 
                 Monster monster = RoleManager.Instance.Monsters().First();

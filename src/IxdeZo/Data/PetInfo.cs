@@ -8,7 +8,7 @@ namespace IxdeZo.Data
     /// A pet of the pet table and the hero's state of it: summoned or not, level and experience,
     /// stars, colour, its skill and the assist attributes its stars unlock.
     /// </summary>
-    public class PetInfo
+    public class PetInfo : IxdeZo.DataInterface.IPetData
     {
         public const int MaxStar = 5;
 
@@ -197,5 +197,26 @@ namespace IxdeZo.Data
             this.CurrentStar = save.CurrentStar;
             this.CurrentPetState = PetState.Available;
         }
+    
+        // The pet as the fight sees it: it follows its hero with the model named for its ID.
+        string IxdeZo.DataInterface.IPetData.PetName { get { return this.PetName; } }
+
+        float IxdeZo.DataInterface.IPetData.MoveSpeed { get { return 3f; } }
+
+        float IxdeZo.DataInterface.IPetData.SkillInterval { get { return 5f; } }
+
+        int IxdeZo.DataInterface.IPetData.PetID { get { return this.PetID; } }
+
+        public string PetModelName { get { return "Pet" + this.PetID; } }
+
+        float IxdeZo.DataInterface.IPetData.ScaleValue { get { return 1f; } }
+
+        List<IxdeZo.DataInterface.ISkillData> IxdeZo.DataInterface.IPetData.MySkillList { get { return new List<IxdeZo.DataInterface.ISkillData>(); } }
+
+        float IxdeZo.DataInterface.IPetData.Height { get { return 1f; } }
+
+        float IxdeZo.DataInterface.IPetData.ColliderRadius { get { return 0.5f; } }
+
+        int IxdeZo.DataInterface.IPetData.MaterialID { get { return 0; } }
     }
 }

@@ -72,6 +72,11 @@ namespace IxdeZo.Data
                 if (row != null)
                     data.MySkillList.Add(new RoleSkillBaseData(row, skill.CurrentLevel));
             }
+            foreach (PetInfo pet in heroInfo.CurrentPetSlot.Values)
+            {
+                if (pet != null)
+                    data.MyPetList.Add(pet);
+            }
             RoleData roleData = new RoleData(data);
             Skills = roleData.Skills;
             return roleData;

@@ -189,6 +189,15 @@ namespace IxdeZo.Stage
             Hero hero = go.GetComponent<Hero>();
             hero.SetMainHero();
             go.transform.position = MoveAPI.GetBornPointByRandomRoom();
+            foreach (IPetData petData in hero.RoleData.BaseData.MyPetList)
+            {
+                GameObject pet = RoleManager.Instance.CreatePet(petData, hero);
+                if (pet != null)
+                {
+                    pet.transform.position = go.transform.position + new Vector3(-1f, 0f, -1f);
+                    hero.Pets[petData.PetID] = pet.GetComponent<PetCpt>();
+                }
+            }
             if (AutoSkillOn)
                 EnableAutoSkill();
         }
