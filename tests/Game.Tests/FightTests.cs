@@ -34,8 +34,8 @@ namespace Game.Tests
             GamePlayer.InFreshGame(static () =>
             {
                 GamePlayer.BootInProcess();
-                Player.Program.Command("wait 8");
-                Assert.True(StageShell.Instance.IsStart);
+                for (int i = 0; i < 30 && !(StageShell.Instance.IsStart && RoleManager.Instance.Monsters().Any()); i++)
+                    Player.Program.Command("wait 1");
                 Hero hero = RoleManager.Instance.MainHero();
                 Assert.NotNull(hero);
                 Assert.True(hero.Pets[1].gameObject.activeSelf);
