@@ -72,6 +72,11 @@ namespace IxdeZo.Data
                 if (row != null)
                     data.MySkillList.Add(new RoleSkillBaseData(row, skill.CurrentLevel));
             }
+            foreach (PetInfo pet in heroInfo.CurrentPetSlot.Values)
+            {
+                if (pet != null)
+                    data.MyPetList.Add(pet);
+            }
             RoleData roleData = new RoleData(data);
             Skills = roleData.Skills;
             return roleData;
@@ -199,7 +204,9 @@ namespace IxdeZo.Data
             System.Collections.Hashtable hash = new System.Collections.Hashtable();
             hash["newValue"] = new CombatLog(from, to, taken);
             hash["isCrit"] = isCrit;
-            Singleton<MessageManager>.Instance.CastEvent("Stage", "NewCombatLog", hash);
+            // The combat log books the heroes' damage (DamageAccount reads its source as a hero).
+            if (from is Hero)
+                Singleton<MessageManager>.Instance.CastEvent("Stage", "NewCombatLog", hash);
             if (!to.RoleData.ALive && to.RoleBehaviorData.RoleType == RoleTypeEnum.Monster)
                 Singleton<StageManager>.Instance.OnMonsterKilled();
             return taken;

@@ -169,6 +169,8 @@ namespace IxdeZo.Stage
                 doorObj.transform.position = door.Position;
                 doors[door.DoorID] = doorObj;
             }
+            PrefabBuilder.Builder("Levels", "HeroCamera");
+            PrefabBuilder.Builder("Levels", "HUD");
             PrefabBuilder.End();
             foreach (RoomData data in datas)
             {
@@ -185,7 +187,17 @@ namespace IxdeZo.Stage
                 return;
             }
             Hero hero = go.GetComponent<Hero>();
+            hero.SetMainHero();
             go.transform.position = MoveAPI.GetBornPointByRandomRoom();
+            foreach (IPetData petData in hero.RoleData.BaseData.MyPetList)
+            {
+                GameObject pet = RoleManager.Instance.CreatePet(petData, hero);
+                if (pet != null)
+                {
+                    pet.transform.position = go.transform.position + new Vector3(-1f, 0f, -1f);
+                    hero.Pets[petData.PetID] = pet.GetComponent<PetCpt>();
+                }
+            }
             if (AutoSkillOn)
                 EnableAutoSkill();
         }
