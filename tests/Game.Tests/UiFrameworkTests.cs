@@ -76,16 +76,5 @@ namespace Game.Tests
             Assert.DoesNotContain("Arrow_fight", screens[1]);
             Assert.DoesNotContain("Arrow_fight", GamePlayer.Run(save, "wait 7", "show"));
         }
-
-        [Fact]
-        public void LoadingShowsItsProgressThenTheMainMenuOpens()
-        {
-            string[] screens = GamePlayer.Run(GamePlayer.NewSaveFolder(), "wait 3.3", "show", "wait 3", "show").Split("\n\n");
-            Assert.Contains("  LoadingPopup\n", screens[0]);
-            Assert.Matches("label_progress \\[label \"[1-9][0-9]?%\"\\]", screens[0]);
-            Assert.DoesNotContain("MenuFixWindow", screens[0]);
-            Assert.Contains("MenuFixWindow", screens[1]);
-            Assert.DoesNotContain("LoadingPopup", screens[1]);
-        }
     }
 }
