@@ -118,5 +118,23 @@ namespace Game.Tests
             OwnServerPort();
             Player.Program.Boot(Environment.GetEnvironmentVariable("GAME_SAVE_DIR"));
         }
+
+        /// <summary>Runs a frame or so, then prints the screen (a short message shows a frame after its click).</summary>
+        public static string Show()
+        {
+            Player.Program.Command("wait 0.1");
+            return Player.Program.Command("show");
+        }
+
+        /// <summary>Runs frames until done, for at most 10 seconds, so a server's answer can arrive.</summary>
+        public static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!done() && DateTime.Now < end)
+            {
+                Player.Program.Command("wait 0.1");
+                System.Threading.Thread.Sleep(20);
+            }
+        }
     }
 }

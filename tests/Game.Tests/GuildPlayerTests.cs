@@ -26,12 +26,6 @@ namespace Game.Tests
             Player.Program.Command("wait 0.1");
         }
 
-        static string Show()
-        {
-            Player.Program.Command("wait 0.1");
-            return Player.Program.Command("show");
-        }
-
         [Fact]
         public void JoinPageListsAndSearchesThenCreateChecksNameAndDiamonds()
         {
@@ -51,30 +45,30 @@ namespace Game.Tests
                         // The castle's guild button: without a guild it opens create and join.
                         Singleton<GuildDataManager>.Instance.InitGuildMainData();
                         WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("GuildCreateJoinWindow"));
-                        WaitFor(() => Show().Contains("静谧森林"));
-                        string join = Show();
+                        WaitFor(() => GamePlayer.Show().Contains("静谧森林"));
+                        string join = GamePlayer.Show();
                         Assert.Contains("星辰之盟", join);
                         Assert.Contains("烈焰骑士团", join);
 
                         Player.Program.Command("type GuildCreateJoinWindow/JoinGuild/SearchGuild 烈焰");
                         Player.Program.Command("click GuildCreateJoinWindow/JoinGuild/btn_search");
-                        WaitFor(() => !Show().Contains("星辰之盟"));
-                        Assert.Contains("烈焰骑士团", Show());
-                        Assert.DoesNotContain("星辰之盟", Show());
+                        WaitFor(() => !GamePlayer.Show().Contains("星辰之盟"));
+                        Assert.Contains("烈焰骑士团", GamePlayer.Show());
+                        Assert.DoesNotContain("星辰之盟", GamePlayer.Show());
 
                         Player.Program.Command("click GuildCreateJoinWindow/btn_create");
                         Player.Program.Command("click GuildCreateJoinWindow/CreateGuild/btn_createGuild");
-                        Assert.Contains("公会名不能为空", Show());
+                        Assert.Contains("公会名不能为空", GamePlayer.Show());
                         Player.Program.Command("type GuildCreateJoinWindow/CreateGuild/inputName 新公会");
                         Player.Program.Command("click GuildCreateJoinWindow/CreateGuild/btn_createGuild");
-                        Assert.Contains("您的剩余钻石不足！", Show());
+                        Assert.Contains("您的剩余钻石不足！", GamePlayer.Show());
                         Assert.False(Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus.IsInGuild);
 
                         hero.Diamond = 1500;
                         Player.Program.Command("click GuildCreateJoinWindow/CreateGuild/btn_createGuild");
                         Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
                         WaitFor(() => Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus.IsInGuild);
-                        Assert.Contains("公会创建成功！", Show());
+                        Assert.Contains("公会创建成功！", GamePlayer.Show());
                         Assert.Equal("新公会", Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus.BasicGuildData.GuildName);
                         Assert.Equal(1500 - GuildDataManager.CreateGuildCost(), (int)hero.Diamond);
                     }

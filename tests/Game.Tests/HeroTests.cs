@@ -22,25 +22,9 @@ namespace Game.Tests
         /// <summary>
         /// Runs frames until the server's answer has come (frames run faster than real time).
         /// </summary>
-        static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Player.Program.Command("wait 0.1");
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         /// <summary>
         /// What the screen shows a frame later (short messages appear on the next frame).
         /// </summary>
-        static string Show()
-        {
-            Player.Program.Command("wait 0.1");
-            return Player.Program.Command("show");
-        }
-
         static int Bag(int jewelId)
         {
             return Singleton<JewelManager>.Instance.GetBagNum(jewelId);
@@ -59,9 +43,9 @@ namespace Game.Tests
                 Player.Program.Command("wait 0.2");
 
                 Player.Program.Command("click JewelGeneratePopup/bg/jewelList/JewelItem(Clone)");
-                Assert.Contains("合成目标：Fine Ruby", Show());
+                Assert.Contains("合成目标：Fine Ruby", GamePlayer.Show());
                 Player.Program.Command("click JewelGeneratePopup/bg/btn_generate");
-                Assert.Contains("宝石数量不足3个！", Show());
+                Assert.Contains("宝石数量不足3个！", GamePlayer.Show());
                 Assert.Equal(2, Bag(1));
                 Assert.Equal(1000, (int)hero.Gold);
 
@@ -71,7 +55,7 @@ namespace Game.Tests
                 Assert.Equal(0, Bag(1));
                 Assert.Equal(1, Bag(2));
                 Assert.Equal(900, (int)hero.Gold);
-                Assert.Contains("1_2", Show());
+                Assert.Contains("1_2", GamePlayer.Show());
             });
         }
 
@@ -90,25 +74,25 @@ namespace Game.Tests
                     string oldName = hero.UserHeroName;
                     Singleton<MMUIManager>.Instance.OpenWindow("ChangeNamePopup");
                     Player.Program.Command("wait 0.2");
-                    Assert.Contains("100", Show());
+                    Assert.Contains("100", GamePlayer.Show());
 
                     Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                    Assert.Contains("名字不能为空", Show());
+                    Assert.Contains("名字不能为空", GamePlayer.Show());
                     Assert.Equal(oldName, hero.UserHeroName);
                     Assert.Equal(150, (int)hero.Diamond);
 
                     Player.Program.Command("type ChangeNamePopup/bg/name_input Lancelot");
                     Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                    WaitFor(() => hero.UserHeroName == "Lancelot");
+                    GamePlayer.WaitFor(() => hero.UserHeroName == "Lancelot");
                     Assert.Equal("Lancelot", hero.UserHeroName);
                     Assert.Equal(50, (int)hero.Diamond);
-                    Assert.Contains("改名成功！", Show());
+                    Assert.Contains("改名成功！", GamePlayer.Show());
 
                     Singleton<MMUIManager>.Instance.OpenWindow("ChangeNamePopup");
                     Player.Program.Command("wait 0.2");
                     Player.Program.Command("type ChangeNamePopup/bg/name_input Percival");
                     Player.Program.Command("click ChangeNamePopup/bg/btn_go");
-                    Assert.Contains("钻石不足！", Show());
+                    Assert.Contains("钻石不足！", GamePlayer.Show());
                     Assert.Equal("Lancelot", hero.UserHeroName);
                 }
                 ServerManager.MainServerUri = null;
@@ -180,7 +164,7 @@ namespace Game.Tests
                 Assert.Equal(UpgradeType.Upgrade, upgrade.TargetType);
 
                 upgrade.GoUpgrade();
-                Assert.Contains("进阶任务未完成！", Show());
+                Assert.Contains("进阶任务未完成！", GamePlayer.Show());
                 Assert.Equal(0, (int)upgrade.currentLevel);
 
                 hero.CurLevel = 20;
@@ -195,7 +179,7 @@ namespace Game.Tests
                 Assert.Equal(1, (int)hero.CurLevel);
                 Assert.Equal(slots + 1, hero.UnlockedGeniusNum);
                 // The rebirth result popup shows the new slot count and clears the pending flag.
-                string shown = Show();
+                string shown = GamePlayer.Show();
                 Assert.Contains("RebornPopup", shown);
                 Assert.Contains("currentSlot [label \"" + hero.UnlockedGeniusNum + "\"]", shown);
                 Assert.False(upgrade.OnReborn);
@@ -212,18 +196,18 @@ namespace Game.Tests
                 hero.Diamond = 120;
                 Singleton<MMUIManager>.Instance.OpenWindow("EnlargeBagPopup");
                 Player.Program.Command("wait 0.2");
-                string shown = Show();
+                string shown = GamePlayer.Show();
                 Assert.Contains("50", shown);
 
                 Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
                 Assert.Equal(40, hero.BagCapacity);
                 Assert.Equal(70, (int)hero.Diamond);
-                Assert.Contains("背包扩容成功！", Show());
+                Assert.Contains("背包扩容成功！", GamePlayer.Show());
 
                 Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
                 Assert.Equal(40, hero.BagCapacity);
                 Assert.Equal(70, (int)hero.Diamond);
-                Assert.Contains("notEnoughDiamond", Show());
+                Assert.Contains("notEnoughDiamond", GamePlayer.Show());
             });
         }
     }

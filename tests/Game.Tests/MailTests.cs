@@ -13,22 +13,6 @@ namespace Game.Tests
     /// </summary>
     public class MailTests
     {
-        static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Player.Program.Command("wait 0.1");
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
-        static string Show()
-        {
-            Player.Program.Command("wait 0.1");
-            return Player.Program.Command("show");
-        }
-
         [Fact]
         public void WelcomeMailIsClaimedOnce()
         {
@@ -44,30 +28,30 @@ namespace Game.Tests
                         Player.Program.Command("wait 6");
                         MailBoxManager mails = Singleton<MailBoxManager>.Instance;
                         mails.AskForServerData();
-                        WaitFor(() => mails.CurrentMailDataList.Count > 0);
+                        GamePlayer.WaitFor(() => mails.CurrentMailDataList.Count > 0);
                         HeroInfo hero = User.Me.CurHero;
                         int diamond = (int)hero.Diamond;
 
                         // What a mail row's click does: the mail becomes the one read, and its popup opens.
                         mails.BeingReadingMail = mails.CurrentMailDataList[0];
                         Singleton<MMUIManager>.Instance.OpenWindow("OpenMailPopup");
-                        string read = Show();
+                        string read = GamePlayer.Show();
                         Assert.Contains("欢迎来到游戏", read);
                         Assert.Contains("勇士，欢迎你！送上一份见面礼。", read);
                         Assert.Contains("MailItem", read);
 
                         Player.Program.Command("click OpenMailPopup/ReceiveButton");
-                        WaitFor(() => mails.CurrentMailDataList[0].IsReceived);
-                        Assert.Contains("领取成功！", Show());
+                        GamePlayer.WaitFor(() => mails.CurrentMailDataList[0].IsReceived);
+                        Assert.Contains("领取成功！", GamePlayer.Show());
                         Assert.Equal(diamond + 100, (int)hero.Diamond);
 
                         Singleton<MMUIManager>.Instance.OpenWindow("OpenMailPopup");
                         Player.Program.Command("click OpenMailPopup/ReceiveButton");
                         mails.TryReceiveAllMails();
-                        Assert.Contains("没有可以领取的邮件！", Show());
+                        Assert.Contains("没有可以领取的邮件！", GamePlayer.Show());
                         mails.CurrentMailDataList.Clear();
                         mails.AskForServerData();
-                        WaitFor(() => mails.CurrentMailDataList.Count > 0);
+                        GamePlayer.WaitFor(() => mails.CurrentMailDataList.Count > 0);
                         Assert.True(mails.CurrentMailDataList[0].IsReceived);
                         Assert.Equal(diamond + 100, (int)hero.Diamond);
                     }

@@ -15,22 +15,6 @@ namespace Game.Tests
     /// </summary>
     public class PvpTests
     {
-        static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Player.Program.Command("wait 0.1");
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
-        static string Show()
-        {
-            Player.Program.Command("wait 0.1");
-            return Player.Program.Command("show");
-        }
-
         /// <summary>
         /// The arena from the castle: locked before its stage, then the opponents and the rank tab
         /// from the server; a won challenge moves the rank and pays the new best; the record of it;
@@ -51,7 +35,7 @@ namespace Game.Tests
                         Player.Program.Command("wait 6");
                         Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
                         Player.Program.Command("click CastleWindow/btn_pvp");
-                        Assert.Contains("竞技场尚未开启！", Show());
+                        Assert.Contains("竞技场尚未开启！", GamePlayer.Show());
                         Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
 
                         User.Me.CurHero.CurMaxStage = 20;
@@ -59,15 +43,15 @@ namespace Game.Tests
                         // The stage runs (its start belongs to the fight, not built yet): challenges may begin.
                         IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart = true;
                         Player.Program.Command("click CastleWindow/btn_pvp");
-                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
+                        GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
                         Assert.True(Singleton<PvpManager>.Instance.OpponentList.Count > 0, "opp");
-                        string arena = Show();
+                        string arena = GamePlayer.Show();
                         Assert.Contains("playerInfoItem3", arena);
                         Assert.Contains("排名： " + User.Me.CurHero.CurrentPvpRank, arena);
 
                         Player.Program.Command("click PvpWindow/btn_rank");
-                        WaitFor(() => Singleton<PvpManager>.Instance.RankList.Count > 0);
-                        string rank = Show();
+                        GamePlayer.WaitFor(() => Singleton<PvpManager>.Instance.RankList.Count > 0);
+                        string rank = GamePlayer.Show();
                         Assert.Contains("PvpRankItem", rank);
                         Assert.Contains(Singleton<PvpManager>.Instance.RankList[0].UserHeroName, rank);
 
@@ -82,9 +66,9 @@ namespace Game.Tests
                         Assert.True(pvp.IsInPvp);
                         Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
                         pvp.EndPvp(pvp.CurrentOpponent, true);
-                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpResultPopup"));
+                        GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpResultPopup"));
                         Player.Program.Command("wait 1.2");
-                        string result = Show();
+                        string result = GamePlayer.Show();
                         Assert.Contains("label_currentRank [label \"" + theirRank + "\"]", result);
                         Assert.Contains("label_rewardDiamond [label \"" + PvpManager.TopRankReward(oldRank, theirRank) + "\"]", result);
                         Assert.Equal(diamond + PvpManager.TopRankReward(oldRank, theirRank), (int)User.Me.CurHero.Diamond);
@@ -92,11 +76,11 @@ namespace Game.Tests
                         Player.Program.Command("click PvpResultPopup/btn_quit");
 
                         Player.Program.Command("click CastleWindow/btn_pvp");
-                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
+                        GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
                         Player.Program.Command("click arenaPage/btn_record");
-                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpRecordPopup"));
+                        GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpRecordPopup"));
                         Assert.Equal(1, pvp.RecordList.Count);
-                        Assert.Contains("PlayerRecordItem", Show());
+                        Assert.Contains("PlayerRecordItem", GamePlayer.Show());
                         Player.Program.Command("click PvpRecordPopup/btn_close");
                         Player.Program.Command("click arenaPage/btn_rule");
                         Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("pvprulePopup"));
@@ -105,7 +89,7 @@ namespace Game.Tests
 
                         Singleton<DailyDataManager>.Instance.LeftPvpRushTime = 0;
                         Player.Program.Command("click playerInfoItem1/btn_challenge");
-                        Assert.Contains("今日挑战次数已用完！", Show());
+                        Assert.Contains("今日挑战次数已用完！", GamePlayer.Show());
                         Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
                         Assert.False(Singleton<PvpManager>.Instance.IsInPvp);
                     }
@@ -141,24 +125,24 @@ namespace Game.Tests
                         IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart = true;
                         Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
                         Player.Program.Command("click CastleWindow/btn_team");
-                        Assert.Contains("幽暗密林", Show());
+                        Assert.Contains("幽暗密林", GamePlayer.Show());
 
                         Player.Program.Command("click SecretItemList/SecretChooseItem(Clone)");
-                        Assert.Contains("0/3", Show());
+                        Assert.Contains("0/3", GamePlayer.Show());
                         Player.Program.Command("click ChooseSecretPopup/btn_go");
-                        Assert.Contains("请先选择一名队友！", Show());
+                        Assert.Contains("请先选择一名队友！", GamePlayer.Show());
                         Assert.Equal(0, Singleton<SecretStageManager>.Instance.CurrentSecretInfo.ID);
 
                         // The candidates: friends within ten levels, else the recommended players
                         // (what the friends window's add page asks for).
                         Singleton<FriendsManager>.Instance.SendRefreshRecFriend();
-                        WaitFor(() => Singleton<FriendsManager>.Instance.RecommendFriendList.Count > 0);
+                        GamePlayer.WaitFor(() => Singleton<FriendsManager>.Instance.RecommendFriendList.Count > 0);
                         Player.Program.Command("click ChooseSecretPopup/emptyTeammate");
-                        WaitFor(() => Player.Program.Command("show").Contains("label_pro"));
+                        GamePlayer.WaitFor(() => Player.Program.Command("show").Contains("label_pro"));
                         Player.Program.Command("click itemParent/TeamPlayerItem/btn_go");
                         Assert.NotNull(Singleton<SecretStageManager>.Instance.MyTeammate);
                         Player.Program.Command("click TeamPlayerPopup/btn_close");
-                        Assert.Contains(Singleton<SecretStageManager>.Instance.MyTeammate.Name, Show());
+                        Assert.Contains(Singleton<SecretStageManager>.Instance.MyTeammate.Name, GamePlayer.Show());
 
                         Player.Program.Command("click ChooseSecretPopup/btn_go");
                         Player.Program.Command("wait 0.1");
@@ -193,8 +177,8 @@ namespace Game.Tests
                         Player.Program.Command("wait 6");
                         Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
                         Player.Program.Command("click CastleWindow/btn_worldBoss");
-                        WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossWindow"));
-                        string boss = Show();
+                        GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossWindow"));
+                        string boss = GamePlayer.Show();
                         Assert.Contains("熔岩领主拉瓦", boss);
                         Assert.Contains("今日剩余挑战次数: 3/3", boss);
                         Assert.Contains("鼓舞(0)", boss);
@@ -202,13 +186,13 @@ namespace Game.Tests
                         HeroInfo hero = User.Me.CurHero;
                         hero.Diamond = 10;
                         Player.Program.Command("click WorldBossWindow/btn_encourage");
-                        Assert.Contains("钻石不足！", Show());
+                        Assert.Contains("钻石不足！", GamePlayer.Show());
                         Assert.Equal(0, Singleton<WorldBossManager>.Instance.EncourageCount);
 
                         hero.Diamond = 100;
                         Player.Program.Command("click WorldBossWindow/btn_encourage");
-                        WaitFor(() => Singleton<WorldBossManager>.Instance.EncourageCount == 1);
-                        string boosted = Show();
+                        GamePlayer.WaitFor(() => Singleton<WorldBossManager>.Instance.EncourageCount == 1);
+                        string boosted = GamePlayer.Show();
                         Assert.Contains("鼓舞(1)", boosted);
                         Assert.Contains("当前攻击加成: 10%", boosted);
                         Assert.Equal(80, (int)hero.Diamond);

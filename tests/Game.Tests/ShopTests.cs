@@ -19,12 +19,6 @@ namespace Game.Tests
         }
 
         /// <summary>What the screen shows a frame later (short messages appear on the next frame).</summary>
-        static string Show()
-        {
-            Player.Program.Command("wait 0.1");
-            return Player.Program.Command("show");
-        }
-
         /// <summary>Boots the game against a fresh server stand-in, runs the body, stops the server.</summary>
         static void WithServer(Action body)
         {
@@ -37,7 +31,7 @@ namespace Game.Tests
                     Boot();
                     // Nothing in the start sends the login yet; the store's state comes with its answer.
                     AccountManager.Instance.Login();
-                    WaitFor(() => Singleton<SDKPayMentManager>.Instance.IsPurchaseOpen);
+                    GamePlayer.WaitFor(() => Singleton<SDKPayMentManager>.Instance.IsPurchaseOpen);
                     body();
                 }
                 finally
@@ -62,16 +56,6 @@ namespace Game.Tests
         }
 
         /// <summary>Runs frames until the server's answer has come (frames run faster than real time).</summary>
-        static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(10);
-            while (!done() && DateTime.Now < end)
-            {
-                Player.Program.Command("wait 0.1");
-                System.Threading.Thread.Sleep(20);
-            }
-        }
-
         [Fact]
         public void UnpaidPurchaseGrantsNothing()
         {
@@ -140,17 +124,17 @@ namespace Game.Tests
                 hero.Diamond = 0;
                 int gold = hero.Gold;
                 Player.Program.Command("click MenuFixWindow/top/btn_addGold");
-                Assert.Contains("(0/5)", Show());
+                Assert.Contains("(0/5)", GamePlayer.Show());
 
                 Player.Program.Command("click EDPurchaseGoldPopup/bg/btn_purchase");
-                Assert.Contains("钻石不足", Show());
+                Assert.Contains("钻石不足", GamePlayer.Show());
                 Assert.Equal(gold, (int)hero.Gold);
 
                 hero.Diamond = 1000;
                 Player.Program.Command("click EDPurchaseGoldPopup/bg/btn_purchase");
                 Assert.True(hero.Gold > gold);
                 Assert.True(hero.Diamond < 1000);
-                Assert.Contains("(1/5)", Show());
+                Assert.Contains("(1/5)", GamePlayer.Show());
             });
         }
 
@@ -165,21 +149,21 @@ namespace Game.Tests
                     int gold = hero.Gold;
                     Player.Program.Command("click MenuFixWindow/top/btn_addDiamond");
                     Player.Program.Command("click EDPurchasePopup/bg/topContent/btn_buy");
-                    string screen = Show();
+                    string screen = GamePlayer.Show();
                     Assert.Contains("VIP0 特权信息", screen);
                     Assert.Contains("btn_get", screen);
 
                     Player.Program.Command("click PrivilegePopup/bg/btn_get");
                     Assert.Equal(gold + 5000, (int)hero.Gold);
-                    screen = Show();
+                    screen = GamePlayer.Show();
                     Assert.DoesNotContain("btn_get", screen);
                     Assert.Contains("btn_finish", screen);
 
                     Player.Program.Command("click PrivilegePopup/bg/spr_right");
-                    Assert.Contains("VIP1 特权信息", Show());
+                    Assert.Contains("VIP1 特权信息", GamePlayer.Show());
                     int diamonds = hero.Diamond;
                     Player.Program.Command("click PrivilegePopup/bg/btn_get");
-                    Assert.Contains("尚未达到vip等级！", Show());
+                    Assert.Contains("尚未达到vip等级！", GamePlayer.Show());
                     Assert.Equal(diamonds, (int)hero.Diamond);
                     Assert.False(Singleton<PrivilegeManager>.Instance.PrivilegeRewardDic[1].IsReceived);
                 });
@@ -196,13 +180,13 @@ namespace Game.Tests
                     HeroInfo hero = User.Me.CurHero;
                     int diamonds = hero.Diamond;
                     Open("MonthCardPopup");
-                    Assert.Contains("monthCard_btn_purchase", Show());
+                    Assert.Contains("monthCard_btn_purchase", GamePlayer.Show());
 
                     Player.Program.Command("click MonthCardPopup/bg/monthCard/monthCard_btn_purchase");
-                    Assert.Contains("支付失败", Show());
+                    Assert.Contains("支付失败", GamePlayer.Show());
                     Assert.False(Singleton<MonthCardManager>.Instance.IsMonthCardUser);
                     Assert.Equal(diamonds, (int)hero.Diamond);
-                    Assert.Contains("monthCard_btn_purchase", Show());
+                    Assert.Contains("monthCard_btn_purchase", GamePlayer.Show());
                 });
             });
         }
@@ -217,12 +201,12 @@ namespace Game.Tests
                 Singleton<MagicCardManager>.Instance.UseNewMagicCard();
                 Player.Program.Command("wait 0.2");
                 MagicCardInfo card = Singleton<MagicCardManager>.Instance.UsingMagicCard;
-                Assert.Contains("点击翻开一张魔法卡", Show());
+                Assert.Contains("点击翻开一张魔法卡", GamePlayer.Show());
 
                 Player.Program.Command("click MagicCardPopup/RewardCardItem1/RewardCardTurnOver");
                 Player.Program.Command("click MagicCardPopup/RewardCardItem2/RewardCardTurnOver");
                 Assert.Equal(2, card.OpenTimes);
-                Assert.Contains("本次翻牌机会已用完！", Show());
+                Assert.Contains("本次翻牌机会已用完！", GamePlayer.Show());
 
                 Player.Program.Command("click MagicCardPopup/RewardCardItem3/RewardCardTurnOver");
                 Assert.Equal(2, card.OpenTimes);
@@ -250,15 +234,15 @@ namespace Game.Tests
                     Singleton<ServerDataManager>.Instance.SaveRankInfo(entry);
                     Player.Program.Command("wait 0.5");
                     Open("EDTotalRankPopup");
-                    WaitFor(() => Show().Contains("PvpRankItem [sprite"));
-                    string screen = Show();
+                    GamePlayer.WaitFor(() => GamePlayer.Show().Contains("PvpRankItem [sprite"));
+                    string screen = GamePlayer.Show();
                     Assert.Contains("rank_power", screen);
                     Assert.Contains("战力: 500", screen);
                     Assert.Equal(1, hero.PowerRank);
 
                     Player.Program.Command("click EDTotalRankPopup/bg/btn_bonus");
-                    WaitFor(() => Show().Contains("赏金: 30"));
-                    screen = Show();
+                    GamePlayer.WaitFor(() => GamePlayer.Show().Contains("赏金: 30"));
+                    screen = GamePlayer.Show();
                     Assert.Contains("rank_bonus", screen);
                     Assert.Contains("赏金: 30", screen);
                     Assert.Equal(1, hero.BonusRank);
@@ -276,7 +260,7 @@ namespace Game.Tests
                 page.GetComponent<RankPrizePageUI>().RefreshUI();
                 page.GetComponent<RankPrizePageUI>().RefreshUI();
                 Assert.Equal(21, MMUIHelper.FindDeepChild(page, "powerBar").childCount);
-                string screen = Show();
+                string screen = GamePlayer.Show();
                 Assert.Contains("第[F2CE70FF]1[-]名", screen);
                 Assert.Contains("x1000", screen);
                 Assert.Contains("ding_5_6", screen);
@@ -294,20 +278,20 @@ namespace Game.Tests
                 login.RefreshData(login.TargetValue);
                 int gold = hero.Gold;
                 Player.Program.Command("click MenuFixWindow/tagButtons/btn_task");
-                string screen = Show();
+                string screen = GamePlayer.Show();
                 Assert.Contains("每日登录", screen);
                 Assert.Contains("0/10", screen);
 
                 Player.Program.Command("click EDTaskPopup/bg/page_daily/contentPanel/itemParent/DailyTaskItem/btn_Get");
                 Assert.Equal(gold + 500, (int)hero.Gold);
                 Assert.True(login.IsReceived);
-                Assert.Contains("bg_finish", Show());
+                Assert.Contains("bg_finish", GamePlayer.Show());
 
                 EDTaskManager.Instance.ReceiveTask(login);
                 Assert.Equal(gold + 500, (int)hero.Gold);
 
                 Player.Program.Command("click EDTaskPopup/bg/btn_achievement");
-                screen = Show();
+                screen = GamePlayer.Show();
                 Assert.Contains("page_achievement", screen);
                 Assert.DoesNotContain("page_daily", screen);
             });
@@ -323,7 +307,7 @@ namespace Game.Tests
                     HeroInfo hero = User.Me.CurHero;
                     int diamonds = hero.Diamond;
                     Player.Program.Command("click MenuFixWindow/top/btn_addDiamond");
-                    string screen = Show();
+                    string screen = GamePlayer.Show();
                     Assert.Contains("EDPurchasePopup", screen);
                     Assert.Contains("label_CVIP [label \"VIP0\"]", screen);
                     List<PurchaseInfo> packs = new List<PurchaseInfo>(Singleton<PurchaseManager>.Instance.ProductDic.Values);
@@ -333,7 +317,7 @@ namespace Game.Tests
                     Assert.True(first >= 0 && last > first, screen);
 
                     Player.Program.Command("click EDPurchasePopup/bg/content/PurchaseItem(Clone)/btn_purchase");
-                    Assert.Contains("支付失败", Show());
+                    Assert.Contains("支付失败", GamePlayer.Show());
                     Assert.Equal(diamonds, (int)hero.Diamond);
                     Assert.False(Singleton<SDKPayMentManager>.Instance.HavePurchase);
                 });

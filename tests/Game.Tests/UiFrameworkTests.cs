@@ -10,12 +10,6 @@ namespace Game.Tests
     /// <summary>The window manager, the message popups and the reward display.</summary>
     public class UiFrameworkTests
     {
-        static string Show()
-        {
-            Player.Program.Command("wait 0.1");
-            return Player.Program.Command("show");
-        }
-
         [Fact]
         public void RewardPopupShowsOneIconWithNameAndCountPerReward()
         {
@@ -29,12 +23,12 @@ namespace Game.Tests
                     RewardHelper.GetCommonReward(CommonRewardType.Gold, 0, 100),
                     RewardHelper.GetCommonReward(CommonRewardType.Item, 1, 3)
                 }, () => closed++);
-                string screen = Show();
+                string screen = GamePlayer.Show();
                 Assert.Equal(2, Regex.Matches(screen, "RewardIcon").Count);
                 Assert.Contains("label_name [label \"x100\"]\n          label_detail [label \"金币\"]", screen);
                 Assert.Contains("label_name [label \"x3\"]\n          label_detail [label \"Refine Stone\"]", screen);
                 Player.Program.Command("click CommonRewardPopup/bg/btn_close");
-                Assert.DoesNotContain("CommonRewardPopup", Show());
+                Assert.DoesNotContain("CommonRewardPopup", GamePlayer.Show());
                 Assert.Equal(1, closed);
             });
         }
@@ -50,7 +44,7 @@ namespace Game.Tests
                 Action onYes = () => yes++;
                 MMUIManager.Instance.OpenWindow("NormalMessagePopup", MMUIHelper.Hash("content", "Buy it?", "action_yes", onYes));
                 MMUIManager.Instance.OpenWindow("NormalMessagePopup", MMUIHelper.Hash("content", "Buy it?", "action_yes", onYes));
-                string screen = Show();
+                string screen = GamePlayer.Show();
                 Assert.Single(Regex.Matches(screen, "  NormalMessagePopup\n"));
                 Assert.Contains("label_content [label \"Buy it?\"]", screen);
                 Player.Program.Command("click NormalMessagePopup/bg/btn_close");
@@ -60,10 +54,10 @@ namespace Game.Tests
                 MMUIManager.Instance.OpenWindow("NormalMessagePopup", MMUIHelper.Hash("content", "Buy it?", "action_yes", onYes));
                 Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
                 Assert.Equal(1, yes);
-                Assert.DoesNotContain("NormalMessagePopup", Show());
+                Assert.DoesNotContain("NormalMessagePopup", GamePlayer.Show());
 
                 MMUIManager.Instance.OpenWindow("NoSuchWindow");
-                Assert.DoesNotContain("NoSuchWindow", Show());
+                Assert.DoesNotContain("NoSuchWindow", GamePlayer.Show());
             });
         }
 
