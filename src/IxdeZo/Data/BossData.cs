@@ -33,6 +33,18 @@ namespace IxdeZo.Data
         public int LevelID;
 
         public int BossID;
+
+        public string PrizeType1;
+
+        public int PrizeID1;
+
+        public int PrizeValue1;
+
+        public string PrizeType2;
+
+        public int PrizeID2;
+
+        public int PrizeValue2;
     }
 
     /// <summary>
@@ -44,24 +56,76 @@ namespace IxdeZo.Data
         public int ID;
 
         public long DamageValue;
+
+        public string PrizeType1;
+
+        public int PrizeID1;
+
+        public int PrizeValue1;
+
+        public string PrizeType2;
+
+        public int PrizeID2;
+
+        public int PrizeValue2;
+
+        public string PrizeType3;
+
+        public int PrizeID3;
+
+        public int PrizeValue3;
     }
 
     /// <summary>
-    /// A guild boss as the guild has fought it.
+    /// A guild boss as the guild has fought it: BossID is the boss level (LevelID of the table),
+    /// in order; a boss with no health left is defeated.
     /// </summary>
     public class GuildBossSimpleData
     {
         public int BossID;
 
         public bool IsDefeated;
+
+        public long HPRemain;
+
+        public long totalHP;
     }
 
     /// <summary>
-    /// The guild's bosses and the damage the guild has dealt them.
+    /// A guild boss level of the boss table: LevelID and the monster (BOSSID) fought there.
     /// </summary>
     public class GuildBossInfo
     {
+        public int LevelID;
+
+        public int BOSSID;
+
+        public GuildBossInfo(GuildBossData data)
+        {
+            this.LevelID = data.LevelID;
+            this.BOSSID = data.BossID;
+        }
+    }
+
+    /// <summary>
+    /// The guild's bosses, the damage the guild has dealt them, and the player's challenges and
+    /// encourage boosts of the day.
+    /// </summary>
+    public class GuildBossStatusInfo
+    {
         public long TotalDamage;
+
+        public int ChallengeChanceRemain = 3;
+
+        /// <summary>
+        /// Boosts bought today, each 10% more attack in the guild boss fight (at most 10).
+        /// </summary>
+        public int EncourageCount;
+
+        /// <summary>
+        /// False while the week's boss fight is being settled.
+        /// </summary>
+        public bool IsGuildBossFightAvailable = true;
 
         public List<GuildBossSimpleData> GuildBossDataList = new List<GuildBossSimpleData>();
 
@@ -78,7 +142,7 @@ namespace IxdeZo.Data
     {
         public bool IsInGuild;
 
-        public GuildBossInfo BossInfo = new GuildBossInfo();
+        public GuildBossStatusInfo BossInfo = new GuildBossStatusInfo();
 
         public GuildShowData BasicGuildData = new GuildShowData();
 

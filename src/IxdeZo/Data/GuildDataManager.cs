@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using FensaVel.UI;
+using IxdeZo.Stage;
 using IxdeZo.UI;
 using LitJson;
 using UnityEngine;
@@ -23,12 +24,32 @@ namespace IxdeZo.Data
         public List<bool> BossTotalDamagePrizeRecordList = new List<bool>();
 
         /// <summary>
+        /// The guild boss levels of the boss table, in order.
+        /// </summary>
+        public List<GuildBossInfo> AllGuildBossInfoList = new List<GuildBossInfo>();
+
+        /// <summary>
+        /// The boss the player chose to challenge.
+        /// </summary>
+        public GuildBossInfo CurSelectGuildBoss;
+
+        /// <summary>
         /// Damage dealt to the guild boss in the fight in hand.
         /// </summary>
         public int FightDamageCount;
 
+        /// <summary>
+        /// The guild boss fight is over: its damage goes to the server, which answers with the
+        /// boss's health.
+        /// </summary>
         public void EndGuildBossFight()
         {
+            StageShell shell = IxdeZo.Utils.Singleton<StageShell>.Instance;
+            shell.m_PendingGuildBoss = false;
+            shell.m_FightingGuildBoss = false;
+            JsonData data = this.NewRequest();
+            data["Damage"] = this.FightDamageCount;
+            this.Send("guildBossEnd", data);
             Singleton<MessageManager>.Instance.CastEvent("Data", "EndGuildBossFight");
             this.FightDamageCount = 0;
         }
@@ -111,6 +132,12 @@ namespace IxdeZo.Data
             }
             tech.HPTechDataList.Sort((a, b) => a.techLevel.CompareTo(b.techLevel));
             tech.DMGTechDataList.Sort((a, b) => a.techLevel.CompareTo(b.techLevel));
+            JsonHelper.LoadJson_ListFromAB("GuildBossEncourageCostData", data.GuildBossEncourageCostDataList);
+            this.AllGuildBossInfoList.Clear();
+            foreach (GuildBossData row in data.GuildBossDataList)
+            {
+                this.AllGuildBossInfoList.Add(new GuildBossInfo(row));
+            }
         }
 
         #region requests
@@ -257,6 +284,64 @@ namespace IxdeZo.Data
             this.Send("guildDissolve", this.NewRequest());
         }
 
+        /// <summary>
+        /// Asks for the guild's bosses and the player's challenges and boosts of the day.
+        /// </summary>
+        public void GetGuildBossData()
+        {
+            this.Send("guildBoss", this.NewRequest());
+        }
+
+        public void AskForGuildBossRankData()
+        {
+            this.Send("guildBossRank", this.NewRequest());
+        }
+
+        /// <summary>
+        /// Buys the next boost (10% more attack in today's guild boss fights); the table's price
+        /// is paid when the server accepts it.
+        /// </summary>
+        public void EncourageGuildBossFight()
+        {
+            int count = this.MyCurrentGuildStatus.BossInfo.EncourageCount;
+            JsonData data = this.NewRequest();
+            data["cost"] = (int)MonoSingleton<LocalData>.Instance.GuildBossEncourageCostDataList[count].CurCost;
+            this.Send("guildBossEncourage", data);
+        }
+
+        /// <summary>
+        /// Uses one of the day's challenges on the boss of levelId; the fight starts when the
+        /// server accepts.
+        /// </summary>
+        public void StartGuildBossFight(int levelId)
+        {
+            JsonData data = this.NewRequest();
+            data["LevelID"] = levelId;
+            this.Send("guildBossStart", data);
+        }
+
+        /// <summary>
+        /// Keeps on the server which kill and total damage prizes the player has taken.
+        /// </summary>
+        public void SaveGuildBossRewardData()
+        {
+            JsonData data = this.NewRequest();
+            data["killPrizes"] = ToJsonArray(this.BossKillPrizeRecordList);
+            data["damagePrizes"] = ToJsonArray(this.BossTotalDamagePrizeRecordList);
+            this.Send("guildBossSaveReward", data);
+        }
+
+        private static JsonData ToJsonArray(List<bool> list)
+        {
+            JsonData array = new JsonData();
+            array.SetJsonType(JsonType.Array);
+            foreach (bool got in list)
+            {
+                array.Add(got);
+            }
+            return array;
+        }
+
         private void SendMemberAction(string cmd, string heroUUID)
         {
             JsonData data = this.NewRequest();
@@ -326,6 +411,10 @@ namespace IxdeZo.Data
             {
                 this.ReadGuild(data["guild"], dict.Contains("me") ? data["me"] : null);
             }
+            if (dict != null && dict.Contains("boss") && data["boss"] != null)
+            {
+                this.ReadBoss(data["boss"]);
+            }
             switch (key)
             {
                 case "guildList":
@@ -352,6 +441,26 @@ namespace IxdeZo.Data
                     break;
                 case "guildMembers":
                     Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildMemberData");
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "refreshGuildBossRankPopup");
+                    break;
+                case "guildBoss":
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildBossData");
+                    break;
+                case "guildBossEncourage":
+                    User.Me.CurHero.Diamond -= (int)data["cost"];
+                    User.Me.Save();
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshEncourageData");
+                    break;
+                case "guildBossStart":
+                    this.OnGuildBossFightStart();
+                    break;
+                case "guildBossEnd":
+                    this.OnGuildBossFightEnd(data);
+                    break;
+                case "guildBossRank":
+                    this.ReadBossRank(data["rankList"]);
+                    Singleton<MMUIManager>.Instance.OpenWindow("GuildBossDamagePopup");
                     break;
                 case "guildExit":
                 case "guildDissolve":
@@ -499,6 +608,85 @@ namespace IxdeZo.Data
                 log.DonateLevel = Int(donates[i], "DonateLevel");
                 log.Name = Str(donates[i], "Name");
                 status.DonateInfo.DonateLogDataList.Add(log);
+            }
+        }
+
+        /// <summary>
+        /// The boss fight is accepted: one challenge is used and the stage brings the boss.
+        /// </summary>
+        private void OnGuildBossFightStart()
+        {
+            this.FightDamageCount = 0;
+            Singleton<GuildTaskManager>.Instance.GuildBossChallengeTimes++;
+            IxdeZo.Utils.Singleton<StageShell>.Instance.m_PendingGuildBoss = true;
+            Singleton<MMUIManager>.Instance.CloseWindow("GuildBossWindow");
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "EnterGuildBoss");
+        }
+
+        /// <summary>
+        /// Shows what the fight did to the boss: the damage, the boss's progress and this fight's
+        /// part of it.
+        /// </summary>
+        private void OnGuildBossFightEnd(JsonData data)
+        {
+            long total = long.Parse(data["totalHP"].ToString());
+            long left = long.Parse(data["HPRemain"].ToString());
+            long damage = long.Parse(data["damage"].ToString());
+            float progress = total == 0 ? 1f : (float)(total - left) / total;
+            float curProgress = total == 0 ? 0f : (float)damage / total;
+            Singleton<MMUIManager>.Instance.OpenWindow("GuildBossAttendRewardPopup", MMUIHelper.Hash("RewardList", new List<CommonRewardData>(), "progress", progress, "curProgress", curProgress, "totalDamage", damage));
+            Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildBossData");
+        }
+
+        /// <summary>
+        /// The guild's bosses in level order, the player's day and the prizes already taken (one
+        /// flag for each row of the kill and total damage tables).
+        /// </summary>
+        private void ReadBoss(JsonData b)
+        {
+            GuildBossStatusInfo boss = this.MyCurrentGuildStatus.BossInfo;
+            boss.ChallengeChanceRemain = Int(b, "ChallengeChanceRemain");
+            boss.EncourageCount = Int(b, "EncourageCount");
+            boss.IsGuildBossFightAvailable = ((IDictionary)b).Contains("IsGuildBossFightAvailable") && (bool)b["IsGuildBossFightAvailable"];
+            boss.TotalDamage = long.Parse(Str(b, "TotalDamage") == string.Empty ? "0" : Str(b, "TotalDamage"));
+            boss.GuildBossDataList.Clear();
+            JsonData bosses = b["bosses"];
+            for (int i = 0; i < bosses.Count; i++)
+            {
+                GuildBossSimpleData simple = new GuildBossSimpleData();
+                simple.BossID = Int(bosses[i], "BossID");
+                simple.HPRemain = long.Parse(bosses[i]["HPRemain"].ToString());
+                simple.totalHP = long.Parse(bosses[i]["totalHP"].ToString());
+                simple.IsDefeated = simple.HPRemain == 0;
+                boss.GuildBossDataList.Add(simple);
+            }
+            ReadFlags(b, "killPrizes", this.BossKillPrizeRecordList, MonoSingleton<LocalData>.Instance.GuildBossDataList.Count);
+            ReadFlags(b, "damagePrizes", this.BossTotalDamagePrizeRecordList, MonoSingleton<LocalData>.Instance.GuildBossTotalDamageRewardDataList.Count);
+            NewLogicManager.Instance.UpdateGuildLogicData();
+        }
+
+        private static void ReadFlags(JsonData b, string key, List<bool> list, int count)
+        {
+            JsonData got = ((IDictionary)b).Contains(key) ? b[key] : null;
+            list.Clear();
+            for (int i = 0; i < count; i++)
+            {
+                list.Add(got != null && got.IsArray && i < got.Count && (bool)got[i]);
+            }
+        }
+
+        private void ReadBossRank(JsonData list)
+        {
+            List<GuildBossGuildRankShowData> ranks = this.MyCurrentGuildStatus.BossInfo.GuildRankDataList;
+            ranks.Clear();
+            for (int i = 0; i < list.Count; i++)
+            {
+                GuildBossGuildRankShowData show = new GuildBossGuildRankShowData();
+                show.Rank = i + 1;
+                show.GuildName = Str(list[i], "GuildName");
+                show.GuildIconID = Int(list[i], "GuildIconID");
+                show.TotalDamage = long.Parse(list[i]["TotalDamage"].ToString());
+                ranks.Add(show);
             }
         }
 

@@ -176,5 +176,7 @@ namespace IxdeZo.Data
         {
             JsonHelper.LoadJson_ListFromAB("GuildTaskData", this.GuildTaskDataList);
         }
+
+        public List<IxdeZo.UI.EncourageCostData> GuildBossEncourageCostDataList = new List<IxdeZo.UI.EncourageCostData>();
     }
 }
