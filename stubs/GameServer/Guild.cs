@@ -172,6 +172,14 @@ namespace GameServer
                 case "guildStoreRefresh":
                     error = GuildStoreAnswer(cmd, me, data, answer);
                     break;
+                case "guildBoss":
+                case "guildBossEncourage":
+                case "guildBossStart":
+                case "guildBossEnd":
+                case "guildBossRank":
+                case "guildBossSaveReward":
+                    error = guild == null ? "你还没有公会" : GuildBossAnswer(cmd, guild, member, me, data, answer);
+                    break;
                 case "guildKick":
                 case "guildChangeLeader":
                 case "guildPromote":
@@ -213,6 +221,8 @@ namespace GameServer
                 ["HPTechLevel"] = Int(me, "HPTechLevel"),
                 ["DMGTechLevel"] = Int(me, "DMGTechLevel")
             };
+            answer["boss"] = guild == null ? null : GuildBossState(guild, me);
+            SaveGuilds();
             return answer;
         }
 
