@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Net.Http;
+using System.Text;
+using System.Text.Json.Nodes;
 using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
@@ -89,6 +92,48 @@ namespace Game.Tests
                 Assert.Contains("星辰之盟", shown);
                 Assert.Contains("伤害量: 30000", shown);
             }));
+        }
+    
+        [Fact]
+        public void BossesFallInOrderWithThreeChallengesADayAndCloseForTheSettlement()
+        {
+            string dataDir = Path.Combine(Path.GetTempPath(), "guild-boss-rules-" + Guid.NewGuid().ToString("N"));
+            using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir))
+            using (HttpClient http = new HttpClient())
+            {
+                DateTime now = new DateTime(2026, 12, 16, 12, 0, 0);
+                server.Clock = () => now;
+                Func<string, JsonObject, JsonObject> ask = (cmd, data) =>
+                {
+                    data["HeroUUID"] = "a";
+                    data["UserHeroName"] = "A";
+                    var body = new JsonObject { ["account"] = "acc-a", ["data"] = data };
+                    var answer = http.PostAsync(server.Url + "game/" + cmd, new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json")).Result;
+                    return JsonNode.Parse(answer.Content.ReadAsStringAsync().Result)["data"].AsObject();
+                };
+                ask("guildJoin", new JsonObject { ["guildId"] = 1 });
+
+                Assert.Equal("请先击败前一个首领", (string)ask("guildBossStart", new JsonObject { ["LevelID"] = 2 })["error"]);
+                ask("guildBossStart", new JsonObject { ["LevelID"] = 1 });
+                var end = ask("guildBossEnd", new JsonObject { ["Damage"] = 999999 });
+                Assert.Equal(50000, (long)end["damage"]);
+                Assert.Equal(0, (long)end["boss"]["bosses"][0]["HPRemain"]);
+                Assert.Equal("该首领已被击败", (string)ask("guildBossStart", new JsonObject { ["LevelID"] = 1 })["error"]);
+                ask("guildBossStart", new JsonObject { ["LevelID"] = 2 });
+                ask("guildBossStart", new JsonObject { ["LevelID"] = 2 });
+                Assert.Equal("今天的挑战次数已用尽，请等待刷新！", (string)ask("guildBossStart", new JsonObject { ["LevelID"] = 2 })["error"]);
+
+                now = new DateTime(2026, 12, 20, 22, 0, 0);
+                Assert.Equal(3, (int)ask("guildBoss", new JsonObject())["boss"]["ChallengeChanceRemain"]);
+                Assert.Equal("公会首领战正在结算，暂不开放！", (string)ask("guildBossStart", new JsonObject { ["LevelID"] = 2 })["error"]);
+
+                for (int i = 0; i < 10; i++)
+                {
+                    ask("guildBossEncourage", new JsonObject { ["cost"] = 1 });
+                }
+                Assert.Equal("已达今天激励上限！", (string)ask("guildBossEncourage", new JsonObject { ["cost"] = 1 })["error"]);
+            }
+            Directory.Delete(dataDir, true);
         }
     }
 }
