@@ -24,9 +24,24 @@ namespace IxdeZo
         /// </summary>
         public static bool BlockGame;
 
+        /// <summary>
+        /// The loading popup shows while the views marked auto-load are loaded, one a frame; then
+        /// the game starts.
+        /// </summary>
         private void Start()
         {
-            this.StartGame();
+            Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("LoadingPopup");
+            MonoSingleton<UIResourcesPreload>.Instance.Init(this.OnLoadProgress);
+        }
+
+        private void OnLoadProgress(float progress)
+        {
+            Singleton<UI.LoadProgressEvent>.Instance.CastProgress(progress, "UI");
+            if (progress >= 1f)
+            {
+                Singleton<FensaVel.UI.MMUIManager>.Instance.CloseWindow("LoadingPopup");
+                this.StartGame();
+            }
         }
 
         public void StartGame()

@@ -70,5 +70,22 @@ namespace Game.Tests
             Assert.DoesNotContain("Arrow_fight", screens[1]);
             Assert.DoesNotContain("Arrow_fight", GamePlayer.Run(save, "wait 7", "show"));
         }
+
+        [Fact]
+        public void LoadingShowsItsProgressThenTheGameStarts()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                List<string> seen = new List<string>();
+                IxdeZo.Utils.Singleton<IxdeZo.UI.LoadProgressEvent>.Instance.OnLoadProgress += (progress, name) =>
+                    seen.Add(progress + (MMUIManager.Instance.IsWindowOpen("LoadingPopup") ? " loading" : ""));
+                GamePlayer.BootInProcess();
+                GamePlayer.WaitFor(() => MMUIManager.Instance.IsWindowOpen("MenuFixWindow"));
+                Assert.True(seen.Count > 1);
+                Assert.All(seen, s => Assert.EndsWith(" loading", s));
+                Assert.StartsWith("1 ", seen[seen.Count - 1]);
+                Assert.False(MMUIManager.Instance.IsWindowOpen("LoadingPopup"));
+            });
+        }
     }
 }
