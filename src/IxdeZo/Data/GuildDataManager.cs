@@ -133,6 +133,7 @@ namespace IxdeZo.Data
             tech.HPTechDataList.Sort((a, b) => a.techLevel.CompareTo(b.techLevel));
             tech.DMGTechDataList.Sort((a, b) => a.techLevel.CompareTo(b.techLevel));
             JsonHelper.LoadJson_ListFromAB("GuildBossEncourageCostData", data.GuildBossEncourageCostDataList);
+            JsonHelper.LoadJson_ListFromAB("GuildBossRankRewardData", data.GuildBossRankRewardDataList);
             this.AllGuildBossInfoList.Clear();
             foreach (GuildBossData row in data.GuildBossDataList)
             {

@@ -178,5 +178,7 @@ namespace IxdeZo.Data
         }
 
         public List<IxdeZo.UI.EncourageCostData> GuildBossEncourageCostDataList = new List<IxdeZo.UI.EncourageCostData>();
+
+        public List<GuildBossRankRewardData> GuildBossRankRewardDataList = new List<GuildBossRankRewardData>();
     }
 }
