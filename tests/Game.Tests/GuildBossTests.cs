@@ -72,6 +72,8 @@ namespace Game.Tests
                 Assert.Contains("当前攻击加成: 30%", shown);
                 Assert.Equal(10, (int)hero.Diamond);
 
+                // The stage runs (its start belongs to the fight): challenges may begin.
+                IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.IsStart = true;
                 Player.Program.Command("click GuildBossWindow/BossScroll/itemParent/GuildBossBar/btn_challenge");
                 Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
                 GamePlayer.WaitFor(() => !Singleton<MMUIManager>.Instance.IsWindowOpen("GuildBossWindow"));
@@ -94,6 +96,42 @@ namespace Game.Tests
             }));
         }
     
+        [Fact]
+        public void LootGivesKillAndTotalDamagePrizesOnce()
+        {
+            GamePlayer.InFreshGame(static () => InJoinedGuild(static server =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                GuildDataManager guild = Singleton<GuildDataManager>.Instance;
+                guild.StartGuildBossFight(1);
+                GamePlayer.WaitFor(() => guild.MyCurrentGuildStatus.BossInfo.ChallengeChanceRemain == 2);
+                guild.FightDamageCount = 50000;
+                guild.EndGuildBossFight();
+                GamePlayer.WaitFor(() => guild.MyCurrentGuildStatus.BossInfo.TotalDamage == 50000);
+
+                guild.InitGuildBossData();
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("GuildBossWindow"));
+                Player.Program.Command("click GuildBossWindow/btn_loot");
+                string shown = GamePlayer.Show();
+                Assert.Contains("可领取", shown);
+                int diamond = hero.Diamond;
+                int gold = hero.Gold;
+                Player.Program.Command("click GuildBossLootPopup/RecieveAllButton");
+                Assert.Equal(diamond + 20, (int)hero.Diamond);
+                Assert.Equal(gold + 3000, (int)hero.Gold);
+                Player.Program.Command("click GuildBossLootPopup/RecieveAllButton");
+                Assert.Contains("没有可领取的奖励", GamePlayer.Show());
+                Assert.Equal(diamond + 20, (int)hero.Diamond);
+
+                // Both total damage rows are reached; the first is taken with its own button.
+                Player.Program.Command("click GuildBossLootPopup/tag2state");
+                Player.Program.Command("click GuildBossLootPopup/TotalDMGReward/ItemParent/GuildBossTotalDMGColumn(Clone)/RecieveButton");
+                Assert.Equal(diamond + 50, (int)hero.Diamond);
+                Assert.True(guild.BossTotalDamagePrizeRecordList[0]);
+                Assert.Contains("AlreadyRec", GamePlayer.Show());
+            }));
+        }
+
         [Fact]
         public void BossesFallInOrderWithThreeChallengesADayAndCloseForTheSettlement()
         {
