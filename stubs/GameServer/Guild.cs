@@ -69,7 +69,8 @@ namespace GameServer
             {
                 ["GuildID"] = id, ["GuildName"] = name, ["GuildIconID"] = icon, ["GuildLevel"] = level, ["CurrentGuildEXP"] = 0,
                 ["EntryTerm"] = entry, ["EntryPowerNeeded"] = power, ["GuildDes"] = des,
-                ["members"] = list, ["logs"] = logs, ["donateLogs"] = new JsonArray()
+                ["members"] = list, ["logs"] = logs, ["donateLogs"] = new JsonArray(),
+                ["giftRequests"] = id == 1 ? SeedGiftRequests() : new JsonArray()
             };
         }
 
@@ -180,6 +181,10 @@ namespace GameServer
                 case "guildBossSaveReward":
                     error = guild == null ? "你还没有公会" : GuildBossAnswer(cmd, guild, member, me, data, answer);
                     break;
+                case "guildGiftRequest":
+                case "guildGiftSend":
+                    error = guild == null ? "你还没有公会" : GuildGiftAnswer(cmd, guild, uuid, member, me, data, answer);
+                    break;
                 case "guildKick":
                 case "guildChangeLeader":
                 case "guildPromote":
@@ -222,6 +227,7 @@ namespace GameServer
                 ["DMGTechLevel"] = Int(me, "DMGTechLevel")
             };
             answer["boss"] = guild == null ? null : GuildBossState(guild, me);
+            answer["gift"] = guild == null ? null : GuildGiftState(guild, uuid, me);
             SaveGuilds();
             return answer;
         }

@@ -165,6 +165,8 @@ namespace IxdeZo.Data
         public GuildDonateInfo DonateInfo = new GuildDonateInfo();
 
         public GuildTechInfo TechInfo = new GuildTechInfo();
+
+        public GuildGiftInfo GiftInfo = new GuildGiftInfo();
     }
 
     /// <summary>

@@ -332,6 +332,32 @@ namespace IxdeZo.Data
             this.Send("guildBossSaveReward", data);
         }
 
+        /// <summary>
+        /// Asks the guildmates for requestNum fragments of a talent (one request a day).
+        /// </summary>
+        public void SendGeniusRequest(int geniusId, int requestNum)
+        {
+            JsonData data = this.NewRequest();
+            data["GeniusID"] = geniusId;
+            data["TotalNeedNumber"] = requestNum;
+            this.Send("guildGiftRequest", data);
+        }
+
+        /// <summary>
+        /// Sends giftNum fragments of a talent to a guildmate's request; the fragments leave the
+        /// player, and the talent's guild gold comes in, when the server accepts.
+        /// </summary>
+        public void TrySendAGeniusFrag(int requestId, int geniusId, string memberUUID, int giftNum)
+        {
+            JsonData data = this.NewRequest();
+            data["RequestID"] = requestId;
+            data["GeniusID"] = geniusId;
+            data["target"] = memberUUID;
+            data["num"] = giftNum;
+            data["guildGold"] = (int)Singleton<GeniusManager>.Instance.GetGeniusInfoById(geniusId).GuildGoldGet;
+            this.Send("guildGiftSend", data);
+        }
+
         private static JsonData ToJsonArray(List<bool> list)
         {
             JsonData array = new JsonData();
@@ -416,6 +442,10 @@ namespace IxdeZo.Data
             {
                 this.ReadBoss(data["boss"]);
             }
+            if (dict != null && dict.Contains("gift") && data["gift"] != null)
+            {
+                this.ReadGift(data["gift"]);
+            }
             switch (key)
             {
                 case "guildList":
@@ -458,6 +488,18 @@ namespace IxdeZo.Data
                     break;
                 case "guildBossEnd":
                     this.OnGuildBossFightEnd(data);
+                    break;
+                case "guildGiftRequest":
+                    Singleton<MMUIManager>.Instance.CloseWindow("GuildGeniusRequestPopup");
+                    MessageHelper.ShowShortMessage(new string[] { "请求已发送！" });
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildGiftData");
+                    break;
+                case "guildGiftSend":
+                    User.Me.CurHero.ExpendGeniusFrag((int)data["GeniusID"], (int)data["num"]);
+                    User.Me.CurHero.SaveGeniusData();
+                    MessageHelper.ShowShortMessage(new string[] { "赠送成功！" });
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "successfulGuildGift");
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildGiftData");
                     break;
                 case "guildBossRank":
                     this.ReadBossRank(data["rankList"]);
@@ -673,6 +715,39 @@ namespace IxdeZo.Data
             for (int i = 0; i < count; i++)
             {
                 list.Add(got != null && got.IsArray && i < got.Count && (bool)got[i]);
+            }
+        }
+
+        /// <summary>
+        /// The guild's requests, the player's requests left today, and the fragments guildmates
+        /// have sent to the player's own requests since the last answer (added to the talents).
+        /// </summary>
+        private void ReadGift(JsonData g)
+        {
+            GuildGiftInfo gift = this.MyCurrentGuildStatus.GiftInfo;
+            gift.RequestChanceRemain = Int(g, "RequestChanceRemain");
+            gift.RequestList.Clear();
+            JsonData list = g["RequestList"];
+            for (int i = 0; i < list.Count; i++)
+            {
+                GeniusGiftRequestData request = new GeniusGiftRequestData();
+                request.RequestID = Int(list[i], "RequestID");
+                request.GeniusID = Int(list[i], "GeniusID");
+                request.MemberUUID = Str(list[i], "MemberUUID");
+                request.MemberName = Str(list[i], "MemberName");
+                request.CurNumber = Int(list[i], "CurNumber");
+                request.TotalNeedNumber = Int(list[i], "TotalNeedNumber");
+                request.MyGiftTimeRemain = Int(list[i], "MyGiftTimeRemain");
+                gift.RequestList.Add(request);
+            }
+            JsonData inbox = ((IDictionary)g).Contains("inbox") ? g["inbox"] : null;
+            if (inbox != null && inbox.IsArray && inbox.Count > 0)
+            {
+                for (int i = 0; i < inbox.Count; i++)
+                {
+                    User.Me.CurHero.AddGeniusFrag(Int(inbox[i], "GeniusID"), Int(inbox[i], "num"));
+                }
+                User.Me.CurHero.SaveGeniusData();
             }
         }
 

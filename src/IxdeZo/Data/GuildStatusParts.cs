@@ -88,4 +88,15 @@ namespace IxdeZo.Data
             this.DMGTechDataList.ForEach(t => t.isPurchased = t.techLevel <= dmgLevel);
         }
     }
+
+    /// <summary>
+    /// The guild's talent fragment requests and how many requests the player may still make
+    /// today (one a day).
+    /// </summary>
+    public class GuildGiftInfo
+    {
+        public ObscuredInt RequestChanceRemain = 1;
+
+        public List<GeniusGiftRequestData> RequestList = new List<GeniusGiftRequestData>();
+    }
 }
