@@ -133,7 +133,44 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BossesFallInOrderWithThreeChallengesADayAndCloseForTheSettlement()
+        public void GiftWindowSendsFragmentsOnceAndRequestsATalentOnceADay()
+        {
+            GamePlayer.InFreshGame(static () => InJoinedGuild(static server =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                GuildDataManager guild = Singleton<GuildDataManager>.Instance;
+                Player.Program.Command("click GuildMainWindow/barButtonG");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("布鲁斯"));
+                Assert.Contains("2/10", GamePlayer.Show());
+
+                const string send = "click GuildGiftWindow/RequestScroll/itemParent/GeniusRequestItem/btn_send";
+                Player.Program.Command(send);
+                Assert.Contains("你的碎片不足！", GamePlayer.Show());
+                hero.AddGeniusFrag(3, 5);
+                Player.Program.Command(send);
+                GamePlayer.WaitFor(() => hero.GeniusFragList[3] == 4);
+                Assert.Equal(20, guild.MyGuildGoldNumber);
+                Assert.Contains("3/10", GamePlayer.Show());
+                Player.Program.Command(send);
+                Assert.Contains("你对该请求的赠送次数已用完", GamePlayer.Show());
+
+                // The player's own talent is asked for once today.
+                hero.AddGenius(1, 1);
+                Player.Program.Command("click GuildGiftWindow/btn_request");
+                Player.Program.Command("click GuildGeniusRequestPopup/ItemParent/OptionalRequestGeniusItem(Clone)");
+                Player.Program.Command("click GuildGeniusRequestPopup/acceptBtn");
+                GamePlayer.WaitFor(() => guild.MyCurrentGuildStatus.GiftInfo.RequestList.Count == 2);
+                string shown = GamePlayer.Show();
+                Assert.Contains("今日剩余请求次数:0/1", shown);
+                Assert.Contains("Magic Strength", shown);
+                Player.Program.Command("click GuildGiftWindow/btn_request");
+                Assert.Contains("你今天的请求机会已经用尽", GamePlayer.Show());
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("GuildGeniusRequestPopup"));
+            }));
+        }
+
+        [Fact]
+        public void BossesFallInOrderWithThreeChallengesADayAndCloseForTheSettlementAndGiftsReachTheRequester()
         {
             string dataDir = Path.Combine(Path.GetTempPath(), "guild-boss-rules-" + Guid.NewGuid().ToString("N"));
             using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir))
@@ -141,14 +178,15 @@ namespace Game.Tests
             {
                 DateTime now = new DateTime(2026, 12, 16, 12, 0, 0);
                 server.Clock = () => now;
-                Func<string, JsonObject, JsonObject> ask = (cmd, data) =>
+                Func<string, JsonObject, string, JsonObject> askAs = (cmd, data, hero) =>
                 {
-                    data["HeroUUID"] = "a";
-                    data["UserHeroName"] = "A";
-                    var body = new JsonObject { ["account"] = "acc-a", ["data"] = data };
+                    data["HeroUUID"] = hero;
+                    data["UserHeroName"] = hero.ToUpper();
+                    var body = new JsonObject { ["account"] = "acc-" + hero, ["data"] = data };
                     var answer = http.PostAsync(server.Url + "game/" + cmd, new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json")).Result;
                     return JsonNode.Parse(answer.Content.ReadAsStringAsync().Result)["data"].AsObject();
                 };
+                Func<string, JsonObject, JsonObject> ask = (cmd, data) => askAs(cmd, data, "a");
                 ask("guildJoin", new JsonObject { ["guildId"] = 1 });
 
                 Assert.Equal("请先击败前一个首领", (string)ask("guildBossStart", new JsonObject { ["LevelID"] = 2 })["error"]);
@@ -170,6 +208,15 @@ namespace Game.Tests
                     ask("guildBossEncourage", new JsonObject { ["cost"] = 1 });
                 }
                 Assert.Equal("已达今天激励上限！", (string)ask("guildBossEncourage", new JsonObject { ["cost"] = 1 })["error"]);
+
+                // b asks for talent 2; a's gift waits in b's inbox until b's next answer.
+                askAs("guildJoin", new JsonObject { ["guildId"] = 1 }, "b");
+                int request = (int)askAs("guildGiftRequest", new JsonObject { ["GeniusID"] = 2, ["TotalNeedNumber"] = 5 }, "b")["gift"]["RequestList"][0]["RequestID"];
+                Assert.Equal("不能给自己赠送碎片！", (string)askAs("guildGiftSend", new JsonObject { ["RequestID"] = request, ["num"] = 1 }, "b")["error"]);
+                Assert.Equal(1, (int)ask("guildGiftSend", new JsonObject { ["RequestID"] = request, ["num"] = 1, ["guildGold"] = 10 })["num"]);
+                var inbox = askAs("guildMine", new JsonObject(), "b")["gift"]["inbox"].AsArray();
+                Assert.Equal(2, (int)Assert.Single(inbox)["GeniusID"]);
+                Assert.Empty(askAs("guildMine", new JsonObject(), "b")["gift"]["inbox"].AsArray());
             }
             Directory.Delete(dataDir, true);
         }

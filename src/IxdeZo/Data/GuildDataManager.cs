@@ -498,7 +498,7 @@ namespace IxdeZo.Data
                     User.Me.CurHero.ExpendGeniusFrag((int)data["GeniusID"], (int)data["num"]);
                     User.Me.CurHero.SaveGeniusData();
                     MessageHelper.ShowShortMessage(new string[] { "赠送成功！" });
-                    Singleton<MessageManager>.Instance.CastEvent("Data", "successfulGuildGift");
+                    Singleton<MessageManager>.Instance.CastEvent("Data", null, (int)data["GeniusID"], "successfulGuildGift");
                     Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildGiftData");
                     break;
                 case "guildBossRank":
