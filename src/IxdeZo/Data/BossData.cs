@@ -44,6 +44,24 @@ namespace IxdeZo.Data
         public int ID;
 
         public long DamageValue;
+
+        public string PrizeType1;
+
+        public int PrizeID1;
+
+        public int PrizeValue1;
+
+        public string PrizeType2;
+
+        public int PrizeID2;
+
+        public int PrizeValue2;
+
+        public string PrizeType3;
+
+        public int PrizeID3;
+
+        public int PrizeValue3;
     }
 
     /// <summary>
