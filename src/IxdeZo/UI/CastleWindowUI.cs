@@ -23,6 +23,8 @@ namespace IxdeZo.UI
         private GameObject guildHaveNew;
         private GameObject castleHaveNew;
         private GameObject btn_worldBoss;
+        private GameObject btn_friend;
+        private GameObject btn_mail;
 
         public override void LoadContent()
         {
@@ -36,6 +38,8 @@ namespace IxdeZo.UI
             guildHaveNew = MMUIHelper.FindDeepChild(btn_guild, "haveNew").gameObject;
             castleHaveNew = MMUIHelper.FindDeepChild(gameObject, "castle_new").gameObject;
             btn_worldBoss = MMUIHelper.FindDeepChild(gameObject, "btn_worldBoss").gameObject;
+            btn_friend = MMUIHelper.FindDeepChild(gameObject, "btn_friend").gameObject;
+            btn_mail = MMUIHelper.FindDeepChild(gameObject, "btn_mail").gameObject;
         }
 
         public override void OnInitialize()
@@ -47,6 +51,9 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_pvp).onClick = (go) => JumpHelper.JumpTo("PvpWindow");
             UIEventListener.Get(btn_team).onClick = (go) => JumpHelper.JumpTo("TeamWindow");
             UIEventListener.Get(btn_worldBoss).onClick = (go) => WorldBossManager.Instance.OpenBaseWindow();
+            // The friend pages' back buttons return to the castle, so the castle is their way in.
+            UIEventListener.Get(btn_friend).onClick = OnFriendButtonClick;
+            UIEventListener.Get(btn_mail).onClick = (go) => MMUIManager.Instance.OpenWindow("MailBoxPopup");
         }
 
         public override void OnWindowOpen(Hashtable userData, MMUIWindowInfo windowData)
@@ -119,6 +126,12 @@ namespace IxdeZo.UI
         private void OnGuildButtonClick(GameObject btn)
         {
             GuildDataManager.Instance.InitGuildMainData();
+        }
+
+        private void OnFriendButtonClick(GameObject btn)
+        {
+            MMUIManager.Instance.CloseWindow("CastleWindow");
+            MMUIManager.Instance.OpenWindow("FriendsWindow");
         }
 
         private void OnAdventureButtonClick(GameObject btn)
