@@ -1,3 +1,6 @@
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
 using Xunit;
 
 namespace Game.Tests
@@ -76,6 +79,66 @@ namespace Game.Tests
             // Nothing left to take, and nothing more granted.
             Assert.Contains("没有可以领取的邮件！", steps[3]);
             Assert.Contains("label_diamond [label \"200\"]", steps[3]);
+        }
+
+        /// <summary>
+        /// Red packs as the chat room would use them (no chat room window stands in the first
+        /// commit, so the popups are opened by name, as the room's buttons would): a large pack
+        /// without the diamonds is refused, a small one is sent and paid, and the room's seeded
+        /// pack is opened, showing sender, message, share and log, with the share granted once.
+        /// </summary>
+        [Fact]
+        public void RedPackSentWithBalanceOnlyAndAnOpenedPackGrantsItsShareOnce()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                ChatRoomDataManager chat = Singleton<ChatRoomDataManager>.Instance;
+                GamePlayer.WaitFor(() => chat.CurrentRoomData.RoomID == "world");
+                HeroInfo hero = User.Me.CurHero;
+                Assert.Equal(100, (int)hero.Diamond);
+
+                Singleton<MMUIManager>.Instance.OpenWindow("RedPackSendPopup");
+                Player.Program.Command("click RedPackSendPopup/pack_l");
+                Player.Program.Command("click RedPackSendPopup/sendBtn");
+                string shown = GamePlayer.Show();
+                Assert.Contains("packNum_label [label \"红包数量   20\"]", shown);
+                Assert.Contains("您的钻石余额不足，是否前往充值？", shown);
+                Assert.Equal(100, (int)hero.Diamond);
+
+                Player.Program.Command("click RedPackSendPopup/pack_s");
+                Player.Program.Command("type RedPackSendPopup/InputField 大家好");
+                Player.Program.Command("click RedPackSendPopup/sendBtn");
+                GamePlayer.WaitFor(() => (int)hero.Diamond == 50);
+                shown = GamePlayer.Show();
+                Assert.Contains("红包发送成功！", shown);
+                Assert.DoesNotContain("RedPackSendPopup", shown);
+
+                chat.CheckRoomRedPacks();
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("RedPackCheckPopup"));
+                shown = GamePlayer.Show();
+                Assert.Contains("titleLabel [label \"世界频道 的剩余红包\"]", shown);
+                Assert.Contains("SenderName [label \"米娅\"]", shown);
+                Assert.Contains("SenderName [label \"Hero\"]", shown);
+
+                Player.Program.Command("click RedPackCheckPopup/redpackScroll/itemParent/RedPackColumn/ContentK/RedPackMsg(Clone)");
+                GamePlayer.WaitFor(() => chat.waitingPack.isDiamondGet);
+                // The pack's face shows once its opening animation has played.
+                Player.Program.Command("wait 2");
+                shown = GamePlayer.Show();
+                Assert.Contains("namelabel [label \"米娅 的小红包\"]", shown);
+                Assert.Contains("contentLabel [label \"恭喜发财\"]", shown);
+                Assert.Contains("statusLabel [label \"已领取1/5个, 共10/50钻石\"]", shown);
+                Assert.Contains("name [label \"Hero\"]", shown);
+                Assert.Equal(60, (int)hero.Diamond);
+
+                // Opened again: the same share shows, and nothing more is granted.
+                chat.OpenRedPack(chat.waitingPack.RedPackID);
+                GamePlayer.WaitFor(() => chat.waitingPack.isDiamondGet);
+                Player.Program.Command("wait 1");
+                Assert.Equal(60, (int)hero.Diamond);
+            });
         }
     }
 }
