@@ -140,5 +140,42 @@ namespace Game.Tests
                 Assert.Equal(60, (int)hero.Diamond);
             });
         }
+
+        /// <summary>
+        /// Chat as the room would drive it (no chat room window stands in the first commit): an
+        /// empty line is refused before it is sent, a line and an emotion land in the room, the
+        /// announcement arrives with the room, and a chat row shows the emotion as its picture.
+        /// </summary>
+        [Fact]
+        public void ChatRefusesAnEmptyLineAndShowsALineWithItsEmotion()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                ChatRoomDataManager chat = Singleton<ChatRoomDataManager>.Instance;
+                chat.EnterRoom("newbie");
+                GamePlayer.WaitFor(() => chat.CurrentRoomData.RoomID == "newbie");
+                Assert.Equal("公告", chat.AnnounceTitle);
+                Assert.Contains(chat.RoomList, r => r.RoomName == "世界频道");
+
+                chat.SendChatLine("   ");
+                Assert.Contains("不能发送空消息！", GamePlayer.Show());
+                chat.SendChatLine("你好");
+                GamePlayer.WaitFor(() => chat.CurrentRoomData.ChatLineList.Count == 1);
+                chat.SendEmotion(MonoSingleton<LocalData>.Instance.EmotionInfoList[0]);
+                GamePlayer.WaitFor(() => chat.CurrentRoomData.ChatLineList.Count == 2);
+                ChatLineData line = chat.CurrentRoomData.ChatLineList[1];
+                Assert.Equal("/微笑", line.Content);
+                Assert.Equal("Hero", line.SenderName);
+
+                UnityEngine.GameObject row = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("UI/ChatColumn"));
+                row.transform.parent = UnityEngine.GameObject.Find("UIRoot").transform;
+                row.GetComponent<ChatColumn>().InitializeChatColumn(line);
+                string shown = GamePlayer.Show();
+                Assert.Contains("SenderName [label \"Hero\"]", shown);
+                Assert.Contains("emo_smile(Clone) [sprite ]", shown);
+            });
+        }
     }
 }
