@@ -12,24 +12,6 @@ namespace IxdeZo
 
         public long DamageValue;
 
-        public GuildBossTotalDamageRewardDataObscured(GuildBossTotalDamageRewardData data)
-        {
-            this.ID = data.ID;
-            this.DamageValue = data.DamageValue;
-            this.PrizeType1 = data.PrizeType1;
-            this.PrizeID1 = data.PrizeID1;
-            this.PrizeValue1 = data.PrizeValue1;
-            this.PrizeType2 = data.PrizeType2;
-            this.PrizeID2 = data.PrizeID2;
-            this.PrizeValue2 = data.PrizeValue2;
-            this.PrizeType3 = data.PrizeType3;
-            this.PrizeID3 = data.PrizeID3;
-            this.PrizeValue3 = data.PrizeValue3;
-        }
-
-        /// <summary>
-        /// Up to three prizes: a CommonRewardType name, the reward's id and its amount (0: no prize).
-        /// </summary>
         public string PrizeType1;
 
         public ObscuredInt PrizeID1;
@@ -47,5 +29,20 @@ namespace IxdeZo
         public ObscuredInt PrizeID3;
 
         public ObscuredInt PrizeValue3;
+
+        public GuildBossTotalDamageRewardDataObscured(GuildBossTotalDamageRewardData data)
+        {
+            this.ID = data.ID;
+            this.DamageValue = data.DamageValue;
+            this.PrizeType1 = data.PrizeType1;
+            this.PrizeID1 = data.PrizeID1;
+            this.PrizeValue1 = data.PrizeValue1;
+            this.PrizeType2 = data.PrizeType2;
+            this.PrizeID2 = data.PrizeID2;
+            this.PrizeValue2 = data.PrizeValue2;
+            this.PrizeType3 = data.PrizeType3;
+            this.PrizeID3 = data.PrizeID3;
+            this.PrizeValue3 = data.PrizeValue3;
+        }
     }
 }
