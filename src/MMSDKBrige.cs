@@ -98,4 +98,32 @@ public class MMSDKBrige : MonoSingleton<MMSDKBrige>
             return role;
         }
     }
+
+    /// <summary>
+    /// Signs in through QQ on the platform side; its answer comes back to the SDK's receiver as
+    /// for Login (while LoginWindowUI.IsBinding is set, as binding this account).
+    /// </summary>
+    public void QQLogin()
+    {
+        this.PlatformLogin("QQLogin");
+    }
+
+    /// <summary>
+    /// Signs in through WeChat on the platform side, as QQLogin.
+    /// </summary>
+    public void WeChatLogin()
+    {
+        this.PlatformLogin("WeChatLogin");
+    }
+
+    private void PlatformLogin(string method)
+    {
+        using (AndroidJavaClass player = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        {
+            using (AndroidJavaObject activity = player.GetStatic<AndroidJavaObject>("currentActivity"))
+            {
+                activity.Call(method);
+            }
+        }
+    }
 }

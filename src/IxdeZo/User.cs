@@ -146,6 +146,16 @@ namespace IxdeZo
             PlayerPrefsX.Save();
             return this.Load();
         }
+
+        /// <summary>
+        /// The hero slots open on this account; a banner past them shows locked.
+        /// </summary>
+        public int HeroSlotNum = 1;
+
+        public int GetUnlockedSlotNum()
+        {
+            return this.HeroSlotNum;
+        }
     }
 
     /// <summary>

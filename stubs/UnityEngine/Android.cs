@@ -38,6 +38,8 @@ namespace UnityEngine
                     Answer("{\"ReturnType\":\"Pay\",\"Success\":false}");
                     break;
                 case "Login":
+                case "QQLogin":
+                case "WeChatLogin":
                     Login();
                     break;
                 case "Pay":

@@ -232,5 +232,10 @@ namespace UnityEngine
         {
             LookAt(target.position);
         }
+
+        public void Rotate(float x, float y, float z, Space relativeTo)
+        {
+            Rotate(new Vector3(x, y, z), relativeTo);
+        }
     }
 }

@@ -63,5 +63,21 @@ namespace IxdeZo.Data
         {
             get { return true; }
         }
+
+        /// <summary>
+        /// What the tips show of the piece: its level and its base attributes.
+        /// </summary>
+        public string Description
+        {
+            get
+            {
+                System.Text.StringBuilder text = new System.Text.StringBuilder("Lv" + this.DisplayLevel);
+                foreach (System.Collections.Generic.KeyValuePair<SLAttri, float> attri in this.BaseAttribute.GetNonEmptyAttriList())
+                {
+                    text.Append("  ").Append(Localization.Get(attri.Key.ToString())).Append(" +").Append(attri.Value.ToString("0"));
+                }
+                return text.ToString();
+            }
+        }
     }
 }

@@ -22,5 +22,6 @@ namespace IxdeZo.Data
         public double SkillValuePerStar;
         public string SkillDescribe;
         public List<string> ComeFrom;
+        public string Describe;
     }
 }

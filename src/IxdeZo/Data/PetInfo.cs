@@ -218,5 +218,13 @@ namespace IxdeZo.Data
         float IxdeZo.DataInterface.IPetData.ColliderRadius { get { return 0.5f; } }
 
         int IxdeZo.DataInterface.IPetData.MaterialID { get { return 0; } }
+
+        /// <summary>
+        /// The pet's description, as its table row gives it.
+        /// </summary>
+        public string PetDescribe
+        {
+            get { return this.BaseData.Describe; }
+        }
     }
 }

@@ -116,7 +116,7 @@ namespace IxdeZo.UI
             {
                 label_commonTip.text = "闯关宝箱中赠送";
             }
-            else if (thisItemInfo.FromType == ItemInfo.ItemFromType.CommonBoss)
+            else if (thisItemInfo.FromType == ItemFromType.CommonBoss)
             {
                 label_commonTip.text =  Localization.Get("killBossInCommonStage");
             }
@@ -159,7 +159,7 @@ namespace IxdeZo.UI
             {
                 MMUIManager.Instance.OpenWindow("BigMapWindow");
             }
-            else if (thisItemInfo.FromType == ItemInfo.ItemFromType.CommonBoss)
+            else if (thisItemInfo.FromType == ItemFromType.CommonBoss)
             {
                 MMUIManager.Instance.OpenWindow("BigMapWindow");
             }
