@@ -34,6 +34,10 @@ namespace FensaVel.UI
             foreach (MMUIWindowInfo info in JsonMapper.ToObject<List<MMUIWindowInfo>>(registry.text))
             {
                 AllUIWindowInfo[info.AssetName] = info;
+                foreach (string other in info.OtherNames ?? new string[0])
+                {
+                    AllUIWindowInfo[other] = info;
+                }
             }
         }
 

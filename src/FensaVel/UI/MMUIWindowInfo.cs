@@ -43,5 +43,8 @@ namespace FensaVel.UI
             }
             return prefab;
         }
+
+        /// <summary>Other names the files open this same window by (optional).</summary>
+        public string[] OtherNames;
     }
 }
