@@ -20,17 +20,7 @@ namespace IxdeZo.Data
             this.FashionInfoList.Clear();
             foreach (FashionData row in rows)
             {
-                FashionInfo info = new FashionInfo();
-                info.FasionId = row.ID;
-                info.FaName = row.Name;
-                info.Des = row.Des;
-                info.FaPosition = (FashionPos)System.Enum.Parse(typeof(FashionPos), row.FashionPos);
-                info.PosId = row.PosId;
-                info.MatchedType = (MatchedHeroType)System.Enum.Parse(typeof(MatchedHeroType), row.MatchedType);
-                for (int i = 0; row.BonusAttri != null && i < row.BonusAttri.Length; i++)
-                {
-                    info.BonusDic[(SLAttri)System.Enum.Parse(typeof(SLAttri), row.BonusAttri[i])] = (float)row.BonusValue[i];
-                }
+                FashionInfo info = new FashionInfo(row);
                 this.FashionInfoList.Add(info);
             }
         }
@@ -56,8 +46,24 @@ namespace IxdeZo.Data
 
         public FashionInfo GetRandomFashionInfo(FashionPos fpos)
         {
-            List<FashionInfo> list = this.FashionInfoList.FindAll(f => f.FaPosition == fpos);
-            return list.Count == 0 ? null : list[this.random.Next(list.Count)].GetCopy();
+            List<FashionInfo> list = this.FashionInfoList.FindAll(f => f.FaPosition == fpos && f.Weight > 0);
+            int total = 0;
+            list.ForEach(f => total += f.Weight);
+            if (total == 0)
+            {
+                return null;
+            }
+            // Each costume of the slot comes up as often as its weight against the slot's total.
+            int roll = this.random.Next(total);
+            foreach (FashionInfo info in list)
+            {
+                roll -= info.Weight;
+                if (roll < 0)
+                {
+                    return info.GetCopy();
+                }
+            }
+            return null;
         }
 
         /// <summary>
@@ -131,5 +137,9 @@ namespace IxdeZo.Data
         public string[] BonusAttri;
 
         public double[] BonusValue;
+
+        public int Price;
+
+        public int Weight;
     }
 }
