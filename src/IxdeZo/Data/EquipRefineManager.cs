@@ -90,5 +90,51 @@ namespace IxdeZo.Data
             }
             return true;
         }
+
+        /// <summary>
+        /// The refine attributes of the class in use: each position at each level, before rank.
+        /// </summary>
+        public Dictionary<RefineKey, SLAttribute> RefineAttriDic = new Dictionary<RefineKey, SLAttribute>();
+
+        /// <summary>
+        /// The refine attribute table of a class: each position at each level up to the highest.
+        /// </summary>
+        public Dictionary<RefineKey, SLAttribute> SetRefineTableToUseBasedOnCurHero(HeroType heroType)
+        {
+            Dictionary<RefineKey, SLAttribute> table = new Dictionary<RefineKey, SLAttribute>();
+            RefineInfo refine = new RefineInfo();
+            foreach (EquipPos pos in System.Enum.GetValues(typeof(EquipPos)))
+            {
+                for (int level = 0; level <= FullMaxLevel; level++)
+                {
+                    table[new RefineKey(pos, level)] = refine.GetFinalRefineAttri(level, 0, pos, heroType);
+                }
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// Makes the class's table the one in use.
+        /// </summary>
+        public void GetTableBasedOnHeroType(HeroType heroType)
+        {
+            this.RefineAttriDic = this.SetRefineTableToUseBasedOnCurHero(heroType);
+        }
+
+        /// <summary>
+        /// How many of the current hero's positions are refined to the level or past it.
+        /// </summary>
+        public int GetReachedRefineNum(int soulLv)
+        {
+            int num = 0;
+            foreach (RefineInfo refine in User.Me.CurHero.PosRefineData.Values)
+            {
+                if (refine.CurLevel >= soulLv)
+                {
+                    num++;
+                }
+            }
+            return num;
+        }
     }
 }
