@@ -46,6 +46,24 @@ namespace IxdeZo.Data
                 this.EquipColorMeltDic[color] = 10 * (int)color * (int)color;
                 this.ColorAttriRatioDic[color] = 1f + 0.25f * ((int)color - 1);
             }
+            this.ColorAttriDic.Clear();
+            foreach (EquipInfo info in this.EquipList)
+            {
+                FLAttribute attri = new FLAttribute();
+                foreach (FLAttri kind in System.Enum.GetValues(typeof(FLAttri)))
+                {
+                    attri.SetAttriValue(kind, 2f * info.Level);
+                }
+                this.ColorAttriDic[info.Level] = attri;
+            }
+            this.NewEquipChanceDic.Clear();
+            this.NewEquipChanceDic[EquipColor.White] = 0.5f;
+            this.NewEquipChanceDic[EquipColor.Green] = 0.25f;
+            this.NewEquipChanceDic[EquipColor.Blue] = 0.15f;
+            this.NewEquipChanceDic[EquipColor.Purple] = 0.08f;
+            this.NewEquipChanceDic[EquipColor.Gold] = 0.02f;
+            this.baseEquipList = new List<EquipInfo>(this.EquipList);
+            this.InitMakeEquipData();
         }
 
         /// <summary>
@@ -86,10 +104,11 @@ namespace IxdeZo.Data
             }
             equip.ColorAttribute = new FLAttribute();
             FLAttri[] all = (FLAttri[])System.Enum.GetValues(typeof(FLAttri));
+            FLAttribute levelAttri = this.ColorAttriDic[equip.Level];
             for (int i = 1; i < (int)color; i++)
             {
                 FLAttri attri = all[(equip.ID + i) % all.Length];
-                equip.ColorAttribute.SetAttriValue(attri, equip.ColorAttribute.GetAttriValue(attri) + 2f * equip.Level);
+                equip.ColorAttribute.SetAttriValue(attri, equip.ColorAttribute.GetAttriValue(attri) + levelAttri.GetAttriValue(attri));
             }
             return equip;
         }
@@ -160,20 +179,147 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// A new offer for forge slot id (1 to 3): a piece of the hero's level, better in the
-        /// later slots, and its price in melt value. The hero keeps the offer.
+        /// A new offer for forge slot id (1 to 3): a piece of the hero's level in the slot's colour
+        /// (better in the later slots), and the slot's price in melt value. The hero keeps the offer.
         /// </summary>
         public MakeEquipInfo CreateEquipToMake(int id)
         {
             HeroInfo hero = User.Me.CurHero;
-            EquipPos[] all = (EquipPos[])System.Enum.GetValues(typeof(EquipPos));
-            EquipColor color = (EquipColor)Mathf.Min((int)EquipColor.Gold, 1 + id);
-            EquipInfo equip = this.CreateEquip((int)hero.CurLevel, color, false, all[this.random.Next(all.Length)]);
-            int cost = 100 * id;
+            MakeEquipDataInfo slot = this.MakeEquipInfoList.Find(m => m.Id == id);
+            EquipInfo equip = this.CreateEquip((int)hero.CurLevel, slot.EquipColor, false);
+            int cost = slot.MeltValueCost;
             hero.MakeEquipList[id] = equip;
             hero.MakeEquipMeltCost[id] = cost;
             return new MakeEquipInfo(equip, cost, 500);
         }
+
+        /// <summary>
+        /// The colour attribute a piece of each table level adds for each colour step.
+        /// </summary>
+        public Dictionary<int, FLAttribute> ColorAttriDic = new Dictionary<int, FLAttribute>();
+
+        /// <summary>
+        /// The chance a new piece comes in each colour.
+        /// </summary>
+        public Dictionary<EquipColor, float> NewEquipChanceDic = new Dictionary<EquipColor, float>();
+
+        /// <summary>
+        /// The forge's slots: the colour each offers and its price in melt value.
+        /// </summary>
+        public List<MakeEquipDataInfo> MakeEquipInfoList = new List<MakeEquipDataInfo>();
+
+        private List<EquipInfo> baseEquipList = new List<EquipInfo>();
+
+        public EquipInfo CreateEquip(int level, EquipColor color, bool isQuickly)
+        {
+            EquipPos[] all = (EquipPos[])System.Enum.GetValues(typeof(EquipPos));
+            return this.CreateEquip(level, color, isQuickly, all[this.random.Next(all.Length)]);
+        }
+
+        /// <summary>
+        /// A new piece the current hero can wear (every piece fits every class).
+        /// </summary>
+        public EquipInfo CreateEquipMatchCurHero(int level, EquipColor color)
+        {
+            return this.CreateEquip(level, color);
+        }
+
+        /// <summary>
+        /// A piece for the store: of the hero's level, its colour drawn by the new-piece chances,
+        /// priced at ten times its melt value.
+        /// </summary>
+        public MakeEquipInfo CreateEquipToStore()
+        {
+            float roll = (float)this.random.NextDouble();
+            EquipColor color = EquipColor.White;
+            foreach (KeyValuePair<EquipColor, float> pair in this.NewEquipChanceDic)
+            {
+                color = pair.Key;
+                roll -= pair.Value;
+                if (roll < 0f)
+                {
+                    break;
+                }
+            }
+            EquipInfo equip = this.CreateEquip((int)User.Me.CurHero.CurLevel, color, false);
+            return new MakeEquipInfo(equip, 10 * this.EquipColorMeltDic[color], this.GetPoint(equip));
+        }
+
+        /// <summary>
+        /// The table level nearest to the level.
+        /// </summary>
+        public int GetClosestLevel(int level)
+        {
+            int closest = level;
+            int best = int.MaxValue;
+            foreach (EquipInfo info in this.EquipList)
+            {
+                if (Mathf.Abs(info.Level - level) < best)
+                {
+                    best = Mathf.Abs(info.Level - level);
+                    closest = info.Level;
+                }
+            }
+            return closest;
+        }
+
+        /// <summary>
+        /// A random attribute ratio of the colour: from its own ratio up to the next colour's.
+        /// </summary>
+        public float GetRandomRatio(EquipColor color)
+        {
+            float low = this.ColorAttriRatioDic[color];
+            float high;
+            if (!this.ColorAttriRatioDic.TryGetValue(color + 1, out high))
+            {
+                high = low;
+            }
+            return low + (high - low) * (float)this.random.NextDouble();
+        }
+
+        /// <summary>
+        /// The table's pieces a class can wear (every piece fits every class).
+        /// </summary>
+        public List<EquipInfo> GetBaseEquipList(HeroType curType)
+        {
+            return new List<EquipInfo>(this.baseEquipList);
+        }
+
+        /// <summary>
+        /// Makes the class's pieces the table new pieces come from.
+        /// </summary>
+        public void SetTableToUseBasedOnCurHero(HeroType curHeroType)
+        {
+            this.EquipList = this.GetBaseEquipList(curHeroType);
+        }
+
+        /// <summary>
+        /// The forge's three slots: each later slot a colour better and dearer.
+        /// </summary>
+        public void InitMakeEquipData()
+        {
+            this.MakeEquipInfoList.Clear();
+            for (int id = 1; id <= 3; id++)
+            {
+                MakeEquipDataInfo slot = new MakeEquipDataInfo();
+                slot.Id = id;
+                slot.EquipColor = (EquipColor)Mathf.Min((int)EquipColor.Gold, 1 + id);
+                slot.MeltValueCost = 100 * id;
+                this.MakeEquipInfoList.Add(slot);
+            }
+        }
+    }
+
+    /// <summary>
+    /// One slot of the forge: the colour of the piece it offers and its price in melt value.
+    /// </summary>
+    public class MakeEquipDataInfo
+    {
+        public int Id;
+
+        public EquipColor EquipColor;
+
+        public int MeltValueCost;
     }
 
     [System.Serializable]
