@@ -1,4 +1,4 @@
-// Stand-in for the game server: the hero's name change.
+// Stand-in for the game server: the hero's name change and rebirths.
 using System.IO;
 using System.Text.Json.Nodes;
 
@@ -6,7 +6,8 @@ namespace GameServer
 {
     /// <summary>
     /// Hero commands: "changeName" keeps the new name unless it is empty or another player of
-    /// this server already has it ({"name"} or {"error"} with the message the client shows).
+    /// this server already has it ({"name"} or {"error"} with the message the client shows);
+    /// "revival" keeps the hero's rebirth count ({"rebornLevel"}).
     /// </summary>
     public sealed partial class GameServer
     {
@@ -16,6 +17,9 @@ namespace GameServer
             {
                 case "changeName":
                     return ChangeName(player, data["name"] == null ? string.Empty : ((string)data["name"]).Trim());
+                case "revival":
+                    player["rebornLevel"] = data["rebornLevel"] == null ? 0 : (int)data["rebornLevel"];
+                    return new JsonObject { ["rebornLevel"] = (int)player["rebornLevel"] };
                 default:
                     return null;
             }

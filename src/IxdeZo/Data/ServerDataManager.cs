@@ -210,5 +210,13 @@ namespace IxdeZo.Data
         {
             Save(HeroDataKey, heroJson);
         }
+
+        /// <summary>
+        /// The hero's advance and rebirth step (UpgradeManager's save).
+        /// </summary>
+        public void SaveUpgradeData(object data)
+        {
+            Save(UpgradeManager.SaveKey, data);
+        }
     }
 }

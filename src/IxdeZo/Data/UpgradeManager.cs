@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using CodeStage.AntiCheat.ObscuredTypes;
+using LitJson;
 
 namespace IxdeZo.Data
 {
@@ -26,7 +27,7 @@ namespace IxdeZo.Data
 
         public Dictionary<int, List<UpgradeTaskInfo>> AllUpgradeTaskDic = new Dictionary<int, List<UpgradeTaskInfo>>();
 
-        public List<string> UpgradeTaskKeys = new List<string>();
+        public Org.BouncyCastle.Utilities.Collections.HashSet UpgradeTaskKeys = new Org.BouncyCastle.Utilities.Collections.HashSet();
 
         public Dictionary<int, UpgradeRewardLabelData> UpgradeRewardLabelDic = new Dictionary<int, UpgradeRewardLabelData>();
 
@@ -177,26 +178,7 @@ namespace IxdeZo.Data
             localData.RebornExchangeRateData.Clear();
             JsonHelper.LoadJson_ListFromAB("RebornExchangeRateData", localData.RebornExchangeRateData);
 
-            List<UpgradeRewardLabelData> labels = new List<UpgradeRewardLabelData>();
-            JsonHelper.LoadJson_ListFromAB("UpgradeRewardLabelData", labels);
-            this.UpgradeRewardLabelDic.Clear();
-            foreach (UpgradeRewardLabelData data in labels)
-            {
-                this.UpgradeRewardLabelDic[data.level] = data;
-            }
-
-            List<UpgradeHeroTypeRewardData> heroLabels = new List<UpgradeHeroTypeRewardData>();
-            JsonHelper.LoadJson_ListFromAB("UpgradeHeroTypeRewardData", heroLabels);
-            this.HeroTypeRewardLabelDic.Clear();
-            foreach (UpgradeHeroTypeRewardData data in heroLabels)
-            {
-                HeroTypeRewadLabel label = new HeroTypeRewadLabel(data);
-                if (!this.HeroTypeRewardLabelDic.ContainsKey(label.TheHeroType))
-                {
-                    this.HeroTypeRewardLabelDic[label.TheHeroType] = new List<HeroTypeRewadLabel>();
-                }
-                this.HeroTypeRewardLabelDic[label.TheHeroType].Add(label);
-            }
+            this.InitLabelDic();
             this.InitTasks();
         }
 
@@ -205,7 +187,7 @@ namespace IxdeZo.Data
             List<UpgradeTaskData> rows = new List<UpgradeTaskData>();
             JsonHelper.LoadJson_ListFromAB("UpgradeTaskData", rows);
             this.AllUpgradeTaskDic.Clear();
-            this.UpgradeTaskKeys.Clear();
+            this.UpgradeTaskKeys = new Org.BouncyCastle.Utilities.Collections.HashSet();
             foreach (UpgradeTaskData row in rows)
             {
                 UpgradeTaskInfo task = new UpgradeTaskInfo();
@@ -257,6 +239,7 @@ namespace IxdeZo.Data
             data.currentLevel = this.currentLevel;
             data.OnReborn = this.OnReborn;
             LocalSaveDataManager.Instance.SaveHeroData(SaveKey, data);
+            this.AddQueue();
         }
 
         /// <summary>
@@ -315,25 +298,8 @@ namespace IxdeZo.Data
             }
             else
             {
-                HeroInfo hero = User.Me.CurHero;
-                hero.CurLevel = 1;
-                hero.CurExp = 0;
-                hero.UnlockedGeniusNum = hero.UnlockedGeniusNum + 1;
-                this.RebornGenius = null;
-                foreach (GeniusInfo genius in Singleton<GeniusManager>.Instance.AllGeniusList)
-                {
-                    this.RebornGenius = new CommonRewardData(CommonRewardType.Genius, genius, 1);
-                    break;
-                }
-                if (this.RebornGenius != null)
-                {
-                    RewardHelper.GetReward(this.RebornGenius, RewardSourceType.Other);
-                }
-                this.OnReborn = true;
-                this.Save();
-                User.Me.Save();
-                Singleton<MessageManager>.Instance.CastEvent("Data", "Reborn");
-                this.ShowRevivalPopup();
+                this.WhenRebornSuccess();
+                this.SendRevivalRequest();
             }
         }
 
@@ -345,6 +311,147 @@ namespace IxdeZo.Data
         public void ShowRevivalPopup()
         {
             Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("RebornPopup", FensaVel.UI.MMUIHelper.Hash("Reward", this.RebornGenius));
+        }
+
+        /// <summary>
+        /// The reward lines of each step and each class's titles and reward skills.
+        /// </summary>
+        public void InitLabelDic()
+        {
+            List<UpgradeRewardLabelData> labels = new List<UpgradeRewardLabelData>();
+            JsonHelper.LoadJson_ListFromAB("UpgradeRewardLabelData", labels);
+            this.UpgradeRewardLabelDic.Clear();
+            foreach (UpgradeRewardLabelData data in labels)
+            {
+                this.UpgradeRewardLabelDic[data.level] = data;
+            }
+
+            List<UpgradeHeroTypeRewardData> heroLabels = new List<UpgradeHeroTypeRewardData>();
+            JsonHelper.LoadJson_ListFromAB("UpgradeHeroTypeRewardData", heroLabels);
+            this.HeroTypeRewardLabelDic.Clear();
+            foreach (UpgradeHeroTypeRewardData data in heroLabels)
+            {
+                HeroTypeRewadLabel label = new HeroTypeRewadLabel(data);
+                if (!this.HeroTypeRewardLabelDic.ContainsKey(label.TheHeroType))
+                {
+                    this.HeroTypeRewardLabelDic[label.TheHeroType] = new List<HeroTypeRewadLabel>();
+                }
+                this.HeroTypeRewardLabelDic[label.TheHeroType].Add(label);
+            }
+        }
+
+        /// <summary>
+        /// The tasks of the next step read the hero's state again.
+        /// </summary>
+        public void RefreshData()
+        {
+            List<UpgradeTaskInfo> list;
+            if (this.AllUpgradeTaskDic.TryGetValue(this.TargetLevel, out list))
+            {
+                this.RefreshData(list);
+            }
+        }
+
+        /// <summary>
+        /// The kind of the step last taken (an advance before any step).
+        /// </summary>
+        public UpgradeType CurrentType
+        {
+            get { return this.currentLevel % 2 == 1 || this.currentLevel == 0 ? UpgradeType.Upgrade : UpgradeType.Reborn; }
+        }
+
+        /// <summary>
+        /// The hero's level cap after the rebirths taken.
+        /// </summary>
+        public int RebornAsMaxLevel
+        {
+            get
+            {
+                List<UpgradeMaxLevel> caps = MonoSingleton<LocalData>.Instance.UpgradeMaxLevelList;
+                if (caps.Count == 0)
+                {
+                    return User.Me.CurHero.MaxLevel;
+                }
+                return caps[System.Math.Min((int)this.ReBornLevel, caps.Count - 1)].MaxLevel;
+            }
+        }
+
+        /// <summary>
+        /// A rebirth taken: the hero starts again at level 1 with one more genius slot and a
+        /// genius, and the result shows.
+        /// </summary>
+        public void WhenRebornSuccess()
+        {
+            HeroInfo hero = User.Me.CurHero;
+            hero.CurLevel = 1;
+            hero.CurExp = 0;
+            hero.UnlockedGeniusNum = hero.UnlockedGeniusNum + 1;
+            this.RebornGenius = null;
+            foreach (GeniusInfo genius in Singleton<GeniusManager>.Instance.AllGeniusList)
+            {
+                this.RebornGenius = new CommonRewardData(CommonRewardType.Genius, genius, 1);
+                break;
+            }
+            if (this.RebornGenius != null)
+            {
+                RewardHelper.GetReward(this.RebornGenius, RewardSourceType.Other);
+            }
+            this.OnReborn = true;
+            this.Save();
+            User.Me.Save();
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Reborn");
+            this.ShowRevivalPopup();
+        }
+
+        /// <summary>
+        /// Tells the server of the rebirth taken.
+        /// </summary>
+        public void SendRevivalRequest()
+        {
+            JsonData data = new JsonData();
+            data["rebornLevel"] = (int)this.ReBornLevel;
+            MonoSingleton<ServerManager>.Instance.Send("revival", data);
+        }
+
+        /// <summary>
+        /// Queues the step reached for the server to keep.
+        /// </summary>
+        public void AddQueue()
+        {
+            UpgradeSaveData data = new UpgradeSaveData();
+            data.currentLevel = this.currentLevel;
+            data.OnReborn = this.OnReborn;
+            Singleton<ServerDataManager>.Instance.SaveUpgradeData(data);
+        }
+
+        [SingletonData("InitEventListener")]
+        public override void InitEventListener()
+        {
+            // The login's data comes after the hero's managers have loaded theirs.
+            Singleton<AccountManager>.Instance.ServerDataEvent += data => this.HandlerServerEvent("login", data);
+        }
+
+        /// <summary>
+        /// At the login, a hero with no step saved here takes the one the server keeps.
+        /// </summary>
+        public void HandlerServerEvent(string eventName, JsonData response)
+        {
+            if (eventName == "login" && LocalSaveDataManager.Instance.LoadHeroData<UpgradeSaveData>(SaveKey) == null
+                && ((IDictionary)response).Contains("serverData") && ((IDictionary)response["serverData"]).Contains(SaveKey))
+            {
+                this.LoadFromServer(response["serverData"]);
+            }
+        }
+
+        public void LoadFromServer(JsonData root)
+        {
+            JsonData data = root[SaveKey];
+            if (data == null || !data.IsObject)
+            {
+                return;
+            }
+            this.currentLevel = (int)data["currentLevel"];
+            this.OnReborn = (bool)data["OnReborn"];
         }
     }
 
