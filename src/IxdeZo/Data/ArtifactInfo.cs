@@ -24,5 +24,30 @@ namespace IxdeZo.Data
         {
             get { return this.IsActivated && !this.IsDoubled && this.CurrentRefineLevel >= this.NeedRefineLevel * 2; }
         }
-    }
+    
+        public ArtifactInfo()
+        {
+        }
+
+        /// <summary>
+        /// A relic from its saved form: its refine level and which of its bonuses are on.
+        /// </summary>
+        public ArtifactInfo(ArtifactSaveData save)
+        {
+            this.ID = save.Id;
+            this.CurrentRefineLevel = save.Level;
+            this.IsActivated = save.IsActivateAttri1;
+            this.IsDoubled = save.IsActivateAttri2;
+        }
+
+        /// <summary>
+        /// The hero the relic belongs to.
+        /// </summary>
+        public HeroInfo Owner { get; private set; }
+
+        public void SetOwner(HeroInfo owner)
+        {
+            this.Owner = owner;
+        }
+}
 }

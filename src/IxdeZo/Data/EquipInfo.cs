@@ -63,5 +63,34 @@ namespace IxdeZo.Data
         {
             get { return true; }
         }
-    }
+    
+        public EquipInfo()
+        {
+        }
+
+        /// <summary>
+        /// A piece another hero wears, from its saved form.
+        /// </summary>
+        public EquipInfo(EquipSaveData save, HeroInfo owner)
+        {
+            EquipInfo equip = save.ToEquip();
+            if (equip == null)
+            {
+                this.ID = save.ID;
+                this.IsEquiped = save.IsEquiped;
+                return;
+            }
+            this.ID = equip.ID;
+            this.Name = equip.Name;
+            this.EquipPosition = equip.EquipPosition;
+            this.EquipColor = equip.EquipColor;
+            this.IsNew = equip.IsNew;
+            this.IsEquiped = equip.IsEquiped;
+            this.JewelNum = equip.JewelNum;
+            this.EmptyJewelSlot = equip.EmptyJewelSlot;
+            this.Level = equip.Level;
+            this.BaseAttribute = equip.BaseAttribute;
+            this.ColorAttribute = equip.ColorAttribute;
+        }
+}
 }

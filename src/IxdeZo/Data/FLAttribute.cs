@@ -74,5 +74,18 @@ namespace IxdeZo.Data
         {
             return (FLAttribute)this.MemberwiseClone();
         }
-    }
+    
+        /// <summary>
+        /// Every attribute scaled by the rate.
+        /// </summary>
+        public static FLAttribute operator *(FLAttribute attri, float rate)
+        {
+            FLAttribute outAttri = new FLAttribute();
+            foreach (FLAttri key in System.Enum.GetValues(typeof(FLAttri)))
+            {
+                outAttri.SetAttriValue(key, attri.GetAttriValue(key) * rate);
+            }
+            return outAttri;
+        }
+}
 }

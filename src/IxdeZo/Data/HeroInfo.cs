@@ -79,7 +79,7 @@ namespace IxdeZo.Data
 
         public List<int> StageChestGetList = new List<int>();
 
-        public string RoleName
+        public virtual string RoleName
         {
             get { return this.UserHeroName; }
         }
@@ -117,6 +117,7 @@ namespace IxdeZo.Data
             hero.ID = (int)heroType;
             hero.HeroType = heroType;
             hero.UserHeroName = heroName;
+            hero.HeroName = IxdeZo.UI.HeroUIUtil.GetHeroTypeDes(heroType);
             hero.FrameID = 1;
             hero.CurLevel = 1;
             hero.CurExp = 0;
@@ -242,15 +243,16 @@ namespace IxdeZo.Data
         /// Level points plus what the player added (saved or not) plus the worn pieces' colour
         /// attributes.
         /// </summary>
-        public FLAttribute FinalFLAttribute
+        private FLAttribute UniversalFLAttribute
         {
             get
             {
                 FLAttribute attri = new FLAttribute();
                 foreach (FLAttri key in System.Enum.GetValues(typeof(FLAttri)))
                 {
-                    attri.SetAttriValue(key, 5f + (int)this.CurLevel);
+                    attri.SetAttriValue(key, 5f + this.attriGrowth.GetAttriValue(key) * (int)this.CurLevel);
                 }
+                attri.Add(this.userBaseFLAttribute);
                 attri.Add(this.AddedAttribute);
                 attri.Add(this.UnSavedAttribute);
                 foreach (EquipInfo equip in this.EquipedList.Values)
@@ -272,7 +274,7 @@ namespace IxdeZo.Data
         /// Combat attributes from the first-level ones, the worn pieces, their slots' refines and
         /// the costumes' bonuses (a share of the total).
         /// </summary>
-        public SLAttribute FinalAttribute
+        private SLAttribute UniversalAttribute
         {
             get
             {
@@ -875,6 +877,208 @@ namespace IxdeZo.Data
         public void SaveCommonData()
         {
             User.Me.Save();
+        }
+
+        /// <summary>
+        /// The class's name (the table's, not the player's).
+        /// </summary>
+        public string HeroName;
+
+        /// <summary>
+        /// First-level attributes gained a level (one of each by default).
+        /// </summary>
+        protected FLAttribute attriGrowth = new FLAttribute { Strength = 1f, Agility = 1f, Intelligence = 1f, Spirit = 1f, Stamina = 1f, Luck = 1f };
+
+        public FLAttribute AttriGrowth
+        {
+            get { return this.attriGrowth; }
+        }
+
+        /// <summary>
+        /// Points another player's hero put in, as its server record says (the own hero keeps them
+        /// in AddedAttribute).
+        /// </summary>
+        protected FLAttribute userBaseFLAttribute = new FLAttribute();
+
+        protected FLAttribute finalFLAttribute = new FLAttribute();
+
+        protected SLAttribute finalAttribute = new SLAttribute();
+
+        protected List<IxdeZo.DataInterface.ISkillData> _mySkillList = new List<IxdeZo.DataInterface.ISkillData>();
+
+        private List<TotemInfo> _myOwnTotemInfo = new List<TotemInfo>();
+
+        /// <summary>
+        /// The stage reached in each dungeon, by dungeon id.
+        /// </summary>
+        public Dictionary<int, int> DungeonPassList = new Dictionary<int, int>();
+
+        public int WinCount;
+
+        public int LoseCount;
+
+        /// <summary>
+        /// Every equip, costume, skill and talent slot present (empty ones hold null).
+        /// </summary>
+        public virtual void InitClassData()
+        {
+            this.InitGearSlots();
+            for (int i = 1; i <= 4; i++)
+            {
+                if (!this.SkillSlotInfo.ContainsKey(i))
+                {
+                    this.SkillSlotInfo[i] = null;
+                }
+            }
+            for (int i = 1; i <= GeniusSlotCount; i++)
+            {
+                if (!this.GeniusSlotInfo.ContainsKey(i))
+                {
+                    this.GeniusSlotInfo[i] = null;
+                }
+            }
+        }
+
+        public virtual RoleTypeEnum RoleType
+        {
+            get { return RoleTypeEnum.Hero; }
+        }
+
+        /// <summary>
+        /// The skills in the slots, in slot order.
+        /// </summary>
+        public virtual List<IxdeZo.DataInterface.ISkillData> MySkillList
+        {
+            get
+            {
+                this._mySkillList.Clear();
+                List<int> slots = new List<int>(this.SkillSlotInfo.Keys);
+                slots.Sort();
+                foreach (int slot in slots)
+                {
+                    if (this.SkillSlotInfo[slot] != null)
+                    {
+                        this._mySkillList.Add(this.SkillSlotInfo[slot]);
+                    }
+                }
+                return this._mySkillList;
+            }
+        }
+
+        /// <summary>
+        /// The pets that follow the hero into a fight.
+        /// </summary>
+        public virtual List<IxdeZo.DataInterface.IPetData> MyPetList
+        {
+            get
+            {
+                List<IxdeZo.DataInterface.IPetData> list = new List<IxdeZo.DataInterface.IPetData>();
+                foreach (PetInfo pet in this.CurrentPetSlot.Values)
+                {
+                    if (pet != null)
+                    {
+                        list.Add(pet);
+                    }
+                }
+                return list;
+            }
+        }
+
+        /// <summary>
+        /// The set jewels counted by id.
+        /// </summary>
+        public virtual Dictionary<ObscuredInt, ObscuredInt> MyJewelList
+        {
+            get { return Singleton<JewelManager>.Instance.EquipedJewelList; }
+        }
+
+        public virtual List<TotemInfo> MyTotemInfo
+        {
+            get { return this._myOwnTotemInfo; }
+        }
+
+        /// <summary>
+        /// The pets the hero owns.
+        /// </summary>
+        public virtual List<PetInfo> MyPetInfoList
+        {
+            get { return Singleton<PetManager>.Instance.CurrentPetList; }
+        }
+
+        /// <summary>
+        /// The skills of the set super jewels, each a copy.
+        /// </summary>
+        public virtual List<JewelSkillInfo> MyJewelSkillList
+        {
+            get
+            {
+                List<JewelSkillInfo> list = new List<JewelSkillInfo>();
+                foreach (JewelBaseInfo jewel in Singleton<JewelManager>.Instance.EquipedJewelRecords)
+                {
+                    if (jewel.ThisJewelType == JewelType.Super)
+                    {
+                        list.Add(((SuperJewelInfo)jewel).ThisSkill.GetCopy());
+                    }
+                }
+                return list;
+            }
+        }
+
+        /// <summary>
+        /// Level points with the class's growth, the points put in, worn colours and jewels.
+        /// </summary>
+        public virtual FLAttribute FinalFLAttribute
+        {
+            get { return this.UniversalFLAttribute; }
+        }
+
+        /// <summary>
+        /// The combat attributes, worked out afresh on each read.
+        /// </summary>
+        public SLAttribute FinalAttribute
+        {
+            get
+            {
+                this.UpdateFinalAttribute();
+                return this.finalAttribute;
+            }
+        }
+
+        /// <summary>
+        /// Works out the first-level and combat attributes every hero shares.
+        /// </summary>
+        protected void UpdateUniversalData()
+        {
+            this.finalFLAttribute = this.UniversalFLAttribute;
+            this.finalAttribute = this.UniversalAttribute;
+        }
+
+        public virtual void UpdateFinalAttribute()
+        {
+            this.UpdateUniversalData();
+        }
+
+        /// <summary>
+        /// Rebuilds the skills and slots from their saved forms; a slot whose skill is not among
+        /// them is emptied.
+        /// </summary>
+        public void LoadSkillData(List<SkillSaveData> skillSaveDataList, List<SkillSlotSaveData> ssDataList)
+        {
+            this.SkillList.Clear();
+            if (skillSaveDataList != null)
+            {
+                foreach (SkillSaveData save in skillSaveDataList)
+                {
+                    this.SkillList.Add(new SkillInfo(save));
+                }
+            }
+            if (ssDataList != null)
+            {
+                foreach (SkillSlotSaveData ssData in ssDataList)
+                {
+                    this.SkillSlotInfo[ssData.SlotID] = this.SkillList.Find(s => s.Id == ssData.SkillID);
+                }
+            }
         }
     }
 }

@@ -218,5 +218,22 @@ namespace IxdeZo.Data
         float IxdeZo.DataInterface.IPetData.ColliderRadius { get { return 0.5f; } }
 
         int IxdeZo.DataInterface.IPetData.MaterialID { get { return 0; } }
-    }
+    
+        /// <summary>
+        /// Keeps a read level in bounds (1 and up) and gives the pet the experience that level
+        /// holds, so the next feed counts from there.
+        /// </summary>
+        public void FixPetLevel()
+        {
+            if (this.CurrentLevel < 1)
+            {
+                this.CurrentLevel = 1;
+            }
+            int levelExp = Singleton<PetManager>.Instance.GetLevelUpNum(this.CurrentLevel);
+            if (this.CurExp < levelExp)
+            {
+                this.CurExp = levelExp;
+            }
+        }
+}
 }

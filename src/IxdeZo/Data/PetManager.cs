@@ -617,5 +617,22 @@ namespace IxdeZo.Data
             public int RefineValue;
             public int RefineItemUsed;
         }
-    }
+    
+        /// <summary>
+        /// A fresh pet of each table row, by pet id, holding none of the hero's state (for another
+        /// player's pets to be read onto).
+        /// </summary>
+        public Dictionary<int, PetInfo> TempPetList
+        {
+            get
+            {
+                Dictionary<int, PetInfo> list = new Dictionary<int, PetInfo>();
+                foreach (PetBaseData row in MonoSingleton<LocalData>.Instance.AllPetData)
+                {
+                    list[row.ID] = new PetInfo(row);
+                }
+                return list;
+            }
+        }
+}
 }

@@ -69,5 +69,20 @@ namespace IxdeZo.Data
             }
             return attri;
         }
-    }
+    
+        public RefineInfo()
+        {
+        }
+
+        /// <summary>
+        /// A slot's refine from its saved form, with the level cap of its rank.
+        /// </summary>
+        public RefineInfo(RefineAttriSaveData save)
+        {
+            this.EquipPosition = (EquipPos)System.Enum.Parse(typeof(EquipPos), save.Position);
+            this.CurLevel = save.CurrentLevel;
+            this.CurRank = save.CurrentRank;
+            Singleton<EquipRefineManager>.Instance.RefreshRefineInfo(this);
+        }
+}
 }

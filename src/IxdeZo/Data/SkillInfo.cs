@@ -3,7 +3,7 @@ namespace IxdeZo.Data
     /// <summary>
     /// A hero skill: unlocked with honour once the upgrade level allows it, then levelled up.
     /// </summary>
-    public class SkillInfo
+    public class SkillInfo : IxdeZo.DataInterface.ISkillData
     {
         public int Id;
 
@@ -111,5 +111,63 @@ namespace IxdeZo.Data
             Singleton<SkillManager>.Instance.SaveHeroSkill(User.Me.CurHero);
             MonoSingleton<ServerManager>.Instance.UserBehavior("升级技能", "技能ID:" + this.Id + " 升级后等级:" + this.CurrentLevel);
         }
-    }
+    
+        /// <summary>
+        /// Another hero's skill from its saved form: the table's row at the saved level.
+        /// </summary>
+        public SkillInfo(SkillSaveData save)
+            : this(MonoSingleton<LocalData>.Instance.SkillDataList.Find(d => d.ID == save.ID))
+        {
+            this.CurrentLevel = save.CurrentLevel;
+            this.IsSelect = save.IsSelect;
+        }
+
+        /// <summary>
+        /// The skill as the fight reads it, at its current level.
+        /// </summary>
+        private RoleSkillBaseData FightData
+        {
+            get { return new RoleSkillBaseData(this.skillData, this.CurrentLevel); }
+        }
+
+        string IxdeZo.DataInterface.ISkillData.SkillName
+        {
+            get { return this.SkillName; }
+        }
+
+        SkillType IxdeZo.DataInterface.ISkillData.SkillType
+        {
+            get { return this.FightData.SkillType; }
+        }
+
+        RoleSkillEffect IxdeZo.DataInterface.ISkillData.SkillEffect
+        {
+            get { return this.FightData.SkillEffect; }
+        }
+
+        int IxdeZo.DataInterface.ISkillData.SkillID
+        {
+            get { return this.Id; }
+        }
+
+        float IxdeZo.DataInterface.ISkillData.SkillCD
+        {
+            get { return this.FightData.SkillCD; }
+        }
+
+        float IxdeZo.DataInterface.ISkillData.SkillLastTime
+        {
+            get { return this.FightData.SkillLastTime; }
+        }
+
+        float IxdeZo.DataInterface.ISkillData.SkillValue
+        {
+            get { return this.FightData.SkillValue; }
+        }
+
+        float IxdeZo.DataInterface.ISkillData.SkillFixDamage
+        {
+            get { return this.FightData.SkillFixDamage; }
+        }
+}
 }

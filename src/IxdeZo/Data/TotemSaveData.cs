@@ -8,5 +8,13 @@ namespace IxdeZo.Data
     [Serializable]
     public class TotemSaveData
     {
+        public int TotemId;
+        public int CurLevel;
+        public int CurRank;
+
+        /// <summary>
+        /// The pet id in each slot, slot 1 first (0 for an empty slot).
+        /// </summary>
+        public System.Collections.Generic.List<int> PetIds;
     }
 }
