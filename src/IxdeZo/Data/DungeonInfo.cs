@@ -7,5 +7,27 @@ namespace IxdeZo.Data
     /// </summary>
     public class DungeonInfo
     {
+        public DungeonData Data;
+
+        public DungeonInfo(DungeonData data)
+        {
+            this.Data = data;
+        }
+
+        /// <summary>
+        /// The dungeon's boss from the monster table, at the dungeon's boss level (null when the
+        /// table lacks it).
+        /// </summary>
+        public MonsterInfo GetDungeonBoss()
+        {
+            MonsterInfo row = Singleton<MonsterManager>.Instance.MonsterList.Find(m => m.ID == this.Data.BossId);
+            if (row == null)
+            {
+                return null;
+            }
+            MonsterInfo boss = row.GetCopy();
+            boss.SetLevel(this.Data.BossLevel);
+            return boss;
+        }
     }
 }

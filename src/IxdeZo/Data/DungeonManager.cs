@@ -56,5 +56,17 @@ namespace IxdeZo.Data
             this.CurrentDungeonId = 0;
             Singleton<MessageManager>.Instance.CastEvent("Data", "DungeonClear");
         }
-    }
+    
+        /// <summary>
+        /// The dungeon being fought (null when none).
+        /// </summary>
+        public DungeonInfo CurSelect
+        {
+            get
+            {
+                DungeonData data;
+                return this.AllDungeonList.TryGetValue(this.CurrentDungeonId, out data) ? new DungeonInfo(data) : null;
+            }
+        }
+}
 }
