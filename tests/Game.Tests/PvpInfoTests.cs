@@ -46,5 +46,48 @@ namespace Game.Tests
                 Assert.Contains("Holy Charge", shown);
             });
         }
-    }
+    
+        static string OpponentJson(string hpBonus)
+        {
+            return "{\"CurRankLevel\":\"4\",\"HeroUUID\":\"u2\",\"CurLevel\":\"20\",\"Name\":\"Rival\",\"HeroType\":\"Knight\",\"UpgradeLevel\":\"3\","
+                + "\"Likability\":\"0\","
+                + "\"GeniusData\":{\"GeniusData\":[],\"GeniusSlotData\":[]},"
+                + "\"AttriData\":{\"Strength\":\"10\",\"Spirit\":\"0\",\"Intelligence\":\"0\",\"Agility\":\"0\",\"Stamina\":\"10\",\"Luck\":\"0\"},"
+                + "\"EquipData\":[],"
+                + "\"SkillData\":{\"SkillData\":[{\"ID\":1,\"CurrentLevel\":3,\"IsSelect\":true},{\"ID\":2,\"CurrentLevel\":1,\"IsSelect\":false}],\"SkillSlotData\":[{\"SlotID\":1,\"SkillID\":1}]},"
+                + "\"RefineData\":[],\"FashionData\":[],\"ArtifactData\":[],\"HeroDungeonData\":[],"
+                + "\"HeroPetSlotData\":\"[]\",\"JewelData\":\"[]\","
+                + "\"GuildData\":{\"HPbonusValue\":\"" + hpBonus + "\",\"DMGbonusValue\":\"0\"}}";
+        }
+
+        /// <summary>
+        /// Another player's hero from the server's record: only its selected skills fight, its
+        /// advance counts by halves, the guild bonus raises its life, and a teammate's strength
+        /// is scaled by the likability.
+        /// </summary>
+        [Fact]
+        public void OpponentAndTeammateHeroesFromTheServerRecord()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                PvpHeroInfo plain = new PvpHeroInfo(User.Me.CurHero);
+                plain.RefreshPVPData(LitJson.JsonMapper.ToObject(OpponentJson("0")));
+                PvpHeroInfo boosted = new PvpHeroInfo(User.Me.CurHero);
+                boosted.RefreshPVPData(LitJson.JsonMapper.ToObject(OpponentJson("0.5")));
+
+                Assert.Equal("PVPEnemy_Knight", boosted.RoleName);
+                Assert.Equal(2, boosted.UpgradeLevel);
+                Assert.Equal(new[] { 1 }, boosted.MySkillList.ConvertAll(s => s.SkillID));
+                Assert.Same(boosted.SkillList.Find(s => s.Id == 1), boosted.SkillSlotInfo[1]);
+                Assert.Equal(plain.FinalAttribute.HP * 1.5f, boosted.FinalAttribute.HP, 3);
+
+                TeamPlayerInfo mate = new TeamPlayerInfo(User.Me.CurHero);
+                mate.RefreshTeamData(LitJson.JsonMapper.ToObject(OpponentJson("0")));
+                Assert.Equal(plain.FinalFLAttribute.Strength * LikabilityHelper.LikabilityToPro(0), mate.FinalFLAttribute.Strength, 3);
+                Assert.True(mate.FinalAttribute.HP < plain.FinalAttribute.HP);
+            });
+        }
+}
 }
