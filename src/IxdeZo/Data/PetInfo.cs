@@ -226,5 +226,22 @@ namespace IxdeZo.Data
         {
             get { return this.BaseData.Describe; }
         }
+
+        /// <summary>
+        /// Keeps a read level in bounds (1 and up) and gives the pet the experience that level
+        /// holds, so the next feed counts from there.
+        /// </summary>
+        public void FixPetLevel()
+        {
+            if (this.CurrentLevel < 1)
+            {
+                this.CurrentLevel = 1;
+            }
+            int levelExp = Singleton<PetManager>.Instance.GetLevelUpNum(this.CurrentLevel);
+            if (this.CurExp < levelExp)
+            {
+                this.CurExp = levelExp;
+            }
+        }
     }
 }
