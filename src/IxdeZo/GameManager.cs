@@ -101,8 +101,10 @@ namespace IxdeZo
             }
             Singleton<AccountManager>.Instance.HeroUUID = User.Me.CurHero.HeroUUID;
             SingletonDataInitializer.RunPhase(loaded ? SingletonDataInitializer.LoadData : SingletonDataInitializer.NewHeroData);
-            // A new hero's power is counted once its managers hold their data.
+            // A new hero's power is counted once its managers hold their data; saved, so the
+            // server ranks the hero with it.
             User.Me.CurHero.RefreshPower();
+            User.Me.Save();
         }
 
         private void EnterGame()

@@ -74,6 +74,12 @@ namespace IxdeZo
             PlayerPrefsX.SetString(SaveKey, JsonMapper.ToJson(data));
             PlayerPrefsX.Save();
             Singleton<ServerDataManager>.Instance.SaveHeroData(PlayerPrefsX.GetString(SaveKey));
+            // A hero made before its managers hold their data has no power counted yet: it is
+            // ranked from its next save (GameManager saves it once its power is counted).
+            if (hero.TotalPower > 0)
+            {
+                Singleton<ServerDataManager>.Instance.SaveHeroCommonData(new HeroCommonSaveData(hero));
+            }
         }
 
         /// <summary>

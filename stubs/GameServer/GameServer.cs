@@ -344,7 +344,9 @@ namespace GameServer
                 {
                     player = me;
                 }
-                var info = player["saved"]?["RankInfo"] as JsonObject;
+                // The hero's rank fields as the client saves them (HeroCommonData), unless a
+                // rank entry of its own was saved.
+                var info = (player["saved"]?["RankInfo"] ?? player["saved"]?["HeroCommonData"]) as JsonObject;
                 if (info != null)
                 {
                     rows.Add((JsonObject)info.DeepClone());

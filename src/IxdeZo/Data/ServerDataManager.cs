@@ -210,5 +210,13 @@ namespace IxdeZo.Data
         {
             Save(HeroDataKey, heroJson);
         }
+
+        /// <summary>
+        /// The hero's rank fields, which the server ranks the leaderboards by.
+        /// </summary>
+        public void SaveHeroCommonData(HeroCommonSaveData heroData)
+        {
+            Save("HeroCommonData", heroData);
+        }
     }
 }

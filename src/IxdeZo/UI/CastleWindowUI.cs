@@ -8,7 +8,9 @@ namespace IxdeZo.UI
 {
     /// <summary>
     /// The castle tab of the main menu: the ways into the guild and the adventure, and the gold
-    /// earned while away with its new-content badge.
+    /// earned while away with its new-content badge; the sign-up, activities, seven-day event,
+    /// month card and leaderboards, whose new marks make up the castle's own
+    /// (NewLogicManager.IsCastleNew).
     /// </summary>
     [LuaCallCSharp]
     public class CastleWindowUI : MMUIBaseWindow
@@ -23,6 +25,11 @@ namespace IxdeZo.UI
         private GameObject guildHaveNew;
         private GameObject castleHaveNew;
         private GameObject btn_worldBoss;
+        private GameObject btn_signUp;
+        private GameObject btn_activity;
+        private GameObject btn_sevenDay;
+        private GameObject btn_monthCard;
+        private GameObject btn_rank;
 
         public override void LoadContent()
         {
@@ -36,6 +43,11 @@ namespace IxdeZo.UI
             guildHaveNew = MMUIHelper.FindDeepChild(btn_guild, "haveNew").gameObject;
             castleHaveNew = MMUIHelper.FindDeepChild(gameObject, "castle_new").gameObject;
             btn_worldBoss = MMUIHelper.FindDeepChild(gameObject, "btn_worldBoss").gameObject;
+            btn_signUp = MMUIHelper.FindDeepChild(gameObject, "btn_signUp").gameObject;
+            btn_activity = MMUIHelper.FindDeepChild(gameObject, "btn_activity").gameObject;
+            btn_sevenDay = MMUIHelper.FindDeepChild(gameObject, "btn_sevenDay").gameObject;
+            btn_monthCard = MMUIHelper.FindDeepChild(gameObject, "btn_monthCard").gameObject;
+            btn_rank = MMUIHelper.FindDeepChild(gameObject, "btn_rank").gameObject;
         }
 
         public override void OnInitialize()
@@ -47,6 +59,11 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_pvp).onClick = (go) => JumpHelper.JumpTo("PvpWindow");
             UIEventListener.Get(btn_team).onClick = (go) => JumpHelper.JumpTo("TeamWindow");
             UIEventListener.Get(btn_worldBoss).onClick = (go) => WorldBossManager.Instance.OpenBaseWindow();
+            UIEventListener.Get(btn_signUp).onClick = (go) => MMUIManager.Instance.OpenWindow("SignUpWindow");
+            UIEventListener.Get(btn_activity).onClick = (go) => MMUIManager.Instance.OpenWindow("EDActivityPopup");
+            UIEventListener.Get(btn_sevenDay).onClick = (go) => MMUIManager.Instance.OpenWindow("EDSevenDayPopup");
+            UIEventListener.Get(btn_monthCard).onClick = (go) => MMUIManager.Instance.OpenWindow("MonthCardPopup");
+            UIEventListener.Get(btn_rank).onClick = (go) => MMUIManager.Instance.OpenWindow("EDTotalRankPopup");
         }
 
         public override void OnWindowOpen(Hashtable userData, MMUIWindowInfo windowData)
@@ -103,6 +120,11 @@ namespace IxdeZo.UI
         {
             guildHaveNew.SetActive(NewLogicManager.Instance.HasNewGuild);
             castleHaveNew.SetActive(NewLogicManager.Instance.IsCastleNew);
+            // The sources that NewLogicManager.IsCastleNew gathers, each on its own button.
+            MMUIHelper.FindDeepChild(btn_signUp, "haveNew").gameObject.SetActive(NewLogicManager.Instance.hasNewSign);
+            MMUIHelper.FindDeepChild(btn_activity, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewActivity);
+            MMUIHelper.FindDeepChild(btn_sevenDay, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewHappySeven);
+            MMUIHelper.FindDeepChild(btn_monthCard, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewCard);
         }
 
         /// <summary>
