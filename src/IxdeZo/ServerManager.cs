@@ -100,7 +100,13 @@ namespace IxdeZo
             body["account"] = AccountName();
             body["deviceId"] = AccountManager.Instance.DeviceId;
             body["heroUUID"] = HeroUUIDOf(data);
-            body["data"] = data ?? new JsonData();
+            if (data == null || data.GetJsonType() == JsonType.None)
+            {
+                // A JsonData given no field has no type yet and would be written as nothing.
+                data = new JsonData();
+                data.SetJsonType(JsonType.Object);
+            }
+            body["data"] = data;
 
             HTTPRequest request = new HTTPRequest(new Uri(MainServerUri + "game/" + cmd), HTTPMethods.Post);
             request.Timeout = new TimeSpan(0, 0, 8);

@@ -16,6 +16,7 @@ namespace GameServer
             "{\"ButtonName\":\"btn_priGift\",\"ActivityName\":\"特价礼包\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_totalLogin\",\"ActivityName\":\"累积登录\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_plate\",\"ActivityName\":\"幸运转盘\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_petActivity\",\"ActivityName\":\"精灵寻宝\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_weeklyActivity\",\"ActivityName\":\"每周任务\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_changeCode\",\"ActivityName\":\"兑换码\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}" +
             "]";
@@ -36,6 +37,41 @@ namespace GameServer
             answer["activityKey"] = new JsonObject { ["activityKey"] = keys, ["activityReward"] = new JsonArray() };
             answer["plateReward"] = new JsonObject { ["plateReward"] = PlateRewards };
             return answer;
+        }
+    
+        /// <summary>
+        /// The pet event's score ranking: the asker's score (sent with the request) is kept, and
+        /// every player who has one is ranked by it.
+        /// </summary>
+        private JsonObject PetActivityRank(JsonObject me, JsonObject data)
+        {
+            me["petActivity"] = new JsonObject { ["HeroUUID"] = (string)data["HeroUUID"], ["Name"] = (string)data["Name"], ["Score"] = (int)Number(data["Score"]) };
+            var rows = new System.Collections.Generic.List<JsonObject>();
+            foreach (var file in Directory.GetFiles(playersDir, "*.json"))
+            {
+                var player = JsonNode.Parse(File.ReadAllText(file)).AsObject();
+                if ((string)player["account"] == (string)me["account"])
+                {
+                    player = me;
+                }
+                if (player["petActivity"] is JsonObject row)
+                {
+                    rows.Add((JsonObject)row.DeepClone());
+                }
+            }
+            rows.Sort((a, b) => Number(b["Score"]).CompareTo(Number(a["Score"])));
+            var list = new JsonArray();
+            int myRank = 0;
+            for (int i = 0; i < rows.Count; i++)
+            {
+                rows[i]["Rank"] = i + 1;
+                if ((string)rows[i]["HeroUUID"] == (string)data["HeroUUID"])
+                {
+                    myRank = i + 1;
+                }
+                list.Add(rows[i]);
+            }
+            return new JsonObject { ["petActivityRank"] = list, ["myRank"] = myRank };
         }
     }
 }

@@ -286,6 +286,8 @@ namespace GameServer
                 case "queryOrder":
                     // No billing reaches this server, so no order is ever paid.
                     return new JsonObject { ["orderId"] = (string)data["orderId"], ["isPaid"] = false };
+                case "getPetActivityRank":
+                    return PetActivityRank(player, data);
                 case "getGuildTotalPowerRank":
                     return GuildPowerRank(player);
                 default:

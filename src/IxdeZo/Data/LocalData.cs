@@ -35,6 +35,10 @@ namespace IxdeZo.Data
 
         public List<MagicCardData> MagicCardDataList = new List<MagicCardData>();
 
+        public List<EDActivityData> PetActivityChestList = new List<EDActivityData>();
+
+        public List<RankRewardData> PetActivityRankRewardList = new List<RankRewardData>();
+
         public bool IsLoaded { get; private set; }
 
         public void LoadAllData()
@@ -53,6 +57,8 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("PvpDamageRewardData", this.PvpDamageRewardList);
             JsonHelper.LoadJson_ListFromAB("RankChestData", this.RankChestList);
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
+            JsonHelper.LoadJson_ListFromAB("PetActivityChestData", this.PetActivityChestList);
+            JsonHelper.LoadJson_ListFromAB("PetActivityRankRewardData", this.PetActivityRankRewardList);
             this.LoadActivityData();
             this.LoadAdventureData();
             this.LoadShopData();
