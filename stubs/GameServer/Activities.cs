@@ -16,7 +16,6 @@ namespace GameServer
             "{\"ButtonName\":\"btn_priGift\",\"ActivityName\":\"特价礼包\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_totalLogin\",\"ActivityName\":\"累积登录\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_plate\",\"ActivityName\":\"幸运转盘\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}," +
-            "{\"ButtonName\":\"btn_petActivity\",\"ActivityName\":\"精灵寻宝\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_weeklyActivity\",\"ActivityName\":\"每周任务\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_changeCode\",\"ActivityName\":\"兑换码\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}" +
             "]";
