@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using LitJson;
 using JsonOrg;
 using UnityEngine;
@@ -54,6 +55,7 @@ namespace IxdeZo.Data
         public override void InitEventListener()
         {
             MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += this.OnServerMessage;
+            this.Register("Data");
         }
 
         private void OnServerMessage(string eventName, JsonData data)
@@ -62,15 +64,16 @@ namespace IxdeZo.Data
             {
                 this.IsPurchaseOpen = (bool)data["isPurchaseOpen"];
             }
-            else if (eventName == "buy" && this.currentPurchase != null)
+            else if (eventName == "buy")
             {
-                this.OnPurchaseConfirmed();
+                this.HandleCardPurchase(data);
             }
         }
 
         public void StartPurchase(PurchaseBaseInfo purchaseData)
         {
             this.currentPurchase = purchaseData;
+            this.AllPurchaseList[purchaseData.ProductID] = purchaseData;
             SDKPaymentInfo payInfo = new SDKPaymentInfo();
             payInfo.OrderId = AccountManager.Instance.DeviceId + "_" + DateTime.Now.Ticks;
             payInfo.ProductId = purchaseData.ProductID;
@@ -122,6 +125,7 @@ namespace IxdeZo.Data
             JsonObject result = new JsonObject(json);
             if (result.Has("Success") && result.GetBoolean("Success"))
             {
+                this.SaveTempPurchaseData(this.currentPurchase == null ? string.Empty : this.currentPurchase.ProductID, result.GetString("cpOrderId"));
                 MonoSingleton<ServerManager>.Instance.CacheOrder = new CachedOrder(MMSDKBrige.SDKUserName, result.GetString("cpOrderId"), AccountManager.Instance.HeroUUID);
             }
             else
@@ -129,6 +133,111 @@ namespace IxdeZo.Data
                 this.currentPurchase = null;
                 MessageHelper.ShowShortMessage("支付失败");
             }
+        }
+
+        /// <summary>
+        /// The purchases started, by product id: the server's confirmation of a paid order names
+        /// its product, and a kept order is found again by it.
+        /// </summary>
+        public Dictionary<string, PurchaseBaseInfo> AllPurchaseList = new Dictionary<string, PurchaseBaseInfo>();
+
+        public const string TempPurchaseKey = "TempPurchaseData";
+
+        public void Register(string eventKey)
+        {
+            Singleton<MessageManager>.Instance.AddListener(this.EventHandler, eventKey);
+        }
+
+        public void Obsolete()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
+        }
+
+        /// <summary>
+        /// Once play begins, a paid order that the server had not confirmed is asked about again.
+        /// </summary>
+        public void EventHandler(string eventKey, Hashtable data)
+        {
+            if (eventKey == "GameStart")
+            {
+                this.LoadTempPurchaseData();
+            }
+        }
+
+        /// <summary>
+        /// The server's "buy" answer confirms a paid order: the purchase of the product it names
+        /// (else the one waiting) gives what it sells; the kept order is done with, and the mail
+        /// box is asked for what the order sent by mail.
+        /// </summary>
+        public void HandleCardPurchase(JsonData jsonData)
+        {
+            PurchaseBaseInfo purchase;
+            if (jsonData != null && jsonData.IsObject && ((IDictionary)jsonData).Contains("productId") && this.AllPurchaseList.TryGetValue(jsonData["productId"].ToString(), out purchase))
+            {
+                this.currentPurchase = purchase;
+            }
+            if (this.currentPurchase == null)
+            {
+                return;
+            }
+            this.lastConfirmed = this.currentPurchase;
+            this.OnPurchaseConfirmed();
+            PlayerPrefsX.DeleteKey(TempPurchaseKey);
+            this.SumUpData();
+            this.HandleMailDealMails();
+        }
+
+        private PurchaseBaseInfo lastConfirmed;
+
+        /// <summary>
+        /// The money of the last confirmed purchase goes to the account's total on the server,
+        /// which the VIP level follows (its answer, "vipValue", carries the new level).
+        /// </summary>
+        public void SumUpData()
+        {
+            if (this.lastConfirmed == null)
+            {
+                return;
+            }
+            JsonData data = new JsonData();
+            data["HeroUUID"] = AccountManager.Instance.HeroUUID;
+            data["vipValue"] = (int)this.lastConfirmed.Price;
+            this.lastConfirmed = null;
+            MonoSingleton<ServerManager>.Instance.Send("vipValue", data, "vipValue");
+        }
+
+        /// <summary>
+        /// What a confirmed order sends by mail comes with the mail box's next list.
+        /// </summary>
+        public void HandleMailDealMails()
+        {
+            Singleton<MailBoxManager>.Instance.AskForServerData();
+        }
+
+        /// <summary>
+        /// Keeps a paid order (its product and the SDK's order id) until the server confirms it,
+        /// so that a start after a lost answer can ask again.
+        /// </summary>
+        public void SaveTempPurchaseData(string productId, string receipt)
+        {
+            JsonData data = new JsonData();
+            data["productId"] = productId;
+            data["receipt"] = receipt;
+            PlayerPrefsX.SetString(TempPurchaseKey, data.ToJson());
+            PlayerPrefsX.Save();
+        }
+
+        /// <summary>
+        /// A kept paid order is asked of the server again; its "buy" answer confirms it.
+        /// </summary>
+        public void LoadTempPurchaseData()
+        {
+            if (!PlayerPrefsX.HasKey(TempPurchaseKey))
+            {
+                return;
+            }
+            JsonData data = JsonMapper.ToObject(PlayerPrefsX.GetString(TempPurchaseKey));
+            MonoSingleton<ServerManager>.Instance.CacheOrder = new CachedOrder(MMSDKBrige.SDKUserName, data["receipt"].ToString(), AccountManager.Instance.HeroUUID);
         }
     }
 }
