@@ -37,5 +37,40 @@ namespace GameServer
             answer["plateReward"] = new JsonObject { ["plateReward"] = PlateRewards };
             return answer;
         }
+    
+        /// <summary>
+        /// The pet event's score ranking: the asker's score (sent with the request) is kept, and
+        /// every player who has one is ranked by it.
+        /// </summary>
+        private JsonObject PetActivityRank(JsonObject me, JsonObject data)
+        {
+            me["petActivity"] = new JsonObject { ["HeroUUID"] = (string)data["HeroUUID"], ["Name"] = (string)data["Name"], ["Score"] = (int)Number(data["Score"]) };
+            var rows = new System.Collections.Generic.List<JsonObject>();
+            foreach (var file in Directory.GetFiles(playersDir, "*.json"))
+            {
+                var player = JsonNode.Parse(File.ReadAllText(file)).AsObject();
+                if ((string)player["account"] == (string)me["account"])
+                {
+                    player = me;
+                }
+                if (player["petActivity"] is JsonObject row)
+                {
+                    rows.Add((JsonObject)row.DeepClone());
+                }
+            }
+            rows.Sort((a, b) => Number(b["Score"]).CompareTo(Number(a["Score"])));
+            var list = new JsonArray();
+            int myRank = 0;
+            for (int i = 0; i < rows.Count; i++)
+            {
+                rows[i]["Rank"] = i + 1;
+                if ((string)rows[i]["HeroUUID"] == (string)data["HeroUUID"])
+                {
+                    myRank = i + 1;
+                }
+                list.Add(rows[i]);
+            }
+            return new JsonObject { ["petActivityRank"] = list, ["myRank"] = myRank };
+        }
     }
 }

@@ -8,7 +8,9 @@ namespace IxdeZo.UI
 {
     /// <summary>
     /// The castle tab of the main menu: the ways into the guild and the adventure, and the gold
-    /// earned while away with its new-content badge.
+    /// earned while away with its new-content badge; the sign-up, activities, seven-day event,
+    /// month card and leaderboards, whose new marks make up the castle's own
+    /// (NewLogicManager.IsCastleNew).
     /// </summary>
     [LuaCallCSharp]
     public class CastleWindowUI : MMUIBaseWindow
@@ -25,6 +27,11 @@ namespace IxdeZo.UI
         private GameObject btn_worldBoss;
         private GameObject btn_friend;
         private GameObject btn_mail;
+        private GameObject btn_signUp;
+        private GameObject btn_activity;
+        private GameObject btn_sevenDay;
+        private GameObject btn_monthCard;
+        private GameObject btn_rank;
 
         public override void LoadContent()
         {
@@ -40,6 +47,11 @@ namespace IxdeZo.UI
             btn_worldBoss = MMUIHelper.FindDeepChild(gameObject, "btn_worldBoss").gameObject;
             btn_friend = MMUIHelper.FindDeepChild(gameObject, "btn_friend").gameObject;
             btn_mail = MMUIHelper.FindDeepChild(gameObject, "btn_mail").gameObject;
+            btn_signUp = MMUIHelper.FindDeepChild(gameObject, "btn_signUp").gameObject;
+            btn_activity = MMUIHelper.FindDeepChild(gameObject, "btn_activity").gameObject;
+            btn_sevenDay = MMUIHelper.FindDeepChild(gameObject, "btn_sevenDay").gameObject;
+            btn_monthCard = MMUIHelper.FindDeepChild(gameObject, "btn_monthCard").gameObject;
+            btn_rank = MMUIHelper.FindDeepChild(gameObject, "btn_rank").gameObject;
         }
 
         public override void OnInitialize()
@@ -54,6 +66,11 @@ namespace IxdeZo.UI
             // The friend pages' back buttons return to the castle, so the castle is their way in.
             UIEventListener.Get(btn_friend).onClick = OnFriendButtonClick;
             UIEventListener.Get(btn_mail).onClick = (go) => MMUIManager.Instance.OpenWindow("MailBoxPopup");
+            UIEventListener.Get(btn_signUp).onClick = (go) => MMUIManager.Instance.OpenWindow("SignUpWindow");
+            UIEventListener.Get(btn_activity).onClick = (go) => MMUIManager.Instance.OpenWindow("EDActivityPopup");
+            UIEventListener.Get(btn_sevenDay).onClick = (go) => MMUIManager.Instance.OpenWindow("EDSevenDayPopup");
+            UIEventListener.Get(btn_monthCard).onClick = (go) => MMUIManager.Instance.OpenWindow("MonthCardPopup");
+            UIEventListener.Get(btn_rank).onClick = (go) => MMUIManager.Instance.OpenWindow("EDTotalRankPopup");
         }
 
         public override void OnWindowOpen(Hashtable userData, MMUIWindowInfo windowData)
@@ -110,6 +127,11 @@ namespace IxdeZo.UI
         {
             guildHaveNew.SetActive(NewLogicManager.Instance.HasNewGuild);
             castleHaveNew.SetActive(NewLogicManager.Instance.IsCastleNew);
+            // The sources that NewLogicManager.IsCastleNew gathers, each on its own button.
+            MMUIHelper.FindDeepChild(btn_signUp, "haveNew").gameObject.SetActive(NewLogicManager.Instance.hasNewSign);
+            MMUIHelper.FindDeepChild(btn_activity, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewActivity);
+            MMUIHelper.FindDeepChild(btn_sevenDay, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewHappySeven);
+            MMUIHelper.FindDeepChild(btn_monthCard, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewCard);
         }
 
         /// <summary>
