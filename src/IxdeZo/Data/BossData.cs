@@ -22,6 +22,15 @@ namespace IxdeZo.Data
         public int PrizeID2;
 
         public int PrizeValue2;
+
+        /// <summary>
+        /// The boss's monster in the monster table, its level there and its ultimate skill.
+        /// </summary>
+        public int BossIDInAllList;
+
+        public int BossLevel;
+
+        public int UltraID;
     }
 
     /// <summary>

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using LitJson;
+using UnityEngine;
 
 namespace IxdeZo.Data
 {
@@ -35,6 +38,36 @@ namespace IxdeZo.Data
         public int GoldTencePrice
         {
             get { return Singleton<CommonData>.Instance.GoldOncePrice * 10; }
+        }
+
+        private readonly Queue<KeyValuePair<Action<GameObject>, GameObject>> shakingHands = new Queue<KeyValuePair<Action<GameObject>, GameObject>>();
+
+        private bool listeningShakeHand;
+
+        /// <summary>
+        /// A draw first shakes hands with the server, so that its free draws and prices follow the
+        /// server's time: the draw (action, with the clicked button) runs when the server answers,
+        /// and not at all without an answer.
+        /// </summary>
+        public void ShakeHand(Action<GameObject> action, GameObject btn)
+        {
+            if (!this.listeningShakeHand)
+            {
+                this.listeningShakeHand = true;
+                MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += this.HandleShakeHand;
+            }
+            this.shakingHands.Enqueue(new KeyValuePair<Action<GameObject>, GameObject>(action, btn));
+            MonoSingleton<ServerManager>.Instance.Send("shakeHand", new JsonData(), "shakeHand");
+        }
+
+        private void HandleShakeHand(string key, JsonData data)
+        {
+            if (key != "shakeHand" || this.shakingHands.Count == 0)
+            {
+                return;
+            }
+            KeyValuePair<Action<GameObject>, GameObject> next = this.shakingHands.Dequeue();
+            next.Key(next.Value);
         }
     }
 }

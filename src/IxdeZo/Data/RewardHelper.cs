@@ -210,6 +210,13 @@ namespace IxdeZo.Data
                     Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
                     IxviVexDataLog.LogConsumeMoney(IxviVexDataLog.MoneyType.Gold, cost, hero.Gold, changeType, reason);
                     break;
+                case UsedItemType.PetCoin:
+                    if (!Singleton<ItemManager>.Instance.UseItem(PetStoreManager.PetCoinItemId, cost))
+                    {
+                        MessageHelper.ShowShortMessage(new string[] { "宠物币不足！" });
+                        return false;
+                    }
+                    break;
                 default:
                     Debug.LogWarning("RewardHelper: paying with " + costType + " is not handled yet");
                     return false;
@@ -253,6 +260,18 @@ namespace IxdeZo.Data
             {
                 go.AddComponent<BoxCollider>();
             }
+        }
+
+        /// <summary>
+        /// Makes a reward's icon a button that shows the reward's tips.
+        /// </summary>
+        public static void AddButtonEvent(GameObject go, CommonRewardData reward)
+        {
+            AddButtonEvent(go);
+            UIEventListener.Get(go).onClick = delegate(GameObject btn)
+            {
+                ShowCommonRewardTips(reward);
+            };
         }
     }
 }

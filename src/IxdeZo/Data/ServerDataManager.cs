@@ -210,5 +210,10 @@ namespace IxdeZo.Data
         {
             Save(HeroDataKey, heroJson);
         }
+
+        public void SaveWorldStoreData(object data)
+        {
+            Save("WorldStoreData", data);
+        }
     }
 }

@@ -137,5 +137,10 @@ namespace IxdeZo.Data
             }
             return null;
         }
+
+        /// <summary>
+        /// The pet of a pet or pet fragment slot (the pet store).
+        /// </summary>
+        public PetInfo Pet;
     }
 }
