@@ -289,7 +289,7 @@ namespace GameServer
                 case "getGuildTotalPowerRank":
                     return GuildPowerRank(player);
                 default:
-                    return GuildAnswer(cmd, player, data) ?? HeroAnswer(cmd, player, data) ?? SocialAnswer(cmd, player, data) ?? PvpAnswer(cmd, player, data) ?? new JsonObject();
+                    return GuildAnswer(cmd, player, data) ?? HeroAnswer(cmd, player, data) ?? SocialAnswer(cmd, player, data) ?? PvpAnswer(cmd, player, data) ?? WorldStoreAnswer(cmd, player, data) ?? new JsonObject();
             }
         }
 
