@@ -57,7 +57,9 @@ namespace IxdeZo.Data
                 MonoSingleton<ServerManager>.Instance.OnServerMessageEvent += this.HandleShakeHand;
             }
             this.shakingHands.Enqueue(new KeyValuePair<Action<GameObject>, GameObject>(action, btn));
-            MonoSingleton<ServerManager>.Instance.Send("shakeHand", new JsonData(), "shakeHand");
+            JsonData data = new JsonData();
+            data["HeroUUID"] = User.Me.CurHero.HeroUUID;
+            MonoSingleton<ServerManager>.Instance.Send("shakeHand", data, "shakeHand");
         }
 
         private void HandleShakeHand(string key, JsonData data)

@@ -175,12 +175,23 @@ namespace IxdeZo.Data
         public void LoadFromServer(JsonData serverData)
         {
             this.refreshTimesToday = (int)serverData["refreshTimes"];
-            this.AllWorldStoreInfo.Clear();
             JsonData items = serverData["items"];
+            for (int i = items.Count + 1; this.AllWorldStoreInfo.ContainsKey(i); i++)
+            {
+                this.AllWorldStoreInfo.Remove(i);
+            }
             for (int i = 0; i < items.Count; i++)
             {
-                WorldStoreItemInfo info = new WorldStoreItemInfo();
+                // A slot keeps its object, so the store's tiles show its new state.
+                WorldStoreItemInfo info;
+                if (!this.AllWorldStoreInfo.TryGetValue(i + 1, out info))
+                {
+                    info = new WorldStoreItemInfo();
+                }
                 info.ID = i + 1;
+                info.Item = null;
+                info.Genius = null;
+                info.Pet = null;
                 info.RewardType = (CommonRewardType)(int)items[i]["RewardType"];
                 int rewardId = (int)items[i]["RewardID"];
                 switch (info.RewardType)
