@@ -226,5 +226,10 @@ namespace IxdeZo.Data
         {
             Save("HeroCommonData", heroData);
         }
+
+        public void SaveWorldStoreData(object data)
+        {
+            Save("WorldStoreData", data);
+        }
     }
 }
