@@ -16,5 +16,12 @@ namespace IxdeZo.Data
         public double MoveSpeed;
         public double AttackInterval;
         public double Scale;
+        public string Title;
+        public string ShowModelName;
+        public int DamageType;
+        public int MSkill1_ID;
+        public int MSkill2_ID;
+        public int ExSkill_ID;
+        public System.Collections.Generic.List<int> GeniusIds = new System.Collections.Generic.List<int>();
     }
 }

@@ -128,6 +128,12 @@ namespace IxdeZo.Data
             data.Attack = (float)row.Attack * grow;
             data.Armour = (float)row.Armour * grow;
             data.ScaleValue = row.Scale > 0 ? (float)row.Scale : 1f;
+            foreach (int skillId in new int[] { row.MSkill1_ID, row.MSkill2_ID, row.ExSkill_ID })
+            {
+                MonsterSkillInfo skill;
+                if (Singleton<MonsterSkillManager>.Instance.MSkillDic.TryGetValue(skillId, out skill))
+                    data.MySkillList.Add(skill);
+            }
             return new RoleData(data);
         }
 

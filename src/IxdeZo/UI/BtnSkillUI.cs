@@ -7,7 +7,6 @@ using FensaVel.UI;
 using IxdeZo.Role;
 using IxdeZo.Network;
 using FensaVel;
-using MarsFramework;
 
 namespace IxdeZo.UI
 {
