@@ -712,16 +712,5 @@ namespace IxdeZo.Data
         }
 
         #endregion
-
-        /// <summary>
-        /// Keeps which guild boss prizes the player has taken (kill prizes and total-damage
-        /// prizes, one flag each in order) in the player's save.
-        /// </summary>
-        public void SaveGuildBossRewardData()
-        {
-            PlayerPrefsX.SetBoolArray("GuildBossKillPrizeRecord", this.BossKillPrizeRecordList.ToArray());
-            PlayerPrefsX.SetBoolArray("GuildBossTotalDamagePrizeRecord", this.BossTotalDamagePrizeRecordList.ToArray());
-            PlayerPrefsX.Save();
-        }
     }
 }
