@@ -286,10 +286,12 @@ namespace GameServer
                 case "queryOrder":
                     // No billing reaches this server, so no order is ever paid.
                     return new JsonObject { ["orderId"] = (string)data["orderId"], ["isPaid"] = false };
+                case "getPetActivityRank":
+                    return PetActivityRank(player, data);
                 case "getGuildTotalPowerRank":
                     return GuildPowerRank(player);
                 default:
-                    return GuildAnswer(cmd, player, data) ?? HeroAnswer(cmd, player, data) ?? SocialAnswer(cmd, player, data) ?? PvpAnswer(cmd, player, data) ?? new JsonObject();
+                    return GuildAnswer(cmd, player, data) ?? HeroAnswer(cmd, player, data) ?? SocialAnswer(cmd, player, data) ?? PvpAnswer(cmd, player, data) ?? WorldStoreAnswer(cmd, player, data) ?? new JsonObject();
             }
         }
 
@@ -344,7 +346,9 @@ namespace GameServer
                 {
                     player = me;
                 }
-                var info = player["saved"]?["RankInfo"] as JsonObject;
+                // The hero's rank fields as the client saves them (HeroCommonData), unless a
+                // rank entry of its own was saved.
+                var info = (player["saved"]?["RankInfo"] ?? player["saved"]?["HeroCommonData"]) as JsonObject;
                 if (info != null)
                 {
                     rows.Add((JsonObject)info.DeepClone());
