@@ -41,11 +41,53 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Asks the server for the store.
+        /// Shows the store kept on this device, and asks the server for the store as it holds it.
         /// </summary>
         public void Load()
         {
+            HeroInfo hero = User.Me.CurHero;
+            if (hero != null && PlayerPrefsX.HasKey(hero.HeroUUID + "_GuildStoreData"))
+            {
+                this.LoadFromServer(JsonMapper.ToObject(PlayerPrefsX.GetString(hero.HeroUUID + "_GuildStoreData")));
+            }
             this.Send("guildStore", new JsonData());
+        }
+
+        /// <summary>
+        /// Keeps the store on this device in the shape the server sends it ("items", "refreshTimes").
+        /// </summary>
+        public void Save()
+        {
+            JsonData items = new JsonData();
+            items.SetJsonType(JsonType.Array);
+            foreach (GuildStoreItemInfo info in this.AllGuildStoreInfo.Values)
+            {
+                JsonData item = new JsonData();
+                item["RewardType"] = (int)info.RewardType;
+                item["RewardID"] = info.RewardID;
+                item["Value"] = info.Value;
+                item["Price"] = info.Price;
+                item["IsSoldOut"] = info.IsSoldOut;
+                items.Add(item);
+            }
+            JsonData store = new JsonData();
+            store["items"] = items;
+            store["refreshTimes"] = this.refreshTimesToday;
+            PlayerPrefsX.SetString(User.Me.CurHero.HeroUUID + "_GuildStoreData", store.ToJson());
+            PlayerPrefsX.Save();
+        }
+
+        /// <summary>
+        /// The refresh was accepted: the new goods come in and the diamonds it cost are paid.
+        /// </summary>
+        public void HandlerRefreshStore(JsonData data)
+        {
+            this.LoadFromServer(data["store"]);
+            User.Me.CurHero.Diamond -= this.refreshingCost;
+            this.refreshingCost = 0;
+            User.Me.Save();
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildStore");
         }
 
         public void PurchaseItem(GuildStoreItemInfo itemInfo)
@@ -96,15 +138,16 @@ namespace IxdeZo.Data
                 this.purchasingItem = null;
                 MessageHelper.ShowShortMessage(new string[] { "购买成功！" });
             }
-            this.LoadFromServer(data["store"]);
             if (key == "guildStoreRefresh")
             {
-                User.Me.CurHero.Diamond -= this.refreshingCost;
-                User.Me.Save();
-                Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
-                Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildStore");
+                this.HandlerRefreshStore(data);
             }
-            else if (key == "guildStoreBuy")
+            else
+            {
+                this.LoadFromServer(data["store"]);
+            }
+            this.Save();
+            if (key == "guildStoreBuy")
             {
                 Singleton<MessageManager>.Instance.CastEvent("Data", "SoldGuildStoreItem");
             }
