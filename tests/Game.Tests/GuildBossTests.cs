@@ -170,6 +170,40 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void GuildStorePageSellsForGuildCoinsAndRefreshes()
+        {
+            GamePlayer.InFreshGame(static () => InJoinedGuild(static server =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                GuildDataManager guild = Singleton<GuildDataManager>.Instance;
+                Player.Program.Command("click GuildMainWindow/btn_shop");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("GuildStoreItem"));
+                const string buy = "click StoreWindow/guildStorePage/content/GuildStoreItem(Clone)/btn_purchase";
+                Player.Program.Command(buy);
+                Assert.Contains("你的公会币不足！", GamePlayer.Show());
+
+                guild.GuildDonate(3, 100, 10);
+                GamePlayer.WaitFor(() => guild.MyGuildGoldNumber == 100);
+                GuildStoreItemInfo first = Singleton<GuildStoreManager>.Instance.AllGuildStoreInfo[1];
+                Player.Program.Command(buy);
+                GamePlayer.WaitFor(() => Singleton<GuildStoreManager>.Instance.AllGuildStoreInfo[1].IsSoldOut);
+                Assert.Equal(100 - first.Price, guild.MyGuildGoldNumber);
+                string shown = GamePlayer.Show();
+                Assert.Contains("soldOut", shown);
+                Assert.Contains("label_guildCoin [label \"" + (100 - first.Price) + "\"]", shown);
+                Player.Program.Command(buy);
+                Assert.Contains("该商品已售罄！", GamePlayer.Show());
+
+                // The first refresh of the day is free, the next costs 20 diamonds.
+                int diamond = hero.Diamond;
+                Player.Program.Command("click StoreWindow/guildStorePage/btn_refresh");
+                GamePlayer.WaitFor(() => !Singleton<GuildStoreManager>.Instance.AllGuildStoreInfo[1].IsSoldOut);
+                Assert.Equal(diamond, (int)hero.Diamond);
+                Assert.Contains("label_refreshPrice [label \"20\"]", GamePlayer.Show());
+            }));
+        }
+
+        [Fact]
         public void BossesFallInOrderWithThreeChallengesADayAndCloseForTheSettlementAndGiftsReachTheRequester()
         {
             string dataDir = Path.Combine(Path.GetTempPath(), "guild-boss-rules-" + Guid.NewGuid().ToString("N"));

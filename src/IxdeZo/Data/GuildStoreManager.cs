@@ -159,11 +159,19 @@ namespace IxdeZo.Data
         public void LoadFromServer(JsonData myJsonData)
         {
             this.refreshTimesToday = (int)myJsonData["refreshTimes"];
-            this.AllGuildStoreInfo.Clear();
             JsonData items = myJsonData["items"];
+            for (int i = this.AllGuildStoreInfo.Count; i > items.Count; i--)
+            {
+                this.AllGuildStoreInfo.Remove(i);
+            }
             for (int i = 0; i < items.Count; i++)
             {
-                GuildStoreItemInfo info = new GuildStoreItemInfo();
+                // A good already shown keeps its object, so the store's cells see it sold.
+                GuildStoreItemInfo info;
+                if (!this.AllGuildStoreInfo.TryGetValue(i + 1, out info))
+                {
+                    info = new GuildStoreItemInfo();
+                }
                 info.Index = i + 1;
                 info.RewardType = (CommonRewardType)(int)items[i]["RewardType"];
                 info.RewardID = (int)items[i]["RewardID"];
