@@ -8,7 +8,7 @@ namespace GameServer
     /// <summary>
     /// Guild boss commands: "guildBoss" (state), "guildBossEncourage" (a boost, cost echoed for the
     /// client to pay), "guildBossStart" (LevelID: uses a challenge), "guildBossEnd" (Damage: hurts
-    /// the boss being fought), "guildBossRank" (guilds by boss damage), "guildBossSaveReward"
+    /// the boss being fought, pays guild coins), "guildBossRank" (guilds by boss damage), "guildBossSaveReward"
     /// (prizes taken). Every guild answer carries "boss": the guild's bosses in level order and the
     /// asker's day. Bosses are fought in order; three challenges and ten boosts a day.
     /// </summary>
@@ -69,6 +69,9 @@ namespace GameServer
                     member["GuildBossDamage"] = Long(member["GuildBossDamage"]) + damage;
                     guild["BossTotalDamage"] = Long(guild["BossTotalDamage"]) + damage;
                     me["BossFighting"] = 0;
+                    int reward = GuildBossAttendGold(damage);
+                    me["GuildGold"] = Int(me, "GuildGold") + reward;
+                    answer["guildGold"] = reward;
                     answer["damage"] = damage;
                     answer["HPRemain"] = Long(boss["HPRemain"]);
                     answer["totalHP"] = Long(boss["totalHP"]);
@@ -87,6 +90,12 @@ namespace GameServer
                     break;
             }
             return null;
+        }
+
+        /// <summary>Every challenge pays guild coins: 10, and 1 more for each 1000 damage.</summary>
+        public static int GuildBossAttendGold(long damage)
+        {
+            return 10 + (int)(damage / 1000);
         }
 
         /// <summary>The guild's bosses, made at full health the first time they are asked for.</summary>

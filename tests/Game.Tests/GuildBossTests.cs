@@ -84,6 +84,11 @@ namespace Game.Tests
                 Singleton<GuildDataManager>.Instance.FightDamageCount = 30000;
                 Singleton<GuildDataManager>.Instance.EndGuildBossFight();
                 GamePlayer.WaitFor(() => boss.TotalDamage == 30000);
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("x40"));
+                shown = GamePlayer.Show();
+                Assert.Contains("dmgCountLabel [label \"30000\"]", shown);
+                Assert.Contains("label_progress [label \"60%\"]", shown);
+                Assert.Equal(40, Singleton<GuildDataManager>.Instance.MyGuildGoldNumber);
                 Singleton<GuildDataManager>.Instance.InitGuildBossData();
                 GamePlayer.WaitFor(() => GamePlayer.Show().Contains("剩余生命 40%"));
                 Assert.Contains("今日剩余挑战次数: 2/3", GamePlayer.Show());

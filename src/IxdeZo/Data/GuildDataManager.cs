@@ -667,8 +667,8 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Shows what the fight did to the boss: the damage, the boss's progress and this fight's
-        /// part of it.
+        /// Shows what the fight did to the boss: the damage, the boss's progress, this fight's
+        /// part of it, and the guild coins the challenge paid (kept by the server).
         /// </summary>
         private void OnGuildBossFightEnd(JsonData data)
         {
@@ -677,7 +677,9 @@ namespace IxdeZo.Data
             long damage = long.Parse(data["damage"].ToString());
             float progress = total == 0 ? 1f : (float)(total - left) / total;
             float curProgress = total == 0 ? 0f : (float)damage / total;
-            Singleton<MMUIManager>.Instance.OpenWindow("GuildBossAttendRewardPopup", MMUIHelper.Hash("RewardList", new List<CommonRewardData>(), "progress", progress, "curProgress", curProgress, "totalDamage", damage));
+            List<CommonRewardData> rewards = new List<CommonRewardData>();
+            rewards.Add(new CommonRewardData(CommonRewardType.GuildGold, (int)data["guildGold"]));
+            Singleton<MMUIManager>.Instance.OpenWindow("GuildBossAttendRewardPopup", MMUIHelper.Hash("RewardList", rewards, "progress", progress, "curProgress", curProgress, "totalDamage", damage));
             Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildBossData");
         }
 
