@@ -217,7 +217,7 @@ namespace UnityEngine
             catch (System.IO.IOException)
             {
             }
-            foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+            foreach (Assembly a in System.Runtime.Loader.AssemblyLoadContext.GetLoadContext(typeof(Resources).Assembly).Assemblies)
             {
                 Type[] types;
                 try

@@ -70,5 +70,7 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public float fillAmount = 1f;
+
+        public Sprite sprite;
     }
 }

@@ -177,6 +177,9 @@ namespace IxdeZo.Data
         {
             if (skillMessage.SkillData.SkillBaseData.SkillEffect == RoleSkillEffect.HealOverTime_EternalFire && skillMessage.RoleFrom.RoleData != null)
                 skillMessage.RoleFrom.RoleData.RestoreHP(skillMessage.SkillData.SkillBaseData.SkillValue);
+            UHUD.UHUDText hud = Object.FindObjectOfType<UHUD.UHUDText>();
+            if (hud != null)
+                hud.NewBuffText(skillMessage.SkillData.SkillBaseData.SkillEffect, skillMessage.RoleFrom.transform);
         }
 
         /// <summary>
@@ -207,6 +210,9 @@ namespace IxdeZo.Data
                 return 0f;
             float damage = Mathf.Max(1f, attack - to.RoleData.BaseData.Armour);
             float taken = to.RoleData.TakeDamage(damage);
+            UHUD.UHUDText hud = Object.FindObjectOfType<UHUD.UHUDText>();
+            if (hud != null && taken > 0f)
+                hud.NewText(((int)Mathf.Ceil(taken)).ToString(), to.transform, isCrit ? Color.yellow : (to is Hero ? Color.red : Color.white));
             System.Collections.Hashtable hash = new System.Collections.Hashtable();
             hash["newValue"] = new CombatLog(from, to, taken);
             hash["isCrit"] = isCrit;

@@ -120,7 +120,12 @@ namespace IxdeZo.Role
             }
             if (LifeBarOn)
             {
-                SetLifeBar(true);
+                // The HUD makes the role's bar once; a role taken again from its pool keeps it.
+                UHUD.UHUDLifeBar hud = m_LifeBar == null ? UnityEngine.Object.FindObjectOfType<UHUD.UHUDLifeBar>() : null;
+                if (hud != null)
+                    hud.NewLifeBar(this, true);
+                else
+                    SetLifeBar(true);
             }
         }
 
@@ -160,6 +165,17 @@ namespace IxdeZo.Role
         {
             LifeBarOn = on;
             Singleton<MessageManager>.Instance.CastEvent("Stage", on ? "LifeBarOn" : "LifeBarOff", RoleHash("role", this));
+        }
+
+        private UHUD.ULifeBar m_LifeBar;
+
+        /// <summary>
+        /// The HUD hands the role its life bar, which then shows.
+        /// </summary>
+        public void SetLifeBar(UHUD.ULifeBar lifeBar)
+        {
+            m_LifeBar = lifeBar;
+            SetLifeBar(true);
         }
 
         private static System.Collections.Hashtable RoleHash(string key, object value)

@@ -169,7 +169,6 @@ namespace IxdeZo.Stage
                 doorObj.transform.position = door.Position;
                 doors[door.DoorID] = doorObj;
             }
-            PrefabBuilder.Builder("Levels", "HeroCamera");
             PrefabBuilder.Builder("Levels", "HUD");
             PrefabBuilder.End();
             foreach (RoomData data in datas)
