@@ -181,5 +181,14 @@ namespace IxdeZo
             }
             this.StartCoroutine(this.SignIn());
         }
+
+        /// <summary>
+        /// The running stage's work of a frame (its timed boss fights).
+        /// </summary>
+        private void Update()
+        {
+            if (IsGameStart)
+                IxdeZo.Stage.StageShell.Instance.Update();
+        }
     }
 }

@@ -167,5 +167,28 @@ namespace Game.Tests
                 Assert.True(RoleManager.Instance.MainHero().RoleBehaviorData.ALive);
             });
         }
+
+        [Fact]
+        public void LuaReachesTheStageAndTheMonsterTablesAndAChallengeStopsInvasions()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Until(() => StageShell.Instance.IsStart);
+                XLua.LuaEnv env = IxdeZo.Lua.LuaBehavManager.Instance.SharedLuaEnv;
+                env.Global.Set("shell", StageShell.Instance);
+                env.Global.Set("monsters", Singleton<MonsterManager>.Instance);
+                env.Global.Set("skills", Singleton<MonsterSkillManager>.Instance);
+                Assert.Equal(true, env.DoString("return shell:CanBeInvaded()")[0]);
+                env.DoString("shell:StartSecretBossFight()");
+                Assert.False(StageShell.Instance.m_PendingSecretBoss);
+
+                env.DoString("shell:StartBossFight()");
+                Assert.Equal(false, env.DoString("return shell:CanBeInvaded()")[0]);
+                Assert.Equal(true, env.DoString("return shell.PendingBoss")[0]);
+                Assert.Equal("Goblin King", ((MonsterInfo)env.DoString("return monsters:GetMonsterCopyByID(101)")[0]).ShowName);
+                Assert.Equal("Goblin Stomp", ((System.Collections.Generic.Dictionary<int, MonsterSkillInfo>)env.DoString("return skills.MSkillDic")[0])[11].Name);
+            });
+        }
     }
 }

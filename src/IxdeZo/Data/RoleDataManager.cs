@@ -137,6 +137,30 @@ namespace IxdeZo.Data
             return new RoleData(data);
         }
 
+        /// <summary>
+        /// Another player's hero passing as a ghost: its values grow with its level as the
+        /// player's own hero's do.
+        /// </summary>
+        public IRoleBehaviorData GiveMeAGhost(IxdeZo.GetGhostResponse ghost)
+        {
+            int level = System.Math.Max(1, ghost.HeroLevel);
+            RoleBaseData data = new RoleBaseData();
+            HeroType heroType = (HeroType)ghost.HeroType;
+            data.RoleName = heroType.ToString();
+            data.OwnerName = ghost.UserName;
+            data.RoleType = RoleTypeEnum.Ghost;
+            data.RoleID = ghost.HeroType;
+            data.RoleLevel = level;
+            data.MoveSpeed = 3f;
+            data.AttackInterval = 1f;
+            data.MaxHP = 200f + 40f * level;
+            data.Attack = 20f + 5f * level;
+            data.Armour = 5f + level;
+            data.FightMode = heroType == HeroType.Archer || heroType == HeroType.Mage ? RoleFightMode.Shoot : RoleFightMode.Melee;
+            data.ShootRange = 4f;
+            return new RoleData(data);
+        }
+
         public List<IRoleBehaviorData> GiveMeDungeonBoss() { return new List<IRoleBehaviorData>(); }
 
         public List<IRoleBehaviorData> GiveMePVPEnemey() { return new List<IRoleBehaviorData>(); }

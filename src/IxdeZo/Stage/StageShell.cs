@@ -254,6 +254,40 @@ namespace IxdeZo.Stage
             {
                 CreateBoss();
             }
+            else if (key == "CreateDungeonBoss")
+            {
+                m_PendingDungeonBoss = false;
+                CreateEnemies(RoleManagerLogic.GiveMeDungeonBoss());
+                m_FightingDungeonBoss = true;
+            }
+            else if (key == "CreatePVPBoss")
+            {
+                m_PendingPVPEnemey = false;
+                CreateEnemies(RoleManagerLogic.GiveMePVPEnemey());
+                m_FightingPVPEnemey = true;
+            }
+            else if (key == "CreateGuildBoss")
+            {
+                m_PendingGuildBoss = false;
+                CreateEnemies(MonoSingleton<RoleDataManager>.Instance.GiveMeGuildBoss());
+                m_FightingGuildBoss = true;
+            }
+            else if (key == "CreateWorldBoss")
+            {
+                m_PendingWorldBoss = false;
+                CreateEnemies(MonoSingleton<RoleDataManager>.Instance.GiveMeWorldBoss());
+                m_FightingWorldBoss = true;
+            }
+            else if (key == "CreateGhostBoss")
+            {
+                m_PendingGhostEnemey = false;
+                m_InvadingGhostEnemey = true;
+            }
+            else if (key == "CreateInvadingGhostBoss")
+            {
+                m_PendingInvadingGhostEnemey = false;
+                m_DefendingGhostEnemey = true;
+            }
             else if (key == "RoleDead")
             {
                 Hero hero = hash["role"] as Hero;
@@ -273,6 +307,20 @@ namespace IxdeZo.Stage
                     go.transform.position = hero.transform.position + hero.transform.forward * 3f;
             }
             m_FightingBoss = true;
+        }
+
+        /// <summary>
+        /// Bosses of the other modes come in front of the hero, as the stage's boss does.
+        /// </summary>
+        private void CreateEnemies(List<IRoleBehaviorData> enemies)
+        {
+            Hero hero = RoleManager.Instance.MainHero();
+            foreach (IRoleBehaviorData data in enemies)
+            {
+                GameObject go = RoleManager.Instance.CreateRole(data, true);
+                if (go != null && hero != null)
+                    go.transform.position = hero.transform.position + hero.transform.forward * 3f;
+            }
         }
 
         public void EnableAutoSkill()
@@ -397,6 +445,204 @@ namespace IxdeZo.Stage
 
         public void OnGhostHeroClick()
         {
+        }
+
+        /// <summary>
+        /// Seconds a guild boss or world boss fight lasts; then the boss leaves and the fight ends
+        /// with the damage done.
+        /// </summary>
+        public const float TimedBossFightSeconds = 30f;
+
+        public float GuildBossFightCountDown { get; private set; }
+
+        public float WorldBossFightCountDown { get; private set; }
+
+        private Hero m_CurrentGhost;
+
+        public void StartDungeonBossFight()
+        {
+            if (!GetChallengeAvailable())
+                return;
+            m_PendingDungeonBoss = true;
+            ShowBossIntroFlag = true;
+        }
+
+        public void StartPVPFight()
+        {
+            if (!GetChallengeAvailable())
+                return;
+            m_PendingPVPEnemey = true;
+            ShowBossIntroFlag = true;
+        }
+
+        /// <summary>
+        /// The secret realm's boss comes once the room in hand is cleared; giving it up leaves the
+        /// realm instead.
+        /// </summary>
+        public void StartSecretBossFight(bool bGiveUp = false)
+        {
+            if (bGiveUp)
+            {
+                m_PendingSecretBoss = false;
+                PendingExitSecret();
+                return;
+            }
+            if (CurrentStageType != StageType.Secret || m_FightingSecretBoss)
+                return;
+            m_PendingSecretBoss = true;
+            ShowBossIntroFlag = true;
+        }
+
+        public void StartGuildBossFight()
+        {
+            if (!GetChallengeAvailable())
+                return;
+            m_PendingGuildBoss = true;
+            ShowBossIntroFlag = true;
+            GuildBossFightCountDown = TimedBossFightSeconds;
+        }
+
+        public void StartWorldBossFight()
+        {
+            if (!GetChallengeAvailable())
+                return;
+            m_PendingWorldBoss = true;
+            ShowBossIntroFlag = true;
+            WorldBossFightCountDown = TimedBossFightSeconds;
+        }
+
+        /// <summary>
+        /// The hero goes into the secret realm once the room in hand is cleared.
+        /// </summary>
+        public void StartSecret()
+        {
+            if (CurrentStageType == StageType.Secret)
+                return;
+            m_pendingStartSecret = true;
+        }
+
+        /// <summary>
+        /// The hero leaves the secret realm once the room in hand is cleared.
+        /// </summary>
+        public void PendingExitSecret()
+        {
+            if (CurrentStageType != StageType.Secret)
+                return;
+            m_PendingExitSecrect = true;
+        }
+
+        /// <summary>
+        /// Back to the normal stage at once: the realm's fights are dropped.
+        /// </summary>
+        public void ExitSecret()
+        {
+            CurrentStageType = StageType.Normal;
+            m_pendingStartSecret = m_PendingExitSecrect = false;
+            m_PendingSecretBoss = m_FightingSecretBoss = m_FightingSecretMonsterGroup = false;
+        }
+
+        /// <summary>
+        /// A ghost came from the server: it walks the stage as a hero of its player.
+        /// </summary>
+        public void OnGetGhostResponse(GetGhostResponse response)
+        {
+            if (response == null || !response.Success || m_CurrentGhost != null)
+                return;
+            AddGhostHero(MonoSingleton<RoleDataManager>.Instance.GiveMeAGhost(response));
+        }
+
+        public void AddGhostHero(IRoleBehaviorData heroBehaviorData)
+        {
+            RemoveCurrentGhost();
+            GameObject go = RoleManager.Instance.CreateRole(heroBehaviorData);
+            if (go == null)
+                return;
+            m_CurrentGhost = go.GetComponent<Hero>();
+            Hero hero = RoleManager.Instance.MainHero();
+            if (hero != null)
+                go.transform.position = hero.transform.position + new Vector3(2f, 0f, 0f);
+        }
+
+        public void RemoveCurrentGhost()
+        {
+            if (m_CurrentGhost != null)
+                m_CurrentGhost.Recycle();
+            m_CurrentGhost = null;
+        }
+
+        /// <summary>
+        /// The hero invades the ghost's world: the ghost is fought once the room is cleared.
+        /// </summary>
+        public void StartFightGhostEnemey()
+        {
+            if (m_CurrentGhost == null || !GetChallengeAvailable())
+                return;
+            RemoveCurrentGhost();
+            m_PendingGhostEnemey = true;
+            ShowBossIntroFlag = true;
+        }
+
+        /// <summary>
+        /// An invader comes: the hero defends once the room is cleared.
+        /// </summary>
+        public void StartDefendGhostEnemey()
+        {
+            if (!CanBeInvaded())
+                return;
+            m_PendingInvadingGhostEnemey = true;
+            ShowBossIntroFlag = true;
+        }
+
+        /// <summary>
+        /// Only a running normal stage with no boss fight pending or running can be invaded.
+        /// </summary>
+        public bool CanBeInvaded()
+        {
+            return CurrentStageType == StageType.Normal && GetChallengeAvailable() && !m_InvadingGhostEnemey && !m_DefendingGhostEnemey;
+        }
+
+        /// <summary>
+        /// The stage starts again from a clean state.
+        /// </summary>
+        public void ResetGame()
+        {
+            RemoveCurrentGhost();
+            ClearAllMonsters();
+            CurrentStageType = StageType.Normal;
+            GamePaused = false;
+            HeroAIOn = MonsterAIOn = true;
+            Start();
+        }
+
+        /// <summary>
+        /// Once a frame: the timed boss fights count down, and when one runs out its boss leaves.
+        /// </summary>
+        public void Update()
+        {
+            if (!Playing)
+                return;
+            if (m_FightingGuildBoss && GuildBossFightCountDown > 0f)
+            {
+                GuildBossFightCountDown = Mathf.Max(0f, GuildBossFightCountDown - Time.deltaTime);
+                if (GuildBossFightCountDown == 0f)
+                    ClearAllMonsters();
+            }
+            if (m_FightingWorldBoss && WorldBossFightCountDown > 0f)
+            {
+                WorldBossFightCountDown = Mathf.Max(0f, WorldBossFightCountDown - Time.deltaTime);
+                if (WorldBossFightCountDown == 0f)
+                    ClearAllMonsters();
+            }
+        }
+
+        public void OnChatRoomShow()
+        {
+            MonoSingleton<IxdeZo.Camera.HeroCamera>.Instance.OnChatRoomShow();
+        }
+
+        public void OnChatRoomClose()
+        {
+            MonoSingleton<IxdeZo.Camera.HeroCamera>.Instance.OnChatRoomClose();
         }
 
         [Serializable]
