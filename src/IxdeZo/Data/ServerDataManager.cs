@@ -210,5 +210,26 @@ namespace IxdeZo.Data
         {
             Save(HeroDataKey, heroJson);
         }
+
+        /// <summary>
+        /// The hero's advance and rebirth step (UpgradeManager's save).
+        /// </summary>
+        public void SaveUpgradeData(object data)
+        {
+            Save(UpgradeManager.SaveKey, data);
+        }
+
+        /// <summary>
+        /// The hero's rank fields, which the server ranks the leaderboards by.
+        /// </summary>
+        public void SaveHeroCommonData(HeroCommonSaveData heroData)
+        {
+            Save("HeroCommonData", heroData);
+        }
+
+        public void SaveWorldStoreData(object data)
+        {
+            Save("WorldStoreData", data);
+        }
     }
 }
