@@ -35,5 +35,38 @@ namespace Game.Tests
                 Assert.DoesNotContain("ChallengeBossPopup", GamePlayer.Show());
             });
         }
+
+        [Fact]
+        public void BossStateCountsKillsThenChallengesTheBossOnce()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                for (int i = 0; i < 100 && !IxdeZo.Stage.StageShell.Instance.IsStart; i++)
+                    Player.Program.Command("wait 0.1");
+                StageManager stages = Singleton<StageManager>.Instance;
+                stages.isAutoChallenge = false;
+                stages.mKilledInStage = 7;
+                UnityEngine.GameObject view = UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("UI/Fight/ChallengeBossState"));
+                view.name = "ChallengeBossState";
+                view.transform.SetParent(UIRoot.list[0].transform, false);
+                IxdeZo.UI.ChallengeBossStateUI state = view.GetComponent<IxdeZo.UI.ChallengeBossStateUI>();
+
+                state.RefreshState();
+                string shown = GamePlayer.Show();
+                Assert.Contains("killProgress [label \"7/10\"]", shown);
+                Assert.DoesNotContain("btn_challengeBoss", shown);
+
+                stages.mKilledInStage = 10;
+                state.RefreshState();
+                Assert.Contains("Label [label \"挑战BOSS\"]", GamePlayer.Show());
+
+                Player.Program.Command("click ChallengeBossState/btn_challengeBoss");
+                Assert.True(IxdeZo.Stage.StageShell.Instance.PendingBoss);
+                Assert.Equal(StageState.PrepairForBoss, Singleton<StageStateManager>.Instance.CurStageState);
+                state.RefreshState();
+                Assert.Contains("Label [label \"挑战中\"]", GamePlayer.Show());
+            });
+        }
     }
 }
