@@ -78,7 +78,10 @@ namespace Game.Tests
             {
                 List<string> seen = new List<string>();
                 IxdeZo.Utils.Singleton<IxdeZo.UI.LoadProgressEvent>.Instance.OnLoadProgress += (progress, name) =>
-                    seen.Add(progress + (MMUIManager.Instance.IsWindowOpen("LoadingPopup") ? " loading" : ""));
+                {
+                    if (name == "UI")
+                        seen.Add(progress + (MMUIManager.Instance.IsWindowOpen("LoadingPopup") ? " loading" : ""));
+                };
                 GamePlayer.BootInProcess();
                 GamePlayer.WaitFor(() => MMUIManager.Instance.IsWindowOpen("MenuFixWindow"));
                 Assert.True(seen.Count > 1);
