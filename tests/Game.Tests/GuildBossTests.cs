@@ -73,6 +73,7 @@ namespace Game.Tests
                 Assert.Equal(10, (int)hero.Diamond);
 
                 Player.Program.Command("click GuildBossWindow/BossScroll/itemParent/GuildBossBar/btn_challenge");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("NormalMessagePopup"));
                 Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
                 GamePlayer.WaitFor(() => !Singleton<MMUIManager>.Instance.IsWindowOpen("GuildBossWindow"));
                 Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_PendingGuildBoss);

@@ -77,20 +77,24 @@ namespace Game.Tests
         [Fact]
         public void CastleMarksTheOfflineRewardOnceItCanBeTaken()
         {
-            Env();
-            OffLineRewardManager offline = Singleton<OffLineRewardManager>.Instance;
-            offline.LastReceiveTime = DateTime.Now;
-            MMUIManager.Instance.OpenWindow("CastleWindow");
-            Component castle = MMUIManager.Instance.GetWindow("CastleWindow").Window;
-            GameObject mark = MMUIHelper.FindDeepChild(MMUIHelper.FindDeepChild(castle.gameObject, "btn_offline"), "haveNew").gameObject;
-            Assert.False(mark.activeSelf);
-            Assert.Equal("00:00", Label(castle, "label_offlineTime"));
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                OffLineRewardManager offline = Singleton<OffLineRewardManager>.Instance;
+                offline.LastReceiveTime = DateTime.Now;
+                MMUIManager.Instance.OpenWindow("CastleWindow");
+                Component castle = MMUIManager.Instance.GetWindow("CastleWindow").Window;
+                GameObject mark = MMUIHelper.FindDeepChild(MMUIHelper.FindDeepChild(castle.gameObject, "btn_offline"), "haveNew").gameObject;
+                Assert.False(mark.activeSelf);
+                Assert.Equal("00:00", Label(castle, "label_offlineTime"));
 
-            offline.LastReceiveTime = DateTime.Now.AddMinutes(-125);
-            MMUIManager.Instance.CloseWindow("CastleWindow");
-            MMUIManager.Instance.OpenWindow("CastleWindow");
-            Assert.True(mark.activeSelf);
-            Assert.Equal("02:05", Label(castle, "label_offlineTime"));
+                offline.LastReceiveTime = DateTime.Now.AddMinutes(-125);
+                MMUIManager.Instance.CloseWindow("CastleWindow");
+                MMUIManager.Instance.OpenWindow("CastleWindow");
+                Assert.True(mark.activeSelf);
+                Assert.Equal("02:05", Label(castle, "label_offlineTime"));
+            });
         }
 
         static string Label(Component window, string name)
