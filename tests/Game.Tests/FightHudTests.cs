@@ -159,6 +159,9 @@ namespace Game.Tests
                 Hero hero = RoleManager.Instance.MainHero();
                 RoleDataManager.Me.DealDamage(null, hero, 100000f, false);
                 Until(() => !StageShell.Instance.IsStart);
+                Assert.Contains("label_tip [label \"挑战失败！", GamePlayer.Show());
+                Player.Program.Command("click StageFailSoftTip/bg/btn_confirm");
+                Assert.DoesNotContain("StageFailSoftTip", GamePlayer.Show());
                 Assert.False(stages.isAutoChallenge);
                 Assert.Equal(1, stages.CurrentStageID);
                 Assert.Equal(1, (int)User.Me.CurHero.CurMaxStage);

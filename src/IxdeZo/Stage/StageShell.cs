@@ -405,12 +405,23 @@ namespace IxdeZo.Stage
             IsStart = false;
             if (m_FightingBoss || m_PendingBoss)
                 Singleton<StageManager>.Instance.isAutoChallenge = false;
-            StageFailSoftTipUI tip = UnityEngine.Object.FindObjectOfType<StageFailSoftTipUI>();
+            StageFailSoftTipUI tip = m_FailTip != null ? m_FailTip : UnityEngine.Object.FindObjectOfType<StageFailSoftTipUI>();
+            if (tip == null && UIRoot.list.Count > 0)
+            {
+                // The first fall brings the tip's view in over the screen; later falls show it again.
+                GameObject view = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("UI/Fight/StageFailSoftTip"));
+                view.name = "StageFailSoftTip";
+                view.transform.SetParent(UIRoot.list[0].transform, false);
+                tip = view.GetComponent<StageFailSoftTipUI>();
+            }
+            m_FailTip = tip;
             if (tip != null)
                 tip.gameObject.SetActive(true);
             Singleton<MessageManager>.Instance.CastEvent("Stage", "HeroDead");
             MonoSingleton<RoleLib>.Instance.StartCoroutine(ReviveLater());
         }
+
+        private StageFailSoftTipUI m_FailTip;
 
         private IEnumerator ReviveLater()
         {
