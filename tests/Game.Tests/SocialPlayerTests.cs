@@ -59,11 +59,14 @@ namespace Game.Tests
         {
             const string row = "MailBoxPopup/MailBoxScroll/ItemParent/MailColumn";
             string shown = GamePlayer.Run(GamePlayer.NewSaveFolder(), "wait 6",
-                "click MenuFixWindow/bottom/btn_castle", "wait 1", "click CastleWindow/btn_mail", "wait 1", "show",
+                "click MenuFixWindow/bottom/btn_castle", "wait 1", "show", "click CastleWindow/btn_mail", "wait 1", "show",
                 "click " + row, "wait 0.5", "show",
                 "click OpenMailPopup/CloseButton", "click " + row + "/RecieveButton", "wait 1", "show",
-                "click MailBoxPopup/RecieveAllButton", "wait 0.5", "show");
+                "click MailBoxPopup/RecieveAllButton", "wait 0.5", "show", "click MailBoxPopup/CloseButton", "wait 0.5", "show");
             string[] steps = Shows(shown);
+            // The castle marks the mail waiting to be taken.
+            Assert.Matches("btn_mail \\[sprite \\]\\s+Label \\[label \"Mail\"\\]\\s+haveNew", steps[0]);
+            steps = steps[1..];
             Assert.Contains("TitleLabel [label \"欢迎来到游戏\"]", steps[0]);
             Assert.Contains("ItemLabel [label \"钻石x100\"]", steps[0]);
             Assert.Contains("RecieveButton", steps[0]);
@@ -79,6 +82,8 @@ namespace Game.Tests
             // Nothing left to take, and nothing more granted.
             Assert.Contains("没有可以领取的邮件！", steps[3]);
             Assert.Contains("label_diamond [label \"200\"]", steps[3]);
+            // Back in the castle, the mark is gone.
+            Assert.Matches("btn_mail \\[sprite \\]\\s+Label \\[label \"Mail\"\\]\\s+btn_signUp", steps[4]);
         }
 
         /// <summary>

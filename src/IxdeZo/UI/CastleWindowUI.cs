@@ -132,6 +132,8 @@ namespace IxdeZo.UI
             MMUIHelper.FindDeepChild(btn_activity, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewActivity);
             MMUIHelper.FindDeepChild(btn_sevenDay, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewHappySeven);
             MMUIHelper.FindDeepChild(btn_monthCard, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewCard);
+            MMUIHelper.FindDeepChild(btn_friend, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewApply || NewLogicManager.Instance.HasFriendsReward);
+            MMUIHelper.FindDeepChild(btn_mail, "haveNew").gameObject.SetActive(NewLogicManager.Instance.hasNewMail);
         }
 
         /// <summary>
