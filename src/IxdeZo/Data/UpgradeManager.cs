@@ -293,7 +293,7 @@ namespace IxdeZo.Data
             if (type == UpgradeType.Upgrade)
             {
                 this.Save();
-                Singleton<MessageManager>.Instance.CastEvent("Data", "Upgrade");
+                Singleton<MessageManager>.Instance.CastEvent("Data", "Upgrade_hero");
                 this.WhenUpgradeSuccess();
             }
             else
@@ -399,7 +399,7 @@ namespace IxdeZo.Data
             this.OnReborn = true;
             this.Save();
             User.Me.Save();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "Reborn");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Reborn_hero");
             this.ShowRevivalPopup();
         }
 
