@@ -218,5 +218,18 @@ namespace IxdeZo.Data
         {
             Save(UpgradeManager.SaveKey, data);
         }
+
+        /// <summary>
+        /// The hero's rank fields, which the server ranks the leaderboards by.
+        /// </summary>
+        public void SaveHeroCommonData(HeroCommonSaveData heroData)
+        {
+            Save("HeroCommonData", heroData);
+        }
+
+        public void SaveWorldStoreData(object data)
+        {
+            Save("WorldStoreData", data);
+        }
     }
 }
