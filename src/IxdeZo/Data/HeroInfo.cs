@@ -237,6 +237,15 @@ namespace IxdeZo.Data
                     this.BodyFashionList[pos] = null;
                 }
             }
+            // The forge's three slots start empty; the forge fills an empty one with an offer.
+            for (int id = 1; id <= 3; id++)
+            {
+                if (!this.MakeEquipList.ContainsKey(id))
+                {
+                    this.MakeEquipList[id] = null;
+                    this.MakeEquipMeltCost[id] = 0;
+                }
+            }
         }
 
         /// <summary>
