@@ -49,6 +49,14 @@ namespace IxdeZo.Data
                         this.jewel = jewelInfo;
                     }
                     break;
+                case CommonRewardType.PetFrag:
+                case CommonRewardType.Pet:
+                    PetInfo petInfo;
+                    if (Singleton<PetManager>.Instance.AllPetList.TryGetValue(rewardId, out petInfo))
+                    {
+                        this.pet = petInfo;
+                    }
+                    break;
             }
         }
 
