@@ -1,0 +1,61 @@
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Refining a worn weapon's position with gold: each level dearer, refused without the gold
+    /// and past the hero's level.
+    /// </summary>
+    public class HeroRefineTests
+    {
+        static string Do(params string[] commands)
+        {
+            foreach (string command in commands)
+            {
+                Player.Program.Command(command);
+            }
+            return GamePlayer.Show();
+        }
+
+        [Fact]
+        public void RefineTakesGoldUpToTheHeroLevel()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                HeroInfo hero = User.Me.CurHero;
+                EquipInfo weapon = Singleton<EquipManager>.Instance.CreateEquip(1, EquipColor.Blue, false, EquipPos.Weapon);
+                hero.ForceAddEquipToBag(weapon, true);
+                hero.WearEquip(weapon);
+                hero.CurLevel = 2;
+                hero.Gold = 250;
+                RefineInfo refine = hero.PosRefineData[EquipPos.Weapon];
+
+                MMUIManager.Instance.OpenWindow("RefinePopup", MMUIHelper.Hash("EquipInfo", weapon));
+                string shown = GamePlayer.Show();
+                Assert.Contains("label_nextLevel [label \"1\"]", shown);
+                Assert.Contains("label_cost [label \"100\"]", shown);
+                Assert.Contains("attriName", shown);
+
+                shown = Do("click RefinePopup/bg/normalRefine/btn_refine");
+                Assert.Equal(1, refine.CurLevel);
+                Assert.Equal(150, (int)hero.Gold);
+                Assert.Contains("label_cost [label \"150\"]", shown);
+
+                Do("click RefinePopup/bg/normalRefine/btn_refine");
+                Assert.Equal(2, refine.CurLevel);
+                Assert.Contains("金币不足！", Do("click RefinePopup/bg/normalRefine/btn_refine"));
+                Assert.Equal(2, refine.CurLevel);
+
+                hero.Gold = 1000;
+                Assert.Contains("精炼等级不能超过人物等级!", Do("click RefinePopup/bg/normalRefine/btn_refine"));
+                Assert.Equal(2, refine.CurLevel);
+                Assert.Equal(1000, (int)hero.Gold);
+            });
+        }
+    }
+}
