@@ -7,7 +7,7 @@ namespace Game.Tests
 {
     /// <summary>
     /// Refining a worn weapon's position with gold: each level dearer, refused without the gold
-    /// and past the hero's level.
+    /// and past the hero's level; the strengthen shortcuts.
     /// </summary>
     public class HeroRefineTests
     {
@@ -55,6 +55,26 @@ namespace Game.Tests
                 Assert.Contains("精炼等级不能超过人物等级!", Do("click RefinePopup/bg/normalRefine/btn_refine"));
                 Assert.Equal(2, refine.CurLevel);
                 Assert.Equal(1000, (int)hero.Gold);
+            });
+        }
+
+        [Fact]
+        public void StrengthenShortcutsOpenTheirScreenAndClose()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                MMUIManager.Instance.OpenWindow("StrengthenPopup");
+                Do("click StrengthenPopup/bg/btn_strengthenHero");
+                Assert.True(MMUIManager.Instance.IsWindowOpen("HeroDetailWindow"));
+                Assert.False(MMUIManager.Instance.IsWindowOpen("StrengthenPopup"));
+
+                MMUIManager.Instance.OpenWindow("StrengthenPopup");
+                // The genius module opens later in play: its shortcut says so.
+                Assert.Contains("天赋尚未开启！", Do("click StrengthenPopup/bg/btn_genius"));
+                Assert.False(MMUIManager.Instance.IsWindowOpen("GeniusWindow"));
+                Assert.False(MMUIManager.Instance.IsWindowOpen("StrengthenPopup"));
             });
         }
     }
