@@ -89,5 +89,37 @@ namespace Game.Tests
                 Assert.True(mate.FinalAttribute.HP < plain.FinalAttribute.HP);
             });
         }
+
+        /// <summary>
+        /// The team dungeon's manager through its Lua wrapper: leaving a fight that won a layer
+        /// leads to the rewards, leaving one that won nothing does not.
+        /// </summary>
+        [Fact]
+        public void LeavingATeamFightLeadsToTheRewardsOnlyAfterAWonLayer()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                SecretStageManager manager = Singleton<SecretStageManager>.Instance;
+                int shown = 0;
+                manager.ShowJumpToReward = () => shown++;
+                XLua.LuaEnv env = IxdeZo.Lua.LuaBehavManager.Instance.SharedLuaEnv;
+                env.Global.Set("secret", manager);
+                env.Global.Set("area", manager.AllSecretInfoList[0]);
+
+                env.DoString("secret:GoSecretFight(area)");
+                env.DoString("secret:QuitSecret()");
+                Assert.Equal(0, shown);
+                Assert.Equal(0, manager.CurrentSecretInfo.ID);
+
+                env.DoString("secret:GoSecretFight(area)");
+                manager.OnSecretBossClear();
+                env.DoString("secret:QuitSecret()");
+                Assert.Equal(1, shown);
+                Assert.Equal(1, (int)manager.AllSecretInfoList[0].CurrentLayer);
+                Assert.Equal(0, (int)manager.LastTimeSecretInfo.CurrentLayer);
+            });
+        }
 }
 }
