@@ -218,7 +218,15 @@ namespace IxdeZo.Data
         float IxdeZo.DataInterface.IPetData.ColliderRadius { get { return 0.5f; } }
 
         int IxdeZo.DataInterface.IPetData.MaterialID { get { return 0; } }
-    
+
+        /// <summary>
+        /// The pet's description, as its table row gives it.
+        /// </summary>
+        public string PetDescribe
+        {
+            get { return this.BaseData.Describe; }
+        }
+
         /// <summary>
         /// Keeps a read level in bounds (1 and up) and gives the pet the experience that level
         /// holds, so the next feed counts from there.
@@ -235,5 +243,5 @@ namespace IxdeZo.Data
                 this.CurExp = levelExp;
             }
         }
-}
+    }
 }
