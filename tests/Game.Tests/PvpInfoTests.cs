@@ -121,5 +121,30 @@ namespace Game.Tests
                 Assert.Equal(0, (int)manager.LastTimeSecretInfo.CurrentLayer);
             });
         }
+
+        /// <summary>
+        /// The stage fight from the start: when its boss comes, the boss intro shows the boss's
+        /// title and name, and closes itself after 2.5 seconds.
+        /// </summary>
+        [Fact]
+        public void BossIntroShowsTheStageBossAndClosesItself()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                MMUIManager ui = Singleton<MMUIManager>.Instance;
+                for (int i = 0; i < 1000 && !ui.IsWindowOpen("BossShowPopup"); i++)
+                {
+                    Player.Program.Command("wait 0.2");
+                }
+                Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_FightingBoss);
+                Player.Program.Command("wait 2.1");
+                string shown = GamePlayer.Show();
+                Assert.Contains("boss_title [label \"Lord of the Caves\"]", shown);
+                Assert.Contains("boss_name [label \"Goblin King\"]", shown);
+                Player.Program.Command("wait 0.5");
+                Assert.False(ui.IsWindowOpen("BossShowPopup"));
+            });
+        }
 }
 }

@@ -272,6 +272,9 @@ namespace IxdeZo.Stage
                 GameObject go = RoleManager.Instance.CreateRole(data, true);
                 if (go != null && hero != null)
                     go.transform.position = hero.transform.position + hero.transform.forward * 3f;
+                MonsterInfo bossInfo = global::Singleton<MonsterManager>.Instance.MonsterList.Find(m => m.ID == data.RoleId);
+                if (bossInfo != null)
+                    global::Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("BossShowPopup", FensaVel.UI.MMUIHelper.Hash("Boss", bossInfo));
             }
             m_FightingBoss = true;
         }
