@@ -129,22 +129,19 @@ namespace Game.Tests
         [Fact]
         public void BossIntroShowsTheStageBossAndClosesItself()
         {
-            GamePlayer.InFreshGame(static () =>
+            System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < 600; i++)
             {
-                GamePlayer.BootInProcess();
-                MMUIManager ui = Singleton<MMUIManager>.Instance;
-                for (int i = 0; i < 1000 && !ui.IsWindowOpen("BossShowPopup"); i++)
-                {
-                    Player.Program.Command("wait 0.2");
-                }
-                Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_FightingBoss);
-                Player.Program.Command("wait 2.1");
-                string shown = GamePlayer.Show();
-                Assert.Contains("boss_title [label \"Lord of the Caves\"]", shown);
-                Assert.Contains("boss_name [label \"Goblin King\"]", shown);
-                Player.Program.Command("wait 0.5");
-                Assert.False(ui.IsWindowOpen("BossShowPopup"));
-            });
+                commands.Add("wait 0.25");
+                commands.Add("show");
+            }
+            string[] screens = GamePlayer.Run(GamePlayer.NewSaveFolder(), commands.ToArray()).Split("UIRoot");
+            int first = System.Array.FindIndex(screens, t => t.Contains("BossShowPopup"));
+            Assert.True(first > 0, "no boss intro");
+            int last = System.Array.FindLastIndex(screens, t => t.Contains("BossShowPopup"));
+            Assert.Contains(screens, t => t.Contains("boss_title [label \"Lord of the Caves\"]") && t.Contains("boss_name [label \"Goblin King\"]"));
+            // Seen for 2.25 to 2.75 seconds: it closes itself at 2.5.
+            Assert.InRange(last - first + 1, 9, 11);
         }
 }
 }
