@@ -89,5 +89,59 @@ namespace Game.Tests
                 Assert.True(mate.FinalAttribute.HP < plain.FinalAttribute.HP);
             });
         }
+
+        /// <summary>
+        /// The team dungeon's manager through its Lua wrapper: leaving a fight that won a layer
+        /// leads to the rewards, leaving one that won nothing does not.
+        /// </summary>
+        [Fact]
+        public void LeavingATeamFightLeadsToTheRewardsOnlyAfterAWonLayer()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                SecretStageManager manager = Singleton<SecretStageManager>.Instance;
+                int shown = 0;
+                manager.ShowJumpToReward = () => shown++;
+                XLua.LuaEnv env = IxdeZo.Lua.LuaBehavManager.Instance.SharedLuaEnv;
+                env.Global.Set("secret", manager);
+                env.Global.Set("area", manager.AllSecretInfoList[0]);
+
+                env.DoString("secret:GoSecretFight(area)");
+                env.DoString("secret:QuitSecret()");
+                Assert.Equal(0, shown);
+                Assert.Equal(0, manager.CurrentSecretInfo.ID);
+
+                env.DoString("secret:GoSecretFight(area)");
+                manager.OnSecretBossClear();
+                env.DoString("secret:QuitSecret()");
+                Assert.Equal(1, shown);
+                Assert.Equal(1, (int)manager.AllSecretInfoList[0].CurrentLayer);
+                Assert.Equal(0, (int)manager.LastTimeSecretInfo.CurrentLayer);
+            });
+        }
+
+        /// <summary>
+        /// The stage fight from the start: when its boss comes, the boss intro shows the boss's
+        /// title and name, and closes itself after 2.5 seconds.
+        /// </summary>
+        [Fact]
+        public void BossIntroShowsTheStageBossAndClosesItself()
+        {
+            System.Collections.Generic.List<string> commands = new System.Collections.Generic.List<string>();
+            for (int i = 0; i < 600; i++)
+            {
+                commands.Add("wait 0.25");
+                commands.Add("show");
+            }
+            string[] screens = GamePlayer.Run(GamePlayer.NewSaveFolder(), commands.ToArray()).Split("UIRoot");
+            int first = System.Array.FindIndex(screens, t => t.Contains("BossShowPopup"));
+            Assert.True(first > 0, "no boss intro");
+            int last = System.Array.FindLastIndex(screens, t => t.Contains("BossShowPopup"));
+            Assert.Contains(screens, t => t.Contains("boss_title [label \"Lord of the Caves\"]") && t.Contains("boss_name [label \"Goblin King\"]"));
+            // Seen for 2.25 to 2.75 seconds: it closes itself at 2.5.
+            Assert.InRange(last - first + 1, 9, 11);
+        }
 }
 }
