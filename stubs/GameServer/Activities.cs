@@ -17,6 +17,13 @@ namespace GameServer
             "{\"ButtonName\":\"btn_totalLogin\",\"ActivityName\":\"累积登录\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_plate\",\"ActivityName\":\"幸运转盘\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_weeklyActivity\",\"ActivityName\":\"每周任务\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_firstBuy\",\"ActivityName\":\"首充\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_dailyDiamond\",\"ActivityName\":\"每日充值\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_sumDiamond\",\"ActivityName\":\"累计充值\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_purchaseBack\",\"ActivityName\":\"充值返利\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_privilegePlate\",\"ActivityName\":\"钻石转盘\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_diamond\",\"ActivityName\":\"超级补偿\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_dungeonDouble\",\"ActivityName\":\"地牢双倍\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_changeCode\",\"ActivityName\":\"兑换码\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}" +
             "]";
 

@@ -50,6 +50,30 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void ActivityPagesClaimSpinAndLeadToTheShop()
+        {
+            string login = "click EDActivityPopup/rightPage/page_totalLogin/contentPanel/itemParent/SingleActivityItem/btn_get";
+            string[] screens = Screens("click CastleWindow/btn_activity", "wait 0.2",
+                "click EDActivityPopup/leftButton/btn_totalLogin", login, "wait 0.3", login, "wait 0.3", "show",
+                "click EDActivityPopup/leftButton/btn_privilegePlate", "click page_privilegePlate/btn_go", "wait 7",
+                "click page_privilegePlate/btn_go", "wait 0.2", "show",
+                "click EDActivityPopup/leftButton/btn_dungeonDouble", "wait 0.1", "show",
+                "click EDActivityPopup/leftButton/btn_firstBuy", "click page_firstBuy/btn_go", "wait 0.3", "show");
+
+            // The first day of total login gives its gold once.
+            Assert.Contains("label_gold [label \"11000\"]", screens[1]);
+            Assert.Contains("label_name [label \"累积登录1天\"]\n              label_process [label \"1/1\"]", screens[1]);
+            // The diamond wheel takes its price (20) from the prize (30 or 40); a second spin at
+            // VIP0 is refused.
+            Assert.Matches("label_diamond \\[label \"1[12]0\"\\]", screens[2]);
+            Assert.Contains("次数不足！", screens[2]);
+            Assert.Contains("label_content [label \"活动期间，地牢免费次数翻倍。\"]", screens[3]);
+            // The first purchase's page leads to the diamond shop and closes the popup.
+            Assert.Contains("EDPurchasePopup", screens[4]);
+            Assert.DoesNotContain("EDActivityPopup", screens[4]);
+        }
+
+        [Fact]
         public void SevenDayPerkSendsANonCardHolderToTheMonthCardWhoseBuyIsUnpaid()
         {
             string[] screens = Screens("click CastleWindow/btn_sevenDay", "wait 0.2",
