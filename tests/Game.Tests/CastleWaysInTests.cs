@@ -18,16 +18,16 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SignUpGivesTodaysPrizeOnceAndItsMarkGoes()
+        public void SignUpGivesTodaysPrizeOnce()
         {
             string[] screens = Screens("show",
                 "click CastleWindow/btn_signUp", "click SignUpWindow/SignUpButton", "wait 0.5", "show",
                 "click SignUpWindow/SignUpButton", "wait 0.1", "show");
 
-            Assert.Contains("btn_signUp [sprite ]\n      Label [label \"Sign Up\"]\n      haveNew", screens[1]);
+            // A new player (stage 1) sees no new marks on the castle, as on its tab.
+            Assert.Contains("btn_signUp [sprite ]\n      Label [label \"Sign Up\"]\n    btn_activity", screens[1]);
             Assert.Contains("label_gold [label \"6000\"]", screens[2]);
             Assert.Contains("progressText [label \"1/5\"]", screens[2]);
-            Assert.DoesNotContain("Label [label \"Sign Up\"]\n      haveNew", screens[2]);
             Assert.Contains("今天已经完成签到，请明天再来", screens[3]);
             Assert.Contains("label_gold [label \"6000\"]", screens[3]);
         }

@@ -126,12 +126,14 @@ namespace IxdeZo.UI
         public void CheckNewTag()
         {
             guildHaveNew.SetActive(NewLogicManager.Instance.HasNewGuild);
-            castleHaveNew.SetActive(NewLogicManager.Instance.IsCastleNew);
-            // The sources that NewLogicManager.IsCastleNew gathers, each on its own button.
-            MMUIHelper.FindDeepChild(btn_signUp, "haveNew").gameObject.SetActive(NewLogicManager.Instance.hasNewSign);
-            MMUIHelper.FindDeepChild(btn_activity, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewActivity);
-            MMUIHelper.FindDeepChild(btn_sevenDay, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewHappySeven);
-            MMUIHelper.FindDeepChild(btn_monthCard, "haveNew").gameObject.SetActive(NewLogicManager.Instance.HasNewCard);
+            bool castleNew = NewLogicManager.Instance.IsCastleNew;
+            castleHaveNew.SetActive(castleNew);
+            // The sources that NewLogicManager.IsCastleNew gathers, each on its own button; like
+            // the castle's mark, none shows up to stage 15.
+            MMUIHelper.FindDeepChild(btn_signUp, "haveNew").gameObject.SetActive(castleNew && NewLogicManager.Instance.hasNewSign);
+            MMUIHelper.FindDeepChild(btn_activity, "haveNew").gameObject.SetActive(castleNew && NewLogicManager.Instance.HasNewActivity);
+            MMUIHelper.FindDeepChild(btn_sevenDay, "haveNew").gameObject.SetActive(castleNew && NewLogicManager.Instance.HasNewHappySeven);
+            MMUIHelper.FindDeepChild(btn_monthCard, "haveNew").gameObject.SetActive(castleNew && NewLogicManager.Instance.HasNewCard);
         }
 
         /// <summary>
