@@ -74,6 +74,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void PetEventDrawsFreeOnceThenForDiamondsAndRanksTheScore()
+        {
+            string[] screens = Screens("click CastleWindow/btn_activity", "wait 0.2",
+                "click EDActivityPopup/leftButton/btn_petActivity", "wait 0.5", "show",
+                "click page_petActivity/btn_once", "wait 0.5", "show",
+                "click page_petActivity/btn_once", "wait 0.5", "show");
+
+            Assert.Contains("label_oncePrice [label \"[EAB27EFF]次数[-] 1/1\"]", screens[1]);
+            Assert.Contains("label_describe [label \"2-3\"]\n                label_num [label \"x400\"]", screens[1]);
+            Assert.Contains("PetActivityRankItem [sprite 4.6_ban_1_2]\n                label_rank [label \"1\"]\n                label_name [label \"Hero\"]", screens[1]);
+            Assert.Contains("label_rank [label \"第[6DF144FF]1[-]名\"]", screens[1]);
+            // The free draw gives its score and a reward; the next costs 120 diamonds, too many.
+            Assert.Contains("label_score [label \"10\"]", screens[2]);
+            Assert.Contains("label_oncePrice [label \"120\"]", screens[2]);
+            Assert.Contains("CommonRewardPopup", screens[2]);
+            Assert.Contains("钻石不足！", screens[3]);
+            Assert.Contains("label_diamond [label \"100\"]", screens[3]);
+            Assert.Contains("label_score [label \"10\"]", screens[3]);
+        }
+
+        [Fact]
         public void SevenDayPerkSendsANonCardHolderToTheMonthCardWhoseBuyIsUnpaid()
         {
             string[] screens = Screens("click CastleWindow/btn_sevenDay", "wait 0.2",
