@@ -29,7 +29,15 @@ namespace IxdeZo.Data
         /// </summary>
         public void Save()
         {
-            LocalSaveDataManager.Instance.SaveHeroData("_PetActivityData", new PetActivitySaveData { HasUsedFreeDraw = this.HasUsedFreeDraw, AllScore = this.AllScore });
+            List<EDActivitySaveData> chests = new List<EDActivitySaveData>();
+            foreach (RankChestInfo chest in this.AllPetChestInfo.Values)
+            {
+                chests.Add(chest.GetSaveData());
+            }
+            PetActivitySaveData now = new PetActivitySaveData { HasUsedFreeDraw = this.HasUsedFreeDraw, AllScore = this.AllScore };
+            LocalSaveDataManager.Instance.SaveHeroData("_PetActivityData", now);
+            LocalSaveDataManager.Instance.SaveHeroData("_PetActivityChest", chests);
+            Singleton<ServerDataManager>.Instance.SavePetActivityData(chests, now);
         }
 
         [SingletonData("LoadData")]
@@ -40,6 +48,17 @@ namespace IxdeZo.Data
             {
                 this.HasUsedFreeDraw = data.HasUsedFreeDraw;
                 this.AllScore = data.AllScore;
+            }
+            List<EDActivitySaveData> chests = LocalSaveDataManager.Instance.LoadHeroDataList<EDActivitySaveData>("_PetActivityChest");
+            if (chests != null)
+            {
+                foreach (EDActivitySaveData chest in chests)
+                {
+                    if (this.AllPetChestInfo.ContainsKey(chest.ID))
+                    {
+                        this.AllPetChestInfo[chest.ID].RefreshActivity(chest);
+                    }
+                }
             }
             this.RefreshChestValue();
         }

@@ -227,6 +227,17 @@ namespace IxdeZo.Data
             Save("HeroCommonData", heroData);
         }
 
+        /// <summary>
+        /// The pet event: its chests' claims and its score and free draw.
+        /// </summary>
+        public void SavePetActivityData(object later, object now)
+        {
+            JsonData data = new JsonData();
+            data["PetActivityChestData"] = ToJson(later);
+            data["PetActivityData"] = ToJson(now);
+            Save(data);
+        }
+
         public void SaveWorldStoreData(object data)
         {
             Save("WorldStoreData", data);
