@@ -9,7 +9,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// The payment manager as Lua reaches it (its generated wrapper): billing answers unpaid,
-    /// and a paid answer of the SDK grants nothing until the server confirms the order.
+    /// and a paid answer of the SDK grants nothing until the server confirms the order; a
+    /// confirmed month card's daily reward.
     /// </summary>
     public class PaymentLuaTests
     {
@@ -41,6 +42,39 @@ namespace Game.Tests
                 Assert.False(Singleton<MonthCardManager>.Instance.IsMonthCardUser);
                 Assert.False(pay.HavePurchase);
                 Assert.True(PlayerPrefsX.HasKey(SDKPayMentManager.TempPurchaseKey));
+            });
+        }
+
+        [Fact]
+        public void AConfirmedMonthCardGivesItsRewardOnceADay()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                HeroInfo hero = User.Me.CurHero;
+                MonthCardManager cards = Singleton<MonthCardManager>.Instance;
+                PurchaseInfo card = Singleton<PurchaseManager>.Instance.GetProduct(PurchaseType.MonthCard);
+                cards.StartPurchaseMonthCard();
+                Assert.False(cards.IsMonthCardUser);
+
+                // The server's confirmation of the paid card (the test's own call).
+                LitJson.JsonData buy = new LitJson.JsonData();
+                buy["productId"] = card.ProductID;
+                Singleton<SDKPayMentManager>.Instance.HandleCardPurchase(buy);
+                Assert.True(cards.IsMonthCardUser);
+                Assert.False(PlayerPrefsX.HasKey(SDKPayMentManager.TempPurchaseKey));
+
+                FensaVel.UI.MMUIManager.Instance.OpenWindow("MonthCardPopup");
+                int diamond = hero.Diamond;
+                Player.Program.Command("click MonthCardPopup/bg/monthCard/monthCard_btn_get");
+                Player.Program.Command("click MonthCardPopup/bg/monthCard/monthCard_btn_get");
+                Assert.Equal(diamond + (int)card.DailyReward, (int)hero.Diamond);
+                Assert.Contains("monthCard_btn_finish", GamePlayer.Show());
+
+                cards.ResetDaily();
+                cards.StartGetTodayMonthCard();
+                Assert.Equal(diamond + 2 * (int)card.DailyReward, (int)hero.Diamond);
             });
         }
     }
