@@ -10,11 +10,16 @@ namespace Game.Tests
     {
         static string[] Screens(params string[] commands)
         {
+            return ScreensOn(GamePlayer.NewSaveFolder(), commands);
+        }
+
+        static string[] ScreensOn(string save, params string[] commands)
+        {
             string[] start = { "wait 6", "click MenuFixWindow/bottom/btn_castle", "wait 0.3" };
             string[] all = new string[start.Length + commands.Length];
             start.CopyTo(all, 0);
             commands.CopyTo(all, start.Length);
-            return GamePlayer.Run(GamePlayer.NewSaveFolder(), all).Split("UIRoot");
+            return GamePlayer.Run(save, all).Split("UIRoot");
         }
 
         [Fact]
@@ -92,6 +97,25 @@ namespace Game.Tests
             Assert.Contains("钻石不足！", screens[3]);
             Assert.Contains("label_diamond [label \"100\"]", screens[3]);
             Assert.Contains("label_score [label \"10\"]", screens[3]);
+        }
+
+        [Fact]
+        public void RedeemCodeIsCheckedByTheServerAndUsedOnce()
+        {
+            string save = GamePlayer.NewSaveFolder();
+            // The codes the server keeps (its data folder, which the player's server uses).
+            System.IO.Directory.CreateDirectory(save + "-server");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(save + "-server", "gift-codes.json"), "{\"SPRING\":\"兑换成功\"}");
+            string get = "click page_changeCode/btn_get";
+            string[] screens = ScreensOn(save, "click CastleWindow/btn_activity", "wait 0.2",
+                "click EDActivityPopup/leftButton/btn_changeCode",
+                "type page_changeCode/input_changeCode WINTER", get, "wait 1", "show",
+                "type page_changeCode/input_changeCode SPRING", get, "wait 1", "show",
+                "type page_changeCode/input_changeCode SPRING", get, "wait 1", "show");
+
+            Assert.Contains("label_message [label \"兑换码无效\"]", screens[1]);
+            Assert.Contains("label_message [label \"兑换成功\"]", screens[2]);
+            Assert.Contains("label_message [label \"兑换码已使用\"]", screens[3]);
         }
 
         [Fact]
