@@ -138,11 +138,20 @@ namespace Game.Tests
         [Fact]
         public void LeaderboardListsTheHeroAsTheServerRanksIt()
         {
-            string[] screens = Screens("click CastleWindow/btn_rank", "wait 1", "show");
+            string[] screens = Screens("click CastleWindow/btn_rank", "wait 1", "show",
+                "click EDTotalRankPopup/bg/btn_close", "click CastleWindow/btn_activity", "wait 0.2",
+                "click EDActivityPopup/leftButton/btn_powerRank", "wait 1", "show",
+                "click EDActivityPopup/leftButton/btn_rankPrize", "wait 0.2", "show");
 
             string list = screens[1].Substring(screens[1].IndexOf("itemParent"));
             Assert.Matches("PvpRankItem \\[sprite \\]\\s+HeroName\\s+label_name \\[label \"Hero\"\\]\\s+label_level \\[label \"Lv.1\"\\]\\s+label_heroType \\[label \"Knight\"\\]\\s+label_power \\[label \"战力: [1-9][0-9]*\"\\]", list);
             Assert.Contains("myRankItem", list);
+            // The activity popup's power ranking: its prizes, the server's list and the hero's place.
+            Assert.Contains("label_describe [label \"2-3\"]\n                label_num [label \"x300\"]", screens[2]);
+            Assert.Contains("ActivityRankItem [sprite 4.6_ban_1_2]\n                label_rank [label \"1\"]\n                label_name [label \"Hero\"]", screens[2]);
+            Assert.Contains("label_rank [label \"第[6DF144FF]1[-]名\"]", screens[2]);
+            // The daily leaderboards' prizes.
+            Assert.Contains("insLabel [label \"第[F2CE70FF]1[-]名\"]", screens[3]);
         }
     }
 }
