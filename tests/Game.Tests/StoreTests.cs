@@ -1,3 +1,4 @@
+using FensaVel.Guider;
 using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
@@ -65,13 +66,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PetStoreTabSellsFragmentsForPetCoinsAndTheDrawWaitsForTheServer()
+        public void StoreFromTheTalentWindowPetStoreTabAndTheDrawAfterTheServersAnswer()
         {
             GamePlayer.InFreshGame(static () =>
             {
                 GamePlayer.BootInProcess();
                 Player.Program.Command("wait 6");
-                Singleton<MMUIManager>.Instance.OpenWindow("StoreWindow");
+                // The talent window's button opens the store on its talent draw page.
+                Singleton<GuiderManager>.Instance.UnlockedModuleList.Add(ModuleEnum.Genius);
+                JumpHelper.JumpTo("GeniusWindow");
+                Player.Program.Command("click GeniusWindow/btn_getGenius");
+                string genius = GamePlayer.Show();
+                Assert.Contains("geniusPage", genius);
+                Assert.Contains("label_goldOnce [label \"免费\"]", genius);
+
                 Player.Program.Command("click StoreWindow/topButton/btn_petStore");
                 string page = GamePlayer.Show();
                 Assert.Contains("petStorePage", page);

@@ -1,0 +1,71 @@
+using System;
+using System.IO;
+using System.Text.Json.Nodes;
+using FensaVel.Guider;
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// Stage-area jobs as the game reaches them from its start: the offline bonus that the start
+    /// pays for the time away, the hint of what a task chest holds, and the stage map from a
+    /// talent's stage source.
+    /// </summary>
+    public class StageStartTests
+    {
+        [Fact]
+        public void TheStartPaysTheTimeAwayOnce()
+        {
+            string save = GamePlayer.NewSaveFolder();
+            GamePlayer.Run(save, "wait 6");
+            string prefs = Path.Combine(save, "PlayerPrefs.json");
+            JsonObject saved = JsonNode.Parse(File.ReadAllText(prefs)).AsObject();
+            saved["OfflineBonusTime"] = DateTime.Now.AddMinutes(-90).ToString("o");
+            File.WriteAllText(prefs, saved.ToJsonString());
+
+            string shown = GamePlayer.Run(save, "wait 6", "show");
+            Assert.Contains("OfflineBonusPopup", shown);
+            Assert.Contains("label_time [label \"1hour30minute\"]", shown);
+            Assert.Contains("label_gold [label \"1800\"]", shown);
+        }
+
+        [Fact]
+        public void ATaskChestShowsWhatItHolds()
+        {
+            string shown = GamePlayer.Run(GamePlayer.NewSaveFolder(), "wait 6", "click MenuFixWindow/tagButtons/btn_task", "wait 0.5",
+                "click EDTaskPopup/bg/page_daily/chests/chest1", "wait 0.5", "show");
+            Assert.Contains("ChestHintPopup", shown);
+            Assert.Matches("ChestHintPopup\\s+bg \\[sprite \\]\\s+RewardIcon\\(Clone\\)", shown);
+        }
+
+        [Fact]
+        public void ATalentsStageSourceOpensTheMapThatALockedStageRefuses()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                Singleton<GuiderManager>.Instance.UnlockedModuleList.Add(ModuleEnum.Genius);
+                JumpHelper.JumpTo("GeniusWindow");
+                Player.Program.Command("click GeniusWindow/btn_allGenius");
+                Player.Program.Command("click GeniusHandBookWindow/geniusPanel/itemParent/GeniusBookSingle(Clone)/btn_detail");
+                string tips = GamePlayer.Show();
+                Assert.Contains("label_tips [label \"关卡——第1关\"]", tips);
+
+                User.Me.CurHero.CurMaxStage = 0;
+                Player.Program.Command("click GeniusGeneratePopup/bg/contentBg/tipsPanel/GeniusTipsItem(Clone)/btn_go");
+                Assert.Contains("关卡尚未开启！", GamePlayer.Show());
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("BigMapWindow"));
+
+                User.Me.CurHero.CurMaxStage = 9;
+                Player.Program.Command("click GeniusGeneratePopup/bg/contentBg/tipsPanel/GeniusTipsItem(Clone)/btn_go");
+                string map = GamePlayer.Show();
+                Assert.Contains("BigMapWindow", map);
+                Assert.Contains("label_sId [label \"第1关\"]", map);
+            });
+        }
+    }
+}
