@@ -11,8 +11,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// Stage-area jobs as the game reaches them from its start: the offline bonus that the start
-    /// pays for the time away, the hint of what a task chest holds, and the stage map from a
-    /// talent's stage source.
+    /// pays for the time away, the hint of what a task chest holds, the stage map from a talent's
+    /// stage source and the stage ranking from the castle.
     /// </summary>
     public class StageStartTests
     {
@@ -66,6 +66,15 @@ namespace Game.Tests
                 Assert.Contains("BigMapWindow", map);
                 Assert.Contains("label_sId [label \"第1关\"]", map);
             });
+        }
+
+        [Fact]
+        public void TheStageRankingTabListsTheFarthestStages()
+        {
+            string shown = GamePlayer.Run(GamePlayer.NewSaveFolder(), "wait 6", "click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_rank",
+                "wait 1", "click EDTotalRankPopup/bg/btn_stage", "wait 2", "show");
+            Assert.Matches("rank_stage\\s+enemy_panel\\s+itemParent\\s+PvpRankItem", shown);
+            Assert.Matches("myRankItem\\s+HeroName\\s+label_name \\[label \"Hero\"\\][\\s\\S]*label_power \\[label \"最远关卡: 1\"\\]", shown);
         }
     }
 }

@@ -30,6 +30,9 @@ namespace Game.Tests
                 WorldBossManager boss = Singleton<WorldBossManager>.Instance;
                 string page = GamePlayer.Show();
                 Assert.Contains("worldStorePage", page);
+                Assert.DoesNotContain("storePage", page.Replace("worldStorePage", ""));
+                // Its tab is the chosen one; the lock shows the stage that unlocks the world boss.
+                Assert.Matches("btn_worldStore \\[sprite beibao_button_1\\]\\s+Label \\[label \"世界商店\"\\]\\s+lock \\[sprite \\]\\s+label \\[label \"第30关\"\\]", page);
                 Assert.Contains("label_refreshPrice [label \"免费\"]", page);
                 Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(page, "WorldStoreItem\\(Clone\\)").Count);
 
