@@ -103,7 +103,9 @@ namespace Game.Tests
 
                 // The pet draw tab: the free draw runs once the server has answered the handshake.
                 Player.Program.Command("click StoreWindow/topButton/btn_pet");
-                Assert.Contains("Label [label \"免费\"]", GamePlayer.Show());
+                string wheel = GamePlayer.Show();
+                Assert.Contains("Label [label \"免费\"]", wheel);
+                Assert.Matches("slot8\\s+reward\\s+\\w+\\(Clone\\)", wheel);
                 Player.Program.Command("click StoreWindow/petPage/btn_purchaseOnce");
                 Assert.True(Singleton<PetDrawingManager>.Instance.IsDrawingOnceFree);
                 GamePlayer.WaitFor(() => !Singleton<PetDrawingManager>.Instance.IsDrawingOnceFree);

@@ -149,5 +149,18 @@ namespace IxdeZo.Data
             RewardHelper.GetReward(rewards, RewardSourceType.FromItem);
             return rewards;
         }
+
+        /// <summary>
+        /// The draw page shows the wheel before the first draw: it is filled once the pets are
+        /// known.
+        /// </summary>
+        [SingletonData("Init", "IxdeZo.Data.PetManager.InitLocalData")]
+        public void InitWheel()
+        {
+            if (this.AllItemData.Count == 0)
+            {
+                this.ResetAllItem();
+            }
+        }
     }
 }
