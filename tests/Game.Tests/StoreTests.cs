@@ -1,3 +1,4 @@
+using FensaVel.Guider;
 using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
@@ -29,6 +30,9 @@ namespace Game.Tests
                 WorldBossManager boss = Singleton<WorldBossManager>.Instance;
                 string page = GamePlayer.Show();
                 Assert.Contains("worldStorePage", page);
+                Assert.DoesNotContain("storePage", page.Replace("worldStorePage", ""));
+                // Its tab is the chosen one; the lock shows the stage that unlocks the world boss.
+                Assert.Matches("btn_worldStore \\[sprite beibao_button_1\\]\\s+Label \\[label \"世界商店\"\\]\\s+lock \\[sprite \\]\\s+label \\[label \"第30关\"\\]", page);
                 Assert.Contains("label_refreshPrice [label \"免费\"]", page);
                 Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(page, "WorldStoreItem\\(Clone\\)").Count);
 
@@ -65,13 +69,20 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void PetStoreTabSellsFragmentsForPetCoinsAndTheDrawWaitsForTheServer()
+        public void StoreFromTheTalentWindowPetStoreTabAndTheDrawAfterTheServersAnswer()
         {
             GamePlayer.InFreshGame(static () =>
             {
                 GamePlayer.BootInProcess();
                 Player.Program.Command("wait 6");
-                Singleton<MMUIManager>.Instance.OpenWindow("StoreWindow");
+                // The talent window's button opens the store on its talent draw page.
+                Singleton<GuiderManager>.Instance.UnlockedModuleList.Add(ModuleEnum.Genius);
+                JumpHelper.JumpTo("GeniusWindow");
+                Player.Program.Command("click GeniusWindow/btn_getGenius");
+                string genius = GamePlayer.Show();
+                Assert.Contains("geniusPage", genius);
+                Assert.Contains("label_goldOnce [label \"免费\"]", genius);
+
                 Player.Program.Command("click StoreWindow/topButton/btn_petStore");
                 string page = GamePlayer.Show();
                 Assert.Contains("petStorePage", page);
@@ -92,7 +103,9 @@ namespace Game.Tests
 
                 // The pet draw tab: the free draw runs once the server has answered the handshake.
                 Player.Program.Command("click StoreWindow/topButton/btn_pet");
-                Assert.Contains("Label [label \"免费\"]", GamePlayer.Show());
+                string wheel = GamePlayer.Show();
+                Assert.Contains("Label [label \"免费\"]", wheel);
+                Assert.Matches("slot8\\s+reward\\s+\\w+\\(Clone\\)", wheel);
                 Player.Program.Command("click StoreWindow/petPage/btn_purchaseOnce");
                 Assert.True(Singleton<PetDrawingManager>.Instance.IsDrawingOnceFree);
                 GamePlayer.WaitFor(() => !Singleton<PetDrawingManager>.Instance.IsDrawingOnceFree);
