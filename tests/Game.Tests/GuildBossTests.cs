@@ -75,6 +75,7 @@ namespace Game.Tests
                 // The stage runs (its start belongs to the fight): challenges may begin.
                 IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.IsStart = true;
                 Player.Program.Command("click GuildBossWindow/BossScroll/itemParent/GuildBossBar/btn_challenge");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("NormalMessagePopup"));
                 Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
                 GamePlayer.WaitFor(() => !Singleton<MMUIManager>.Instance.IsWindowOpen("GuildBossWindow"));
                 Assert.True(IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.m_PendingGuildBoss);
