@@ -31,6 +31,9 @@ namespace Game.Tests
                 {
                     GamePlayer.BootInProcess();
                     Player.Program.Command("wait 6");
+                    // The stage starts once the role models are loaded (which takes longer on a
+                    // busy machine); its start clears the pending fights, so it comes first.
+                    GamePlayer.WaitFor(() => IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.IsStart);
                     Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
                     Player.Program.Command("click CastleWindow/btn_guild");
                     GamePlayer.WaitFor(() => GamePlayer.Show().Contains("星辰之盟"));
