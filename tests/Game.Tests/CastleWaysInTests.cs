@@ -119,6 +119,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TotalCostCountsTheDiamondsSpentAndTotalPurchaseOnlyWhatIsPaid()
+        {
+            string save = GamePlayer.NewSaveFolder();
+            // The server runs only these two events (its activity list in its data folder).
+            System.IO.Directory.CreateDirectory(save + "-server");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(save + "-server", "activities.json"),
+                "[{\"ButtonName\":\"btn_totalCost\",\"ActivityName\":\"累计消费\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+                "{\"ButtonName\":\"btn_purchaseBack\",\"ActivityName\":\"充值返利\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}]");
+            string[] screens = ScreensOn(save, "click MenuFixWindow/top/btn_addGold", "wait 0.2",
+                "click EDPurchaseGoldPopup/bg/btn_purchase", "wait 0.2", "click EDPurchaseGoldPopup/bg/btn_close",
+                "click MenuFixWindow/top/btn_addDiamond", "wait 0.2",
+                "click EDPurchasePopup/bg/content/PurchaseItem(Clone)/btn_purchase", "wait 0.2", "click EDPurchasePopup/bg/btn_close",
+                "click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_activity", "wait 0.2", "show",
+                "click EDActivityPopup/leftButton/btn_purchaseBack", "wait 0.2", "show");
+
+            Assert.Contains("label_diamond [label \"90\"]", screens[1]);
+            Assert.Contains("label_name [label \"累积消费100钻石\"]\n              label_process [label \"10/100\"]", screens[1]);
+            Assert.Contains("label_name [label \"累积充值6元\"]\n              label_process [label \"0/6\"]", screens[2]);
+        }
+
+        [Fact]
         public void SevenDayPerkSendsANonCardHolderToTheMonthCardWhoseBuyIsUnpaid()
         {
             string[] screens = Screens("click CastleWindow/btn_sevenDay", "wait 0.2",
