@@ -190,8 +190,8 @@ namespace Game.Tests
             {
                 Boot();
                 StoreManager store = Singleton<StoreManager>.Instance;
-                Assert.NotEmpty(store.AllStoreItemList);
-                StoreItemInfo slot = store.AllStoreItemList[0];
+                Assert.NotEmpty(store.AllStoreItemInfo);
+                StoreItemInfo slot = store.AllStoreItemInfo[1];
                 ItemManager items = Singleton<ItemManager>.Instance;
                 int have = items.GetItemNumById(slot.Item.ID);
 
@@ -200,8 +200,8 @@ namespace Game.Tests
                 Assert.Equal(have + (int)slot.Value, items.GetItemNumById(slot.Item.ID));
                 Assert.True(slot.IsSoldOut);
 
-                store.RefreshStore();
-                Assert.DoesNotContain(store.AllStoreItemList, s => s.IsSoldOut);
+                store.GetNewStoreItem();
+                Assert.DoesNotContain(store.AllStoreItemInfo.Values, s => s.IsSoldOut);
             });
         }
     }

@@ -242,5 +242,13 @@ namespace IxdeZo.Data
         {
             Save("WorldStoreData", data);
         }
+
+        /// <summary>
+        /// The black store: its slots and refresh times (StoreManager's save).
+        /// </summary>
+        public void SaveCommonStoreData(object data)
+        {
+            Save(StoreManager.SaveKey, data);
+        }
     }
 }

@@ -26,7 +26,8 @@ namespace IxdeZo.UI
                 this.Awake();
             }
             MMUIHelper.DestroyAllChildren(this.itemParent);
-            foreach (StoreItemInfo item in Singleton<StoreManager>.Instance.AllStoreItemList)
+            Singleton<StoreManager>.Instance.AutoRefresh();
+            foreach (StoreItemInfo item in Singleton<StoreManager>.Instance.AllStoreItemInfo.Values)
             {
                 GameObject go = GameObject.Instantiate(this.storeItemPrefab) as GameObject;
                 go.transform.SetParent(this.itemParent);
