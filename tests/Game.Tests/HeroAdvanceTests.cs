@@ -49,5 +49,25 @@ namespace Game.Tests
                 Assert.DoesNotContain("RevivalRulePopup", Do("click RevivalRulePopup/bg/btn_close"));
             });
         }
+
+        [Fact]
+        public void TheServersStepIsTakenOnlyWhenNoneIsSavedHere()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                UpgradeManager upgrade = Singleton<UpgradeManager>.Instance;
+                upgrade.HandlerServerEvent("login", LitJson.JsonMapper.ToObject("{\"serverData\":{\"UpgradeData\":{\"currentLevel\":3,\"OnReborn\":false}}}"));
+                Assert.Equal(3, (int)upgrade.currentLevel);
+                Assert.Equal(UpgradeType.Upgrade, upgrade.CurrentType);
+
+                // Saving keeps the step here and queues it for the server.
+                upgrade.Save();
+                Assert.Equal(3, (int)Singleton<ServerDataManager>.Instance.ServerData[UpgradeManager.SaveKey]["currentLevel"]);
+                upgrade.HandlerServerEvent("login", LitJson.JsonMapper.ToObject("{\"serverData\":{\"UpgradeData\":{\"currentLevel\":5,\"OnReborn\":false}}}"));
+                Assert.Equal(3, (int)upgrade.currentLevel);
+            });
+        }
     }
 }
