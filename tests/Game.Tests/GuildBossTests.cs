@@ -31,6 +31,9 @@ namespace Game.Tests
                 {
                     GamePlayer.BootInProcess();
                     Player.Program.Command("wait 6");
+                    // The stage starts once the role models are loaded (which takes longer on a
+                    // busy machine); its start clears the pending fights, so it comes first.
+                    GamePlayer.WaitFor(() => IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.IsStart);
                     Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
                     Player.Program.Command("click CastleWindow/btn_guild");
                     GamePlayer.WaitFor(() => GamePlayer.Show().Contains("星辰之盟"));
@@ -72,6 +75,8 @@ namespace Game.Tests
                 Assert.Contains("当前攻击加成: 30%", shown);
                 Assert.Equal(10, (int)hero.Diamond);
 
+                // The stage runs (its start belongs to the fight): challenges may begin.
+                IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.IsStart = true;
                 Player.Program.Command("click GuildBossWindow/BossScroll/itemParent/GuildBossBar/btn_challenge");
                 GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("NormalMessagePopup"));
                 Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
@@ -83,6 +88,11 @@ namespace Game.Tests
                 Singleton<GuildDataManager>.Instance.FightDamageCount = 30000;
                 Singleton<GuildDataManager>.Instance.EndGuildBossFight();
                 GamePlayer.WaitFor(() => boss.TotalDamage == 30000);
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("x40"));
+                shown = GamePlayer.Show();
+                Assert.Contains("dmgCountLabel [label \"30000\"]", shown);
+                Assert.Contains("label_progress [label \"60%\"]", shown);
+                Assert.Equal(40, Singleton<GuildDataManager>.Instance.MyGuildGoldNumber);
                 Singleton<GuildDataManager>.Instance.InitGuildBossData();
                 GamePlayer.WaitFor(() => GamePlayer.Show().Contains("剩余生命 40%"));
                 Assert.Contains("今日剩余挑战次数: 2/3", GamePlayer.Show());
@@ -96,7 +106,114 @@ namespace Game.Tests
         }
     
         [Fact]
-        public void BossesFallInOrderWithThreeChallengesADayAndCloseForTheSettlement()
+        public void LootGivesKillAndTotalDamagePrizesOnce()
+        {
+            GamePlayer.InFreshGame(static () => InJoinedGuild(static server =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                GuildDataManager guild = Singleton<GuildDataManager>.Instance;
+                guild.StartGuildBossFight(1);
+                GamePlayer.WaitFor(() => guild.MyCurrentGuildStatus.BossInfo.ChallengeChanceRemain == 2);
+                guild.FightDamageCount = 50000;
+                guild.EndGuildBossFight();
+                GamePlayer.WaitFor(() => guild.MyCurrentGuildStatus.BossInfo.TotalDamage == 50000);
+
+                guild.InitGuildBossData();
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("GuildBossWindow"));
+                Player.Program.Command("click GuildBossWindow/btn_loot");
+                string shown = GamePlayer.Show();
+                Assert.Contains("可领取", shown);
+                int diamond = hero.Diamond;
+                int gold = hero.Gold;
+                Player.Program.Command("click GuildBossLootPopup/RecieveAllButton");
+                Assert.Equal(diamond + 20, (int)hero.Diamond);
+                Assert.Equal(gold + 3000, (int)hero.Gold);
+                Player.Program.Command("click GuildBossLootPopup/RecieveAllButton");
+                Assert.Contains("没有可领取的奖励", GamePlayer.Show());
+                Assert.Equal(diamond + 20, (int)hero.Diamond);
+
+                // Both total damage rows are reached; the first is taken with its own button.
+                Player.Program.Command("click GuildBossLootPopup/tag2state");
+                Player.Program.Command("click GuildBossLootPopup/TotalDMGReward/ItemParent/GuildBossTotalDMGColumn(Clone)/RecieveButton");
+                Assert.Equal(diamond + 50, (int)hero.Diamond);
+                Assert.True(guild.BossTotalDamagePrizeRecordList[0]);
+                Assert.Contains("AlreadyRec", GamePlayer.Show());
+            }));
+        }
+
+        [Fact]
+        public void GiftWindowSendsFragmentsOnceAndRequestsATalentOnceADay()
+        {
+            GamePlayer.InFreshGame(static () => InJoinedGuild(static server =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                GuildDataManager guild = Singleton<GuildDataManager>.Instance;
+                Player.Program.Command("click GuildMainWindow/barButtonG");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("布鲁斯"));
+                Assert.Contains("2/10", GamePlayer.Show());
+
+                const string send = "click GuildGiftWindow/RequestScroll/itemParent/GeniusRequestItem/btn_send";
+                Player.Program.Command(send);
+                Assert.Contains("你的碎片不足！", GamePlayer.Show());
+                hero.AddGeniusFrag(3, 5);
+                Player.Program.Command(send);
+                GamePlayer.WaitFor(() => hero.GeniusFragList[3] == 4);
+                Assert.Equal(20, guild.MyGuildGoldNumber);
+                Assert.Contains("3/10", GamePlayer.Show());
+                Player.Program.Command(send);
+                Assert.Contains("你对该请求的赠送次数已用完", GamePlayer.Show());
+
+                // The player's own talent is asked for once today.
+                hero.AddGenius(1, 1);
+                Player.Program.Command("click GuildGiftWindow/btn_request");
+                Player.Program.Command("click GuildGeniusRequestPopup/ItemParent/OptionalRequestGeniusItem(Clone)");
+                Player.Program.Command("click GuildGeniusRequestPopup/acceptBtn");
+                GamePlayer.WaitFor(() => guild.MyCurrentGuildStatus.GiftInfo.RequestList.Count == 2);
+                string shown = GamePlayer.Show();
+                Assert.Contains("今日剩余请求次数:0/1", shown);
+                Assert.Contains("Magic Strength", shown);
+                Player.Program.Command("click GuildGiftWindow/btn_request");
+                Assert.Contains("你今天的请求机会已经用尽", GamePlayer.Show());
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("GuildGeniusRequestPopup"));
+            }));
+        }
+
+        [Fact]
+        public void GuildStorePageSellsForGuildCoinsAndRefreshes()
+        {
+            GamePlayer.InFreshGame(static () => InJoinedGuild(static server =>
+            {
+                HeroInfo hero = User.Me.CurHero;
+                GuildDataManager guild = Singleton<GuildDataManager>.Instance;
+                Player.Program.Command("click GuildMainWindow/btn_shop");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("GuildStoreItem"));
+                const string buy = "click StoreWindow/guildStorePage/content/GuildStoreItem(Clone)/btn_purchase";
+                Player.Program.Command(buy);
+                Assert.Contains("你的公会币不足！", GamePlayer.Show());
+
+                guild.GuildDonate(3, 100, 10);
+                GamePlayer.WaitFor(() => guild.MyGuildGoldNumber == 100);
+                GuildStoreItemInfo first = Singleton<GuildStoreManager>.Instance.AllGuildStoreInfo[1];
+                Player.Program.Command(buy);
+                GamePlayer.WaitFor(() => Singleton<GuildStoreManager>.Instance.AllGuildStoreInfo[1].IsSoldOut);
+                Assert.Equal(100 - first.Price, guild.MyGuildGoldNumber);
+                string shown = GamePlayer.Show();
+                Assert.Contains("soldOut", shown);
+                Assert.Contains("label_guildCoin [label \"" + (100 - first.Price) + "\"]", shown);
+                Player.Program.Command(buy);
+                Assert.Contains("该商品已售罄！", GamePlayer.Show());
+
+                // The first refresh of the day is free, the next costs 20 diamonds.
+                int diamond = hero.Diamond;
+                Player.Program.Command("click StoreWindow/guildStorePage/btn_refresh");
+                GamePlayer.WaitFor(() => !Singleton<GuildStoreManager>.Instance.AllGuildStoreInfo[1].IsSoldOut);
+                Assert.Equal(diamond, (int)hero.Diamond);
+                Assert.Contains("label_refreshPrice [label \"20\"]", GamePlayer.Show());
+            }));
+        }
+
+        [Fact]
+        public void BossesFallInOrderWithThreeChallengesADayAndCloseForTheSettlementAndGiftsReachTheRequester()
         {
             string dataDir = Path.Combine(Path.GetTempPath(), "guild-boss-rules-" + Guid.NewGuid().ToString("N"));
             using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir))
@@ -104,14 +221,15 @@ namespace Game.Tests
             {
                 DateTime now = new DateTime(2026, 12, 16, 12, 0, 0);
                 server.Clock = () => now;
-                Func<string, JsonObject, JsonObject> ask = (cmd, data) =>
+                Func<string, JsonObject, string, JsonObject> askAs = (cmd, data, hero) =>
                 {
-                    data["HeroUUID"] = "a";
-                    data["UserHeroName"] = "A";
-                    var body = new JsonObject { ["account"] = "acc-a", ["data"] = data };
+                    data["HeroUUID"] = hero;
+                    data["UserHeroName"] = hero.ToUpper();
+                    var body = new JsonObject { ["account"] = "acc-" + hero, ["data"] = data };
                     var answer = http.PostAsync(server.Url + "game/" + cmd, new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json")).Result;
                     return JsonNode.Parse(answer.Content.ReadAsStringAsync().Result)["data"].AsObject();
                 };
+                Func<string, JsonObject, JsonObject> ask = (cmd, data) => askAs(cmd, data, "a");
                 ask("guildJoin", new JsonObject { ["guildId"] = 1 });
 
                 Assert.Equal("请先击败前一个首领", (string)ask("guildBossStart", new JsonObject { ["LevelID"] = 2 })["error"]);
@@ -133,6 +251,15 @@ namespace Game.Tests
                     ask("guildBossEncourage", new JsonObject { ["cost"] = 1 });
                 }
                 Assert.Equal("已达今天激励上限！", (string)ask("guildBossEncourage", new JsonObject { ["cost"] = 1 })["error"]);
+
+                // b asks for talent 2; a's gift waits in b's inbox until b's next answer.
+                askAs("guildJoin", new JsonObject { ["guildId"] = 1 }, "b");
+                int request = (int)askAs("guildGiftRequest", new JsonObject { ["GeniusID"] = 2, ["TotalNeedNumber"] = 5 }, "b")["gift"]["RequestList"][0]["RequestID"];
+                Assert.Equal("不能给自己赠送碎片！", (string)askAs("guildGiftSend", new JsonObject { ["RequestID"] = request, ["num"] = 1 }, "b")["error"]);
+                Assert.Equal(1, (int)ask("guildGiftSend", new JsonObject { ["RequestID"] = request, ["num"] = 1, ["guildGold"] = 10 })["num"]);
+                var inbox = askAs("guildMine", new JsonObject(), "b")["gift"]["inbox"].AsArray();
+                Assert.Equal(2, (int)Assert.Single(inbox)["GeniusID"]);
+                Assert.Empty(askAs("guildMine", new JsonObject(), "b")["gift"]["inbox"].AsArray());
             }
             Directory.Delete(dataDir, true);
         }
