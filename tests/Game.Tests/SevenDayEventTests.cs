@@ -74,5 +74,30 @@ namespace Game.Tests
                 Assert.DoesNotContain("btn_buy", shown);
             });
         }
+
+        [Fact]
+        public void ClaimsAndProgressAreKeptAcrossALoad()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                HappySevenDayManager manager = Singleton<HappySevenDayManager>.Instance;
+                HappySevenActivityInfo first = manager.AllHappySevenActivityInfo.Find(t => t.ID == 1);
+                HappySevenActivityInfo second = manager.AllHappySevenActivityInfo.Find(t => t.ID == 2);
+                first.GetData(5, "LevelUp");
+                manager.ReceiveTask(first);
+
+                manager.TaskReceiveNum = 0;
+                first.SetReceived(false);
+                first.CurrentValue = 0;
+                manager.Load();
+                Assert.True(first.IsReceived);
+                Assert.Equal(5, (int)first.CurrentValue);
+                Assert.Equal(1, manager.TaskReceiveNum);
+                Assert.False(second.IsReceived);
+                Assert.True(Singleton<ServerDataManager>.Instance.ValidateLocalData("HappySevenData"));
+            });
+        }
     }
 }

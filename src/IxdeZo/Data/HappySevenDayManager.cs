@@ -144,22 +144,24 @@ namespace IxdeZo.Data
 
         public void Save()
         {
-            HappySevenSaveData data = new HappySevenSaveData();
+            HappySevenDaySaveData data = new HappySevenDaySaveData();
             data.StartDay = this.StartDay.ToString("yyyy-MM-dd");
             data.TaskReceiveNum = this.TaskReceiveNum;
             data.IsChestReceived = this.IsChestReceived;
-            data.Tasks = new List<HappySevenTaskSaveData>();
+            List<HappySevenSaveData> tasks = new List<HappySevenSaveData>();
             foreach (HappySevenActivityInfo info in this.AllHappySevenActivityInfo)
             {
-                data.Tasks.Add(new HappySevenTaskSaveData { ID = info.ID, CurrentValue = info.CurrentValue, IsReceived = info.IsReceived });
+                tasks.Add(new HappySevenSaveData { ID = info.ID, CurrentValue = info.CurrentValue, IsReceived = info.IsReceived });
             }
             LocalSaveDataManager.Instance.SaveHeroData("HappySevenData", data);
+            LocalSaveDataManager.Instance.SaveHeroData("HappySevenTasks", tasks);
+            Singleton<ServerDataManager>.Instance.SaveHappySevenDayData(data, tasks);
         }
 
         [SingletonData("LoadData")]
         public void Load()
         {
-            HappySevenSaveData data = LocalSaveDataManager.Instance.LoadHeroData<HappySevenSaveData>("HappySevenData");
+            HappySevenDaySaveData data = LocalSaveDataManager.Instance.LoadHeroData<HappySevenDaySaveData>("HappySevenData");
             if (data == null)
             {
                 return;
@@ -171,11 +173,12 @@ namespace IxdeZo.Data
             }
             this.TaskReceiveNum = data.TaskReceiveNum;
             this.IsChestReceived = data.IsChestReceived;
-            if (data.Tasks == null)
+            List<HappySevenSaveData> tasks = LocalSaveDataManager.Instance.LoadHeroDataList<HappySevenSaveData>("HappySevenTasks");
+            if (tasks == null)
             {
                 return;
             }
-            foreach (HappySevenTaskSaveData task in data.Tasks)
+            foreach (HappySevenSaveData task in tasks)
             {
                 HappySevenActivityInfo info = this.AllHappySevenActivityInfo.Find(t => t.ID == task.ID);
                 if (info != null)
@@ -206,15 +209,20 @@ namespace IxdeZo.Data
         public int RewardNum;
     }
 
-    public class HappySevenSaveData
+    /// <summary>
+    /// The seven-day event's own state: its first day, the tasks claimed, the chest.
+    /// </summary>
+    public class HappySevenDaySaveData
     {
         public string StartDay;
         public int TaskReceiveNum;
         public bool IsChestReceived;
-        public List<HappySevenTaskSaveData> Tasks;
     }
 
-    public class HappySevenTaskSaveData
+    /// <summary>
+    /// One task's progress and claim.
+    /// </summary>
+    public class HappySevenSaveData
     {
         public int ID;
         public int CurrentValue;

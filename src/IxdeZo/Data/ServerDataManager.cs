@@ -228,6 +228,17 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
+        /// The seven-day event: its own state and each task's progress and claim.
+        /// </summary>
+        public void SaveHappySevenDayData(object data, object datas)
+        {
+            JsonData json = new JsonData();
+            json["HappySevenDayData"] = ToJson(data);
+            json["HappySevenData"] = ToJson(datas);
+            Save(json);
+        }
+
+        /// <summary>
         /// The pet event: its chests' claims and its score and free draw.
         /// </summary>
         public void SavePetActivityData(object later, object now)
