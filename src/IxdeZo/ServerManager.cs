@@ -204,5 +204,42 @@ namespace IxdeZo
             }
             return AccountManager.Instance.HeroUUID;
         }
+
+        /// <summary>
+        /// Whether an answer can be read: it is a table without an error (an error is shown).
+        /// </summary>
+        public static bool IsReadableAnswer(JsonData data)
+        {
+            System.Collections.IDictionary dict = data as System.Collections.IDictionary;
+            if (dict == null)
+            {
+                return false;
+            }
+            if (dict.Contains("error") && data["error"] != null)
+            {
+                MessageHelper.ShowShortMessage(data["error"].ToString());
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// A request that says who asks, with what the other players see of the hero.
+        /// </summary>
+        public static JsonData NewHeroRequest()
+        {
+            JsonData data = new JsonData();
+            HeroInfo hero = User.Me.CurHero;
+            if (hero != null)
+            {
+                data["HeroUUID"] = hero.HeroUUID;
+                data["UserHeroName"] = hero.UserHeroName;
+                data["HeroType"] = (int)hero.HeroType;
+                data["CurLevel"] = (int)hero.CurLevel;
+                data["FightPower"] = (int)hero.TotalPower;
+                data["FrameID"] = hero.FrameID;
+            }
+            return data;
+        }
     }
 }

@@ -16,6 +16,9 @@ namespace XLua
         public LuaEnv()
         {
             state = new KeraLua.Lua(true);
+            // Only Dispose closes the VM: a close from the finalizer would run the __gc of our
+            // objects on a state that can no longer be looked up, and end the process.
+            GC.SuppressFinalize(state);
             state.Encoding = Encoding.UTF8;
             rawL = state.Handle;
             translator = new ObjectTranslator(this, rawL);

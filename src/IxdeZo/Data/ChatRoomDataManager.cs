@@ -79,12 +79,12 @@ namespace IxdeZo.Data
 
         public void AskRoomList()
         {
-            this.Send("chatRooms", this.NewRequest());
+            this.Send("chatRooms", ServerManager.NewHeroRequest());
         }
 
         public void EnterRoom(string roomId)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["roomId"] = roomId;
             this.isInGuildRoom = false;
             this.Send("chatEnterRoom", data);
@@ -101,7 +101,7 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage("您还没有加入公会！");
                 return;
             }
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["roomId"] = "guild-" + guild.BasicGuildData.GuildID;
             data["roomName"] = guild.BasicGuildData.GuildName;
             this.isInGuildRoom = true;
@@ -118,7 +118,7 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage("不能发送空消息！");
                 return;
             }
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["roomId"] = this.CurrentRoomData.RoomID;
             data["content"] = content;
             this.Send("chatSendLine", data);
@@ -144,7 +144,7 @@ namespace IxdeZo.Data
 
         private void SendPack(string roomId, string content, int totalNumber, int price, RedPackTypeEnum type)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["roomId"] = roomId;
             data["content"] = content ?? string.Empty;
             data["totalNumber"] = totalNumber;
@@ -158,14 +158,14 @@ namespace IxdeZo.Data
         /// </summary>
         public void CheckRoomRedPacks()
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["roomId"] = this.CurrentRoomData.RoomID;
             this.Send("chatRoomRedPacks", data);
         }
 
         public void OpenRedPack(int packId)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["packId"] = packId;
             this.Send("chatOpenRedPack", data);
         }
@@ -175,23 +175,10 @@ namespace IxdeZo.Data
         /// </summary>
         public void GetRedPackDiamond(int packId, int count)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["packId"] = packId;
             data["count"] = count;
             this.Send("chatGetRedPackDiamond", data);
-        }
-
-        private JsonData NewRequest()
-        {
-            JsonData data = new JsonData();
-            HeroInfo hero = User.Me.CurHero;
-            if (hero != null)
-            {
-                data["HeroUUID"] = hero.HeroUUID;
-                data["UserHeroName"] = hero.UserHeroName;
-                data["HeroType"] = (int)hero.HeroType;
-            }
-            return data;
         }
 
         private void Send(string cmd, JsonData data)
@@ -209,16 +196,11 @@ namespace IxdeZo.Data
             {
                 return;
             }
-            IDictionary dict = data as IDictionary;
-            if (dict == null)
+            if (!ServerManager.IsReadableAnswer(data))
             {
                 return;
             }
-            if (dict.Contains("error") && data["error"] != null)
-            {
-                MessageHelper.ShowShortMessage(data["error"].ToString());
-                return;
-            }
+            IDictionary dict = (IDictionary)data;
             if (dict.Contains("rooms"))
             {
                 this.RoomList.Clear();

@@ -36,12 +36,12 @@ namespace IxdeZo.Data
 
         public void AskFriendList()
         {
-            this.Send("friendList", this.NewRequest());
+            this.Send("friendList", ServerManager.NewHeroRequest());
         }
 
         public void SendRefreshRecFriend()
         {
-            this.Send("refreshRecFriendList", this.NewRequest());
+            this.Send("refreshRecFriendList", ServerManager.NewHeroRequest());
         }
 
         public void SearchFriend(string name)
@@ -51,7 +51,7 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage("请输入玩家名字！");
                 return;
             }
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["name"] = name.Trim();
             this.Send("searchFriend", data);
         }
@@ -85,7 +85,7 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage("已经发送过好友申请了！");
                 return;
             }
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["targets"] = targets;
             this.Send("sendFriendRequest", data);
         }
@@ -117,7 +117,7 @@ namespace IxdeZo.Data
             {
                 return;
             }
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["targets"] = targets;
             this.Send("deleteFriend", data);
         }
@@ -175,28 +175,9 @@ namespace IxdeZo.Data
 
         private void SendTarget(string cmd, string uuid)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["target"] = uuid;
             this.Send(cmd, data);
-        }
-
-        /// <summary>
-        /// Every friend request says who asks, with what the other players see of the player.
-        /// </summary>
-        private JsonData NewRequest()
-        {
-            JsonData data = new JsonData();
-            HeroInfo hero = User.Me.CurHero;
-            if (hero != null)
-            {
-                data["HeroUUID"] = hero.HeroUUID;
-                data["UserHeroName"] = hero.UserHeroName;
-                data["HeroType"] = (int)hero.HeroType;
-                data["CurLevel"] = (int)hero.CurLevel;
-                data["FightPower"] = (int)hero.TotalPower;
-                data["FrameID"] = hero.FrameID;
-            }
-            return data;
         }
 
         private void Send(string cmd, JsonData data)
@@ -216,16 +197,11 @@ namespace IxdeZo.Data
             {
                 return;
             }
-            IDictionary dict = data as IDictionary;
-            if (dict == null)
+            if (!ServerManager.IsReadableAnswer(data))
             {
                 return;
             }
-            if (dict.Contains("error") && data["error"] != null)
-            {
-                MessageHelper.ShowShortMessage(data["error"].ToString());
-                return;
-            }
+            IDictionary dict = (IDictionary)data;
             if (dict.Contains("friends"))
             {
                 this.FriendsList.Clear();

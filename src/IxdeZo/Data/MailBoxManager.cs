@@ -93,14 +93,8 @@ namespace IxdeZo.Data
             {
                 return;
             }
-            IDictionary dict = data as IDictionary;
-            if (dict == null)
+            if (!ServerManager.IsReadableAnswer(data))
             {
-                return;
-            }
-            if (dict.Contains("error") && data["error"] != null)
-            {
-                MessageHelper.ShowShortMessage(data["error"].ToString());
                 return;
             }
             if (key == "getMailList")

@@ -202,16 +202,11 @@ namespace IxdeZo.Data
             {
                 return;
             }
-            IDictionary dict = data as IDictionary;
-            if (dict == null)
+            if (!ServerManager.IsReadableAnswer(data))
             {
                 return;
             }
-            if (dict.Contains("error") && data["error"] != null)
-            {
-                MessageHelper.ShowShortMessage(data["error"].ToString());
-                return;
-            }
+            IDictionary dict = (IDictionary)data;
             if (dict.Contains("boss"))
             {
                 this.ReadBoss(data);

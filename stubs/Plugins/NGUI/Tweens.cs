@@ -227,21 +227,21 @@ public abstract class UITweener : MonoBehaviour
     }
 }
 
-/// <summary>Moves the object's local position.</summary>
-public class TweenPosition : UITweener
+/// <summary>
+/// A tween between two values of T: `from`, `to` and the object's current value.
+/// </summary>
+public abstract class UITweener<T> : UITweener
 {
-    public Vector3 from;
-    public Vector3 to;
+    public T from;
+    public T to;
 
-    public Vector3 value
-    {
-        get { return transform.localPosition; }
-        set { transform.localPosition = value; }
-    }
+    public abstract T value { get; set; }
+
+    protected abstract T Lerp(T a, T b, float factor);
 
     protected override void OnUpdate(float factor, bool isFinished)
     {
-        value = from * (1f - factor) + to * factor;
+        value = Lerp(from, to, factor);
     }
 
     public override void SetStartToCurrentValue()
@@ -254,11 +254,12 @@ public class TweenPosition : UITweener
         to = value;
     }
 
-    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+    /// <summary>Starts a tween of type TTween on go from its current value to target; no duration jumps there.</summary>
+    protected static TTween Begin<TTween>(GameObject go, float duration, T target) where TTween : UITweener<T>
     {
-        TweenPosition comp = Begin<TweenPosition>(go, duration);
+        TTween comp = Begin<TTween>(go, duration);
         comp.from = comp.value;
-        comp.to = pos;
+        comp.to = target;
         if (duration <= 0f)
         {
             comp.Sample(1f, true);
@@ -268,44 +269,48 @@ public class TweenPosition : UITweener
     }
 }
 
-/// <summary>Scales the object.</summary>
-public class TweenScale : UITweener
+/// <summary>Moves the object's local position.</summary>
+public class TweenPosition : UITweener<Vector3>
 {
-    public Vector3 from = Vector3.one;
-    public Vector3 to = Vector3.one;
+    public override Vector3 value
+    {
+        get { return transform.localPosition; }
+        set { transform.localPosition = value; }
+    }
 
-    public Vector3 value
+    protected override Vector3 Lerp(Vector3 a, Vector3 b, float factor)
+    {
+        return a * (1f - factor) + b * factor;
+    }
+
+    public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
+    {
+        return Begin<TweenPosition>(go, duration, pos);
+    }
+}
+
+/// <summary>Scales the object.</summary>
+public class TweenScale : UITweener<Vector3>
+{
+    public TweenScale()
+    {
+        from = to = Vector3.one;
+    }
+
+    public override Vector3 value
     {
         get { return transform.localScale; }
         set { transform.localScale = value; }
     }
 
-    protected override void OnUpdate(float factor, bool isFinished)
+    protected override Vector3 Lerp(Vector3 a, Vector3 b, float factor)
     {
-        value = from * (1f - factor) + to * factor;
-    }
-
-    public override void SetStartToCurrentValue()
-    {
-        from = value;
-    }
-
-    public override void SetEndToCurrentValue()
-    {
-        to = value;
+        return a * (1f - factor) + b * factor;
     }
 
     public static TweenScale Begin(GameObject go, float duration, Vector3 scale)
     {
-        TweenScale comp = Begin<TweenScale>(go, duration);
-        comp.from = comp.value;
-        comp.to = scale;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
-        return comp;
+        return Begin<TweenScale>(go, duration, scale);
     }
 }
 
@@ -339,12 +344,14 @@ public class TweenRotation : UITweener
 }
 
 /// <summary>Fades the widget or panel on the object.</summary>
-public class TweenAlpha : UITweener
+public class TweenAlpha : UITweener<float>
 {
-    [Range(0f, 1f)] public float from = 1f;
-    [Range(0f, 1f)] public float to = 1f;
+    public TweenAlpha()
+    {
+        from = to = 1f;
+    }
 
-    public float value
+    public override float value
     {
         get
         {
@@ -359,42 +366,26 @@ public class TweenAlpha : UITweener
         }
     }
 
-    protected override void OnUpdate(float factor, bool isFinished)
+    protected override float Lerp(float a, float b, float factor)
     {
-        value = Mathf.Lerp(from, to, factor);
-    }
-
-    public override void SetStartToCurrentValue()
-    {
-        from = value;
-    }
-
-    public override void SetEndToCurrentValue()
-    {
-        to = value;
+        return Mathf.Lerp(a, b, factor);
     }
 
     public static TweenAlpha Begin(GameObject go, float duration, float alpha)
     {
-        TweenAlpha comp = Begin<TweenAlpha>(go, duration);
-        comp.from = comp.value;
-        comp.to = alpha;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
-        return comp;
+        return Begin<TweenAlpha>(go, duration, alpha);
     }
 }
 
 /// <summary>Changes the widget's colour.</summary>
-public class TweenColor : UITweener
+public class TweenColor : UITweener<Color>
 {
-    public Color from = Color.white;
-    public Color to = Color.white;
+    public TweenColor()
+    {
+        from = to = Color.white;
+    }
 
-    public Color value
+    public override Color value
     {
         get
         {
@@ -409,29 +400,21 @@ public class TweenColor : UITweener
         }
     }
 
-    protected override void OnUpdate(float factor, bool isFinished)
+    protected override Color Lerp(Color a, Color b, float factor)
     {
-        value = new Color(Mathf.Lerp(from.r, to.r, factor), Mathf.Lerp(from.g, to.g, factor), Mathf.Lerp(from.b, to.b, factor), Mathf.Lerp(from.a, to.a, factor));
-    }
-
-    public override void SetStartToCurrentValue()
-    {
-        from = value;
-    }
-
-    public override void SetEndToCurrentValue()
-    {
-        to = value;
+        return new Color(Mathf.Lerp(a.r, b.r, factor), Mathf.Lerp(a.g, b.g, factor), Mathf.Lerp(a.b, b.b, factor), Mathf.Lerp(a.a, b.a, factor));
     }
 }
 
 /// <summary>Changes the widget's height.</summary>
-public class TweenHeight : UITweener
+public class TweenHeight : UITweener<int>
 {
-    public int from = 100;
-    public int to = 100;
+    public TweenHeight()
+    {
+        from = to = 100;
+    }
 
-    public int value
+    public override int value
     {
         get
         {
@@ -446,18 +429,8 @@ public class TweenHeight : UITweener
         }
     }
 
-    protected override void OnUpdate(float factor, bool isFinished)
+    protected override int Lerp(int a, int b, float factor)
     {
-        value = Mathf.RoundToInt(from * (1f - factor) + to * factor);
-    }
-
-    public override void SetStartToCurrentValue()
-    {
-        from = value;
-    }
-
-    public override void SetEndToCurrentValue()
-    {
-        to = value;
+        return Mathf.RoundToInt(a * (1f - factor) + b * factor);
     }
 }
