@@ -102,6 +102,14 @@ namespace Game.Tests
                 shown = GamePlayer.Show();
                 Assert.Contains("星辰之盟", shown);
                 Assert.Contains("伤害量: 30000", shown);
+
+                // The members' tab: the player's own row leads with the guild's damage.
+                Player.Program.Command("click GuildBossDamagePopup/tag2state");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("PlayerRank"));
+                shown = GamePlayer.Show();
+                Assert.Contains("公会内伤害排行榜", shown);
+                Assert.Contains("布鲁斯", shown);
+                Assert.Contains("MyRankItem", shown);
             }));
         }
     
