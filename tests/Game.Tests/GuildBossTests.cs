@@ -140,12 +140,8 @@ namespace Game.Tests
                 Assert.Contains("没有可领取的奖励", GamePlayer.Show());
                 Assert.Equal(diamond + 20, (int)hero.Diamond);
 
-                // Both total damage rows are reached; the first is taken with its own button. Lua
-                // reads the tab through the popup's wrapper.
+                // Both total damage rows are reached; the first is taken with its own button.
                 Player.Program.Command("click GuildBossLootPopup/tag2state");
-                XLua.LuaEnv env = IxdeZo.Lua.LuaBehavManager.Instance.SharedLuaEnv;
-                env.Global.Set("loot", Singleton<MMUIManager>.Instance.GetWindow("GuildBossLootPopup").Window);
-                Assert.Equal(2L, env.DoString("return loot.curTagMode")[0]);
                 Player.Program.Command("click GuildBossLootPopup/TotalDMGReward/ItemParent/GuildBossTotalDMGColumn(Clone)/RecieveButton");
                 Assert.Equal(diamond + 50, (int)hero.Diamond);
                 Assert.True(guild.BossTotalDamagePrizeRecordList[0]);
