@@ -47,7 +47,7 @@ namespace IxdeZo.Data
             StageShell shell = IxdeZo.Utils.Singleton<StageShell>.Instance;
             shell.m_PendingGuildBoss = false;
             shell.m_FightingGuildBoss = false;
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["Damage"] = this.FightDamageCount;
             this.Send("guildBossEnd", data);
             Singleton<MessageManager>.Instance.CastEvent("Data", "EndGuildBossFight");
@@ -148,7 +148,7 @@ namespace IxdeZo.Data
         /// </summary>
         public void AskMyGuild()
         {
-            this.Send("guildMine", this.NewRequest());
+            this.Send("guildMine", ServerManager.NewHeroRequest());
         }
 
         /// <summary>
@@ -158,42 +158,42 @@ namespace IxdeZo.Data
         public void InitGuildMainData()
         {
             this.windowToOpen = "GuildMainWindow";
-            this.Send("guildMine", this.NewRequest());
+            this.Send("guildMine", ServerManager.NewHeroRequest());
         }
 
         public void InitGuildDonateData()
         {
             this.windowToOpen = "GuildDonateWindow";
-            this.Send("guildMine", this.NewRequest());
+            this.Send("guildMine", ServerManager.NewHeroRequest());
         }
 
         public void InitGuildGiftData()
         {
             this.windowToOpen = "GuildGiftWindow";
-            this.Send("guildMine", this.NewRequest());
+            this.Send("guildMine", ServerManager.NewHeroRequest());
         }
 
         public void InitGuildBossData()
         {
             this.windowToOpen = "GuildBossWindow";
-            this.Send("guildMine", this.NewRequest());
+            this.Send("guildMine", ServerManager.NewHeroRequest());
         }
 
         public void RefreshJoinGuildList()
         {
-            this.Send("guildList", this.NewRequest());
+            this.Send("guildList", ServerManager.NewHeroRequest());
         }
 
         public void SearchGuild(string name)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["name"] = name ?? string.Empty;
             this.Send("guildSearch", data);
         }
 
         public void AskToJoinGuild(int guildId)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["guildId"] = guildId;
             this.Send("guildJoin", data);
         }
@@ -203,7 +203,7 @@ namespace IxdeZo.Data
         /// </summary>
         public void AskToCreateGuild(string name, int badgeId, TermsOfEntry entry, int powerNeeded, string des)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["name"] = name;
             data["iconId"] = badgeId;
             data["entryTerm"] = (int)entry;
@@ -215,12 +215,12 @@ namespace IxdeZo.Data
 
         public void GetGuildMemberList()
         {
-            this.Send("guildMembers", this.NewRequest());
+            this.Send("guildMembers", ServerManager.NewHeroRequest());
         }
 
         public void ChangeGuildSetting(int badgeId, TermsOfEntry entry, int powerNeeded, string des)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["iconId"] = badgeId;
             data["entryTerm"] = (int)entry;
             data["powerNeeded"] = powerNeeded;
@@ -239,7 +239,7 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage(new string[] { "今日捐献次数已用完！" });
                 return;
             }
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["level"] = level;
             data["getGold"] = getGold;
             data["getExp"] = getExp;
@@ -248,7 +248,7 @@ namespace IxdeZo.Data
 
         public void LearnNewGuildTech(int level, string bonusType)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["level"] = level;
             data["bonusType"] = bonusType;
             data["cost"] = this.LearningTech == null ? 0 : (int)this.LearningTech.costGold;
@@ -277,12 +277,12 @@ namespace IxdeZo.Data
 
         public void ExitGuild()
         {
-            this.Send("guildExit", this.NewRequest());
+            this.Send("guildExit", ServerManager.NewHeroRequest());
         }
 
         public void DissolveGuild()
         {
-            this.Send("guildDissolve", this.NewRequest());
+            this.Send("guildDissolve", ServerManager.NewHeroRequest());
         }
 
         /// <summary>
@@ -290,12 +290,12 @@ namespace IxdeZo.Data
         /// </summary>
         public void GetGuildBossData()
         {
-            this.Send("guildBoss", this.NewRequest());
+            this.Send("guildBoss", ServerManager.NewHeroRequest());
         }
 
         public void AskForGuildBossRankData()
         {
-            this.Send("guildBossRank", this.NewRequest());
+            this.Send("guildBossRank", ServerManager.NewHeroRequest());
         }
 
         /// <summary>
@@ -305,7 +305,7 @@ namespace IxdeZo.Data
         public void EncourageGuildBossFight()
         {
             int count = this.MyCurrentGuildStatus.BossInfo.EncourageCount;
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["cost"] = (int)MonoSingleton<LocalData>.Instance.GuildBossEncourageCostDataList[count].CurCost;
             this.Send("guildBossEncourage", data);
         }
@@ -316,7 +316,7 @@ namespace IxdeZo.Data
         /// </summary>
         public void StartGuildBossFight(int levelId)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["LevelID"] = levelId;
             this.Send("guildBossStart", data);
         }
@@ -326,7 +326,7 @@ namespace IxdeZo.Data
         /// </summary>
         public void SaveGuildBossRewardData()
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["killPrizes"] = ToJsonArray(this.BossKillPrizeRecordList);
             data["damagePrizes"] = ToJsonArray(this.BossTotalDamagePrizeRecordList);
             this.Send("guildBossSaveReward", data);
@@ -337,7 +337,7 @@ namespace IxdeZo.Data
         /// </summary>
         public void SendGeniusRequest(int geniusId, int requestNum)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["GeniusID"] = geniusId;
             data["TotalNeedNumber"] = requestNum;
             this.Send("guildGiftRequest", data);
@@ -349,7 +349,7 @@ namespace IxdeZo.Data
         /// </summary>
         public void TrySendAGeniusFrag(int requestId, int geniusId, string memberUUID, int giftNum)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["RequestID"] = requestId;
             data["GeniusID"] = geniusId;
             data["target"] = memberUUID;
@@ -371,28 +371,9 @@ namespace IxdeZo.Data
 
         private void SendMemberAction(string cmd, string heroUUID)
         {
-            JsonData data = this.NewRequest();
+            JsonData data = ServerManager.NewHeroRequest();
             data["target"] = heroUUID;
             this.Send(cmd, data);
-        }
-
-        /// <summary>
-        /// Every guild request says who asks, with what the member list shows of the player.
-        /// </summary>
-        private JsonData NewRequest()
-        {
-            JsonData data = new JsonData();
-            HeroInfo hero = User.Me.CurHero;
-            if (hero != null)
-            {
-                data["HeroUUID"] = hero.HeroUUID;
-                data["UserHeroName"] = hero.UserHeroName;
-                data["HeroType"] = (int)hero.HeroType;
-                data["CurLevel"] = (int)hero.CurLevel;
-                data["FightPower"] = (int)hero.TotalPower;
-                data["FrameID"] = hero.FrameID;
-            }
-            return data;
         }
 
         private void Send(string cmd, JsonData data)
