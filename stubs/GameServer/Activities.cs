@@ -21,6 +21,7 @@ namespace GameServer
             "{\"ButtonName\":\"btn_firstBuy\",\"ActivityName\":\"首充\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_dailyDiamond\",\"ActivityName\":\"每日充值\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_sumDiamond\",\"ActivityName\":\"累计充值\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_totalCost\",\"ActivityName\":\"累计消费\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_purchaseBack\",\"ActivityName\":\"充值返利\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_privilegePlate\",\"ActivityName\":\"钻石转盘\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_diamond\",\"ActivityName\":\"超级补偿\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +

@@ -103,10 +103,9 @@ namespace IxdeZo.Data
                 return;
             }
             HeroInfo hero = User.Me.CurHero;
-            hero.Diamond -= Singleton<CommonData>.Instance.ChangeNamePrice;
+            hero.AddDiamond(-(Singleton<CommonData>.Instance.ChangeNamePrice));
             hero.UserHeroName = data["name"].ToString();
             User.Me.Save();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             Singleton<MessageManager>.Instance.CastEvent("Data", "ChangeName");
             Singleton<FensaVel.UI.MMUIManager>.Instance.CloseWindow("ChangeNamePopup");
             MessageHelper.ShowShortMessage(new string[] { "改名成功！" });

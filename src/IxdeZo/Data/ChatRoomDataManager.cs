@@ -230,9 +230,8 @@ namespace IxdeZo.Data
             {
                 case "chatSendRedPack":
                     int price = (int)data["price"];
-                    User.Me.CurHero.Diamond -= price;
+                    User.Me.CurHero.AddDiamond(-price);
                     User.Me.Save();
-                    Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
                     MMUIManager.Instance.CloseWindow("RedPackSendPopup");
                     MessageHelper.ShowShortMessage("红包发送成功！");
                     break;
@@ -247,9 +246,8 @@ namespace IxdeZo.Data
                     int got = (int)data["granted"];
                     if (got > 0)
                     {
-                        User.Me.CurHero.Diamond += got;
+                        User.Me.CurHero.AddDiamond(got);
                         User.Me.Save();
-                        Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
                     }
                     this.waitingPack.isDiamondGet = true;
                     break;

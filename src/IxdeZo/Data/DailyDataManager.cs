@@ -148,9 +148,8 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage("钻石不足！");
                 return false;
             }
-            hero.Diamond -= price;
+            hero.AddDiamond(-price);
             User.Me.Save();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             return true;
         }
 
@@ -236,12 +235,11 @@ namespace IxdeZo.Data
                     MessageHelper.ShowShortMessage("钻石不足！");
                     return;
                 }
-                hero.Diamond -= price;
+                hero.AddDiamond(-price);
                 this.StageRushBuyTime_Num++;
                 this.LeftStageRushTime += StageRushTimesPerPurchase;
                 this.SaveStageDaily();
                 User.Me.Save();
-                Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
                 Singleton<MessageManager>.Instance.CastEvent("Data", "purchaseTimeSuccess");
             };
             FensaVel.UI.MMUIManager.Instance.OpenWindow("NormalMessagePopup", FensaVel.UI.MMUIHelper.Hash(

@@ -434,9 +434,8 @@ namespace IxdeZo.Data
                     Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildList");
                     return;
                 case "guildCreate":
-                    User.Me.CurHero.Diamond -= (int)data["cost"];
+                    User.Me.CurHero.AddDiamond(-((int)data["cost"]));
                     User.Me.Save();
-                    Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
                     MessageHelper.ShowShortMessage(new string[] { "公会创建成功！" });
                     this.SwitchWindow("GuildCreateJoinWindow", "GuildMainWindow");
                     break;
@@ -459,9 +458,8 @@ namespace IxdeZo.Data
                     Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildBossData");
                     break;
                 case "guildBossEncourage":
-                    User.Me.CurHero.Diamond -= (int)data["cost"];
+                    User.Me.CurHero.AddDiamond(-((int)data["cost"]));
                     User.Me.Save();
-                    Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
                     Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshEncourageData");
                     break;
                 case "guildBossStart":
@@ -527,8 +525,7 @@ namespace IxdeZo.Data
             }
             else
             {
-                User.Me.CurHero.Diamond -= cost;
-                Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+                User.Me.CurHero.AddDiamond(-cost);
             }
             User.Me.Save();
             this.donatingInfo = null;

@@ -83,10 +83,9 @@ namespace IxdeZo.Data
         public void HandlerRefreshStore(JsonData data)
         {
             this.LoadFromServer(data["store"]);
-            User.Me.CurHero.Diamond -= this.refreshingCost;
+            User.Me.CurHero.AddDiamond(-this.refreshingCost);
             this.refreshingCost = 0;
             User.Me.Save();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildStore");
         }
 

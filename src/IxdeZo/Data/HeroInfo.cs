@@ -429,8 +429,7 @@ namespace IxdeZo.Data
         /// </summary>
         public void EnlargeBagCap()
         {
-            this.Diamond -= Singleton<CommonData>.Instance.EnlargeBagCost[this.BagCapacity];
-            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+            this.AddDiamond(-(Singleton<CommonData>.Instance.EnlargeBagCost[this.BagCapacity]));
             this.BagCapacity += EnlargeBagStep;
             Singleton<MessageManager>.Instance.CastEvent("Data", "EnlargeBag");
             User.Me.Save();
@@ -1088,6 +1087,16 @@ namespace IxdeZo.Data
                     this.SkillSlotInfo[ssData.SlotID] = this.SkillList.Find(s => s.Id == ssData.SkillID);
                 }
             }
+        }
+
+        /// <summary>
+        /// Adds delta diamonds (a cost is negative) and announces the count before and after.
+        /// </summary>
+        public void AddDiamond(int delta)
+        {
+            int oldDiamond = this.Diamond;
+            this.Diamond += delta;
+            Singleton<MessageManager>.Instance.CastEvent("Data", oldDiamond, (int)this.Diamond, "Diamond");
         }
     }
 }

@@ -112,9 +112,8 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage("钻石不足！");
                 return;
             }
-            hero.Diamond -= PurchaseTimesPrice;
+            hero.AddDiamond(-PurchaseTimesPrice);
             User.Me.Save();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             this.Send("pvpPurchaseTimes", this.NewRequest());
         }
 
@@ -248,8 +247,7 @@ namespace IxdeZo.Data
                 hero.TopPvpRank = rankData.CurrentRank;
                 if (rankData.RewardDiamond > 0)
                 {
-                    hero.Diamond += rankData.RewardDiamond;
-                    Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+                    hero.AddDiamond(rankData.RewardDiamond);
                     MMUIManager.Instance.OpenWindow("TopPvpRankPopup", MMUIHelper.Hash("topRankData", rankData));
                 }
             }

@@ -50,8 +50,7 @@ namespace IxdeZo.Data
                     Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
                     break;
                 case CommonRewardType.Diamond:
-                    hero.Diamond += value;
-                    Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
+                    hero.AddDiamond(value);
                     break;
                 case CommonRewardType.Honour:
                     hero.CurrentHonour += value;
@@ -195,9 +194,7 @@ namespace IxdeZo.Data
                         MessageHelper.ShowShortMessage(new string[] { "钻石不足！" });
                         return false;
                     }
-                    int oldDiamond = hero.Diamond;
-                    hero.Diamond -= cost;
-                    Singleton<MessageManager>.Instance.CastEvent("Data", oldDiamond, (int)hero.Diamond, "Diamond");
+                    hero.AddDiamond(-cost);
                     IxviVexDataLog.LogConsumeMoney(IxviVexDataLog.MoneyType.Diamond, cost, hero.Diamond, changeType, reason);
                     break;
                 case UsedItemType.Gold:

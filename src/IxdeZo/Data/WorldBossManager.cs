@@ -133,9 +133,8 @@ namespace IxdeZo.Data
                 MessageHelper.ShowShortMessage("钻石不足！");
                 return;
             }
-            hero.Diamond -= cost;
+            hero.AddDiamond(-cost);
             User.Me.Save();
-            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             this.Send("worldBossEncourage", this.NewRequest());
         }
 

@@ -153,11 +153,10 @@ namespace IxdeZo.Data
         /// </summary>
         public void HandlerRefreshStore(JsonData serverData)
         {
-            User.Me.CurHero.Diamond -= this.refreshingCost;
+            User.Me.CurHero.AddDiamond(-this.refreshingCost);
             this.refreshingCost = 0;
             User.Me.Save();
             this.LoadFromServer(serverData["store"]);
-            Singleton<MessageManager>.Instance.CastEvent("Data", "Diamond");
             Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshWorldStore");
         }
 
