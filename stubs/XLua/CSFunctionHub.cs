@@ -43,6 +43,10 @@ namespace XLua
         static int Dispatch(IntPtr L)
         {
             KeraLua.Lua state = Lua.State(L);
+            if (state == null)
+            {
+                return 0;
+            }
             lua_CSFunction function;
             lock (functions)
             {
