@@ -43,10 +43,6 @@ namespace XLua
         static int Dispatch(IntPtr L)
         {
             KeraLua.Lua state = Lua.State(L);
-            if (state == null)
-            {
-                return 0;
-            }
             lua_CSFunction function;
             lock (functions)
             {

@@ -16,16 +16,7 @@ namespace XLua.LuaDLL
         {
             if (L != cachedL || cachedState == null)
             {
-                try
-                {
-                    cachedState = KeraLua.Lua.FromIntPtr(L);
-                }
-                catch (NullReferenceException)
-                {
-                    // A state whose KeraLua object is already gone (closed by its finalizer,
-                    // which runs the __gc metamethods): there is nothing left to call into.
-                    cachedState = null;
-                }
+                cachedState = KeraLua.Lua.FromIntPtr(L);
                 cachedL = L;
             }
             return cachedState;
