@@ -1,4 +1,5 @@
 using System.IO;
+using IxdeZo.Data;
 using Xunit;
 
 namespace Game.Tests
@@ -25,6 +26,20 @@ namespace Game.Tests
             string[] later = Screens(GamePlayer.Run(save, "wait 1.5", "show", "wait 2", "show"));
             Assert.DoesNotContain("PlayMovie", later[0] + later[1]);
             Assert.DoesNotContain("SplashSceneManager", later[1]);
+        }
+
+        [Fact]
+        public void ADataMethodRunsAfterTheOnesItNames()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                // The pet event's Init names PetManager's, which sorts after it: its chest's pet
+                // fragments find their pet only when PetManager's has run first.
+                CommonRewardData fragments = Singleton<PetActivityManager>.Instance.AllPetChestInfo[2].RewardList[0];
+                Assert.Equal(2, fragments.pet.PetID);
+            });
         }
     }
 }
