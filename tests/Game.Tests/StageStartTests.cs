@@ -69,21 +69,15 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void TheStageRankingTabListsTheFarthestStages()
+        public void TheRankingTabsListTheFarthestStagesAndTheGuildsByPower()
         {
-            string shown = GamePlayer.Run(GamePlayer.NewSaveFolder(), "wait 6", "click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_rank",
-                "wait 1", "click EDTotalRankPopup/bg/btn_stage", "wait 2", "show");
-            Assert.Matches("rank_stage\\s+enemy_panel\\s+itemParent\\s+PvpRankItem", shown);
-            Assert.Matches("myRankItem\\s+HeroName\\s+label_name \\[label \"Hero\"\\][\\s\\S]*label_power \\[label \"最远关卡: 1\"\\]", shown);
-        }
-
-        [Fact]
-        public void TheGuildRankingTabListsGuildsByPowerWithThePlayersPlaceholder()
-        {
-            string shown = GamePlayer.Run(GamePlayer.NewSaveFolder(), "wait 6", "click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_rank",
-                "wait 1", "click EDTotalRankPopup/bg/btn_guild", "wait 2", "show");
-            Assert.Matches("label_name \\[label \"烈焰骑士团\"\\][\\s\\S]*label_name \\[label \"星辰之盟\"\\][\\s\\S]*label_name \\[label \"静谧森林\"\\]", shown);
-            Assert.Contains("emptyRankItem [sprite ]\n          Label [label \"你还没有公会\"]", shown);
+            string[] shown = GamePlayer.Run(GamePlayer.NewSaveFolder(), "wait 6", "click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_rank",
+                "wait 1", "click EDTotalRankPopup/bg/btn_stage", "wait 2", "show", "click EDTotalRankPopup/bg/btn_guild", "wait 2", "show").Split("\n\n");
+            Assert.Matches("rank_stage\\s+enemy_panel\\s+itemParent\\s+PvpRankItem", shown[0]);
+            Assert.Matches("myRankItem\\s+HeroName\\s+label_name \\[label \"Hero\"\\][\\s\\S]*label_power \\[label \"最远关卡: 1\"\\]", shown[0]);
+            // The guild tab: the guilds by power, and a placeholder for a player without one.
+            Assert.Matches("label_name \\[label \"烈焰骑士团\"\\][\\s\\S]*label_name \\[label \"星辰之盟\"\\][\\s\\S]*label_name \\[label \"静谧森林\"\\]", shown[1]);
+            Assert.Contains("emptyRankItem [sprite ]\n          Label [label \"你还没有公会\"]", shown[1]);
         }
     }
 }
