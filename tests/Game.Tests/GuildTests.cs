@@ -1,7 +1,4 @@
 using System;
-using System.IO;
-using System.Net.Http;
-using System.Text;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -10,36 +7,16 @@ namespace Game.Tests
     /// <summary>
     /// The guild rules the server stand-in holds, driven through its guild commands.
     /// </summary>
-    public class GuildTests : IDisposable
+    public class GuildTests : ServerCommandTests
     {
-        private readonly string dataDir = Path.Combine(Path.GetTempPath(), "guild-tests-" + Guid.NewGuid().ToString("N"));
-        private readonly GameServer.GameServer server;
-        private readonly HttpClient http = new HttpClient();
-
-        public GuildTests()
-        {
-            server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir);
-        }
-
-        public void Dispose()
-        {
-            server.Dispose();
-            http.Dispose();
-            Directory.Delete(dataDir, true);
-        }
-
-        private JsonObject Ask(string hero, string cmd, JsonObject data = null)
+        private new JsonObject Ask(string hero, string cmd, JsonObject data = null)
         {
             data = data ?? new JsonObject();
-            data["HeroUUID"] = hero;
-            data["UserHeroName"] = "name-" + hero;
             if (data["FightPower"] == null)
             {
                 data["FightPower"] = 1000;
             }
-            var body = new JsonObject { ["account"] = "acc-" + hero, ["data"] = data };
-            var answer = http.PostAsync(server.Url + "game/" + cmd, new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json")).Result;
-            return JsonNode.Parse(answer.Content.ReadAsStringAsync().Result)["data"].AsObject();
+            return base.Ask(hero, cmd, data);
         }
 
         private void MakeGuild(string leader, string name)

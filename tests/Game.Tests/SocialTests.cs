@@ -1,8 +1,5 @@
 using System;
-using System.IO;
 using System.Linq;
-using System.Net.Http;
-using System.Text;
 using System.Text.Json.Nodes;
 using Xunit;
 
@@ -11,34 +8,8 @@ namespace Game.Tests
     /// <summary>
     /// The friend, mail and red pack rules the server stand-in holds, driven through its commands.
     /// </summary>
-    public class SocialTests : IDisposable
+    public class SocialTests : ServerCommandTests
     {
-        private readonly string dataDir = Path.Combine(Path.GetTempPath(), "social-tests-" + Guid.NewGuid().ToString("N"));
-        private readonly GameServer.GameServer server;
-        private readonly HttpClient http = new HttpClient();
-
-        public SocialTests()
-        {
-            server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), dataDir);
-        }
-
-        public void Dispose()
-        {
-            server.Dispose();
-            http.Dispose();
-            Directory.Delete(dataDir, true);
-        }
-
-        private JsonObject Ask(string hero, string cmd, JsonObject data = null)
-        {
-            data = data ?? new JsonObject();
-            data["HeroUUID"] = hero;
-            data["UserHeroName"] = "name-" + hero;
-            var body = new JsonObject { ["account"] = "acc-" + hero, ["data"] = data };
-            var answer = http.PostAsync(server.Url + "game/" + cmd, new StringContent(body.ToJsonString(), Encoding.UTF8, "application/json")).Result;
-            return JsonNode.Parse(answer.Content.ReadAsStringAsync().Result)["data"].AsObject();
-        }
-
         [Fact]
         public void MailAttachmentIsClaimedOnce()
         {
