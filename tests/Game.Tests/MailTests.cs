@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using FensaVel.UI;
 using IxdeZo;
 using IxdeZo.Data;
@@ -18,49 +16,36 @@ namespace Game.Tests
         {
             GamePlayer.InFreshGame(static () =>
             {
-                string data = Path.Combine(Path.GetTempPath(), "mail-tests-" + Guid.NewGuid().ToString("N"));
-                using (GameServer.GameServer server = GameServer.GameServer.Start(GameServer.GameServer.FreePort(), data))
-                {
-                    Environment.SetEnvironmentVariable("GAME_SERVER_URL", server.Url);
-                    try
-                    {
-                        GamePlayer.BootInProcess();
-                        Player.Program.Command("wait 6");
-                        MailBoxManager mails = Singleton<MailBoxManager>.Instance;
-                        mails.AskForServerData();
-                        GamePlayer.WaitFor(() => mails.CurrentMailDataList.Count > 0);
-                        HeroInfo hero = User.Me.CurHero;
-                        int diamond = (int)hero.Diamond;
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                MailBoxManager mails = Singleton<MailBoxManager>.Instance;
+                mails.AskForServerData();
+                GamePlayer.WaitFor(() => mails.CurrentMailDataList.Count > 0);
+                HeroInfo hero = User.Me.CurHero;
+                int diamond = (int)hero.Diamond;
 
-                        // What a mail row's click does: the mail becomes the one read, and its popup opens.
-                        mails.BeingReadingMail = mails.CurrentMailDataList[0];
-                        Singleton<MMUIManager>.Instance.OpenWindow("OpenMailPopup");
-                        string read = GamePlayer.Show();
-                        Assert.Contains("欢迎来到游戏", read);
-                        Assert.Contains("勇士，欢迎你！送上一份见面礼。", read);
-                        Assert.Contains("MailItem", read);
+                // What a mail row's click does: the mail becomes the one read, and its popup opens.
+                mails.BeingReadingMail = mails.CurrentMailDataList[0];
+                Singleton<MMUIManager>.Instance.OpenWindow("OpenMailPopup");
+                string read = GamePlayer.Show();
+                Assert.Contains("欢迎来到游戏", read);
+                Assert.Contains("勇士，欢迎你！送上一份见面礼。", read);
+                Assert.Contains("MailItem", read);
 
-                        Player.Program.Command("click OpenMailPopup/ReceiveButton");
-                        GamePlayer.WaitFor(() => mails.CurrentMailDataList[0].IsReceived);
-                        Assert.Contains("领取成功！", GamePlayer.Show());
-                        Assert.Equal(diamond + 100, (int)hero.Diamond);
+                Player.Program.Command("click OpenMailPopup/ReceiveButton");
+                GamePlayer.WaitFor(() => mails.CurrentMailDataList[0].IsReceived);
+                Assert.Contains("领取成功！", GamePlayer.Show());
+                Assert.Equal(diamond + 100, (int)hero.Diamond);
 
-                        Singleton<MMUIManager>.Instance.OpenWindow("OpenMailPopup");
-                        Player.Program.Command("click OpenMailPopup/ReceiveButton");
-                        mails.TryReceiveAllMails();
-                        Assert.Contains("没有可以领取的邮件！", GamePlayer.Show());
-                        mails.CurrentMailDataList.Clear();
-                        mails.AskForServerData();
-                        GamePlayer.WaitFor(() => mails.CurrentMailDataList.Count > 0);
-                        Assert.True(mails.CurrentMailDataList[0].IsReceived);
-                        Assert.Equal(diamond + 100, (int)hero.Diamond);
-                    }
-                    finally
-                    {
-                        Environment.SetEnvironmentVariable("GAME_SERVER_URL", null);
-                    }
-                }
-                Directory.Delete(data, true);
+                Singleton<MMUIManager>.Instance.OpenWindow("OpenMailPopup");
+                Player.Program.Command("click OpenMailPopup/ReceiveButton");
+                mails.TryReceiveAllMails();
+                Assert.Contains("没有可以领取的邮件！", GamePlayer.Show());
+                mails.CurrentMailDataList.Clear();
+                mails.AskForServerData();
+                GamePlayer.WaitFor(() => mails.CurrentMailDataList.Count > 0);
+                Assert.True(mails.CurrentMailDataList[0].IsReceived);
+                Assert.Equal(diamond + 100, (int)hero.Diamond);
             });
         }
     }
