@@ -49,8 +49,19 @@ namespace GameServer
                     ["BonusScore"] = 0, ["UpgradeLevel"] = 0
                 });
             }
-            var boss = new JsonObject { ["BossID"] = 1, ["totalHP"] = 100000, ["HPRemain"] = 100000 };
-            return new JsonObject { ["ranking"] = ranking, ["days"] = new JsonObject(), ["records"] = new JsonObject(), ["boss"] = boss, ["bossDamage"] = new JsonArray() };
+            // Two members of the seeded guilds have fought the boss already.
+            var damages = new JsonArray();
+            foreach (var (i, guild, damage) in new[] { (0, "星辰之盟", 6000L), (3, "烈焰骑士团", 4000L) })
+            {
+                var r = ranking[i];
+                damages.Add(new JsonObject
+                {
+                    ["HeroUUID"] = (string)r["HeroUUID"], ["UserHeroName"] = (string)r["Name"], ["HeroType"] = "Warrior", ["CurLevel"] = (int)r["CurLevel"],
+                    ["FightPower"] = (int)r["Power"], ["FrameID"] = 0, ["GuildName"] = guild, ["Damage"] = damage
+                });
+            }
+            var boss = new JsonObject { ["BossID"] = 1, ["totalHP"] = 100000, ["HPRemain"] = 90000 };
+            return new JsonObject { ["ranking"] = ranking, ["days"] = new JsonObject(), ["records"] = new JsonObject(), ["boss"] = boss, ["bossDamage"] = damages };
         }
 
         private void SavePvp()
@@ -223,7 +234,7 @@ namespace GameServer
                         mine = new JsonObject { ["HeroUUID"] = uuid, ["Damage"] = 0L };
                         damages.Add(mine);
                     }
-                    foreach (string key in new[] { "UserHeroName", "HeroType", "CurLevel", "FightPower", "FrameID" })
+                    foreach (string key in new[] { "UserHeroName", "HeroType", "CurLevel", "FightPower", "FrameID", "GuildName" })
                     {
                         mine[key] = data[key] == null ? null : data[key].DeepClone();
                     }
@@ -242,7 +253,9 @@ namespace GameServer
                     answer["rankList"] = new JsonArray(damages.Select(d => (JsonObject)d).OrderByDescending(d => Long(d["Damage"])).Take(20).Select(d => (JsonNode)d.DeepClone()).ToArray());
                     break;
                 case "worldBossGuildRank":
-                    answer["guildList"] = new JsonArray();
+                    answer["guildList"] = new JsonArray(damages.Select(d => (JsonObject)d).Where(d => !string.IsNullOrEmpty((string)d["GuildName"]))
+                        .GroupBy(d => (string)d["GuildName"]).Select(g => new { Name = g.Key, Damage = g.Sum(d => Long(d["Damage"])) }).OrderByDescending(g => g.Damage)
+                        .Select(g => (JsonNode)new JsonObject { ["GuildName"] = g.Name, ["Damage"] = g.Damage }).ToArray());
                     break;
                 case "worldBossSaveCommon":
                     if (store["bossKillPrizes"] == null)

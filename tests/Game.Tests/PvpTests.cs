@@ -164,5 +164,87 @@ namespace Game.Tests
                 Assert.Equal(80, (int)hero.Diamond);
             });
         }
+    
+
+        /// <summary>
+        /// A world boss challenge from its window: the boss comes in the stage, the fight's end
+        /// shows the attend reward; the damage ranking holds the player's row beside the seeded
+        /// ones, and the loot popup their guilds and the ranking prizes.
+        /// </summary>
+        [Fact]
+        public void WorldBossChallengeShowsItsResultRankingAndLoot()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                GamePlayer.WaitFor(() => IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart);
+                Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
+                Player.Program.Command("click CastleWindow/btn_worldBoss");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossWindow"));
+                Player.Program.Command("click WorldBossWindow/btn_challenge");
+                Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
+                Assert.True(IxdeZo.Utils.Singleton<StageShell>.Instance.m_PendingWorldBoss);
+                Player.Program.Command("wait 20");
+                // The reward shows a moment after the popup.
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("勇气精华"));
+                string shown = GamePlayer.Show();
+                int damage = Singleton<WorldBossManager>.Instance.LastFightDamageCount;
+                Assert.True(damage > 0, "damage");
+                Assert.Contains("dmgCountLabel [label \"" + damage + "\"]", shown);
+                Assert.Contains("勇气精华", shown);
+                Player.Program.Command("click WorldBossAttendRewardPopup/btn_quit");
+
+                Singleton<WorldBossManager>.Instance.OpenBaseWindow();
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossWindow"));
+                Assert.Contains("今日剩余挑战次数: 2/3", GamePlayer.Show());
+                Player.Program.Command("click WorldBossWindow/btn_rank");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossDamagePopup"));
+                shown = GamePlayer.Show();
+                Assert.Contains("伤害量: 6000", shown);
+                Assert.Contains("MyRankItem", shown);
+                Assert.Contains("伤害量: " + damage, shown);
+                Player.Program.Command("click WorldBossDamagePopup/closeBtn");
+
+                Player.Program.Command("click WorldBossWindow/btn_loot");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("当前公会: 烈焰骑士团"));
+                Assert.Contains("公会伤害榜第1名", GamePlayer.Show());
+                Player.Program.Command("click WorldBossLootPopup/tag3state");
+                shown = GamePlayer.Show();
+                Assert.Contains("累积伤害: " + damage, shown);
+                Assert.Contains("x300", shown);
+            });
+        }
+
+        /// <summary>
+        /// A world boss kill prize is claimable once the boss of its level is down, and once.
+        /// </summary>
+        [Fact]
+        public void WorldBossKillPrizeIsClaimedOnce()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                WorldBossManager boss = Singleton<WorldBossManager>.Instance;
+                boss.LastFightDamageCount = 90000;
+                boss.EndWorldBossFight();
+                GamePlayer.WaitFor(() => boss.CurWorldBossData.BossID == 2);
+                Player.Program.Command("click WorldBossAttendRewardPopup/btn_quit");
+                boss.OpenBaseWindow();
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossWindow"));
+                Player.Program.Command("click WorldBossWindow/btn_loot");
+                Player.Program.Command("click WorldBossLootPopup/tag2state");
+                Assert.Contains("可领取", GamePlayer.Show());
+
+                HeroInfo hero = User.Me.CurHero;
+                int diamond = hero.Diamond;
+                Player.Program.Command("click WorldBossLootPopup/RecieveAllButton");
+                Assert.Equal(diamond + 20, (int)hero.Diamond);
+                Player.Program.Command("click WorldBossLootPopup/RecieveAllButton");
+                Assert.Contains("没有可领取的奖励", GamePlayer.Show());
+                Assert.Equal(diamond + 20, (int)hero.Diamond);
+            });
+        }
     }
 }

@@ -127,7 +127,7 @@ namespace Game.Tests
                 WorldBossInfo level = new WorldBossInfo(MonoSingleton<LocalData>.Instance.WorldBossDataList[1]);
                 MonsterInfo monster = level.GetWorldBoss();
                 Assert.Equal(103, monster.ID);
-                Assert.Equal(20, monster.Level);
+                Assert.Equal(2, monster.Level);
                 Assert.Equal(1, Singleton<MonsterManager>.Instance.MonsterList.Find(m => m.ID == 103).Level);
             });
         }

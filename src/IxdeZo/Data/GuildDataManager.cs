@@ -639,7 +639,7 @@ namespace IxdeZo.Data
         {
             this.FightDamageCount = 0;
             Singleton<GuildTaskManager>.Instance.GuildBossChallengeTimes++;
-            IxdeZo.Utils.Singleton<StageShell>.Instance.m_PendingGuildBoss = true;
+            IxdeZo.Utils.Singleton<StageShell>.Instance.StartGuildBossFight();
             Singleton<MMUIManager>.Instance.CloseWindow("GuildBossWindow");
             Singleton<MessageManager>.Instance.CastEvent("Stage", "EnterGuildBoss");
         }

@@ -114,7 +114,11 @@ namespace IxdeZo.Data
 
         private IRoleBehaviorData MakeMonster(MonsterData row)
         {
-            int stage = Singleton<StageManager>.Instance.CurrentStageID;
+            return MakeMonster(row, Singleton<StageManager>.Instance.CurrentStageID);
+        }
+
+        private IRoleBehaviorData MakeMonster(MonsterData row, int stage)
+        {
             float grow = 1f + 0.25f * (stage - 1);
             RoleBaseData data = new RoleBaseData();
             data.RoleName = row.ModelName;
@@ -169,9 +173,30 @@ namespace IxdeZo.Data
 
         public List<IRoleBehaviorData> GiveMeSecretBoss() { return new List<IRoleBehaviorData>(); }
 
-        public List<IRoleBehaviorData> GiveMeGuildBoss() { return new List<IRoleBehaviorData>(); }
+        public List<IRoleBehaviorData> GiveMeGuildBoss()
+        {
+            GuildBossInfo boss = Singleton<GuildDataManager>.Instance.CurSelectGuildBoss;
+            return GiveMeTableBoss(boss == null ? 0 : boss.BOSSID, Singleton<StageManager>.Instance.CurrentStageID);
+        }
 
-        public List<IRoleBehaviorData> GiveMeWorldBoss() { return new List<IRoleBehaviorData>(); }
+        public List<IRoleBehaviorData> GiveMeWorldBoss()
+        {
+            WorldBossData boss = Singleton<WorldBossManager>.Instance.CurSelectWorldBoss;
+            return GiveMeTableBoss(boss.BossIDInAllList, boss.BossLevel);
+        }
+
+        /// <summary>
+        /// The monster a boss table names by its id, at the table's level.
+        /// </summary>
+        private List<IRoleBehaviorData> GiveMeTableBoss(int monsterId, int level)
+        {
+            LoadMonsters();
+            List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
+            MonsterData row = MonsterDataList.Find(m => m.ID == monsterId);
+            if (row != null)
+                list.Add(MakeMonster(row, System.Math.Max(1, level)));
+            return list;
+        }
 
         public List<IRoleBehaviorData> GiveMeCoinMonster() { return new List<IRoleBehaviorData>(); }
 

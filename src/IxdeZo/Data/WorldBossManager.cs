@@ -110,10 +110,7 @@ namespace IxdeZo.Data
 
         public void AskForWorldBossGuildRankData()
         {
-            JsonData data = this.NewRequest();
-            GuildStatusInfo guild = Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus;
-            data["GuildName"] = guild.IsInGuild ? guild.BasicGuildData.GuildName : string.Empty;
-            this.Send("worldBossGuildRank", data);
+            this.Send("worldBossGuildRank", this.NewRequest());
         }
 
         /// <summary>
@@ -150,8 +147,7 @@ namespace IxdeZo.Data
             }
             this.ChallengeChanceRemain--;
             this.LastFightDamageCount = 0;
-            StageShell shell = IxdeZo.Utils.Singleton<StageShell>.Instance;
-            shell.m_PendingWorldBoss = true;
+            IxdeZo.Utils.Singleton<StageShell>.Instance.StartWorldBossFight();
             JsonData data = this.NewRequest();
             data["LevelID"] = levelId;
             this.Send("worldBossStart", data);
@@ -187,6 +183,8 @@ namespace IxdeZo.Data
                 data["FightPower"] = (int)hero.TotalPower;
                 data["FrameID"] = hero.FrameID;
             }
+            GuildStatusInfo guild = Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus;
+            data["GuildName"] = guild.IsInGuild ? guild.BasicGuildData.GuildName : string.Empty;
             return data;
         }
 
@@ -303,7 +301,7 @@ namespace IxdeZo.Data
 
         /// <summary>
         /// Every fight gives courage essence by its damage (1 for each 100, at least 10); the
-        /// attend popup shows it.
+        /// attend popup shows it with the boss's progress and this fight's part of it.
         /// </summary>
         private void OnFightEnd(JsonData data)
         {
@@ -311,7 +309,10 @@ namespace IxdeZo.Data
             this.MyCourageEssenceNumber = this.MyCourageEssenceNumber + essence;
             List<CommonRewardData> rewards = new List<CommonRewardData>();
             rewards.Add(new CommonRewardData(CommonRewardType.CourageEssence, essence));
-            MMUIManager.Instance.OpenWindow("WorldBossAttendRewardPopup", MMUIHelper.Hash("RewardList", rewards));
+            double total = this.CurWorldBossData.totalHP;
+            float progress = total == 0 ? 1f : (float)((total - this.CurWorldBossData.HPRemain) / total);
+            float curProgress = total == 0 ? 0f : (float)(this.LastFightDamageCount / total);
+            MMUIManager.Instance.OpenWindow("WorldBossAttendRewardPopup", MMUIHelper.Hash("RewardList", rewards, "progress", progress, "curProgress", curProgress, "totalDamage", this.LastFightDamageCount));
             Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshWorldBossData");
         }
 

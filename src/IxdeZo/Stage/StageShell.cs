@@ -408,6 +408,11 @@ namespace IxdeZo.Stage
             IsStart = false;
             if (m_FightingBoss || m_PendingBoss)
                 Singleton<StageManager>.Instance.isAutoChallenge = false;
+            // A timed boss fight ends with the hero's fall; the damage dealt still counts.
+            if (m_FightingGuildBoss)
+                global::Singleton<GuildDataManager>.Instance.EndGuildBossFight();
+            if (m_FightingWorldBoss)
+                global::Singleton<WorldBossManager>.Instance.EndWorldBossFight();
             StageFailSoftTipUI tip = m_FailTip != null ? m_FailTip : UnityEngine.Object.FindObjectOfType<StageFailSoftTipUI>();
             if (tip == null && UIRoot.list.Count > 0)
             {
