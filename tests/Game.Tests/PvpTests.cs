@@ -88,6 +88,34 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// An arena challenge is fought in the stage: the opponent's hero comes once the room is
+        /// cleared, and the player's fall reports a lost fight, which leaves the rank as it was.
+        /// </summary>
+        [Fact]
+        public void ArenaChallengeIsFoughtInTheStage()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                GamePlayer.WaitFor(() => IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart);
+                User.Me.CurHero.CurMaxStage = 20;
+                Singleton<GuiderManager>.Instance.RefreshUnlockedModules(20);
+                Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
+                Player.Program.Command("click CastleWindow/btn_pvp");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));
+                int rank = User.Me.CurHero.CurrentPvpRank;
+                Player.Program.Command("click playerInfoItem1/btn_challenge");
+                Assert.True(IxdeZo.Utils.Singleton<StageShell>.Instance.m_PendingPVPEnemey);
+                Player.Program.Command("wait 30");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpResultPopup"));
+                Assert.False(Singleton<PvpManager>.Instance.IsInPvp);
+                Assert.Contains("label_currentRank [label \"" + rank + "\"]", GamePlayer.Show());
+                Assert.Equal(rank, User.Me.CurHero.CurrentPvpRank);
+            });
+        }
+
+        /// <summary>
         /// The team dungeon from the castle: an area's team choice refuses to start without a
         /// teammate, then starts with one picked from the candidates.
         /// </summary>
@@ -127,6 +155,36 @@ namespace Game.Tests
                 Player.Program.Command("wait 0.1");
                 Assert.Equal(1, Singleton<SecretStageManager>.Instance.CurrentSecretInfo.ID);
                 Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("TeamWindow"));
+            });
+        }
+
+        /// <summary>
+        /// A started team fight runs in the stage: the realm's monster group, then its boss; the
+        /// boss's fall wins the layer and the team leaves the realm.
+        /// </summary>
+        [Fact]
+        public void TeamFightWinsALayerAndLeavesTheRealm()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                GamePlayer.WaitFor(() => IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart);
+                SecretStageManager secret = Singleton<SecretStageManager>.Instance;
+                TeamSecretInfo area = secret.AllSecretInfoList[0];
+                secret.SelectTeamMate(new FriendInfo("mate", "Bob", HeroType.Knight, 100, 1, System.DateTime.Now, 0, 0, 0));
+                Assert.True(secret.StartSecret(area));
+                StageShell shell = IxdeZo.Utils.Singleton<StageShell>.Instance;
+                bool sawBoss = false;
+                for (int i = 0; i < 600 && area.CurrentLayer == 0; i++)
+                {
+                    Player.Program.Command("wait 0.2");
+                    sawBoss |= shell.m_FightingSecretBoss;
+                }
+                Assert.True(sawBoss, "boss");
+                Assert.Equal(1, (int)area.CurrentLayer);
+                GamePlayer.WaitFor(() => shell.CurrentStageType == StageShell.StageType.Normal);
+                Assert.Equal(StageShell.StageType.Normal, shell.CurrentStageType);
             });
         }
 

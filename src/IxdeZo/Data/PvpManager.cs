@@ -80,7 +80,7 @@ namespace IxdeZo.Data
             }
             this.IsInPvp = true;
             this.CurrentOpponent = opponent.HeroUUID;
-            IxdeZo.Utils.Singleton<StageShell>.Instance.m_PendingPVPEnemey = true;
+            IxdeZo.Utils.Singleton<StageShell>.Instance.StartPVPFight();
             MMUIManager.Instance.CloseWindow("PvpWindow");
             Singleton<MessageManager>.Instance.CastEvent("Stage", "EnterPvp");
         }

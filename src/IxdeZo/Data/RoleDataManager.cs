@@ -147,13 +147,31 @@ namespace IxdeZo.Data
         /// </summary>
         public IRoleBehaviorData GiveMeAGhost(IxdeZo.GetGhostResponse ghost)
         {
-            int level = System.Math.Max(1, ghost.HeroLevel);
-            RoleBaseData data = new RoleBaseData();
             HeroType heroType = (HeroType)ghost.HeroType;
-            data.RoleName = heroType.ToString();
-            data.OwnerName = ghost.UserName;
-            data.RoleType = RoleTypeEnum.Ghost;
-            data.RoleID = ghost.HeroType;
+            return MakeOtherHero(heroType.ToString(), ghost.UserName, RoleTypeEnum.Ghost, heroType, ghost.HeroLevel);
+        }
+
+        /// <summary>
+        /// The arena opponent being challenged: its hero, in a model that fights as an enemy.
+        /// </summary>
+        public List<IRoleBehaviorData> GiveMePVPEnemey()
+        {
+            List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
+            PvpManager pvp = Singleton<PvpManager>.Instance;
+            PvpSimpleInfo opponent = pvp.OpponentList.Find(o => o.HeroUUID == pvp.CurrentOpponent);
+            if (opponent != null)
+                list.Add(MakeOtherHero("Pvp" + opponent.HeroType, opponent.UserHeroName, RoleTypeEnum.Monster, opponent.HeroType, opponent.CurLevel));
+            return list;
+        }
+
+        private IRoleBehaviorData MakeOtherHero(string roleName, string owner, RoleTypeEnum roleType, HeroType heroType, int heroLevel)
+        {
+            int level = System.Math.Max(1, heroLevel);
+            RoleBaseData data = new RoleBaseData();
+            data.RoleName = roleName;
+            data.OwnerName = owner;
+            data.RoleType = roleType;
+            data.RoleID = (int)heroType;
             data.RoleLevel = level;
             data.MoveSpeed = 3f;
             data.AttackInterval = 1f;
@@ -167,11 +185,24 @@ namespace IxdeZo.Data
 
         public List<IRoleBehaviorData> GiveMeDungeonBoss() { return new List<IRoleBehaviorData>(); }
 
-        public List<IRoleBehaviorData> GiveMePVPEnemey() { return new List<IRoleBehaviorData>(); }
 
-        public List<IRoleBehaviorData> GiveMeSomeSecretMonster() { return new List<IRoleBehaviorData>(); }
+        public List<IRoleBehaviorData> GiveMeSomeSecretMonster()
+        {
+            return MakeMonsters(Singleton<SecretStageManager>.Instance.GetSomeMonsters());
+        }
 
-        public List<IRoleBehaviorData> GiveMeSecretBoss() { return new List<IRoleBehaviorData>(); }
+        public List<IRoleBehaviorData> GiveMeSecretBoss()
+        {
+            return MakeMonsters(Singleton<SecretStageManager>.Instance.GetSecretBoss());
+        }
+
+        private List<IRoleBehaviorData> MakeMonsters(List<MonsterInfo> monsters)
+        {
+            List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
+            foreach (MonsterInfo monster in monsters)
+                list.AddRange(GiveMeTableBoss(monster.ID, monster.Level));
+            return list;
+        }
 
         public List<IRoleBehaviorData> GiveMeGuildBoss()
         {
@@ -186,7 +217,7 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// The monster a boss table names by its id, at the table's level.
+        /// The monster a table names by its id, at the table's level.
         /// </summary>
         private List<IRoleBehaviorData> GiveMeTableBoss(int monsterId, int level)
         {

@@ -105,13 +105,15 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// The layer's boss is down: the layer counts, the last one finishes the area.
+        /// The layer's boss is down: the layer counts, the last one finishes the area, and the team
+        /// leaves the realm.
         /// </summary>
         public void OnSecretBossClear()
         {
             StageShell shell = IxdeZo.Utils.Singleton<StageShell>.Instance;
             shell.m_PendingSecretBoss = false;
             shell.m_FightingSecretBoss = false;
+            shell.PendingExitSecret();
             TeamSecretInfo info = this.CurrentSecretInfo;
             if (info.ID == 0 || info.IsFinished)
             {

@@ -209,6 +209,11 @@ namespace IxdeZo.Stage
             if (!m_PendingEnemyBorn)
                 return;
             m_PendingEnemyBorn = false;
+            if (CurrentStageType == StageType.Secret)
+            {
+                OnSecretEnemyBorn();
+                return;
+            }
             if (PendingAnyBoss)
                 return;
             List<IRoleBehaviorData> monsters = RoleManagerLogic.GiveMeSomeMonster();
@@ -220,6 +225,39 @@ namespace IxdeZo.Stage
             }
             m_FightingMonsterGroup = monsters.Count > 0;
             Singleton<MessageManager>.Instance.CastEvent("Stage", "EnemyBorn");
+        }
+
+        /// <summary>
+        /// In the secret realm a room holds the layer's monster group, or its boss once the group
+        /// is beaten.
+        /// </summary>
+        private void OnSecretEnemyBorn()
+        {
+            bool boss = m_PendingSecretBoss;
+            List<IRoleBehaviorData> enemies = boss ? RoleManagerLogic.GiveMeSecretBoss() : RoleManagerLogic.GiveMeSomeSecretMonster();
+            for (int i = 0; i < enemies.Count; i++)
+            {
+                GameObject go = RoleManager.Instance.CreateRole(enemies[i], boss);
+                if (go != null && EnemyPosList.Count > 0)
+                    go.transform.position = EnemyPosList[i % EnemyPosList.Count];
+            }
+            m_PendingSecretBoss = false;
+            if (boss)
+                m_FightingSecretBoss = enemies.Count > 0;
+            else if (enemies.Count > 0)
+                global::Singleton<SecretStageManager>.Instance.GoSecretFight(global::Singleton<SecretStageManager>.Instance.CurrentSecretInfo);
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "EnemyBorn");
+        }
+
+        /// <summary>
+        /// The team leaves the realm: the stage is normal again and the realm's fight is closed.
+        /// </summary>
+        private void LeaveSecret()
+        {
+            if (CurrentStageType != StageType.Secret)
+                return;
+            ExitSecret();
+            global::Singleton<SecretStageManager>.Instance.QuitSecret();
         }
 
         public void OnGotoNextRoom()
@@ -287,6 +325,10 @@ namespace IxdeZo.Stage
             {
                 m_PendingInvadingGhostEnemey = false;
                 m_DefendingGhostEnemey = true;
+            }
+            else if (key == "QuitSecret")
+            {
+                LeaveSecret();
             }
             else if (key == "RoleDead")
             {
@@ -408,6 +450,9 @@ namespace IxdeZo.Stage
             IsStart = false;
             if (m_FightingBoss || m_PendingBoss)
                 Singleton<StageManager>.Instance.isAutoChallenge = false;
+            if (m_FightingPVPEnemey)
+                global::Singleton<PvpManager>.Instance.EndPvp(global::Singleton<PvpManager>.Instance.CurrentOpponent, false);
+            LeaveSecret();
             // A timed boss fight ends with the hero's fall; the damage dealt still counts.
             if (m_FightingGuildBoss)
                 global::Singleton<GuildDataManager>.Instance.EndGuildBossFight();
