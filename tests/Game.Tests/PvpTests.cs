@@ -32,7 +32,7 @@ namespace Game.Tests
 
                 User.Me.CurHero.CurMaxStage = 20;
                 Singleton<GuiderManager>.Instance.RefreshUnlockedModules(20);
-                // The stage runs (its start belongs to the fight, not built yet): challenges may begin.
+                // Challenges begin only while the stage runs; its start is the fight's, so it is set here.
                 IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart = true;
                 Player.Program.Command("click CastleWindow/btn_pvp");
                 GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("PvpWindow"));

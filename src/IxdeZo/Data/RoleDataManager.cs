@@ -142,8 +142,7 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Another player's hero passing as a ghost: its values grow with its level as the
-        /// player's own hero's do.
+        /// Another player's hero passing as a ghost.
         /// </summary>
         public IRoleBehaviorData GiveMeAGhost(IxdeZo.GetGhostResponse ghost)
         {
@@ -164,6 +163,9 @@ namespace IxdeZo.Data
             return list;
         }
 
+        /// <summary>
+        /// Another player's hero: its values grow with its level as the player's own hero's do.
+        /// </summary>
         private IRoleBehaviorData MakeOtherHero(string roleName, string owner, RoleTypeEnum roleType, HeroType heroType, int heroLevel)
         {
             int level = System.Math.Max(1, heroLevel);
@@ -185,7 +187,6 @@ namespace IxdeZo.Data
 
         public List<IRoleBehaviorData> GiveMeDungeonBoss() { return new List<IRoleBehaviorData>(); }
 
-
         public List<IRoleBehaviorData> GiveMeSomeSecretMonster()
         {
             return MakeMonsters(Singleton<SecretStageManager>.Instance.GetSomeMonsters());
@@ -200,26 +201,26 @@ namespace IxdeZo.Data
         {
             List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
             foreach (MonsterInfo monster in monsters)
-                list.AddRange(GiveMeTableBoss(monster.ID, monster.Level));
+                list.AddRange(MakeTableMonster(monster.ID, monster.Level));
             return list;
         }
 
         public List<IRoleBehaviorData> GiveMeGuildBoss()
         {
             GuildBossInfo boss = Singleton<GuildDataManager>.Instance.CurSelectGuildBoss;
-            return GiveMeTableBoss(boss == null ? 0 : boss.BOSSID, Singleton<StageManager>.Instance.CurrentStageID);
+            return MakeTableMonster(boss == null ? 0 : boss.BOSSID, Singleton<StageManager>.Instance.CurrentStageID);
         }
 
         public List<IRoleBehaviorData> GiveMeWorldBoss()
         {
             WorldBossData boss = Singleton<WorldBossManager>.Instance.CurSelectWorldBoss;
-            return GiveMeTableBoss(boss.BossIDInAllList, boss.BossLevel);
+            return MakeTableMonster(boss.BossIDInAllList, boss.BossLevel);
         }
 
         /// <summary>
         /// The monster a table names by its id, at the table's level.
         /// </summary>
-        private List<IRoleBehaviorData> GiveMeTableBoss(int monsterId, int level)
+        private List<IRoleBehaviorData> MakeTableMonster(int monsterId, int level)
         {
             LoadMonsters();
             List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
