@@ -159,8 +159,8 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A started team fight runs in the stage: the realm's monster group, then its boss; the
-        /// boss's fall wins the layer and the team leaves the realm.
+        /// A started team fight runs in the stage: the teammate joins, the realm's monster group
+        /// comes, then its boss; the boss's fall wins the layer and the team leaves the realm.
         /// </summary>
         [Fact]
         public void TeamFightWinsALayerAndLeavesTheRealm()
@@ -172,19 +172,23 @@ namespace Game.Tests
                 GamePlayer.WaitFor(() => IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart);
                 SecretStageManager secret = Singleton<SecretStageManager>.Instance;
                 TeamSecretInfo area = secret.AllSecretInfoList[0];
-                secret.SelectTeamMate(new FriendInfo("mate", "Bob", HeroType.Knight, 100, 1, System.DateTime.Now, 0, 0, 0));
+                secret.SelectTeamMate(new FriendInfo("mate", "Bob", HeroType.Warrior, 100, 1, System.DateTime.Now, 0, 0, 0));
                 Assert.True(secret.StartSecret(area));
                 StageShell shell = IxdeZo.Utils.Singleton<StageShell>.Instance;
                 bool sawBoss = false;
+                bool sawMate = false;
                 for (int i = 0; i < 600 && area.CurrentLayer == 0; i++)
                 {
                     Player.Program.Command("wait 0.2");
                     sawBoss |= shell.m_FightingSecretBoss;
+                    sawMate |= IxdeZo.Role.RoleManager.Instance.FriendHeroes().Exists(h => h.OwnerName == "Bob" && !h.IsMainHero);
                 }
+                Assert.True(sawMate, "teammate");
                 Assert.True(sawBoss, "boss");
                 Assert.Equal(1, (int)area.CurrentLayer);
                 GamePlayer.WaitFor(() => shell.CurrentStageType == StageShell.StageType.Normal);
                 Assert.Equal(StageShell.StageType.Normal, shell.CurrentStageType);
+                Assert.Empty(IxdeZo.Role.RoleManager.Instance.FriendHeroes());
             });
         }
 

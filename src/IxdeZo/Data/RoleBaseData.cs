@@ -38,6 +38,9 @@ namespace IxdeZo.Data
         public float Arp { get; set; }
         public float Mgp { get; set; }
 
+        /// <summary>A teammate's hero: it follows the main hero.</summary>
+        public bool IsFriendHero { get; set; }
+
         public RoleBaseData()
         {
             ScaleValue = 1f;

@@ -82,9 +82,20 @@ namespace IxdeZo.Data
             return roleData;
         }
 
+        /// <summary>
+        /// In the secret realm, the teammate chosen for the team fight.
+        /// </summary>
         public List<IRoleBehaviorData> GiveMeFriendHero()
         {
-            return new List<IRoleBehaviorData>();
+            List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
+            FriendInfo mate = Singleton<SecretStageManager>.Instance.MyTeammate;
+            if (mate != null && IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.CurrentStageType == IxdeZo.Stage.StageShell.StageType.Secret)
+            {
+                RoleBaseData data = MakeOtherHero(mate.HType.ToString(), mate.Name, RoleTypeEnum.Hero, mate.HType, mate.CurLevel);
+                data.IsFriendHero = true;
+                list.Add(new RoleData(data));
+            }
+            return list;
         }
 
         /// <summary>
@@ -147,7 +158,7 @@ namespace IxdeZo.Data
         public IRoleBehaviorData GiveMeAGhost(IxdeZo.GetGhostResponse ghost)
         {
             HeroType heroType = (HeroType)ghost.HeroType;
-            return MakeOtherHero(heroType.ToString(), ghost.UserName, RoleTypeEnum.Ghost, heroType, ghost.HeroLevel);
+            return new RoleData(MakeOtherHero(heroType.ToString(), ghost.UserName, RoleTypeEnum.Ghost, heroType, ghost.HeroLevel));
         }
 
         /// <summary>
@@ -159,14 +170,14 @@ namespace IxdeZo.Data
             PvpManager pvp = Singleton<PvpManager>.Instance;
             PvpSimpleInfo opponent = pvp.OpponentList.Find(o => o.HeroUUID == pvp.CurrentOpponent);
             if (opponent != null)
-                list.Add(MakeOtherHero("Pvp" + opponent.HeroType, opponent.UserHeroName, RoleTypeEnum.Monster, opponent.HeroType, opponent.CurLevel));
+                list.Add(new RoleData(MakeOtherHero("Pvp" + opponent.HeroType, opponent.UserHeroName, RoleTypeEnum.Monster, opponent.HeroType, opponent.CurLevel)));
             return list;
         }
 
         /// <summary>
         /// Another player's hero: its values grow with its level as the player's own hero's do.
         /// </summary>
-        private IRoleBehaviorData MakeOtherHero(string roleName, string owner, RoleTypeEnum roleType, HeroType heroType, int heroLevel)
+        private RoleBaseData MakeOtherHero(string roleName, string owner, RoleTypeEnum roleType, HeroType heroType, int heroLevel)
         {
             int level = System.Math.Max(1, heroLevel);
             RoleBaseData data = new RoleBaseData();
@@ -182,7 +193,7 @@ namespace IxdeZo.Data
             data.Armour = 5f + level;
             data.FightMode = heroType == HeroType.Archer || heroType == HeroType.Mage ? RoleFightMode.Shoot : RoleFightMode.Melee;
             data.ShootRange = 4f;
-            return new RoleData(data);
+            return data;
         }
 
         public List<IRoleBehaviorData> GiveMeDungeonBoss() { return new List<IRoleBehaviorData>(); }

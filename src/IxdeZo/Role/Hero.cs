@@ -29,7 +29,13 @@ namespace IxdeZo.Role
         {
             IxdeZo.Data.RoleBaseData baseData = RoleData.BaseData as IxdeZo.Data.RoleBaseData;
             if (baseData != null)
+            {
                 OwnerName = baseData.OwnerName;
+                // Set before the AI starts, which picks the leader's or the follower's states; a
+                // model taken again from its pool keeps nothing of its last role.
+                IsFriendHero = baseData.IsFriendHero;
+                IsMainHero = !IsFriendHero && baseData.RoleType == RoleTypeEnum.Hero;
+            }
             base.OnStart();
         }
     }

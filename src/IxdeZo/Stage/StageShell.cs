@@ -488,15 +488,16 @@ namespace IxdeZo.Stage
         }
 
         /// <summary>
-        /// A friend hero joins only in modes this fight does not run.
+        /// The teammate of the team fight joins, following the main hero.
         /// </summary>
         public void AddFriendHero()
         {
+            Hero hero = RoleManager.Instance.MainHero();
             foreach (IRoleBehaviorData data in RoleManagerLogic.GiveMeFriendHero())
             {
                 GameObject go = RoleManager.Instance.CreateRole(data);
-                if (go != null)
-                    go.GetComponent<Hero>().IsFriendHero = true;
+                if (go != null && hero != null)
+                    go.transform.position = hero.transform.position - hero.transform.forward;
             }
         }
 
