@@ -49,21 +49,9 @@ namespace IxdeZo.Data
         public IRoleBehaviorData GiveMeAHero()
         {
             HeroInfo heroInfo = User.Me.CurHero;
-            int level = heroInfo.CurLevel;
-            RoleBaseData data = new RoleBaseData();
-            data.RoleName = heroInfo.HeroType.ToString();
-            data.OwnerName = heroInfo.UserHeroName;
-            data.RoleType = RoleTypeEnum.Hero;
+            RoleBaseData data = MakeHeroData(heroInfo.HeroType.ToString(), heroInfo.UserHeroName, RoleTypeEnum.Hero, heroInfo.HeroType, heroInfo.CurLevel);
             data.RoleID = heroInfo.ID;
-            data.RoleLevel = level;
-            data.MoveSpeed = 3f;
-            data.AttackInterval = 1f;
-            data.MaxHP = 200f + 40f * level;
-            data.Attack = 20f + 5f * level;
-            data.Armour = 5f + level;
             data.Crit = 0.1f;
-            data.FightMode = heroInfo.HeroType == HeroType.Archer || heroInfo.HeroType == HeroType.Mage ? RoleFightMode.Shoot : RoleFightMode.Melee;
-            data.ShootRange = 4f;
             foreach (SkillInfo skill in heroInfo.SkillSlotInfo.Values)
             {
                 if (skill == null)
@@ -91,7 +79,7 @@ namespace IxdeZo.Data
             FriendInfo mate = Singleton<SecretStageManager>.Instance.MyTeammate;
             if (mate != null && IxdeZo.Utils.Singleton<IxdeZo.Stage.StageShell>.Instance.CurrentStageType == IxdeZo.Stage.StageShell.StageType.Secret)
             {
-                RoleBaseData data = MakeOtherHero(mate.HType.ToString(), mate.Name, RoleTypeEnum.Hero, mate.HType, mate.CurLevel);
+                RoleBaseData data = MakeHeroData(mate.HType.ToString(), mate.Name, RoleTypeEnum.Hero, mate.HType, mate.CurLevel);
                 data.IsFriendHero = true;
                 list.Add(new RoleData(data));
             }
@@ -158,7 +146,7 @@ namespace IxdeZo.Data
         public IRoleBehaviorData GiveMeAGhost(IxdeZo.GetGhostResponse ghost)
         {
             HeroType heroType = (HeroType)ghost.HeroType;
-            return new RoleData(MakeOtherHero(heroType.ToString(), ghost.UserName, RoleTypeEnum.Ghost, heroType, ghost.HeroLevel));
+            return new RoleData(MakeHeroData(heroType.ToString(), ghost.UserName, RoleTypeEnum.Ghost, heroType, ghost.HeroLevel));
         }
 
         /// <summary>
@@ -170,14 +158,14 @@ namespace IxdeZo.Data
             PvpManager pvp = Singleton<PvpManager>.Instance;
             PvpSimpleInfo opponent = pvp.OpponentList.Find(o => o.HeroUUID == pvp.CurrentOpponent);
             if (opponent != null)
-                list.Add(new RoleData(MakeOtherHero("Pvp" + opponent.HeroType, opponent.UserHeroName, RoleTypeEnum.Monster, opponent.HeroType, opponent.CurLevel)));
+                list.Add(new RoleData(MakeHeroData("Pvp" + opponent.HeroType, opponent.UserHeroName, RoleTypeEnum.Monster, opponent.HeroType, opponent.CurLevel)));
             return list;
         }
 
         /// <summary>
-        /// Another player's hero: its values grow with its level as the player's own hero's do.
+        /// A hero's fight values, the player's own or another player's: they grow with its level.
         /// </summary>
-        private RoleBaseData MakeOtherHero(string roleName, string owner, RoleTypeEnum roleType, HeroType heroType, int heroLevel)
+        private RoleBaseData MakeHeroData(string roleName, string owner, RoleTypeEnum roleType, HeroType heroType, int heroLevel)
         {
             int level = System.Math.Max(1, heroLevel);
             RoleBaseData data = new RoleBaseData();

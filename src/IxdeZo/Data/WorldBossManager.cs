@@ -172,17 +172,7 @@ namespace IxdeZo.Data
 
         private JsonData NewRequest()
         {
-            JsonData data = new JsonData();
-            HeroInfo hero = User.Me.CurHero;
-            if (hero != null)
-            {
-                data["HeroUUID"] = hero.HeroUUID;
-                data["UserHeroName"] = hero.UserHeroName;
-                data["HeroType"] = hero.HeroType.ToString();
-                data["CurLevel"] = (int)hero.CurLevel;
-                data["FightPower"] = (int)hero.TotalPower;
-                data["FrameID"] = hero.FrameID;
-            }
+            JsonData data = ServerManager.NewHeroRequest();
             GuildStatusInfo guild = Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus;
             data["GuildName"] = guild.IsInGuild ? guild.BasicGuildData.GuildName : string.Empty;
             return data;
