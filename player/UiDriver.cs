@@ -7,36 +7,35 @@ namespace Player
 {
     public static class UiDriver
     {
-        /// <summary>The active object whose path ends with PATH (segments a/b/c), searched from the roots.</summary>
+        /// <summary>
+        /// The active object whose path ends with PATH (segments a/b/c), searched from the roots;
+        /// PATH#N is the N-th such object (1 = the first, as without #).
+        /// </summary>
         public static GameObject Find(string path)
         {
+            int n = 1;
+            int hash = path.LastIndexOf('#');
+            if (hash > 0 && int.TryParse(path.Substring(hash + 1), out n))
+                path = path.Substring(0, hash);
             string[] parts = path.Trim('/').Split('/');
+            List<GameObject> found = new List<GameObject>();
             foreach (GameObject root in Engine.Roots())
-            {
-                GameObject found = Find(root.transform, parts);
-                if (found != null)
-                    return found;
-            }
-            return null;
+                Find(root.transform, parts, found, n);
+            return n >= 1 && found.Count >= n ? found[n - 1] : null;
         }
 
-        static GameObject Find(Transform t, string[] parts)
+        static void Find(Transform t, string[] parts, List<GameObject> found, int n)
         {
-            if (!t.gameObject.activeInHierarchy)
-                return null;
+            if (!t.gameObject.activeInHierarchy || found.Count >= n)
+                return;
             if (t.name == parts[0])
             {
                 Transform hit = parts.Length == 1 ? t : t.Find(string.Join("/", parts, 1, parts.Length - 1));
-                if (hit != null && hit.gameObject.activeInHierarchy)
-                    return hit.gameObject;
+                if (hit != null && hit.gameObject.activeInHierarchy && !found.Contains(hit.gameObject))
+                    found.Add(hit.gameObject);
             }
             foreach (Transform child in t)
-            {
-                GameObject found = Find(child, parts);
-                if (found != null)
-                    return found;
-            }
-            return null;
+                Find(child, parts, found, n);
         }
 
         /// <summary>A tap on the object, as NGUI's camera delivers it.</summary>
@@ -53,7 +52,7 @@ namespace Player
 
         /// <summary>
         /// Every active object under the UI root (or, before there is one, under every root),
-        /// indented two spaces a level, with what it shows.
+        /// then the fight's HUD under its own name, indented two spaces a level, with what it shows.
         /// </summary>
         public static string Show()
         {
@@ -63,6 +62,9 @@ namespace Player
                 uiRoots.Add(uiRoot.gameObject);
             foreach (GameObject root in uiRoots.Count > 0 ? uiRoots : new List<GameObject>(Engine.Roots()))
                 Show(root.transform, 0, sb);
+            UHUD.UHUDLifeBar hud = Object.FindObjectOfType<UHUD.UHUDLifeBar>();
+            if (uiRoots.Count > 0 && hud != null && hud.gameObject.activeInHierarchy)
+                Show(hud.transform, 0, sb);
             return sb.Append('\n').ToString();
         }
 
@@ -86,6 +88,9 @@ namespace Player
             UISprite sprite = go.GetComponent<UISprite>();
             if (sprite != null)
                 yield return "[sprite " + sprite.spriteName + "]";
+            UnityEngine.UI.Text text = go.GetComponent<UnityEngine.UI.Text>();
+            if (text != null)
+                yield return "[text \"" + (text.text ?? "").Replace("\n", "\\n") + "\"]";
             UnityEngine.UI.Image image = go.GetComponent<UnityEngine.UI.Image>();
             if (image != null)
                 yield return "[image alpha=" + image.color.a.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) + "]";
