@@ -68,7 +68,23 @@ namespace IxdeZo.UI
 					StoreWindowUI.sourceWindowKey = string.Empty;
 				}
 			};
+			// Both draws wait for the server's handshake, as the pet draws do.
+			UIEventListener.Get (btn_goldOnce).onClick = delegate(GameObject btn) {
+				Singleton<GeniusStoreManager>.Instance.ShakeHand (b => ShowDraw (Singleton<GeniusStoreManager>.Instance.GoldOnce ()), btn);
+			};
+			UIEventListener.Get (btn_gldTence).onClick = delegate(GameObject btn) {
+				Singleton<GeniusStoreManager>.Instance.ShakeHand (b => ShowDraw (Singleton<GeniusStoreManager>.Instance.GoldTence ()), btn);
+			};
 			Register ("Data");
+		}
+
+		/// <summary>
+		/// A draw that went through plays the opening effect, then shows the talents it gave.
+		/// </summary>
+		void ShowDraw (System.Collections.Generic.List<CommonRewardData> rewards) {
+			if (rewards != null) {
+				Singleton<SpineManager>.Instance.OpenStoreGeniusSpine (() => RewardHelper.ShowCommonRewardPopup (rewards));
+			}
 		}
 
 		/// <summary>

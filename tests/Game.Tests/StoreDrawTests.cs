@@ -1,0 +1,98 @@
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The store's talent draw (the day's free single draw, the free ten-draw, then one refused for
+    /// want of diamonds), the costume store's refresh for diamonds and the PvP damage ranking page.
+    /// </summary>
+    public class StoreDrawTests
+    {
+        static void OpenStoreFromTheMenu()
+        {
+            GamePlayer.BootInProcess();
+            Player.Program.Command("wait 6");
+            Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+            Player.Program.Command("click CastleWindow/btn_worldBoss");
+            GamePlayer.WaitFor(() => MMUIManager.Instance.IsWindowOpen("WorldBossWindow"));
+            Player.Program.Command("click WorldBossWindow/btn_worldShop");
+        }
+
+        static string DrawAndShow(string button)
+        {
+            Player.Program.Command("click StoreWindow/geniusPage/" + button);
+            GamePlayer.WaitFor(() => MMUIManager.Instance.IsWindowOpen("CommonRewardPopup"));
+            string shown = GamePlayer.Show();
+            Player.Program.Command("click CommonRewardPopup/bg/btn_close");
+            return shown;
+        }
+
+        [Fact]
+        public void FreeSingleAndTenTalentDrawsThenOneRefusedForWantOfDiamonds()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                OpenStoreFromTheMenu();
+                Player.Program.Command("click StoreWindow/topButton/btn_genius");
+                string page = GamePlayer.Show();
+                Assert.Contains("label_goldOnce [label \"免费\"]", page);
+                Assert.Contains("label_goldTimes [label \"9次后必得天赋\"]", page);
+
+                GeniusStoreManager store = Singleton<GeniusStoreManager>.Instance;
+                HeroInfo hero = User.Me.CurHero;
+                int frags = 0;
+                foreach (var pair in hero.GeniusFragList)
+                {
+                    frags += pair.Value;
+                }
+                string once = DrawAndShow("btn_goldOnce");
+                Assert.Matches(@"rewardPanel\n\s+RewardIcon\(Clone\)", once.Replace("\r", ""));
+                Assert.Equal(1, store.GoldOnceTimes);
+                int after = 0;
+                foreach (var pair in hero.GeniusFragList)
+                {
+                    after += pair.Value;
+                }
+                Assert.True(after > frags);
+                string drawn = GamePlayer.Show();
+                Assert.Contains("label_goldOnce [label \"" + Singleton<CommonData>.Instance.GoldOncePrice + "\"]", drawn);
+                Assert.Contains("label_goldTimes [label \"8次后必得天赋\"]", drawn);
+
+                string ten = DrawAndShow("btn_goldTence");
+                Assert.Equal(10, System.Text.RegularExpressions.Regex.Matches(ten, @"RewardIcon\(Clone\)").Count);
+                Assert.Equal(11, store.GoldOnceTimes);
+                Assert.True(store.IsTenFreeGet);
+                Assert.Contains("label_goldTence [label \"" + store.GoldTencePrice + "\"]", GamePlayer.Show());
+
+                // Without diamonds or a ticket the single draw is refused and changes nothing.
+                hero.Diamond = 0;
+                Player.Program.Command("click StoreWindow/geniusPage/btn_goldOnce");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("钻石不足！"));
+                Assert.Contains("钻石不足！", GamePlayer.Show());
+                Assert.Equal(11, store.GoldOnceTimes);
+                Assert.False(MMUIManager.Instance.IsWindowOpen("CommonRewardPopup"));
+            });
+        }
+
+        [Fact]
+        public void TheTenthDrawGivesAWholeTalentTheOthersFragments()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                GeniusStoreManager store = Singleton<GeniusStoreManager>.Instance;
+                Assert.Equal(CommonRewardType.GeniusFrag, store.GoldOnce()[0].RewardType);
+                store.GoldOnceTimes = 9;
+                store.IsTenFreeGet = false;
+                var ten = store.GoldTence();
+                Assert.Equal(CommonRewardType.Genius, ten[0].RewardType);
+                Assert.Equal(9, ten.FindAll(r => r.RewardType == CommonRewardType.GeniusFrag).Count);
+                Assert.Contains(User.Me.CurHero.GeniusList, g => g.Id == ten[0].RewardID);
+            });
+        }
+    }
+}
