@@ -78,6 +78,32 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void CostumeStoreRefreshedForDiamondsThenRefused()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                OpenStoreFromTheMenu();
+                Player.Program.Command("click StoreWindow/topButton/btn_dress");
+                Assert.Contains("label_refreshPrice [label \"20\"]", GamePlayer.Show());
+                HeroInfo hero = User.Me.CurHero;
+                hero.Diamond = 30;
+                StoreItemInfo first = Singleton<DressStoreManager>.Instance.AllDressItemDic[1];
+                Player.Program.Command("click StoreWindow/dressPage/btn_refresh");
+                string shown = GamePlayer.Show();
+                Assert.Contains("label_refreshPrice [label \"40\"]", shown);
+                Assert.Equal(6, System.Text.RegularExpressions.Regex.Matches(shown, @"DressItem\(Clone\)").Count);
+                Assert.NotSame(first, Singleton<DressStoreManager>.Instance.AllDressItemDic[1]);
+                Assert.Equal(10, (int)hero.Diamond);
+
+                first = Singleton<DressStoreManager>.Instance.AllDressItemDic[1];
+                Player.Program.Command("click StoreWindow/dressPage/btn_refresh");
+                Assert.Contains("钻石不足！", GamePlayer.Show());
+                Assert.Same(first, Singleton<DressStoreManager>.Instance.AllDressItemDic[1]);
+                Assert.Equal(10, (int)hero.Diamond);
+            });
+        }
+
+        [Fact]
         public void TheTenthDrawGivesAWholeTalentTheOthersFragments()
         {
             GamePlayer.InFreshGame(static () =>

@@ -100,6 +100,7 @@ namespace IxdeZo.Data
             if (RewardHelper.IsCostAvailable(UsedItemType.Diamond, (int)this.RefreshDressStorePrice, "刷新时装商店",IxviVexDataLog.ConsumeChangeType.RefreshDressStore))
             {
                 // Leaves LastRefreshTime alone, so a paid refresh does not move the weekly one.
+                Singleton<DailyDataManager>.Instance.DressStoreRefreshTime++;
                 this.GoRefreshDressItem();
                 this.Save();
             }

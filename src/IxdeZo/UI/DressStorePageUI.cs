@@ -6,7 +6,7 @@ namespace IxdeZo.UI
 {
     /// <summary>
     /// The store's costume page: each costume of the week with its price in costume coins and its
-    /// purchase button.
+    /// purchase button; the refresh of the stock for diamonds.
     /// </summary>
     public class DressStorePageUI : MonoBehaviour
     {
@@ -15,9 +15,28 @@ namespace IxdeZo.UI
 
         private Transform itemParent;
 
+        private UILabel label_refreshPrice;
+
         private void Awake()
         {
             this.itemParent = MMUIHelper.FindDeepChild(this.gameObject, "itemParent");
+            this.label_refreshPrice = MMUIHelper.FindDeepChild<UILabel>(this.gameObject, "label_refreshPrice");
+            UIEventListener.Get(MMUIHelper.FindDeepChild(this.gameObject, "btn_refresh").gameObject).onClick = delegate(GameObject btn)
+            {
+                Singleton<DressStoreManager>.Instance.RefreshDressStoreByDiamond();
+            };
+            Singleton<MessageManager>.Instance.AddListener(this.EventHandler, "Data");
+        }
+
+        /// <summary>
+        /// A new stock or a costume bought redraws the page while it shows.
+        /// </summary>
+        public void EventHandler(string key, System.Collections.Hashtable hash)
+        {
+            if (this.gameObject.activeSelf && (key == "RefreshFashion" || key == "BuyFashion"))
+            {
+                this.RefreshUI();
+            }
         }
 
         public void RefreshUI()
@@ -26,6 +45,7 @@ namespace IxdeZo.UI
             {
                 this.Awake();
             }
+            this.label_refreshPrice.text = Singleton<DressStoreManager>.Instance.RefreshDressStorePrice.ToString();
             MMUIHelper.DestroyAllChildren(this.itemParent);
             foreach (StoreItemInfo item in Singleton<DressStoreManager>.Instance.AllDressItemDic.Values)
             {
@@ -38,7 +58,6 @@ namespace IxdeZo.UI
                 UIEventListener.Get(MMUIHelper.FindDeepChild(go, "btn_purchase").gameObject).onClick = delegate(GameObject btn)
                 {
                     Singleton<DressStoreManager>.Instance.BuyFashion(thisItem);
-                    this.RefreshUI();
                 };
             }
         }
