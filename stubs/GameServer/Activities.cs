@@ -27,6 +27,7 @@ namespace GameServer
             "{\"ButtonName\":\"btn_diamond\",\"ActivityName\":\"超级补偿\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_dungeonDouble\",\"ActivityName\":\"地牢双倍\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_powerRank\",\"ActivityName\":\"战力排行\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
+            "{\"ButtonName\":\"btn_pvpDamageRank\",\"ActivityName\":\"竞技伤害排行\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_rankPrize\",\"ActivityName\":\"排行奖励\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":1,\"DiscountValue\":0}," +
             "{\"ButtonName\":\"btn_changeCode\",\"ActivityName\":\"兑换码\",\"BeginDate\":\"\",\"EndDate\":\"\",\"ActivityVersion\":0,\"DiscountValue\":0}" +
             "]";

@@ -282,7 +282,15 @@ namespace GameServer
                 case "getBonusRank":
                     return Rank(player, "BonusScore", "pvpRank");
                 case "getPvpDamageRank":
-                    return Rank(player, "PvpDamage", "pvpRank");
+                    // The client records no arena damage, so a hero stands with what is kept or 0;
+                    // the client reads its place on this board as PvpRank.
+                    var damageRank = Rank(player, "PvpDamage", "pvpRank");
+                    foreach (JsonObject row in (JsonArray)damageRank["pvpRank"])
+                    {
+                        row["PvpDamage"] = (long)Number(row["PvpDamage"]);
+                        row["PvpRank"] = (int)row["CurrentRank"];
+                    }
+                    return damageRank;
                 case "queryOrder":
                     // No billing reaches this server, so no order is ever paid.
                     return new JsonObject { ["orderId"] = (string)data["orderId"], ["isPaid"] = false };

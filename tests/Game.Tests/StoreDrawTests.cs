@@ -104,6 +104,27 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void PvpDamageRankingPageListsTheServersRanking()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+                Player.Program.Command("click CastleWindow/btn_activity");
+                Player.Program.Command("wait 0.2");
+                Player.Program.Command("click EDActivityPopup/leftButton/btn_pvpDamageRank");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("PvpDamageRankItem"));
+                string page = GamePlayer.Show();
+                Assert.True(Singleton<TimeLimitedGiftManager>.Instance.IsInTotalPvpAccount);
+                Assert.Contains("page_pvpDamageRank", page);
+                Assert.Matches("PvpDamageRankItem \\[sprite 4.6_ban_1_2\\]\\s+label_rank \\[label \"1\"\\]\\s+label_name \\[label \"Hero\"\\]", page);
+                Assert.Contains("label_rank [label \"第[6DF144FF]1[-]名\"]", page);
+                Assert.Contains("ActivityRankRewardItem", page);
+            });
+        }
+
+        [Fact]
         public void TheTenthDrawGivesAWholeTalentTheOthersFragments()
         {
             GamePlayer.InFreshGame(static () =>

@@ -45,7 +45,7 @@ namespace IxdeZo.Data
             Singleton<EDActivityManager>.Instance.AllActivityDic.Add(purchaseActivity.ButtonName, purchaseActivity);
 
             TimeLimitedPvpAccoutActivity pvpAccountActivity = new TimeLimitedPvpAccoutActivity();
-            pvpAccountActivity.ButtonName = "btn_pvpAccount";
+            pvpAccountActivity.ButtonName = "btn_pvpDamageRank";
             pvpAccountActivity.ResetDataCallBack = ResetPvpAccount;
             Singleton<EDActivityManager>.Instance.AllActivityDic.Add(pvpAccountActivity.ButtonName, pvpAccountActivity);
 
