@@ -11,11 +11,16 @@ namespace Game.Tests
     /// </summary>
     public class StoreDrawTests
     {
-        static void OpenStoreFromTheMenu()
+        static void StartAtTheCastle()
         {
             GamePlayer.BootInProcess();
             Player.Program.Command("wait 6");
             Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+        }
+
+        static void OpenStoreFromTheMenu()
+        {
+            StartAtTheCastle();
             Player.Program.Command("click CastleWindow/btn_worldBoss");
             GamePlayer.WaitFor(() => MMUIManager.Instance.IsWindowOpen("WorldBossWindow"));
             Player.Program.Command("click WorldBossWindow/btn_worldShop");
@@ -108,9 +113,7 @@ namespace Game.Tests
         {
             GamePlayer.InFreshGame(static () =>
             {
-                GamePlayer.BootInProcess();
-                Player.Program.Command("wait 6");
-                Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+                StartAtTheCastle();
                 Player.Program.Command("click CastleWindow/btn_activity");
                 Player.Program.Command("wait 0.2");
                 Player.Program.Command("click EDActivityPopup/leftButton/btn_pvpDamageRank");
