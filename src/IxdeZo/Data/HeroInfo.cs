@@ -133,7 +133,8 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Adds experience and levels up while it reaches the need, up to the max level.
+        /// Adds experience and levels up while it reaches the need, up to the max level; each
+        /// level reached gives its free attribute points (the hero level table).
         /// </summary>
         public void AddExp(int exp)
         {
@@ -143,6 +144,8 @@ namespace IxdeZo.Data
             {
                 this.CurExp -= this.LvlUpNeedExp;
                 this.CurLevel++;
+                int level = this.CurLevel;
+                this.LeftAttribute += MonoSingleton<LocalData>.Instance.HeroLevelDataList.Find(d => d.Level == level).AttriPoint;
                 levelUp = true;
             }
             if (levelUp)
@@ -190,8 +193,6 @@ namespace IxdeZo.Data
         }
 
         public const int EnlargeBagStep = 10;
-
-        public const int AttriPointsPerLevel = 5;
 
         public ObscuredInt MeltValue;
 
@@ -489,7 +490,7 @@ namespace IxdeZo.Data
             this.AddedAttribute.Add(this.UnSavedAttribute);
             this.UnSavedAttribute = new FLAttribute();
             this.UnSavedAttriNum = 0;
-            this.OnGearChange("SaveAttri");
+            this.OnGearChange("ConfirmUnsavedAttri");
         }
 
         /// <summary>

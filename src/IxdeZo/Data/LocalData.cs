@@ -39,6 +39,8 @@ namespace IxdeZo.Data
 
         public List<RankRewardData> PetActivityRankRewardList = new List<RankRewardData>();
 
+        public List<HeroLevelData> HeroLevelDataList = new List<HeroLevelData>();
+
         public bool IsLoaded { get; private set; }
 
         public void LoadAllData()
@@ -59,6 +61,7 @@ namespace IxdeZo.Data
             JsonHelper.LoadJson_ListFromAB("MagicCardData", this.MagicCardDataList);
             JsonHelper.LoadJson_ListFromAB("PetActivityChestData", this.PetActivityChestList);
             JsonHelper.LoadJson_ListFromAB("PetActivityRankRewardData", this.PetActivityRankRewardList);
+            JsonHelper.LoadJson_ListFromAB("HeroLevelData", this.HeroLevelDataList);
             this.LoadActivityData();
             this.LoadAdventureData();
             this.LoadShopData();
