@@ -182,5 +182,31 @@ namespace Game.Tests
                 Assert.Equal(0, (int)hero.UnSavedAttriNum);
             });
         }
+
+        [Fact]
+        public void UnconfirmedPointsGoBackToTheFreeOnesAtTheNextStart()
+        {
+            System.Environment.SetEnvironmentVariable("GAME_SAVE_DIR", GamePlayer.NewSaveFolder());
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcessOnSave();
+                Player.Program.Command("wait 6");
+                HeroInfo hero = User.Me.CurHero;
+                hero.AddExp(hero.LvlUpNeedExp);
+                hero.AddAttri(FLAttri.Strength, 2);
+                hero.SaveAttri();
+                hero.AddAttri(FLAttri.Agility, 1);
+                User.Me.Save();
+            });
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcessOnSave();
+                Player.Program.Command("wait 6");
+                HeroInfo hero = User.Me.CurHero;
+                Assert.Equal(3, (int)hero.LeftAttribute);
+                Assert.Equal(2f, hero.AddedAttribute.Strength);
+                Assert.Equal(0f, hero.AddedAttribute.Agility);
+            });
+        }
     }
 }

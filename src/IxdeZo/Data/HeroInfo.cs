@@ -591,7 +591,8 @@ namespace IxdeZo.Data
         {
             HeroGearSaveData data = new HeroGearSaveData();
             data.MeltValue = this.MeltValue;
-            data.LeftAttribute = this.LeftAttribute;
+            // Unsaved points are not kept: they go back to the free points.
+            data.LeftAttribute = this.LeftAttribute + this.UnSavedAttriNum;
             data.AddedAttribute = new double[6];
             foreach (FLAttri attri in System.Enum.GetValues(typeof(FLAttri)))
             {
