@@ -8,12 +8,6 @@ namespace IxdeZo.Data
     /// </summary>
     public static class RewardHelper
     {
-        /// <summary>
-        /// The reward whose tips were asked for last. The tips popup belongs to the UI framework,
-        /// which opens it from here once it is in the build.
-        /// </summary>
-        public static CommonRewardData LastTipsReward { get; private set; }
-
         public static CommonRewardData GetCommonReward(CommonRewardType rewardType, int rewardId, int value)
         {
             return new CommonRewardData(rewardType, rewardId, value);
@@ -73,6 +67,13 @@ namespace IxdeZo.Data
                 case CommonRewardType.Pet:
                     Singleton<PetManager>.Instance.AddPet(reward.RewardID);
                     break;
+                case CommonRewardType.Equip:
+                    // Into the bag while it has room.
+                    if (!hero.IsBagFull)
+                    {
+                        hero.ForceAddEquipToBag(reward.Equip, true);
+                    }
+                    break;
                 case CommonRewardType.Jewel:
                     Singleton<JewelManager>.Instance.AddJewel(reward.RewardID, value);
                     Singleton<JewelManager>.Instance.Save();
@@ -85,10 +86,12 @@ namespace IxdeZo.Data
             User.Me.Save();
         }
 
+        /// <summary>
+        /// Opens the tips of one reward: its name, how many the hero holds and what it is.
+        /// </summary>
         public static void ShowCommonRewardTips(CommonRewardData reward)
         {
-            LastTipsReward = reward;
-            Debug.Log("RewardHelper: tips for " + reward.RewardType + " " + (int)reward.RewardID + " x" + (int)reward.Value);
+            FensaVel.UI.MMUIManager.Instance.OpenWindow("EDCommonTipsPopup", FensaVel.UI.MMUIHelper.Hash("ThisReward", reward));
         }
     
 

@@ -190,12 +190,12 @@ namespace IxdeZo.Data
 
         /// <summary>
         /// The chest a boss stage drops: an equipment of the stage's drop level for each colour
-        /// whose drop number it reaches, into the bag while it has room.
+        /// whose drop number it reaches. It waits to be opened (EDStageChestManager), which puts
+        /// them into the bag while it has room.
         /// </summary>
         public void GetStageChest(StageInfo target)
         {
             CurDropList = new List<EquipInfo>();
-            HeroInfo hero = User.Me.CurHero;
             foreach (KeyValuePair<EquipColor, float> drop in target.EquipDropNumDic)
             {
                 if (drop.Value > 0f && UnityEngine.Random.value < drop.Value)
@@ -203,12 +203,8 @@ namespace IxdeZo.Data
                     CurDropList.Add(Singleton<EquipManager>.Instance.CreateEquip(target.EDropLevel, drop.Key));
                 }
             }
-            foreach (EquipInfo equip in CurDropList)
-            {
-                if (hero.IsBagFull)
-                    break;
-                hero.ForceAddEquipToBag(equip, true);
-            }
+            List<CommonRewardData> rewards = CurDropList.ConvertAll(equip => new CommonRewardData(CommonRewardType.Equip, 1) { Equip = equip });
+            Singleton<EDStageChestManager>.Instance.AddStageChest(new EDStageChestInfo(target.ID, true, rewards));
         }
     }
 }

@@ -1,0 +1,155 @@
+using System.Text.RegularExpressions;
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
+using IxdeZo.Stage;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// First-commit windows that nothing opened before: the guild tasks, a bag item's detail, a
+    /// won stage chest, a reward's tips.
+    /// </summary>
+    public class UnjoinedWindowsTests
+    {
+        static string Do(params string[] commands)
+        {
+            foreach (string command in commands)
+            {
+                Player.Program.Command(command);
+            }
+            return GamePlayer.Show();
+        }
+
+        [Fact]
+        public void GuildTasksAreListedOneIsClaimedAndTheyAreRefreshedForDiamonds()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                GamePlayer.WaitFor(() => Singleton<StageShell>.Instance.IsStart);
+                Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+                Player.Program.Command("click CastleWindow/btn_guild");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("星辰之盟"));
+                Player.Program.Command("click GuildCreateJoinWindow/JoinGuild/GuildScroll/itemParent/GuildInfoShowBar(Clone)/btn_join");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("GuildMainWindow"));
+
+                GuildTaskManager tasks = Singleton<GuildTaskManager>.Instance;
+                GuildTaskInfo first = tasks.CurrentGuildTaskDic[1];
+                string shown = Do("click GuildMainWindow/barButtonTsk");
+                Assert.Contains("chanceCount [label \"今日剩余完成次数: 5/5\"]", shown);
+                Assert.Contains("title [label \"" + first.TaskName + "\"]", shown);
+                Assert.Contains("progressLabel [label \"0/" + (int)first.TargetValue + "\"]", shown);
+                Assert.Contains("goldLabel [label \"10\"]", shown);
+
+                // The counters the tasks read have reached every target (as their events count).
+                tasks.MonsterKillNum = 500;
+                tasks.FastFightTimes = 5;
+                tasks.MeltenTimes = 30;
+                tasks.BlueGeniusTimes = tasks.PurpleGeniusTimes = tasks.GoldGeniusTimes = 1;
+                tasks.RefreshData();
+                HeroInfo hero = User.Me.CurHero;
+                int gold = (int)hero.Gold;
+                Do("click GuildTaskWindow/Task1/btn_accept");
+                Assert.Contains(first, tasks.FinishedGuildTaskList);
+                Assert.NotEqual(first.ID, tasks.CurrentGuildTaskDic[1].ID);
+                Assert.Equal(gold + (int)first.RewardList[1].Value, (int)hero.Gold);
+                Assert.Contains("chanceCount [label \"今日剩余完成次数: 4/5\"]", GamePlayer.Show());
+
+                // A refresh for diamonds draws three tasks, none of them the finished one.
+                hero.Diamond = 10;
+                shown = Do("click GuildTaskWindow/btn_refresh");
+                Assert.Equal(0, (int)hero.Diamond);
+                Assert.Contains("goldLabel [label \"20\"]", shown);
+                Assert.DoesNotContain(tasks.CurrentGuildTaskDic.Values, t => t.ID == first.ID);
+                Assert.Contains("title [label \"" + tasks.CurrentGuildTaskDic[3].TaskName + "\"]", shown);
+            });
+        }
+
+        [Fact]
+        public void BagItemDetailUsesOneAndItsCountGoesDown()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                ItemInfo usable = Singleton<ItemManager>.Instance.GetItemInfo(17);
+                Singleton<ItemManager>.Instance.AddItem(17, 3);
+
+                string shown = Do("click MenuFixWindow/bottom/btn_bag", "wait 0.2", "click BagWindow/bg/topButton/btn_Item", "wait 0.2", "click BagWindow/bg/itemPage/itemList/BagItem");
+                Assert.Contains("label_itemName [label \"Usable Item\"]", shown);
+                Assert.Contains("label_curNum [label \"3\"]", shown);
+                Assert.Matches("btn_sell \\[sprite \\]\\s+Label \\[label \"使用\"\\]", shown);
+
+                shown = Do("click BagItemDetailPopup/bg/btn_sell");
+                Assert.Equal(2, (int)User.Me.CurHero.ItemInfoList[usable]);
+                Assert.DoesNotContain("BagItemDetailPopup", shown);
+                Assert.Matches("BagItem \\[sprite item_17\\]\\s+frame \\[sprite [^\\]]*\\]\\s+num \\[label \"2\"\\]", shown);
+            });
+        }
+
+        [Fact]
+        public void BossStageChestIsShownAndOpenedIntoTheBag()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                // A hero strong enough for the fifth stage, a boss stage, from the fight's start.
+                for (int i = 0; i < 100 && !StageShell.Instance.IsStart; i++)
+                {
+                    if (User.Me != null && User.Me.CurHero != null)
+                        User.Me.CurHero.CurLevel = 40;
+                    Player.Program.Command("wait 0.1");
+                }
+                HeroInfo hero = User.Me.CurHero;
+                // The next kill brings the stage's boss.
+                hero.CurMaxStage = 5;
+                StageManager stages = Singleton<StageManager>.Instance;
+                stages.SetStageData(5);
+                stages.mKilledInStage = StageManager.KillsForBoss - 1;
+                int bag = hero.BagEquipList.Count;
+                for (int i = 0; i < 1200 && !Singleton<MMUIManager>.Instance.IsWindowOpen("GeniusChestPopup"); i++)
+                    Player.Program.Command("wait 0.1");
+                Assert.Equal(6, (int)hero.CurMaxStage);
+                string shown = GamePlayer.Show();
+                Assert.Contains("goldChestSpine", shown);
+                Assert.DoesNotContain("silverChestSpine", shown);
+                Assert.Single(Singleton<EDStageChestManager>.Instance.CurrentStageChestInfo);
+                Assert.Equal(bag, hero.BagEquipList.Count);
+
+                shown = Do("wait 0.6", "click GeniusChestPopup/bg/clickArea", "wait 1");
+                Assert.Empty(Singleton<EDStageChestManager>.Instance.CurrentStageChestInfo);
+                Assert.Equal(bag + stages.CurDropList.Count, hero.BagEquipList.Count);
+                Assert.Contains(stages.CurDropList[0], hero.BagEquipList);
+                Assert.Equal(stages.CurDropList.Count, Regex.Matches(shown, "EquipReward\\(Clone\\)").Count);
+
+                Assert.DoesNotContain("GeniusChestPopup", Do("wait 4.5"));
+            });
+        }
+
+        [Fact]
+        public void StoreGoodOpensTheTipsOfItsReward()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+                Player.Program.Command("click CastleWindow/btn_worldBoss");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossWindow"));
+                Player.Program.Command("click WorldBossWindow/btn_worldShop");
+
+                WorldStoreItemInfo good = Singleton<WorldStoreManager>.Instance.AllWorldStoreInfo[1];
+                string icon = good.RewardType == CommonRewardType.Item ? "item" : good.RewardType == CommonRewardType.Pet || good.RewardType == CommonRewardType.PetFrag ? "pet" : "genius";
+                string name = icon == "item" ? good.Item.Name : icon == "pet" ? good.Pet.PetName : good.Genius.Name;
+                string shown = Do("click StoreWindow/worldStorePage/content/WorldStoreItem(Clone)/" + icon);
+                Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("EDCommonTipsPopup"));
+                string tips = shown.Substring(shown.IndexOf("EDCommonTipsPopup"));
+                Assert.Matches("label_name \\[label \"[^\"]*" + Regex.Escape(name), tips);
+                Assert.Contains("RewardIcon(Clone)", tips);
+            });
+        }
+    }
+}
