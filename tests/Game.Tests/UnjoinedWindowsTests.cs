@@ -9,7 +9,7 @@ namespace Game.Tests
 {
     /// <summary>
     /// First-commit windows that nothing opened before: the guild tasks, a bag item's detail, a
-    /// won stage chest, a reward's tips.
+    /// won stage chest, a reward's tips, a team area's pet egg.
     /// </summary>
     public class UnjoinedWindowsTests
     {
@@ -149,6 +149,42 @@ namespace Game.Tests
                 string tips = shown.Substring(shown.IndexOf("EDCommonTipsPopup"));
                 Assert.Matches("label_name \\[label \"[^\"]*" + Regex.Escape(name), tips);
                 Assert.Contains("RewardIcon(Clone)", tips);
+            });
+        }
+    
+        [Fact]
+        public void TeamAreasFirstClearOpensItsPetEgg()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                GamePlayer.WaitFor(() => StageShell.Instance.IsStart);
+                SecretStageManager secret = Singleton<SecretStageManager>.Instance;
+                TeamSecretInfo area = secret.AllSecretInfoList[0];
+                // The team module is open; the area's last layer is left, and a teammate is chosen.
+                Singleton<FensaVel.Guider.GuiderManager>.Instance.RefreshUnlockedModules(20);
+                area.CurrentLayer = area.TotalLayer - 1;
+                secret.SelectTeamMate(new FriendInfo("mate", "Bob", HeroType.Warrior, 100, 1, System.DateTime.Now, 0, 0, 0));
+                Assert.Contains("首通获得宠物蛋", Do("click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_team"));
+                Do("click SecretItemList/SecretChooseItem(Clone)", "click ChooseSecretPopup/btn_go");
+                Assert.Equal(area.ID, secret.CurrentSecretInfo.ID);
+
+                ItemInfo gift = Singleton<ItemManager>.Instance.GetItemInfo(area.GiftDropId);
+                int gifts = (int)User.Me.CurHero.ItemInfoList[gift];
+                for (int i = 0; i < 600 && !Singleton<MMUIManager>.Instance.IsWindowOpen("PetEggPopup"); i++)
+                    Player.Program.Command("wait 0.2");
+                Assert.True(area.HasAllPass);
+                string shown = GamePlayer.Show();
+                Assert.Contains("eggSpine", shown);
+                Assert.DoesNotContain("giftSpine", shown);
+                Assert.Empty(Singleton<PetDrawingManager>.Instance.CurrentPetEggList);
+                Assert.Equal(1, Singleton<PetManager>.Instance.GetPetFragNum(area.EggDropId));
+                Assert.Equal(gifts + 6, (int)User.Me.CurHero.ItemInfoList[gift]);
+
+                shown = Do("wait 0.6", "click PetEggPopup/bg/clickArea", "wait 1");
+                Assert.Contains("PetReward(Clone)", shown);
+                Assert.Contains("ItemReward(Clone)", shown);
             });
         }
     }

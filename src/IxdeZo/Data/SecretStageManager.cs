@@ -122,8 +122,24 @@ namespace IxdeZo.Data
             info.CurrentLayer = info.CurrentLayer + 1;
             if (info.CurrentLayer >= info.TotalLayer)
             {
+                // The area's first clear gives its pet egg, a later clear its gift box (the hints
+                // of SecretChooseItemUI); the popup's close opens the next one waiting.
+                bool firstClear = !info.HasAllPass;
+                PetDrawingManager pets = Singleton<PetDrawingManager>.Instance;
+                if (firstClear)
+                {
+                    pets.AddPetEgg(this.GetAllCommonReward(info));
+                }
+                else
+                {
+                    pets.AddPetGift(this.GetAllCommonReward(info));
+                }
                 info.IsFinished = true;
                 info.HasAllPass = true;
+                if (!MMUIManager.Instance.IsWindowOpen("PetEggPopup"))
+                {
+                    RewardHelper.ShowPetChest(firstClear ? pets.UsePetEgg() : pets.UsePetGift(), firstClear ? "PetEgg" : "PetGift");
+                }
             }
             this.Save();
             Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshSecret");
