@@ -173,7 +173,8 @@ namespace IxdeZo.Data
                 }
             }
             hero.MeltValue += this.GetTotalMeltValue(removed);
-            Singleton<MessageManager>.Instance.CastEvent("Data", "BagEquipChange");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Melt");
+            Singleton<MessageManager>.Instance.CastEvent("Data", null, removed.Count, "Melt_EquipNum");
             User.Me.Save();
             return removed;
         }

@@ -419,7 +419,7 @@ namespace IxdeZo.Data
             equip.IsNew = isNew;
             equip.IsEquiped = false;
             this.BagEquipList.Add(equip);
-            Singleton<MessageManager>.Instance.CastEvent("Data", "BagEquipChange");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GetEquip");
             User.Me.Save();
         }
 

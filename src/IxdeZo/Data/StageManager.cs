@@ -30,6 +30,7 @@ namespace IxdeZo.Data
         {
             mKilledInStage++;
             Singleton<MessageManager>.Instance.CastEvent("Stage", "MonsterKilled");
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "NormalMonsterKill");
             // With the challenge automatic, the boss comes once the kills are made.
             if (mKilledInStage == KillsForBoss && isAutoChallenge)
                 IxdeZo.Stage.StageShell.Instance.StartBossFight();
@@ -56,6 +57,8 @@ namespace IxdeZo.Data
             bool isBoss = cleared != null ? cleared.IsBossStage : stage % 5 == 0;
             if (isBoss && cleared != null)
                 GetStageChest(cleared);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GainExp");
             Singleton<MessageManager>.Instance.CastEvent("Data", "StageClear");
             return isBoss;
         }
