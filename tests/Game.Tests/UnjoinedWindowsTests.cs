@@ -44,12 +44,16 @@ namespace Game.Tests
                 Assert.Contains("progressLabel [label \"0/" + (int)first.TargetValue + "\"]", shown);
                 Assert.Contains("goldLabel [label \"10\"]", shown);
 
-                // The counters the tasks read have reached every target (as their events count).
-                tasks.MonsterKillNum = 500;
+                // The counters the tasks read are at every target but the kills, one short; the
+                // stage fight going on behind the window makes the last kill.
                 tasks.FastFightTimes = 5;
                 tasks.MeltenTimes = 30;
                 tasks.BlueGeniusTimes = tasks.PurpleGeniusTimes = tasks.GoldGeniusTimes = 1;
+                tasks.MonsterKillNum = 499;
                 tasks.RefreshData();
+                for (int i = 0; i < 300 && tasks.MonsterKillNum < 500; i++)
+                    Player.Program.Command("wait 0.2");
+                Assert.All(tasks.CurrentGuildTaskDic.Values, t => Assert.True(t.IsCompleted));
                 HeroInfo hero = User.Me.CurHero;
                 int gold = (int)hero.Gold;
                 Do("click GuildTaskWindow/Task1/btn_accept");
@@ -65,6 +69,12 @@ namespace Game.Tests
                 Assert.Contains("goldLabel [label \"20\"]", shown);
                 Assert.DoesNotContain(tasks.CurrentGuildTaskDic.Values, t => t.ID == first.ID);
                 Assert.Contains("title [label \"" + tasks.CurrentGuildTaskDic[3].TaskName + "\"]", shown);
+
+                // The refresh up to three stars on every task is refused without diamonds.
+                GuildTaskInfo kept = tasks.CurrentGuildTaskDic[1];
+                shown = Do("click GuildTaskWindow/btn_refresh (1)");
+                Assert.Matches("钻石不足！|已经全部三星！", shown);
+                Assert.Same(kept, tasks.CurrentGuildTaskDic[1]);
             });
         }
 
