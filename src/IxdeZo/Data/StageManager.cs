@@ -30,6 +30,7 @@ namespace IxdeZo.Data
         {
             mKilledInStage++;
             Singleton<MessageManager>.Instance.CastEvent("Stage", "MonsterKilled");
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "NormalMonsterKill");
             // With the challenge automatic, the boss comes once the kills are made.
             if (mKilledInStage == KillsForBoss && isAutoChallenge)
                 IxdeZo.Stage.StageShell.Instance.StartBossFight();
@@ -56,6 +57,8 @@ namespace IxdeZo.Data
             bool isBoss = cleared != null ? cleared.IsBossStage : stage % 5 == 0;
             if (isBoss && cleared != null)
                 GetStageChest(cleared);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GainExp");
             Singleton<MessageManager>.Instance.CastEvent("Data", "StageClear");
             return isBoss;
         }
@@ -190,12 +193,12 @@ namespace IxdeZo.Data
 
         /// <summary>
         /// The chest a boss stage drops: an equipment of the stage's drop level for each colour
-        /// whose drop number it reaches, into the bag while it has room.
+        /// whose drop number it reaches. It waits to be opened (EDStageChestManager), which puts
+        /// them into the bag while it has room.
         /// </summary>
         public void GetStageChest(StageInfo target)
         {
             CurDropList = new List<EquipInfo>();
-            HeroInfo hero = User.Me.CurHero;
             foreach (KeyValuePair<EquipColor, float> drop in target.EquipDropNumDic)
             {
                 if (drop.Value > 0f && UnityEngine.Random.value < drop.Value)
@@ -203,12 +206,8 @@ namespace IxdeZo.Data
                     CurDropList.Add(Singleton<EquipManager>.Instance.CreateEquip(target.EDropLevel, drop.Key));
                 }
             }
-            foreach (EquipInfo equip in CurDropList)
-            {
-                if (hero.IsBagFull)
-                    break;
-                hero.ForceAddEquipToBag(equip, true);
-            }
+            List<CommonRewardData> rewards = CurDropList.ConvertAll(equip => new CommonRewardData(CommonRewardType.Equip, 1) { Equip = equip });
+            Singleton<EDStageChestManager>.Instance.AddStageChest(new EDStageChestInfo(target.ID, true, rewards));
         }
     }
 }
