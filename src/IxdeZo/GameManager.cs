@@ -32,6 +32,13 @@ namespace IxdeZo
         {
             Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("LoadingPopup");
             MonoSingleton<UIResourcesPreload>.Instance.Init(this.OnLoadProgress);
+            // The menu's clock and battery are read again each minute.
+            this.InvokeRepeating("RefreshLocalStatus", 60f, 60f);
+        }
+
+        private void RefreshLocalStatus()
+        {
+            Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshLocalStatus");
         }
 
         private void OnLoadProgress(float progress)

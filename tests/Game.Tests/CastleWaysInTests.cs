@@ -165,7 +165,7 @@ namespace Game.Tests
                 "click EDActivityPopup/leftButton/btn_rankPrize", "wait 0.2", "show");
 
             string list = screens[1].Substring(screens[1].IndexOf("itemParent"));
-            Assert.Matches("PvpRankItem \\[sprite \\]\\s+HeroName\\s+label_name \\[label \"Hero\"\\]\\s+label_level \\[label \"Lv.1\"\\]\\s+label_heroType \\[label \"Knight\"\\]\\s+label_power \\[label \"战力: [1-9][0-9]*\"\\]", list);
+            Assert.Matches("PvpRankItem \\[sprite \\]\\s+HeroName\\s+label_name \\[label \"Hero\"\\]\\s+label_level \\[label \"Lv.1\"\\]\\s+label_heroType \\[label \"骑士\"\\]\\s+label_power \\[label \"战力: [1-9][0-9]*\"\\]", list);
             Assert.Contains("myRankItem", list);
             // The activity popup's power ranking: its prizes, the server's list and the hero's place.
             Assert.Contains("label_describe [label \"2-3\"]\n                label_num [label \"x300\"]", screens[2]);

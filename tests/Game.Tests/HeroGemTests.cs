@@ -128,7 +128,7 @@ namespace Game.Tests
 
                 string shown = Part(Do("click MenuFixWindow/top/headIcon"), "AccountDetailPopup");
                 Assert.Contains("label_nameTitle [label \"" + hero.UserHeroName + "\"]", shown);
-                Assert.Contains("label_heroType [label \"Knight\"]", shown);
+                Assert.Contains("label_heroType [label \"骑士\"]", shown);
 
                 shown = Part(Do("click AccountDetailPopup/bg/btn_changeName"), "ChangeNamePopup");
                 Assert.Contains("label_price [label \"" + price + "\"]", shown);

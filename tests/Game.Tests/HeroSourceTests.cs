@@ -38,7 +38,7 @@ namespace Game.Tests
                 Assert.Contains("label_diamondTip [label \"10 购买一个\"]", shown);
                 Assert.Contains("label_commonTip [label \"击败关卡首领时掉落\"]", shown);
 
-                Assert.Contains("notEnoughDiamond", Do("click ItemFromDetailPopup/bg/fromDiamondTip/btn_diamondTip"));
+                Assert.Contains("钻石不足！", Do("click ItemFromDetailPopup/bg/fromDiamondTip/btn_diamondTip"));
                 Assert.Equal(0, (int)hero.ItemInfoList[feed]);
                 Assert.Equal(5, (int)hero.Diamond);
 

@@ -207,7 +207,7 @@ namespace Game.Tests
                 Player.Program.Command("click EnlargeBagPopup/bg/btn_purchase");
                 Assert.Equal(40, hero.BagCapacity);
                 Assert.Equal(70, (int)hero.Diamond);
-                Assert.Contains("notEnoughDiamond", GamePlayer.Show());
+                Assert.Contains("钻石不足！", GamePlayer.Show());
             });
         }
     }

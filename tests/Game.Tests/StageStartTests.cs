@@ -28,7 +28,7 @@ namespace Game.Tests
 
             string shown = GamePlayer.Run(save, "wait 6", "show");
             Assert.Contains("OfflineBonusPopup", shown);
-            Assert.Contains("label_time [label \"1hour30minute\"]", shown);
+            Assert.Contains("label_time [label \"1小时30分钟\"]", shown);
             Assert.Contains("label_gold [label \"1800\"]", shown);
         }
 

@@ -95,7 +95,7 @@ namespace Game.Tests
                 int diamonds = hero.Diamond;
                 string chest = Open("StageChestDetailPopup");
                 Assert.Contains("label_title [label \"通过10关之后可领取\"]", chest);
-                Assert.Contains("label_name [label \"diamond x100\"]", chest);
+                Assert.Contains("label_name [label \"钻石 x100\"]", chest);
 
                 string next = Do("click StageChestDetailPopup/bg/btn_get");
                 Assert.Contains("label_title [label \"通过20关之后可领取\"]", next);
@@ -156,7 +156,7 @@ namespace Game.Tests
                 Assert.NotNull(offline.TakeOfflineBonus());
                 Player.Program.Command("wait 0.2");
                 string shown = Player.Program.Command("show");
-                Assert.Contains("label_time [label \"1hour30minute\"]", shown);
+                Assert.Contains("label_time [label \"1小时30分钟\"]", shown);
                 Assert.Contains("label_gold [label \"1800\"]", shown);
                 Assert.Equal(gold + 1800, (int)hero.Gold);
 

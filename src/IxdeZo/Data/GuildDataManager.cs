@@ -418,6 +418,7 @@ namespace IxdeZo.Data
             if (dict != null && dict.Contains("guild"))
             {
                 this.ReadGuild(data["guild"], dict.Contains("me") ? data["me"] : null);
+                Singleton<MessageManager>.Instance.CastEvent("Data", "RefreshGuildLogData");
             }
             if (dict != null && dict.Contains("boss") && data["boss"] != null)
             {

@@ -340,6 +340,7 @@ namespace IxdeZo.Data
         private void OnGearChange(string key)
         {
             this.RefreshPower();
+            Singleton<MessageManager>.Instance.CastEvent("Data", "FinalAttriChange");
             Singleton<MessageManager>.Instance.CastEvent("Data", key);
             User.Me.Save();
         }
@@ -431,7 +432,7 @@ namespace IxdeZo.Data
         {
             this.AddDiamond(-(Singleton<CommonData>.Instance.EnlargeBagCost[this.BagCapacity]));
             this.BagCapacity += EnlargeBagStep;
-            Singleton<MessageManager>.Instance.CastEvent("Data", "EnlargeBag");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "EnlargeBagCap");
             User.Me.Save();
         }
 

@@ -78,6 +78,7 @@ namespace IxdeZo.Data
             this.GainBonus(info);
             statistics.TotalFastFightNum += 1;
             statistics.SaveFastFight();
+            Singleton<MessageManager>.Instance.CastEvent("Data", "FastFight");
             Singleton<DailyDataManager>.Instance.SaveStageDaily();
             MMUIManager.Instance.OpenWindow("OfflineBonusPopup", MMUIHelper.Hash("BonusData", info, "Title", "快速战斗"));
         }

@@ -97,6 +97,7 @@ namespace IxdeZo.Data
             data["IsWin"] = isWin;
             this.Send("pvpResult", data);
             Singleton<MessageManager>.Instance.CastEvent("Stage", isWin ? "PvpWin" : "PvpLose");
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "PvpFight");
         }
 
         /// <summary>

@@ -56,6 +56,7 @@ namespace IxdeZo.Data
                     hero.CurrentHonour += value;
                     hero.TotalHonour += value;
                     Singleton<MessageManager>.Instance.CastEvent("Data", "CurrentHonourChange");
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "TotalHonourChange");
                     break;
                 case CommonRewardType.GeniusFrag:
                     hero.AddGeniusFrag(reward.RewardID, value);

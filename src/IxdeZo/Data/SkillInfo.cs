@@ -107,7 +107,7 @@ namespace IxdeZo.Data
             User.Me.CurHero.CurrentHonour -= Singleton<CommonData>.Instance.SkillLevelUpDic[this.CurrentLevel];
             this.CurrentLevel++;
             Singleton<MessageManager>.Instance.CastEvent("Data", "CurrentHonourChange");
-            Singleton<MessageManager>.Instance.CastEvent("Data", "SkillLevelUp");
+            Singleton<MessageManager>.Instance.CastEvent("Data", "Skill_LevelUp");
             Singleton<SkillManager>.Instance.SaveHeroSkill(User.Me.CurHero);
             MonoSingleton<ServerManager>.Instance.UserBehavior("升级技能", "技能ID:" + this.Id + " 升级后等级:" + this.CurrentLevel);
         }

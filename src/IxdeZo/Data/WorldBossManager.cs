@@ -240,6 +240,7 @@ namespace IxdeZo.Data
             {
                 this.BossKillPrizeRecordList.Add(claimed != null && i <= claimed.Count && (bool)claimed[i - 1]);
             }
+            Singleton<NewLogicManager>.Instance.OnNewLogicEvent("NewWorldBoss");
         }
 
         private void ReadRank(JsonData data)
@@ -325,6 +326,7 @@ namespace IxdeZo.Data
             JsonData data = this.NewRequest();
             data["killPrizes"] = claimed;
             this.Send("worldBossSaveCommon", data);
+            Singleton<NewLogicManager>.Instance.OnNewLogicEvent("NewWorldBoss");
         }
     }
 }

@@ -143,6 +143,7 @@ namespace IxdeZo.UI
                
                  // Broadcast so other "Data" listeners can react to the purchase.
                  Singleton<MessageManager>.Instance.CastEvent("Data", "diamondTipsgo");
+                 Singleton<MessageManager>.Instance.CastEvent("Data", "BuyFeed");
                 MessageHelper.ShowShortMessage(new string[] { Localization.Get("purchaseSuccess") });
             }
             else
