@@ -92,8 +92,8 @@ namespace IxdeZo
 
         /// <summary>
         /// Sends the login for the signed-in account. The answer loads the hero first (the saved
-        /// one, or else the one the server keeps, or else a new one), then the managers get the
-        /// login events, then play begins.
+        /// one, or else the one the server keeps, with the managers' saves it keeps, or else a new
+        /// one), then the managers get the login events, then play begins.
         /// </summary>
         private void LoginToServer()
         {
@@ -109,13 +109,18 @@ namespace IxdeZo
             {
                 return;
             }
-            bool loaded = User.Me.Load() || User.Me.LoadFromServer(data);
+            bool local = User.Me.Load();
+            bool loaded = local || User.Me.LoadFromServer(data);
             if (!loaded)
             {
                 User.Me.CreateHero(NewHeroType, NewHeroName);
             }
             Singleton<AccountManager>.Instance.HeroUUID = User.Me.CurHero.HeroUUID;
             SingletonDataInitializer.RunPhase(loaded ? SingletonDataInitializer.LoadData : SingletonDataInitializer.NewHeroData);
+            if (loaded && !local)
+            {
+                User.Me.LoadSavesFromServer(data);
+            }
             // A new hero's power is counted once its managers hold their data; saved, so the
             // server ranks the hero with it.
             User.Me.CurHero.RefreshPower();

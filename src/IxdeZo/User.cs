@@ -154,6 +154,38 @@ namespace IxdeZo
         }
 
         /// <summary>
+        /// After a hero loaded from the server, each manager reads its own save from the login
+        /// answer (the part under its reader's key, which the server leaves out when it keeps
+        /// none) and keeps it here as well.
+        /// </summary>
+        public void LoadSavesFromServer(JsonData loginAnswer)
+        {
+            LoadSave(loginAnswer, "dressStoreData", Singleton<DressStoreManager>.Instance.LoadDressStoreDataFromServer, Singleton<DressStoreManager>.Instance.Save);
+            LoadSave(loginAnswer, "signUpSaveData", Singleton<SignUpManager>.Instance.LoadServerSignUpManagerData, Singleton<SignUpManager>.Instance.SaveSignUpManagerData);
+            LoadSave(loginAnswer, "taskData", Singleton<EDTaskManager>.Instance.LoadServerSaveData, Singleton<EDTaskManager>.Instance.Save);
+            LoadSave(loginAnswer, "guildTaskCommonData", Singleton<GuildTaskManager>.Instance.LoadServer, Singleton<GuildTaskManager>.Instance.Save);
+            LoadSave(loginAnswer, "guildTaskListData", Singleton<GuildTaskManager>.Instance.LoadListFromServer, Singleton<GuildTaskManager>.Instance.SaveTaskList);
+            LoadSave(loginAnswer, "purchaseActivityData", Singleton<PurchaseActivityManager>.Instance.LoadServerData, Singleton<PurchaseActivityManager>.Instance.Save);
+            LoadSave(loginAnswer, "purchaseSevenDaily", Singleton<PurchaseActivityManager>.Instance.LoadSevenDayData, Singleton<PurchaseActivityManager>.Instance.SaveSevenDayData);
+            LoadSave(loginAnswer, "activityData", Singleton<EDActivityManager>.Instance.LoadServerData, Singleton<EDActivityManager>.Instance.Save);
+            LoadSave(loginAnswer, "timeLimitedGift", Singleton<TimeLimitedGiftManager>.Instance.LoadFromServer, Singleton<TimeLimitedGiftManager>.Instance.Save);
+            LoadSave(loginAnswer, "developFund", Singleton<DevelopFundManager>.Instance.LoadFromServer, Singleton<DevelopFundManager>.Instance.Save);
+            LoadSave(loginAnswer, "privilegeRewardData", Singleton<PrivilegeManager>.Instance.LoadFromServer, Singleton<PrivilegeManager>.Instance.Save);
+            LoadSave(loginAnswer, "weeklyActivityData", Singleton<WeeklyActivityManager>.Instance.LoadFromServer, Singleton<WeeklyActivityManager>.Instance.Save);
+            LoadSave(loginAnswer, "plateData", Singleton<TurnPlateManager>.Instance.LoadFromServer, Singleton<TurnPlateManager>.Instance.Save);
+            LoadSave(loginAnswer, "powerRankReward", Singleton<EDTotalRankManager>.Instance.LoadFromServer, Singleton<EDTotalRankManager>.Instance.Save);
+        }
+
+        private static void LoadSave(JsonData loginAnswer, string key, System.Action<JsonData> load, System.Action save)
+        {
+            if (((System.Collections.IDictionary)loginAnswer).Contains(key))
+            {
+                load(loginAnswer);
+                save();
+            }
+        }
+
+        /// <summary>
         /// The hero slots open on this account; a banner past them shows locked.
         /// </summary>
         public int HeroSlotNum = 1;

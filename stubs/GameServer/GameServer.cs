@@ -302,7 +302,7 @@ namespace GameServer
             bool newDay = !DateTime.TryParse((string)player["lastLogin"], out last) || last.Date < now.Date;
             player["lastLogin"] = now.ToString(TimeFormat);
             var saved = (JsonObject)player["saved"];
-            return ActivityLogin(new JsonObject
+            return SavesLogin(ActivityLogin(new JsonObject
             {
                 ["serverData"] = saved.DeepClone(),
                 ["privilegeInfo"] = player["privilegeInfo"].DeepClone(),
@@ -312,7 +312,7 @@ namespace GameServer
                 ["isNewAccount"] = saved.Count == 0,
                 // The store is open; billing itself still answers unpaid (queryOrder).
                 ["isPurchaseOpen"] = true
-            });
+            }), saved);
         }
 
         private JsonObject ExchangeGift(JsonObject player, string code)
