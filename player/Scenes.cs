@@ -40,6 +40,26 @@ namespace Player
             new GameObject("SDKMessageManager").AddComponent<SDKMessageManager>();
             new GameObject("IxviVexReceiver").AddComponent<IxviVexReceiver>();
             new GameObject("QuickSDKEventListener").AddComponent<QuickSDKEventListener>();
+            new GameObject("DataAnalysisManager").AddComponent<DataAnalysisManager>();
+            // A build for one of these SDKs holds its bridge, which the SDK's answers go to.
+            switch (MonoSingleton<MMSDKBrige>.Instance.AndroidSdkType)
+            {
+                case MMSDKBrige.AndroidSDKType.FanSDK:
+                    new GameObject("FanSDKBrige").AddComponent<FanSDKBrige>();
+                    break;
+                case MMSDKBrige.AndroidSDKType.LinYou:
+                    new GameObject("LinYouSDKBrige").AddComponent<LinYouSDKBrige>();
+                    break;
+                case MMSDKBrige.AndroidSDKType.Samsung:
+                    new GameObject("SamsungSDKBrige").AddComponent<SamsungSDKBrige>();
+                    break;
+                case MMSDKBrige.AndroidSDKType.Sanxiang:
+                    new GameObject("SanxiangSDK").AddComponent<SanxiangSDK>();
+                    break;
+                case MMSDKBrige.AndroidSDKType.YueWen:
+                    new GameObject("YueWenSDKBrige").AddComponent<YueWenSDKBrige>();
+                    break;
+            }
         }
 
         static GameObject Child(GameObject parent, string name)

@@ -18,6 +18,51 @@ namespace IxdeZo.Data
 
         public List<int> PassedDungeonList = new List<int>();
 
+        [SingletonData("Init", "IxdeZo.Data.ItemManager.InitLocalData")]
+        public override void InitLocalData()
+        {
+            List<DungeonData> rows = new List<DungeonData>();
+            JsonHelper.LoadJson_ListFromAB("DungeonData", rows);
+            this.AllDungeonList.Clear();
+            foreach (DungeonData row in rows)
+            {
+                this.AllDungeonList[row.DungeonId] = row;
+            }
+        }
+
+        /// <summary>
+        /// A dungeon's drops, from its DropData in the stage chest's form ("Item#26#1,Diamond#10").
+        /// </summary>
+        public List<CommonRewardData> GetDropList(DungeonData data)
+        {
+            StageChestData drops = new StageChestData();
+            drops.RewardData = data.DropData;
+            return new StageChestInfo(drops).RewardList;
+        }
+
+        /// <summary>
+        /// The dungeon's boss comes once the room in hand is cleared.
+        /// </summary>
+        public void ChallengeDungeon(int dungeonId)
+        {
+            if (!IxdeZo.Utils.Singleton<StageShell>.Instance.GetChallengeAvailable())
+            {
+                return;
+            }
+            this.CurrentDungeonId = dungeonId;
+            DataAnalysisManager.SharedInstance.OnDungeonBegin(dungeonId.ToString());
+            IxdeZo.Utils.Singleton<StageShell>.Instance.StartDungeonBossFight();
+        }
+
+        /// <summary>
+        /// The hero fell before the dungeon's boss.
+        /// </summary>
+        public void OnDungeonFailed()
+        {
+            DataAnalysisManager.SharedInstance.OnDungeonFailed(this.CurrentDungeonId.ToString());
+            this.CurrentDungeonId = 0;
+        }
+
         public bool IsDungeonUnlocked(int dungeonId)
         {
             DungeonData data;
@@ -52,6 +97,23 @@ namespace IxdeZo.Data
             if (this.CurrentDungeonId != 0 && !this.PassedDungeonList.Contains(this.CurrentDungeonId))
             {
                 this.PassedDungeonList.Add(this.CurrentDungeonId);
+            }
+            DungeonData data;
+            if (this.AllDungeonList.TryGetValue(this.CurrentDungeonId, out data))
+            {
+                // The clear gives its gold, experience and drops, twice over while the dungeon
+                // double activity runs.
+                int times = Singleton<EDActivityManager>.Instance.IsDungeonRewardDouble ? 2 : 1;
+                List<CommonRewardData> rewards = new List<CommonRewardData>();
+                rewards.Add(new CommonRewardData(CommonRewardType.Gold, (int)data.ClearGold * times));
+                foreach (CommonRewardData drop in this.GetDropList(data))
+                {
+                    rewards.Add(new CommonRewardData(drop.RewardType, drop.RewardID, drop.Value * times));
+                }
+                User.Me.CurHero.AddExp((int)data.ClearExp * times);
+                RewardHelper.GetReward(rewards, RewardSourceType.DungeonStage);
+                RewardHelper.ShowCommonRewardPopup(rewards);
+                DataAnalysisManager.SharedInstance.OnDungeonCompleted(this.CurrentDungeonId.ToString());
             }
             this.CurrentDungeonId = 0;
             Singleton<MessageManager>.Instance.CastEvent("Data", "DungeonClear");

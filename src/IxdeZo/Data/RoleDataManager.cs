@@ -184,7 +184,14 @@ namespace IxdeZo.Data
             return data;
         }
 
-        public List<IRoleBehaviorData> GiveMeDungeonBoss() { return new List<IRoleBehaviorData>(); }
+        /// <summary>
+        /// The boss of the dungeon being fought, at the dungeon's boss level.
+        /// </summary>
+        public List<IRoleBehaviorData> GiveMeDungeonBoss()
+        {
+            DungeonInfo dungeon = Singleton<DungeonManager>.Instance.CurSelect;
+            return dungeon == null ? new List<IRoleBehaviorData>() : MakeTableMonster(dungeon.Data.BossId, dungeon.Data.BossLevel);
+        }
 
         public List<IRoleBehaviorData> GiveMeSomeSecretMonster()
         {

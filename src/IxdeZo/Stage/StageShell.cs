@@ -297,6 +297,7 @@ namespace IxdeZo.Stage
                 m_PendingDungeonBoss = false;
                 CreateEnemies(RoleManagerLogic.GiveMeDungeonBoss());
                 m_FightingDungeonBoss = true;
+                global::Singleton<FensaVel.UI.MMUIManager>.Instance.OpenWindow("BossShowPopup", FensaVel.UI.MMUIHelper.Hash("isDungeon", true));
             }
             else if (key == "CreatePVPBoss")
             {
@@ -450,6 +451,8 @@ namespace IxdeZo.Stage
             IsStart = false;
             if (m_FightingBoss || m_PendingBoss)
                 Singleton<StageManager>.Instance.isAutoChallenge = false;
+            if (m_FightingDungeonBoss || m_PendingDungeonBoss)
+                global::Singleton<DungeonManager>.Instance.OnDungeonFailed();
             if (m_FightingPVPEnemey)
                 global::Singleton<PvpManager>.Instance.EndPvp(global::Singleton<PvpManager>.Instance.CurrentOpponent, false);
             LeaveSecret();
