@@ -79,6 +79,43 @@ public class MMSDKBrige : MonoSingleton<MMSDKBrige>
         }
     }
     /// <summary>
+    /// Asks the platform SDK to log out; its answer (LogoutSuccess, onLogoutSuccess) sends the
+    /// logout to the server. With no SDK that logs out, the logout goes at once.
+    /// </summary>
+    public void Logout()
+    {
+        switch (AndroidSdkType)
+        {
+            case AndroidSDKType.QuickSDK:
+                quicksdk.QuickSDK.getInstance().logout();
+                break;
+            case AndroidSDKType.LinYou:
+                LinYouSDKBrige.Logout();
+                break;
+            case AndroidSDKType.YueWen:
+                YueWenSDKBrige.Logout();
+                break;
+            default:
+                MonoSingleton<IxdeZo.GameManager>.Instance.SendLogoutRequest();
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Asks the platform SDK to switch the account; an SDK with no switch of its own logs out, and
+    /// its sign-in follows.
+    /// </summary>
+    public void SwitchAccount()
+    {
+        if (AndroidSdkType == AndroidSDKType.LinYou)
+        {
+            LinYouSDKBrige.SwitchAccount();
+            return;
+        }
+        this.Logout();
+    }
+
+    /// <summary>
     /// The current hero as the quicksdk role it reports.
     /// </summary>
     public quicksdk.GameRoleInfo GameRoleInfo

@@ -1,4 +1,4 @@
-// Stand-in for the engine's Android bridge: the platform SDK side (login answers with a user id, pay answers cancelled).
+// Stand-in for the engine's Android bridge: the platform SDK side (login answers with a user id, logout answers logged out, pay answers cancelled).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -44,6 +44,10 @@ namespace UnityEngine
                     break;
                 case "Pay":
                     PayCancelled();
+                    break;
+                case "Logout":
+                case "SwitchAccount":
+                    Logout();
                     break;
             }
         }
@@ -118,6 +122,18 @@ namespace UnityEngine
                     break;
                 case "Samsung":
                     SendToReceiver("LoginResult", UserId);
+                    break;
+            }
+        }
+
+        /// <summary>The SDK's account is logged out (a switch of account starts with that too).</summary>
+        private static void Logout()
+        {
+            switch (SdkType)
+            {
+                case "LinYou":
+                case "YueWen":
+                    SendToReceiver("LogoutSuccess", string.Empty);
                     break;
             }
         }

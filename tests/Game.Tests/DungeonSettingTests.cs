@@ -1,0 +1,124 @@
+using FensaVel.Guider;
+using FensaVel.UI;
+using IxdeZo;
+using IxdeZo.Data;
+using IxdeZo.Stage;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>
+    /// The dungeons, reached from the castle's dungeon double activity, and the menu's settings:
+    /// the mailbox, and logout then sign-in again.
+    /// </summary>
+    public class DungeonSettingTests
+    {
+        const string ToDungeons = "click page_dungeonDouble/btn_go";
+
+        static void OpenDungeonPage()
+        {
+            Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+            Player.Program.Command("click CastleWindow/btn_activity");
+            Player.Program.Command("wait 0.2");
+            Player.Program.Command("click EDActivityPopup/leftButton/btn_dungeonDouble");
+        }
+
+        /// <summary>
+        /// The dungeons wait for their module; then the list shows them, one below its stage is
+        /// refused, and one fought from its detail gives its gold and drops (twice over while the
+        /// server's dungeon double activity runs).
+        /// </summary>
+        [Fact]
+        public void DungeonListedLockedOneRefusedAndOneFoughtForItsDrops()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                // A hero at a level for the dungeons' stage: its fight values come when the stage
+                // starts.
+                GamePlayer.WaitFor(() => User.Me.CurHero != null);
+                Assert.False(StageShell.Instance.IsStart);
+                User.Me.CurHero.CurLevel = 20;
+                Player.Program.Command("wait 6");
+                GamePlayer.WaitFor(() => StageShell.Instance.IsStart);
+                OpenDungeonPage();
+                Player.Program.Command(ToDungeons);
+                Assert.Contains("地牢尚未开启！", GamePlayer.Show());
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("DungeonWindow"));
+
+                User.Me.CurHero.CurMaxStage = 20;
+                Singleton<GuiderManager>.Instance.RefreshUnlockedModules(20);
+                OpenDungeonPage();
+                Player.Program.Command(ToDungeons);
+                string list = GamePlayer.Show();
+                Assert.DoesNotContain("EDActivityPopup", list);
+                Assert.Contains("label_name [label \"哥布林洞穴\"]", list);
+                Assert.Contains("label_name [label \"白骨墓穴\"]\n        lockItem\n          label_unlock [label \"通过第30关\"]", list);
+
+                Player.Program.Command("click DungeonItem#2");
+                Assert.Contains("地牢尚未开放！", GamePlayer.Show());
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("DungeonDetailWindow"));
+
+                Player.Program.Command("click DungeonItem#1");
+                string detail = GamePlayer.Show();
+                Assert.Contains("label_dungeonName [label \"哥布林洞穴\"]", detail);
+                Assert.Contains("label_bossDetail [label \"Goblin King  Lv3\"]", detail);
+                Assert.Contains("item_26", detail);
+
+                HeroInfo hero = User.Me.CurHero;
+                long gold = (long)hero.Gold;
+                int boxes = Singleton<ItemManager>.Instance.GetItemNumById(26);
+                Player.Program.Command("click DungeonDetailWindow/btn_challenge");
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("DungeonWindow"));
+                Assert.True(StageShell.Instance.m_PendingDungeonBoss);
+                for (int i = 0; i < 60 && !Singleton<MMUIManager>.Instance.IsWindowOpen("CommonRewardPopup"); i++)
+                    Player.Program.Command("wait 1");
+                string won = GamePlayer.Show();
+                Assert.Contains("CommonRewardPopup", won);
+                Assert.Contains("label_name [label \"x1000\"]\n          label_detail [label \"金币\"]", won);
+                Assert.Contains("label_name [label \"x2\"]\n          label_detail [label \"Jewel Box\"]", won);
+                Assert.Contains(1, Singleton<DungeonManager>.Instance.PassedDungeonList);
+                Assert.True((long)hero.Gold >= gold + 1000, "gold " + gold + " -> " + (long)hero.Gold);
+                Assert.Equal(boxes + 2, Singleton<ItemManager>.Instance.GetItemNumById(26));
+            });
+        }
+
+        /// <summary>
+        /// The menu's button opens the settings, whose mail entry opens the mailbox; logout (no
+        /// platform SDK) goes back to sign-in, and the menu comes back.
+        /// </summary>
+        [Fact]
+        public void SettingMailEntryThenLogoutAndSignInAgain()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                MailBoxManager mails = Singleton<MailBoxManager>.Instance;
+                mails.AskForServerData();
+                GamePlayer.WaitFor(() => mails.CurrentMailDataList.Count > 0);
+                Player.Program.Command("click MenuFixWindow/tagButtons/btn_menu");
+                string setting = GamePlayer.Show();
+                Assert.Contains("SettingPopup", setting);
+                // The welcome mail is new: the menu's button and the mail entry both show it.
+                Assert.True(Singleton<NewLogicManager>.Instance.hasNewMail);
+                Assert.Contains("btn_menu [sprite ]\n        haveNew", setting);
+                Assert.Contains("btn_mail [sprite ]\n        Label [label \"邮件\"]\n        haveNew", setting);
+
+                Player.Program.Command("click SettingPopup/bg/btn_mail");
+                string mailbox = GamePlayer.Show();
+                Assert.DoesNotContain("SettingPopup", mailbox);
+                Assert.Contains("MailBoxPopup", mailbox);
+                Assert.Contains("欢迎来到游戏", mailbox);
+                Player.Program.Command("click MailBoxPopup/CloseButton");
+
+                Player.Program.Command("click MenuFixWindow/tagButtons/btn_menu");
+                Player.Program.Command("click SettingPopup/bg/btn_logout");
+                Assert.False(GameManager.IsGameStart);
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("MenuFixWindow"));
+                GamePlayer.WaitFor(() => GameManager.IsGameStart);
+                Assert.Contains("MenuFixWindow", GamePlayer.Show());
+            });
+        }
+    }
+}
