@@ -76,6 +76,21 @@ public class MMSDKBrige : MonoSingleton<MMSDKBrige>
             case AndroidSDKType.QuickSDK:
                 quicksdk.QuickSDK.getInstance().login();
                 break;
+            case AndroidSDKType.FanSDK:
+                FanSDKBrige.Login();
+                break;
+            case AndroidSDKType.LinYou:
+                LinYouSDKBrige.Login();
+                break;
+            case AndroidSDKType.Samsung:
+                SamsungSDKBrige.Login();
+                break;
+            case AndroidSDKType.Sanxiang:
+                SanxiangSDK.Login();
+                break;
+            case AndroidSDKType.YueWen:
+                YueWenSDKBrige.Login();
+                break;
         }
     }
     /// <summary>

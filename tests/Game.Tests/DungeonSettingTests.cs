@@ -120,5 +120,68 @@ namespace Game.Tests
                 Assert.Contains("MenuFixWindow", GamePlayer.Show());
             });
         }
+
+        /// <summary>
+        /// A hero that falls before a dungeon's boss gets nothing and the dungeon stays unpassed.
+        /// </summary>
+        [Fact]
+        public void FallBeforeTheDungeonBossGivesNothing()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                GamePlayer.WaitFor(() => StageShell.Instance.IsStart);
+                // A level-1 hero that has come to stage 20 (it falls to the level-3 boss).
+                User.Me.CurHero.CurMaxStage = 20;
+                Singleton<GuiderManager>.Instance.RefreshUnlockedModules(20);
+                int boxes = Singleton<ItemManager>.Instance.GetItemNumById(26);
+                OpenDungeonPage();
+                Player.Program.Command(ToDungeons);
+                Player.Program.Command("click DungeonItem#1");
+                Player.Program.Command("click DungeonDetailWindow/btn_challenge");
+                for (int i = 0; i < 60 && !StageShell.Instance.m_FightingDungeonBoss; i++)
+                    Player.Program.Command("wait 1");
+                for (int i = 0; i < 60 && StageShell.Instance.IsStart; i++)
+                    Player.Program.Command("wait 1");
+                Assert.Contains("StageFailSoftTip", GamePlayer.Show());
+                Assert.Equal(0, Singleton<DungeonManager>.Instance.CurrentDungeonId);
+                Assert.Empty(Singleton<DungeonManager>.Instance.PassedDungeonList);
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("CommonRewardPopup"));
+                Assert.Equal(boxes, Singleton<ItemManager>.Instance.GetItemNumById(26));
+            });
+        }
+
+        /// <summary>
+        /// With the LinYou SDK, switching the account goes through its bridge: the SDK's logout
+        /// answer sends the logout, then the SDK's sign-in is verified by the server and play
+        /// begins again.
+        /// </summary>
+        [Fact]
+        public void SwitchAccountGoesThroughTheSdkAndItsSignInComesBack()
+        {
+            System.Environment.SetEnvironmentVariable("GAME_SDK_TYPE", "LinYou");
+            try
+            {
+                GamePlayer.InFreshGame(static () =>
+                {
+                    GamePlayer.BootInProcess();
+                    GamePlayer.WaitFor(() => GameManager.IsGameStart);
+                    Assert.Equal("-3@10001", MMSDKBrige.SDKUserName);
+                    Player.Program.Command("wait 1");
+                    Player.Program.Command("click MenuFixWindow/tagButtons/btn_menu");
+                    Player.Program.Command("click SettingPopup/bg/btn_switchAccount");
+                    Assert.Contains("SwitchAccount()", UnityEngine.AndroidJavaObject.Calls);
+                    Assert.False(GameManager.IsGameStart);
+                    GamePlayer.WaitFor(() => GameManager.IsGameStart);
+                    Assert.Equal("-3@10001", MMSDKBrige.SDKUserName);
+                    Assert.Contains("MenuFixWindow", GamePlayer.Show());
+                });
+            }
+            finally
+            {
+                System.Environment.SetEnvironmentVariable("GAME_SDK_TYPE", null);
+            }
+        }
     }
 }
