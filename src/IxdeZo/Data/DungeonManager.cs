@@ -4,8 +4,8 @@ using IxdeZo.Stage;
 namespace IxdeZo.Data
 {
     /// <summary>
-    /// The dungeons: each one opens once its unlock stage is reached; clearing one's boss marks it
-    /// passed for the hero.
+    /// The dungeons: each one opens once its unlock stage is reached; clearing one's boss gives its
+    /// rewards and marks it passed for the hero.
     /// </summary>
     public class DungeonManager : Singleton<DungeonManager>
     {
@@ -18,7 +18,7 @@ namespace IxdeZo.Data
 
         public List<int> PassedDungeonList = new List<int>();
 
-        [SingletonData("Init", "IxdeZo.Data.ItemManager.InitLocalData")]
+        [SingletonData("Init")]
         public override void InitLocalData()
         {
             List<DungeonData> rows = new List<DungeonData>();
