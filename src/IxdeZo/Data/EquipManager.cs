@@ -308,6 +308,22 @@ namespace IxdeZo.Data
                 this.MakeEquipInfoList.Add(slot);
             }
         }
+
+        /// <summary>
+        /// A piece gained from a chest or a drop: a grade the fight settings sell as it drops is
+        /// sold for its price (its melt value in gold), any other goes into the bag.
+        /// </summary>
+        public void GainEquip(EquipInfo equip)
+        {
+            HeroInfo hero = User.Me.CurHero;
+            if (Singleton<IxdeZo.UI.GameSetting>.Instance.EquipAutoSellData[equip.EquipColor])
+            {
+                hero.Gold += this.EquipColorMeltDic[equip.EquipColor];
+                Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");
+                return;
+            }
+            hero.ForceAddEquipToBag(equip, true);
+        }
     }
 
     /// <summary>

@@ -63,7 +63,7 @@ namespace IxdeZo.Data
                 {
                     break;
                 }
-                hero.ForceAddEquipToBag(equip, true);
+                Singleton<EquipManager>.Instance.GainEquip(equip);
             }
             User.Me.Save();
             Singleton<MessageManager>.Instance.CastEvent("Data", "Gold");

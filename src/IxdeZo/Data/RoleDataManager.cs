@@ -101,14 +101,13 @@ namespace IxdeZo.Data
             return list;
         }
 
+        /// <summary>
+        /// The boss the current stage's row names, at the row's monster level (as its popup shows it).
+        /// </summary>
         public List<IRoleBehaviorData> GiveMeBoss()
         {
-            LoadMonsters();
-            List<MonsterData> bosses = MonsterDataList.FindAll(m => m.IsBoss);
-            List<IRoleBehaviorData> list = new List<IRoleBehaviorData>();
-            if (bosses.Count > 0)
-                list.Add(MakeMonster(bosses[(Singleton<StageManager>.Instance.CurrentStageID - 1) % bosses.Count]));
-            return list;
+            StageInfo stage = Singleton<StageManager>.Instance.CurrentStage;
+            return stage == null ? new List<IRoleBehaviorData>() : MakeMonsters(stage.GetBoss());
         }
 
         private IRoleBehaviorData MakeMonster(MonsterData row)

@@ -207,7 +207,7 @@ namespace IxdeZo.Data
             {
                 if (hero.IsBagFull)
                     break;
-                hero.ForceAddEquipToBag(equip, true);
+                Singleton<EquipManager>.Instance.GainEquip(equip);
             }
         }
     }

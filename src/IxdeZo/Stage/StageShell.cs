@@ -187,6 +187,10 @@ namespace IxdeZo.Stage
             }
             Hero hero = go.GetComponent<Hero>();
             hero.SetMainHero();
+            // The pooled hero may come back from a fall in a room change or a boss's wait, whose
+            // coroutine the fall stopped: it starts clear of them.
+            IxdeZo.AI.AICpt ai = go.GetComponent<IxdeZo.AI.AICpt>();
+            ai.pendingClearStage = ai.WaitingBoss = false;
             go.transform.position = MoveAPI.GetBornPointByRandomRoom();
             foreach (IPetData petData in hero.RoleData.BaseData.MyPetList)
             {
@@ -453,11 +457,21 @@ namespace IxdeZo.Stage
             if (m_FightingPVPEnemey)
                 global::Singleton<PvpManager>.Instance.EndPvp(global::Singleton<PvpManager>.Instance.CurrentOpponent, false);
             LeaveSecret();
-            // A timed boss fight ends with the hero's fall; the damage dealt still counts.
+            // A timed boss fight ends with the hero's fall; the damage dealt still counts, and its
+            // result shows instead of the fail tip.
+            bool timedBossFight = m_FightingGuildBoss || m_FightingWorldBoss;
             if (m_FightingGuildBoss)
                 global::Singleton<GuildDataManager>.Instance.EndGuildBossFight();
             if (m_FightingWorldBoss)
                 global::Singleton<WorldBossManager>.Instance.EndWorldBossFight();
+            if (!timedBossFight)
+                ShowFailTip();
+            Singleton<MessageManager>.Instance.CastEvent("Stage", "HeroDead");
+            MonoSingleton<RoleLib>.Instance.StartCoroutine(ReviveLater());
+        }
+
+        private void ShowFailTip()
+        {
             StageFailSoftTipUI tip = m_FailTip != null ? m_FailTip : UnityEngine.Object.FindObjectOfType<StageFailSoftTipUI>();
             if (tip == null && UIRoot.list.Count > 0)
             {
@@ -470,8 +484,6 @@ namespace IxdeZo.Stage
             m_FailTip = tip;
             if (tip != null)
                 tip.gameObject.SetActive(true);
-            Singleton<MessageManager>.Instance.CastEvent("Stage", "HeroDead");
-            MonoSingleton<RoleLib>.Instance.StartCoroutine(ReviveLater());
         }
 
         private StageFailSoftTipUI m_FailTip;
