@@ -138,7 +138,10 @@ namespace Game.Tests
             string[] screens = GamePlayer.Run(GamePlayer.NewSaveFolder(), commands.ToArray()).Split("UIRoot");
             int first = System.Array.FindIndex(screens, t => t.Contains("BossShowPopup"));
             Assert.True(first > 0, "no boss intro");
-            int last = System.Array.FindLastIndex(screens, t => t.Contains("BossShowPopup"));
+            // The first intro's screens (a later stage's boss brings its own).
+            int last = first;
+            while (last + 1 < screens.Length && screens[last + 1].Contains("BossShowPopup"))
+                last++;
             Assert.Contains(screens, t => t.Contains("boss_title [label \"Lord of the Caves\"]") && t.Contains("boss_name [label \"Goblin King\"]"));
             // Seen for 2.25 to 2.75 seconds: it closes itself at 2.5.
             Assert.InRange(last - first + 1, 9, 11);
