@@ -50,7 +50,7 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Gives the earnings to the hero; equipment goes into the bag while it has room.
+        /// Gives the earnings to the hero; equipment is gained (GainEquip) while the bag has room.
         /// </summary>
         public void GainBonus(OfflineBonusInfo info)
         {

@@ -190,7 +190,7 @@ namespace IxdeZo.Data
 
         /// <summary>
         /// The chest a boss stage drops: an equipment of the stage's drop level for each colour
-        /// whose drop number it reaches, into the bag while it has room.
+        /// whose drop number it reaches, gained (GainEquip) while the bag has room.
         /// </summary>
         public void GetStageChest(StageInfo target)
         {
