@@ -69,8 +69,13 @@ namespace IxdeZo.Data
                     Singleton<PetManager>.Instance.AddPet(reward.RewardID);
                     break;
                 case CommonRewardType.Equip:
-                    // Into the bag while it has room.
-                    if (!hero.IsBagFull)
+                    // Into the bag while it has room; a stage chest's piece goes by the fight
+                    // settings' auto-sell.
+                    if (!hero.IsBagFull && sourceType == RewardSourceType.NormalStage)
+                    {
+                        Singleton<EquipManager>.Instance.GainEquip(reward.Equip);
+                    }
+                    else if (!hero.IsBagFull)
                     {
                         hero.ForceAddEquipToBag(reward.Equip, true);
                     }

@@ -194,7 +194,7 @@ namespace IxdeZo.Data
         /// <summary>
         /// The chest a boss stage drops: an equipment of the stage's drop level for each colour
         /// whose drop number it reaches. It waits to be opened (EDStageChestManager), which puts
-        /// them into the bag while it has room.
+        /// them into the bag while it has room (a grade set to auto-sell is sold, GainEquip).
         /// </summary>
         public void GetStageChest(StageInfo target)
         {
