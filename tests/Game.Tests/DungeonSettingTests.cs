@@ -132,13 +132,13 @@ namespace Game.Tests
                 GamePlayer.BootInProcess();
                 Player.Program.Command("wait 6");
                 GamePlayer.WaitFor(() => StageShell.Instance.IsStart);
-                // A level-1 hero that has come to stage 20 (it falls to the level-3 boss).
-                User.Me.CurHero.CurMaxStage = 20;
-                Singleton<GuiderManager>.Instance.RefreshUnlockedModules(20);
+                // A level-1 hero that has come to stage 30 (it falls to the level-10 boss).
+                User.Me.CurHero.CurMaxStage = 30;
+                Singleton<GuiderManager>.Instance.RefreshUnlockedModules(30);
                 int boxes = Singleton<ItemManager>.Instance.GetItemNumById(26);
                 OpenDungeonPage();
                 Player.Program.Command(ToDungeons);
-                Player.Program.Command("click DungeonItem#1");
+                Player.Program.Command("click DungeonItem#2");
                 Player.Program.Command("click DungeonDetailWindow/btn_challenge");
                 for (int i = 0; i < 60 && !StageShell.Instance.m_FightingDungeonBoss; i++)
                     Player.Program.Command("wait 1");
