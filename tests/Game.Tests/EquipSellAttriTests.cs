@@ -19,15 +19,6 @@ namespace Game.Tests
             Player.Program.Command("wait 6");
         }
 
-        static string Do(params string[] commands)
-        {
-            foreach (string command in commands)
-            {
-                Player.Program.Command(command);
-            }
-            return GamePlayer.Show();
-        }
-
         static string Part(string shown, string from)
         {
             int start = shown.IndexOf(from);
@@ -54,22 +45,22 @@ namespace Game.Tests
                 hero.WearEquip(worn);
                 hero.ForceAddEquipToBag(other, true);
 
-                string shown = Part(Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/equipPage/equipList/EquipItem"), "EquipDetailPopup");
+                string shown = Part(GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/equipPage/equipList/EquipItem"), "EquipDetailPopup");
                 Assert.Contains("equipName [label \"[" + EquipUIUtil.GetColorString(EquipColor.Purple) + "]" + other.Name + "[-]\"]", shown);
                 Assert.Contains("label_des [label \"" + other.Description + "\"]", shown);
                 Assert.Contains("btn_change", shown);
 
-                shown = Part(Do("click EquipDetailPopup/bg/btn_refine"), "RefinePopup");
+                shown = Part(GamePlayer.Do("click EquipDetailPopup/bg/btn_refine"), "RefinePopup");
                 Assert.Contains("label_nextLevel [label \"1\"]", shown);
-                Do("click RefinePopup/bg/btn_close");
+                GamePlayer.Do("click RefinePopup/bg/btn_close");
 
-                shown = Part(Do("click EquipDetailPopup/bg/btn_jewel"), "JewelEquipDetailPopup");
+                shown = Part(GamePlayer.Do("click EquipDetailPopup/bg/btn_jewel"), "JewelEquipDetailPopup");
                 Assert.Contains("+0 " + worn.Name, shown);
-                Do("click JewelEquipDetailPopup/bg/btn_close");
+                GamePlayer.Do("click JewelEquipDetailPopup/bg/btn_close");
 
-                shown = Part(Do("click EquipDetailPopup/bg/btn_change"), "ChangeEquipPopup");
+                shown = Part(GamePlayer.Do("click EquipDetailPopup/bg/btn_change"), "ChangeEquipPopup");
                 Assert.Contains(other.Name + "[-] Lv" + other.DisplayLevel, shown);
-                shown = Do("click ChangeEquipPopup/bg/availableEquipList/itemParent/ChangeEquipItem/btn_loadOrUnload");
+                shown = GamePlayer.Do("click ChangeEquipPopup/bg/availableEquipList/itemParent/ChangeEquipItem/btn_loadOrUnload");
                 Assert.Same(other, hero.EquipedList[EquipPos.Weapon]);
                 Assert.DoesNotContain("EquipDetailPopup", shown);
                 Assert.DoesNotContain("ChangeEquipPopup", shown);
@@ -87,18 +78,18 @@ namespace Game.Tests
                 Singleton<ItemManager>.Instance.AddItem(2, 5);
                 int gold = hero.Gold;
 
-                string shown = Part(Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/topButton/btn_Item", "click BagWindow/bg/itemPage/itemList/BagItem"), "SellItemPopup");
+                string shown = Part(GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/topButton/btn_Item", "click BagWindow/bg/itemPage/itemList/BagItem"), "SellItemPopup");
                 Assert.Contains("tab_use [sprite 5.7_button_1]", shown);
                 Assert.Contains("label_totalNum [label \"1/5\"]", shown);
                 Assert.Contains("Label [label \"使用\"]", shown);
-                Do("click SellItemPopup/bg/btn_confirm");
+                GamePlayer.Do("click SellItemPopup/bg/btn_confirm");
                 Assert.Equal(4, Singleton<ItemManager>.Instance.GetItemNumById(2));
                 Assert.Equal(gold, (int)hero.Gold);
 
-                shown = Part(Do("click BagWindow/bg/itemPage/itemList/BagItem", "click SellItemPopup/bg/tab_sell", "click SellItemPopup/bg/inBg/btn_max"), "SellItemPopup");
+                shown = Part(GamePlayer.Do("click BagWindow/bg/itemPage/itemList/BagItem", "click SellItemPopup/bg/tab_sell", "click SellItemPopup/bg/inBg/btn_max"), "SellItemPopup");
                 Assert.Contains("label_totalNum [label \"4/4\"]", shown);
                 Assert.Contains("label_price [label \"" + (potion.SellPrice * 4) + "\"]", shown);
-                shown = Do("click SellItemPopup/bg/btn_confirm");
+                shown = GamePlayer.Do("click SellItemPopup/bg/btn_confirm");
                 Assert.Equal(0, Singleton<ItemManager>.Instance.GetItemNumById(2));
                 Assert.Equal(gold + potion.SellPrice * 4, (int)hero.Gold);
                 Assert.DoesNotContain("SellItemPopup", shown);
@@ -116,7 +107,7 @@ namespace Game.Tests
                 Singleton<ItemManager>.Instance.AddItem(26, 2);
                 int gold = hero.Gold;
 
-                string shown = Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/topButton/btn_Item", "click BagWindow/bg/itemPage/itemList/BagItem",
+                string shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/topButton/btn_Item", "click BagWindow/bg/itemPage/itemList/BagItem",
                     "click SellItemPopup/bg/tab_sell", "click SellItemPopup/bg/btn_confirm");
                 Assert.Contains("该道具无法出售！", shown);
                 Assert.Contains("SellItemPopup", shown);
@@ -137,24 +128,24 @@ namespace Game.Tests
                 float strength = hero.FinalFLAttribute.Strength;
                 float agility = hero.FinalFLAttribute.Agility;
 
-                string shown = Do("click MenuFixWindow/bottom/btn_role");
+                string shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_role");
                 Assert.Contains("haveNew", AttriButton(shown));
-                shown = Part(Do("click HeroDetailWindow/bg/BottomButton/btn_attri"), "AddAttriWindow");
+                shown = Part(GamePlayer.Do("click HeroDetailWindow/bg/BottomButton/btn_attri"), "AddAttriWindow");
                 Assert.Contains("label_leftPoint [label \"5\"]", shown);
 
-                shown = Part(Do("click AddAttriWindow/bg/attriList/Strength/add", "click AddAttriWindow/bg/attriList/Strength/add", "click AddAttriWindow/bg/attriList/Strength/add",
+                shown = Part(GamePlayer.Do("click AddAttriWindow/bg/attriList/Strength/add", "click AddAttriWindow/bg/attriList/Strength/add", "click AddAttriWindow/bg/attriList/Strength/add",
                     "click AddAttriWindow/bg/attriList/Agility/add", "click AddAttriWindow/bg/attriList/Agility/add"), "AddAttriWindow");
                 Assert.Contains("label_leftPoint [label \"0\"]", shown);
                 Assert.Contains("label_value [label \"" + (strength + 3).ToString("0") + " + [00FF00FF]3[-]\"]", shown);
                 Assert.DoesNotContain(" add [", shown);
 
-                shown = Part(Do("click AddAttriWindow/bg/btn_confirm"), "AddAttriWindow");
+                shown = Part(GamePlayer.Do("click AddAttriWindow/bg/btn_confirm"), "AddAttriWindow");
                 Assert.Contains("label_value [label \"" + (strength + 3).ToString("0") + "\"]", shown);
                 Assert.Contains("label_value [label \"" + (agility + 2).ToString("0") + "\"]", shown);
                 Assert.Equal(3f, hero.AddedAttribute.Strength);
                 Assert.Equal(0, (int)hero.UnSavedAttriNum);
 
-                shown = Do("click AddAttriWindow/bg/btn_back");
+                shown = GamePlayer.Do("click AddAttriWindow/bg/btn_back");
                 Assert.DoesNotContain("AddAttriWindow", shown);
                 Assert.DoesNotContain("haveNew", AttriButton(shown));
             });
@@ -170,12 +161,12 @@ namespace Game.Tests
                 hero.AddExp(hero.LvlUpNeedExp);
                 float strength = hero.FinalFLAttribute.Strength;
 
-                Do("click MenuFixWindow/bottom/btn_role", "click HeroDetailWindow/bg/BottomButton/btn_attri");
-                string shown = Part(Do("click AddAttriWindow/bg/attriList/Strength/add"), "AddAttriWindow");
+                GamePlayer.Do("click MenuFixWindow/bottom/btn_role", "click HeroDetailWindow/bg/BottomButton/btn_attri");
+                string shown = Part(GamePlayer.Do("click AddAttriWindow/bg/attriList/Strength/add"), "AddAttriWindow");
                 Assert.Contains("label_leftPoint [label \"4\"]", shown);
                 Assert.Contains(" minus [", shown);
 
-                shown = Part(Do("click AddAttriWindow/bg/attriList/Strength/minus"), "AddAttriWindow");
+                shown = Part(GamePlayer.Do("click AddAttriWindow/bg/attriList/Strength/minus"), "AddAttriWindow");
                 Assert.Contains("label_leftPoint [label \"5\"]", shown);
                 Assert.DoesNotContain(" minus [", shown);
                 Assert.Equal(strength, hero.FinalFLAttribute.Strength);

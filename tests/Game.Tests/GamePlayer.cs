@@ -126,6 +126,16 @@ namespace Game.Tests
             return Player.Program.Command("show");
         }
 
+        /// <summary>Runs the commands, then prints the screen.</summary>
+        public static string Do(params string[] commands)
+        {
+            foreach (string command in commands)
+            {
+                Player.Program.Command(command);
+            }
+            return Show();
+        }
+
         /// <summary>Runs frames until done, for at most 10 seconds, so a server's answer can arrive.</summary>
         public static void WaitFor(Func<bool> done)
         {

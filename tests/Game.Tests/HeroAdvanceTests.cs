@@ -11,15 +11,6 @@ namespace Game.Tests
     /// </summary>
     public class HeroAdvanceTests
     {
-        static string Do(params string[] commands)
-        {
-            foreach (string command in commands)
-            {
-                Player.Program.Command(command);
-            }
-            return GamePlayer.Show();
-        }
-
         [Fact]
         public void AdvanceShowsItsResultThenTheRebirthRules()
         {
@@ -29,24 +20,24 @@ namespace Game.Tests
                 Player.Program.Command("wait 6");
                 HeroInfo hero = User.Me.CurHero;
 
-                string shown = Do("click MenuFixWindow/bottom/btn_role", "wait 0.2", "click HeroDetailWindow/bg/BottomButton/btn_evolve", "wait 0.2",
+                string shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_role", "wait 0.2", "click HeroDetailWindow/bg/BottomButton/btn_evolve", "wait 0.2",
                     "click UpgradeWindow/bg/Content/btn_upgrade");
                 Assert.Contains("进阶任务未完成！", shown);
                 Assert.DoesNotContain("UpgradeRewardPopup", shown);
 
                 hero.CurLevel = 20;
                 hero.CurMaxStage = 5;
-                shown = Do("click UpgradeWindow/bg/Content/btn_upgrade");
+                shown = GamePlayer.Do("click UpgradeWindow/bg/Content/btn_upgrade");
                 Assert.Equal(1, Singleton<UpgradeManager>.Instance.UpgradeLevel);
                 Assert.Contains("initialLimit [label \"30\"]", shown);
                 Assert.Contains("currentLimit [label \"40\"]", shown);
                 Assert.Contains("currentSlot [label \"2\"]", shown);
 
                 MMUIManager.Instance.CloseWindow("UpgradeRewardPopup");
-                shown = Do("click UpgradeWindow/bg/Content/btn_rebornDetail");
+                shown = GamePlayer.Do("click UpgradeWindow/bg/Content/btn_rebornDetail");
                 Assert.Contains("0~1000金币→50钻石", shown);
                 Assert.Contains("3000金币以上→200钻石", shown);
-                Assert.DoesNotContain("RevivalRulePopup", Do("click RevivalRulePopup/bg/btn_close"));
+                Assert.DoesNotContain("RevivalRulePopup", GamePlayer.Do("click RevivalRulePopup/bg/btn_close"));
             });
         }
 

@@ -11,15 +11,6 @@ namespace Game.Tests
     /// </summary>
     public class HeroRefineTests
     {
-        static string Do(params string[] commands)
-        {
-            foreach (string command in commands)
-            {
-                Player.Program.Command(command);
-            }
-            return GamePlayer.Show();
-        }
-
         [Fact]
         public void RefineTakesGoldUpToTheHeroLevel()
         {
@@ -41,18 +32,18 @@ namespace Game.Tests
                 Assert.Contains("label_cost [label \"100\"]", shown);
                 Assert.Contains("attriName", shown);
 
-                shown = Do("click RefinePopup/bg/normalRefine/btn_refine");
+                shown = GamePlayer.Do("click RefinePopup/bg/normalRefine/btn_refine");
                 Assert.Equal(1, refine.CurLevel);
                 Assert.Equal(150, (int)hero.Gold);
                 Assert.Contains("label_cost [label \"150\"]", shown);
 
-                Do("click RefinePopup/bg/normalRefine/btn_refine");
+                GamePlayer.Do("click RefinePopup/bg/normalRefine/btn_refine");
                 Assert.Equal(2, refine.CurLevel);
-                Assert.Contains("金币不足！", Do("click RefinePopup/bg/normalRefine/btn_refine"));
+                Assert.Contains("金币不足！", GamePlayer.Do("click RefinePopup/bg/normalRefine/btn_refine"));
                 Assert.Equal(2, refine.CurLevel);
 
                 hero.Gold = 1000;
-                Assert.Contains("精炼等级不能超过人物等级!", Do("click RefinePopup/bg/normalRefine/btn_refine"));
+                Assert.Contains("精炼等级不能超过人物等级!", GamePlayer.Do("click RefinePopup/bg/normalRefine/btn_refine"));
                 Assert.Equal(2, refine.CurLevel);
                 Assert.Equal(1000, (int)hero.Gold);
             });
@@ -66,13 +57,13 @@ namespace Game.Tests
                 GamePlayer.BootInProcess();
                 Player.Program.Command("wait 6");
                 MMUIManager.Instance.OpenWindow("StrengthenPopup");
-                Do("click StrengthenPopup/bg/btn_strengthenHero");
+                GamePlayer.Do("click StrengthenPopup/bg/btn_strengthenHero");
                 Assert.True(MMUIManager.Instance.IsWindowOpen("HeroDetailWindow"));
                 Assert.False(MMUIManager.Instance.IsWindowOpen("StrengthenPopup"));
 
                 MMUIManager.Instance.OpenWindow("StrengthenPopup");
                 // The genius module opens later in play: its shortcut says so.
-                Assert.Contains("天赋尚未开启！", Do("click StrengthenPopup/bg/btn_genius"));
+                Assert.Contains("天赋尚未开启！", GamePlayer.Do("click StrengthenPopup/bg/btn_genius"));
                 Assert.False(MMUIManager.Instance.IsWindowOpen("GeniusWindow"));
                 Assert.False(MMUIManager.Instance.IsWindowOpen("StrengthenPopup"));
             });

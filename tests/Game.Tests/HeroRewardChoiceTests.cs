@@ -11,15 +11,6 @@ namespace Game.Tests
     /// </summary>
     public class HeroRewardChoiceTests
     {
-        static string Do(params string[] commands)
-        {
-            foreach (string command in commands)
-            {
-                Player.Program.Command(command);
-            }
-            return GamePlayer.Show();
-        }
-
         [Fact]
         public void ManyChoiceBoxesGiveTheChosenRewardTimesTheCount()
         {
@@ -32,16 +23,16 @@ namespace Game.Tests
                 Singleton<ItemManager>.Instance.AddItem(41, 3);
                 ItemInfo stone = Singleton<ItemManager>.Instance.GetItemInfo(1);
 
-                string shown = Do("click MenuFixWindow/bottom/btn_bag", "wait 0.2", "click BagWindow/bg/topButton/btn_Item", "wait 0.2", "click BagWindow/bg/itemPage/itemList/BagItem");
+                string shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "wait 0.2", "click BagWindow/bg/topButton/btn_Item", "wait 0.2", "click BagWindow/bg/itemPage/itemList/BagItem");
                 Assert.Contains("label_itemName [label \"Supply Choice Box\"]", shown);
                 Assert.Contains("label_totalNum [label \"0/3\"]", shown);
 
-                Assert.Contains("请选择一个奖励！", Do("click ChooseManyRewardPopup/bg/btn_sell"));
+                Assert.Contains("请选择一个奖励！", GamePlayer.Do("click ChooseManyRewardPopup/bg/btn_sell"));
                 Assert.Equal(3, (int)hero.ItemInfoList[box]);
 
-                Do("click ChooseManyRewardPopup/bg/rewardPanel/oneReward1/choosebg", "click ChooseManyRewardPopup/bg/inBg/btn_max");
+                GamePlayer.Do("click ChooseManyRewardPopup/bg/rewardPanel/oneReward1/choosebg", "click ChooseManyRewardPopup/bg/inBg/btn_max");
                 Assert.Contains("label_totalNum [label \"3/3\"]", GamePlayer.Show());
-                Do("click ChooseManyRewardPopup/bg/btn_sell");
+                GamePlayer.Do("click ChooseManyRewardPopup/bg/btn_sell");
                 Assert.Equal(6, (int)hero.ItemInfoList[stone]);
                 Assert.Equal(0, (int)hero.ItemInfoList[box]);
                 Assert.False(MMUIManager.Instance.IsWindowOpen("ChooseManyRewardPopup"));

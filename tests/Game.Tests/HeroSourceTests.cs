@@ -11,15 +11,6 @@ namespace Game.Tests
     /// </summary>
     public class HeroSourceTests
     {
-        static string Do(params string[] commands)
-        {
-            foreach (string command in commands)
-            {
-                Player.Program.Command(command);
-            }
-            return GamePlayer.Show();
-        }
-
         [Fact]
         public void PetFeedSourceBuysOneForDiamondsAndLeadsToTheMap()
         {
@@ -31,25 +22,25 @@ namespace Game.Tests
                 ItemInfo feed = Singleton<ItemManager>.Instance.GetItemInfo(30);
                 hero.Diamond = 5;
 
-                string shown = Do("click MenuFixWindow/bottom/btn_pet", "wait 0.2", "click PetWindow/slots/slot1/unlocked/equiped/petIcon", "wait 0.2",
+                string shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_pet", "wait 0.2", "click PetWindow/slots/slot1/unlocked/equiped/petIcon", "wait 0.2",
                     "click PetCultivateWindow/contentBg/itemLevel/feed1/curse");
                 Assert.Contains("label_itemName [label \"Small Pet Feed\"]", shown);
                 Assert.Contains("label_curNum [label \"0\"]", shown);
                 Assert.Contains("label_diamondTip [label \"10 购买一个\"]", shown);
                 Assert.Contains("label_commonTip [label \"击败关卡首领时掉落\"]", shown);
 
-                Assert.Contains("钻石不足！", Do("click ItemFromDetailPopup/bg/fromDiamondTip/btn_diamondTip"));
+                Assert.Contains("钻石不足！", GamePlayer.Do("click ItemFromDetailPopup/bg/fromDiamondTip/btn_diamondTip"));
                 Assert.Equal(0, (int)hero.ItemInfoList[feed]);
                 Assert.Equal(5, (int)hero.Diamond);
 
                 hero.Diamond = 25;
-                shown = Do("click ItemFromDetailPopup/bg/fromDiamondTip/btn_diamondTip");
+                shown = GamePlayer.Do("click ItemFromDetailPopup/bg/fromDiamondTip/btn_diamondTip");
                 Assert.Contains("购买成功！", shown);
                 Assert.Contains("label_curNum [label \"1\"]", shown);
                 Assert.Equal(1, (int)hero.ItemInfoList[feed]);
                 Assert.Equal(15, (int)hero.Diamond);
 
-                Do("click ItemFromDetailPopup/bg/btn_commonTip");
+                GamePlayer.Do("click ItemFromDetailPopup/bg/btn_commonTip");
                 Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("ItemFromDetailPopup"));
                 Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("BigMapWindow"));
             });
@@ -89,14 +80,14 @@ namespace Game.Tests
             {
                 GamePlayer.BootInProcess();
                 Player.Program.Command("wait 6");
-                Assert.Contains("binding_wechat", Do("click MenuFixWindow/top/headIcon"));
+                Assert.Contains("binding_wechat", GamePlayer.Do("click MenuFixWindow/top/headIcon"));
                 Assert.False(IxdeZo.UI.LoginWindowUI.IsBinding);
 
-                Do("click AccountDetailPopup/bg/binding/binding_qq");
+                GamePlayer.Do("click AccountDetailPopup/bg/binding/binding_qq");
                 Assert.True(IxdeZo.UI.LoginWindowUI.IsBinding);
                 Assert.Contains("QQLogin()", UnityEngine.AndroidJavaObject.Calls);
 
-                Assert.DoesNotContain("binding_wechat", Do("click AccountDetailPopup/bg/binding/btn_close"));
+                Assert.DoesNotContain("binding_wechat", GamePlayer.Do("click AccountDetailPopup/bg/binding/btn_close"));
             });
         }
     }

@@ -11,15 +11,6 @@ namespace Game.Tests
     /// </summary>
     public class PetDetailTests
     {
-        static string Do(params string[] commands)
-        {
-            foreach (string command in commands)
-            {
-                Player.Program.Command(command);
-            }
-            return GamePlayer.Show();
-        }
-
         [Fact]
         public void UnsummonedPetDetailShowsFragmentsAndSummons()
         {
@@ -29,18 +20,18 @@ namespace Game.Tests
                 Player.Program.Command("wait 6");
                 PetManager pets = Singleton<PetManager>.Instance;
 
-                string shown = Do("click MenuFixWindow/bottom/btn_pet", "wait 0.2", "click PetWindow/bookList/pet2/btn_detail");
+                string shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_pet", "wait 0.2", "click PetWindow/bookList/pet2/btn_detail");
                 Assert.Contains("label_title [label \"Wind Owl\"]", shown);
                 Assert.Contains("label_fill [label \"0/10\"]", shown);
                 Assert.Contains("label_skillName [label \"Gale\"]", shown);
                 Assert.Contains("label_source [label \"宠物抽取\"]", shown);
                 Assert.Contains("Label [label \"召唤\"]", shown);
 
-                Assert.Contains("碎片不足", Do("click PetDetailPopup/bg/btn_starUp"));
+                Assert.Contains("碎片不足", GamePlayer.Do("click PetDetailPopup/bg/btn_starUp"));
                 Assert.DoesNotContain(pets.AllPetList[2], pets.CurrentPetList);
 
                 pets.AddPetFrag(2, 10);
-                Do("click PetDetailPopup/bg/btn_starUp");
+                GamePlayer.Do("click PetDetailPopup/bg/btn_starUp");
                 Assert.Contains(pets.AllPetList[2], pets.CurrentPetList);
                 Assert.Equal(0, pets.GetPetFragNum(2));
                 Assert.False(MMUIManager.Instance.IsWindowOpen("PetDetailPopup"));

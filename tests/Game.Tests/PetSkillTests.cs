@@ -11,15 +11,6 @@ namespace Game.Tests
     /// </summary>
     public class PetSkillTests
     {
-        static string Do(params string[] commands)
-        {
-            foreach (string command in commands)
-            {
-                Player.Program.Command(command);
-            }
-            return GamePlayer.Show();
-        }
-
         [Fact]
         public void SkillStarUpNeedsThePetsStarAndStarItems()
         {
@@ -30,19 +21,19 @@ namespace Game.Tests
                 PetInfo starter = Singleton<PetManager>.Instance.AllPetList[PetManager.StarterPetId];
                 PetSkillInfo skill = starter.PetSkillList[0];
 
-                Assert.Contains("label_num [label \"0/5\"]", Do("click MenuFixWindow/bottom/btn_pet", "wait 0.2", "click PetWindow/slots/slot1/unlocked/equiped/petIcon", "wait 0.2", "click PetCultivateWindow/tabs/btn_skill"));
-                Assert.Contains("技能星级不能超过宠物星级", Do("click PetCultivateWindow/contentBg/itemSkill/btn_levelUp"));
+                Assert.Contains("label_num [label \"0/5\"]", GamePlayer.Do("click MenuFixWindow/bottom/btn_pet", "wait 0.2", "click PetWindow/slots/slot1/unlocked/equiped/petIcon", "wait 0.2", "click PetCultivateWindow/tabs/btn_skill"));
+                Assert.Contains("技能星级不能超过宠物星级", GamePlayer.Do("click PetCultivateWindow/contentBg/itemSkill/btn_levelUp"));
 
                 starter.CurrentStar = 2;
-                Assert.Contains("材料不足", Do("click PetCultivateWindow/contentBg/itemSkill/btn_levelUp"));
+                Assert.Contains("材料不足", GamePlayer.Do("click PetCultivateWindow/contentBg/itemSkill/btn_levelUp"));
                 Assert.Equal(1, skill.CurrentStar);
 
                 // The star item's source: the item source popup.
-                Assert.Contains("label_itemName [label \"Skill Star\"]", Do("click PetCultivateWindow/contentBg/itemSkill/item"));
-                Do("click ItemFromDetailPopup/bg/btn_close");
+                Assert.Contains("label_itemName [label \"Skill Star\"]", GamePlayer.Do("click PetCultivateWindow/contentBg/itemSkill/item"));
+                GamePlayer.Do("click ItemFromDetailPopup/bg/btn_close");
 
                 Singleton<ItemManager>.Instance.AddItem(25, 5);
-                Do("click PetCultivateWindow/contentBg/itemSkill/btn_levelUp");
+                GamePlayer.Do("click PetCultivateWindow/contentBg/itemSkill/btn_levelUp");
                 Assert.Equal(2, skill.CurrentStar);
                 Assert.Equal(0, Singleton<ItemManager>.Instance.GetItemNumById(25));
                 Assert.True(MMUIManager.Instance.IsWindowOpen("CommonPetSkillUpPopup"));

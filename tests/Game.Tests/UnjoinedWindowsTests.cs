@@ -13,15 +13,6 @@ namespace Game.Tests
     /// </summary>
     public class UnjoinedWindowsTests
     {
-        static string Do(params string[] commands)
-        {
-            foreach (string command in commands)
-            {
-                Player.Program.Command(command);
-            }
-            return GamePlayer.Show();
-        }
-
         [Fact]
         public void GuildTasksAreListedOneIsClaimedAndTheyAreRefreshedForDiamonds()
         {
@@ -38,7 +29,7 @@ namespace Game.Tests
 
                 GuildTaskManager tasks = Singleton<GuildTaskManager>.Instance;
                 GuildTaskInfo first = tasks.CurrentGuildTaskDic[1];
-                string shown = Do("click GuildMainWindow/barButtonTsk");
+                string shown = GamePlayer.Do("click GuildMainWindow/barButtonTsk");
                 Assert.Contains("chanceCount [label \"今日剩余完成次数: 5/5\"]", shown);
                 Assert.Contains("title [label \"" + first.TaskName + "\"]", shown);
                 Assert.Contains("progressLabel [label \"0/" + (int)first.TargetValue + "\"]", shown);
@@ -56,7 +47,7 @@ namespace Game.Tests
                 Assert.All(tasks.CurrentGuildTaskDic.Values, t => Assert.True(t.IsCompleted));
                 HeroInfo hero = User.Me.CurHero;
                 int gold = (int)hero.Gold;
-                Do("click GuildTaskWindow/Task1/btn_accept");
+                GamePlayer.Do("click GuildTaskWindow/Task1/btn_accept");
                 Assert.Contains(first, tasks.FinishedGuildTaskList);
                 Assert.NotEqual(first.ID, tasks.CurrentGuildTaskDic[1].ID);
                 Assert.Equal(gold + (int)first.RewardList[1].Value, (int)hero.Gold);
@@ -64,7 +55,7 @@ namespace Game.Tests
 
                 // A refresh for diamonds draws three tasks, none of them the finished one.
                 hero.Diamond = 10;
-                shown = Do("click GuildTaskWindow/btn_refresh");
+                shown = GamePlayer.Do("click GuildTaskWindow/btn_refresh");
                 Assert.Equal(0, (int)hero.Diamond);
                 Assert.Contains("goldLabel [label \"20\"]", shown);
                 Assert.DoesNotContain(tasks.CurrentGuildTaskDic.Values, t => t.ID == first.ID);
@@ -72,7 +63,7 @@ namespace Game.Tests
 
                 // The refresh up to three stars on every task is refused without diamonds.
                 GuildTaskInfo kept = tasks.CurrentGuildTaskDic[1];
-                shown = Do("click GuildTaskWindow/btn_refresh (1)");
+                shown = GamePlayer.Do("click GuildTaskWindow/btn_refresh (1)");
                 Assert.Matches("钻石不足！|已经全部三星！", shown);
                 Assert.Same(kept, tasks.CurrentGuildTaskDic[1]);
             });
@@ -88,12 +79,12 @@ namespace Game.Tests
                 ItemInfo usable = Singleton<ItemManager>.Instance.GetItemInfo(17);
                 Singleton<ItemManager>.Instance.AddItem(17, 3);
 
-                string shown = Do("click MenuFixWindow/bottom/btn_bag", "wait 0.2", "click BagWindow/bg/topButton/btn_Item", "wait 0.2", "click BagWindow/bg/itemPage/itemList/BagItem");
+                string shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "wait 0.2", "click BagWindow/bg/topButton/btn_Item", "wait 0.2", "click BagWindow/bg/itemPage/itemList/BagItem");
                 Assert.Contains("label_itemName [label \"Usable Item\"]", shown);
                 Assert.Contains("label_curNum [label \"3\"]", shown);
                 Assert.Matches("btn_sell \\[sprite \\]\\s+Label \\[label \"使用\"\\]", shown);
 
-                shown = Do("click BagItemDetailPopup/bg/btn_sell");
+                shown = GamePlayer.Do("click BagItemDetailPopup/bg/btn_sell");
                 Assert.Equal(2, (int)User.Me.CurHero.ItemInfoList[usable]);
                 Assert.DoesNotContain("BagItemDetailPopup", shown);
                 Assert.Matches("BagItem \\[sprite item_17\\]\\s+frame \\[sprite [^\\]]*\\]\\s+num \\[label \"2\"\\]", shown);
@@ -129,13 +120,13 @@ namespace Game.Tests
                 Assert.Single(Singleton<EDStageChestManager>.Instance.CurrentStageChestInfo);
                 Assert.Equal(bag, hero.BagEquipList.Count);
 
-                shown = Do("wait 0.6", "click GeniusChestPopup/bg/clickArea", "wait 1");
+                shown = GamePlayer.Do("wait 0.6", "click GeniusChestPopup/bg/clickArea", "wait 1");
                 Assert.Empty(Singleton<EDStageChestManager>.Instance.CurrentStageChestInfo);
                 Assert.Equal(bag + stages.CurDropList.Count, hero.BagEquipList.Count);
                 Assert.Contains(stages.CurDropList[0], hero.BagEquipList);
                 Assert.Equal(stages.CurDropList.Count, Regex.Matches(shown, "EquipReward\\(Clone\\)").Count);
 
-                Assert.DoesNotContain("GeniusChestPopup", Do("wait 4.5"));
+                Assert.DoesNotContain("GeniusChestPopup", GamePlayer.Do("wait 4.5"));
             });
         }
 
@@ -154,7 +145,7 @@ namespace Game.Tests
                 WorldStoreItemInfo good = Singleton<WorldStoreManager>.Instance.AllWorldStoreInfo[1];
                 string icon = good.RewardType == CommonRewardType.Item ? "item" : good.RewardType == CommonRewardType.Pet || good.RewardType == CommonRewardType.PetFrag ? "pet" : "genius";
                 string name = icon == "item" ? good.Item.Name : icon == "pet" ? good.Pet.PetName : good.Genius.Name;
-                string shown = Do("click StoreWindow/worldStorePage/content/WorldStoreItem(Clone)/" + icon);
+                string shown = GamePlayer.Do("click StoreWindow/worldStorePage/content/WorldStoreItem(Clone)/" + icon);
                 Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("EDCommonTipsPopup"));
                 string tips = shown.Substring(shown.IndexOf("EDCommonTipsPopup"));
                 Assert.Matches("label_name \\[label \"[^\"]*" + Regex.Escape(name), tips);
@@ -176,8 +167,8 @@ namespace Game.Tests
                 Singleton<FensaVel.Guider.GuiderManager>.Instance.RefreshUnlockedModules(20);
                 area.CurrentLayer = area.TotalLayer - 1;
                 secret.SelectTeamMate(new FriendInfo("mate", "Bob", HeroType.Warrior, 100, 1, System.DateTime.Now, 0, 0, 0));
-                Assert.Contains("首通获得宠物蛋", Do("click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_team"));
-                Do("click SecretItemList/SecretChooseItem(Clone)", "click ChooseSecretPopup/btn_go");
+                Assert.Contains("首通获得宠物蛋", GamePlayer.Do("click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_team"));
+                GamePlayer.Do("click SecretItemList/SecretChooseItem(Clone)", "click ChooseSecretPopup/btn_go");
                 Assert.Equal(area.ID, secret.CurrentSecretInfo.ID);
 
                 ItemInfo gift = Singleton<ItemManager>.Instance.GetItemInfo(area.GiftDropId);
@@ -192,7 +183,7 @@ namespace Game.Tests
                 Assert.Equal(1, Singleton<PetManager>.Instance.GetPetFragNum(area.EggDropId));
                 Assert.Equal(gifts + 6, (int)User.Me.CurHero.ItemInfoList[gift]);
 
-                shown = Do("wait 0.6", "click PetEggPopup/bg/clickArea", "wait 1");
+                shown = GamePlayer.Do("wait 0.6", "click PetEggPopup/bg/clickArea", "wait 1");
                 Assert.Contains("PetReward(Clone)", shown);
                 Assert.Contains("ItemReward(Clone)", shown);
             });
