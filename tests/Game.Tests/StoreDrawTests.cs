@@ -144,5 +144,28 @@ namespace Game.Tests
                 Assert.Contains(User.Me.CurHero.GeniusList, g => g.Id == ten[0].RewardID);
             });
         }
+
+        [Fact]
+        public void TheDaysFreeDrawsStayUsedAfterARestart()
+        {
+            System.Environment.SetEnvironmentVariable("GAME_SAVE_DIR", GamePlayer.NewSaveFolder());
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcessOnSave();
+                Player.Program.Command("wait 6");
+                GeniusStoreManager store = Singleton<GeniusStoreManager>.Instance;
+                store.GoldOnce();
+                store.GoldTence();
+            });
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcessOnSave();
+                Player.Program.Command("wait 6");
+                GeniusStoreManager store = Singleton<GeniusStoreManager>.Instance;
+                Assert.False(store.IsTodayFree);
+                Assert.True(store.IsTenFreeGet);
+                Assert.Equal(11, store.GoldOnceTimes);
+            });
+        }
     }
 }

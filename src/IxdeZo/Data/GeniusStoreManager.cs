@@ -92,8 +92,38 @@ namespace IxdeZo.Data
                 this.GoldOnceTimes++;
             }
             RewardHelper.GetReward(rewards, RewardSourceType.Store);
+            this.Save();
             Singleton<MessageManager>.Instance.CastEvent("Data", key);
             return rewards;
+        }
+
+        public const string SaveKey = "GeniusStore";
+
+        /// <summary>
+        /// The draws made and the free ten-draw, with the day of the last free single draw beside
+        /// them, so that a new day frees it again.
+        /// </summary>
+        public void Save()
+        {
+            GeniusStoreSaveData data = new GeniusStoreSaveData();
+            data.goldOnceTimes = this.GoldOnceTimes;
+            data.IsTenFreeGet = this.IsTenFreeGet;
+            PlayerPrefsX.SetString(SaveKey, JsonMapper.ToJson(data));
+            PlayerPrefsX.SetString(SaveKey + "Day", this.LastFreeDay.ToString("o"));
+            PlayerPrefsX.Save();
+        }
+
+        [SingletonData("LoadData")]
+        public void Load()
+        {
+            if (!PlayerPrefsX.HasKey(SaveKey))
+            {
+                return;
+            }
+            GeniusStoreSaveData data = JsonMapper.ToObject<GeniusStoreSaveData>(PlayerPrefsX.GetString(SaveKey));
+            this.GoldOnceTimes = data.goldOnceTimes;
+            this.IsTenFreeGet = data.IsTenFreeGet;
+            this.LastFreeDay = DateTime.Parse(PlayerPrefsX.GetString(SaveKey + "Day"), null, System.Globalization.DateTimeStyles.RoundtripKind);
         }
 
         private readonly Queue<KeyValuePair<Action<GameObject>, GameObject>> shakingHands = new Queue<KeyValuePair<Action<GameObject>, GameObject>>();
