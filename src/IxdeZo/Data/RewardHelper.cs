@@ -69,15 +69,10 @@ namespace IxdeZo.Data
                     Singleton<PetManager>.Instance.AddPet(reward.RewardID);
                     break;
                 case CommonRewardType.Equip:
-                    // Into the bag while it has room; a stage chest's piece goes by the fight
-                    // settings' auto-sell.
-                    if (!hero.IsBagFull && sourceType == RewardSourceType.NormalStage)
+                    // Gained while the bag has room: a grade the fight settings sell is sold.
+                    if (!hero.IsBagFull)
                     {
                         Singleton<EquipManager>.Instance.GainEquip(reward.Equip);
-                    }
-                    else if (!hero.IsBagFull)
-                    {
-                        hero.ForceAddEquipToBag(reward.Equip, true);
                     }
                     break;
                 case CommonRewardType.Jewel:
