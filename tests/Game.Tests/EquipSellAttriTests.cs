@@ -136,8 +136,11 @@ namespace Game.Tests
                 shown = Part(GamePlayer.Do("click AddAttriWindow/bg/attriList/Strength/add", "click AddAttriWindow/bg/attriList/Strength/add", "click AddAttriWindow/bg/attriList/Strength/add",
                     "click AddAttriWindow/bg/attriList/Agility/add", "click AddAttriWindow/bg/attriList/Agility/add"), "AddAttriWindow");
                 Assert.Contains("label_leftPoint [label \"0\"]", shown);
-                Assert.Contains("label_value [label \"" + (strength + 3).ToString("0") + " + [00FF00FF]3[-]\"]", shown);
+                Assert.Contains("label_value [label \"" + strength.ToString("0") + " + [00FF00FF]3[-]\"]", shown);
                 Assert.DoesNotContain(" add [", shown);
+                // Back without confirming leaves the hero screen as it was; the points wait unsaved.
+                Assert.Contains("label_strength [label \"" + strength.ToString("0") + "\"]", Part(GamePlayer.Do("click AddAttriWindow/bg/btn_back"), "HeroDetailWindow"));
+                GamePlayer.Do("click HeroDetailWindow/bg/BottomButton/btn_attri");
 
                 shown = Part(GamePlayer.Do("click AddAttriWindow/bg/btn_confirm"), "AddAttriWindow");
                 Assert.Contains("label_value [label \"" + (strength + 3).ToString("0") + "\"]", shown);
@@ -148,6 +151,7 @@ namespace Game.Tests
                 shown = GamePlayer.Do("click AddAttriWindow/bg/btn_back");
                 Assert.DoesNotContain("AddAttriWindow", shown);
                 Assert.DoesNotContain("haveNew", AttriButton(shown));
+                Assert.Contains("label_strength [label \"" + (strength + 3).ToString("0") + "\"]", Part(shown, "HeroDetailWindow"));
             });
         }
 

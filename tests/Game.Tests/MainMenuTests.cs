@@ -1,3 +1,5 @@
+using IxdeZo;
+using IxdeZo.Data;
 using Xunit;
 
 namespace Game.Tests
@@ -36,6 +38,25 @@ namespace Game.Tests
             Assert.Contains("btn_fight [sprite di_2_1]", after);
             Assert.Contains("CastleWindow", after);
             Assert.Contains("btn_guild", after);
+        }
+
+        [Fact]
+        public void PowerRisesWithTheLevelUpsOfAStageClear()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                HeroInfo hero = User.Me.CurHero;
+                int power = hero.TotalPower;
+                Singleton<StageManager>.Instance.SetStageData(20);
+                Singleton<StageManager>.Instance.OnStageClear();
+
+                string shown = GamePlayer.Show();
+                Assert.True(hero.CurLevel > 2);
+                Assert.True(hero.TotalPower > power);
+                Assert.Contains("label_power [label \"战力 " + hero.TotalPower + "\"]", shown);
+            });
         }
     }
 }

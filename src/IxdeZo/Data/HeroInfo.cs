@@ -150,6 +150,7 @@ namespace IxdeZo.Data
             }
             if (levelUp)
             {
+                Singleton<MessageManager>.Instance.CastEvent("TotalPower", "Attri");
                 Singleton<MessageManager>.Instance.CastEvent("Data", "LevelUp");
             }
         }
@@ -250,7 +251,7 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
-        /// Level points plus what the player added (saved or not) plus the worn pieces' colour
+        /// Level points plus what the player added and saved plus the worn pieces' colour
         /// attributes.
         /// </summary>
         private FLAttribute UniversalFLAttribute
@@ -264,7 +265,6 @@ namespace IxdeZo.Data
                 }
                 attri.Add(this.userBaseFLAttribute);
                 attri.Add(this.AddedAttribute);
-                attri.Add(this.UnSavedAttribute);
                 foreach (EquipInfo equip in this.EquipedList.Values)
                 {
                     if (equip != null)
