@@ -34,6 +34,23 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AClickOutsideClosesTheTipsButNotAChestWhileItOpens()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                Assert.Contains("EDCommonTipsPopup", GamePlayer.Do("click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_signUp", "click SignUpPrizeItem(Clone)#3"));
+                string screen = GamePlayer.Do("click EDCommonTipsPopup");
+                Assert.DoesNotContain("EDCommonTipsPopup", screen);
+                Assert.Contains("SignUpWindow", screen);
+
+                Singleton<EDStageChestManager>.Instance.AddStageChest(new EDStageChestInfo(5, true, new List<CommonRewardData>()));
+                Assert.Contains("GeniusChestPopup", GamePlayer.Do("click GeniusChestPopup"));
+            });
+        }
+
+        [Fact]
         public void MessagePopupRunsItsActionOnYesOnlyAndAWindowOpensOnce()
         {
             GamePlayer.InFreshGame(static () =>

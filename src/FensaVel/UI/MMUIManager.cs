@@ -112,6 +112,8 @@ namespace FensaVel.UI
             GameObject go = UnityEngine.Object.Instantiate(view, UIRootObject.transform);
             go.name = info.AssetName;
             go.SetActive(false);
+            // A click on the window's root, outside its content, closes the window in front.
+            UIEventListener.Get(go).onClick = CloseTopWindow;
             MMUIBaseWindow window = (MMUIBaseWindow)go.GetComponent(type);
             if (window == null)
             {
@@ -127,6 +129,23 @@ namespace FensaVel.UI
             window.OnInitialize();
             window.InitEventListener();
             return true;
+        }
+
+        /// <summary>Closes the open window in front while its EnableSpaceClose is on.</summary>
+        void CloseTopWindow(GameObject go)
+        {
+            for (int i = UIRootObject.transform.childCount - 1; i >= 0; i--)
+            {
+                MMUIBaseWindow top = UIRootObject.transform.GetChild(i).GetComponent<MMUIBaseWindow>();
+                if (top != null && top.gameObject.activeSelf)
+                {
+                    if (top.WindowInfo.EnableSpaceClose)
+                    {
+                        CloseWindow(top.WindowInfo.AssetName);
+                    }
+                    return;
+                }
+            }
         }
 
         static Type FindWindowType(string className)

@@ -20,7 +20,7 @@ namespace FensaVel.UI
         /// <summary>Whether UIResourcesPreload loads the view ahead of time.</summary>
         public bool IsAutoLoad;
 
-        /// <summary>Whether the space key may close the window.</summary>
+        /// <summary>Whether a click outside the window's content (on its root) may close it.</summary>
         public bool EnableSpaceClose = true;
 
         /// <summary>The window object once created; it lives on while the window is closed.</summary>
