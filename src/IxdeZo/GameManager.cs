@@ -123,11 +123,13 @@ namespace IxdeZo
                 User.Me.CreateHero(NewHeroType, NewHeroName);
             }
             Singleton<AccountManager>.Instance.HeroUUID = User.Me.CurHero.HeroUUID;
-            SingletonDataInitializer.RunPhase(loaded ? SingletonDataInitializer.LoadData : SingletonDataInitializer.NewHeroData);
+            // A hero from the server gets the saves it keeps first (they are kept here as well),
+            // so that the managers' LoadData finds them.
             if (loaded && !local)
             {
                 User.Me.LoadSavesFromServer(data);
             }
+            SingletonDataInitializer.RunPhase(loaded ? SingletonDataInitializer.LoadData : SingletonDataInitializer.NewHeroData);
             // A new hero's power is counted once its managers hold their data; saved, so the
             // server ranks the hero with it.
             User.Me.CurHero.RefreshPower();

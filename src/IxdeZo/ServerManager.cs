@@ -60,6 +60,8 @@ namespace IxdeZo
 
         private CachedOrder cacheOrder;
 
+        private string account;
+
         public DateTime CurrentServerTime
         {
             get { return lastServerTime + sinceServerTime.Elapsed; }
@@ -97,7 +99,7 @@ namespace IxdeZo
         public void SendImmediately(string cmd, JsonData data, string key = null)
         {
             JsonData body = new JsonData();
-            body["account"] = AccountName();
+            body["account"] = AccountName(cmd);
             body["deviceId"] = AccountManager.Instance.DeviceId;
             body["heroUUID"] = HeroUUIDOf(data);
             if (data == null || data.GetJsonType() == JsonType.None)
@@ -191,9 +193,17 @@ namespace IxdeZo
             }
         }
 
-        private static string AccountName()
+        /// <summary>
+        /// The account that signed in, taken at each login and kept until the next, so that a
+        /// logout and its save go under the account they end (the SDKs clear their user first).
+        /// </summary>
+        private string AccountName(string cmd)
         {
-            return string.IsNullOrEmpty(MMSDKBrige.SDKUserName) ? AccountManager.Instance.DeviceId : MMSDKBrige.SDKUserName;
+            if (cmd == "login" || account == null)
+            {
+                account = string.IsNullOrEmpty(MMSDKBrige.SDKUserName) ? AccountManager.Instance.DeviceId : MMSDKBrige.SDKUserName;
+            }
+            return account;
         }
 
         private static string HeroUUIDOf(JsonData data)

@@ -201,6 +201,11 @@ namespace GameServer
                 {
                 }
             }
+            if (uid == null && token != null && token.Contains('.'))
+            {
+                // A token alone (YueWen's) names its user before its last dot.
+                uid = token.Substring(0, token.LastIndexOf('.'));
+            }
             bool ok = !string.IsNullOrEmpty(uid) && !string.IsNullOrEmpty(token);
             var answer = new JsonObject { ["isSuccess"] = ok };
             if (ok)

@@ -118,7 +118,8 @@ namespace UnityEngine
                     SendToReceiver("LoginResult", "{\"uid\":\"" + UserId + "\",\"token\":\"" + token + "\"}");
                     break;
                 case "YueWen":
-                    SendToReceiver("LoginResult", token);
+                    // Its answer is a token alone, which names the user (the server reads it back).
+                    SendToReceiver("LoginResult", UserId + "." + token);
                     break;
                 case "Samsung":
                     SendToReceiver("LoginResult", UserId);

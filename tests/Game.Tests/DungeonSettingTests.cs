@@ -152,36 +152,59 @@ namespace Game.Tests
             });
         }
 
-        /// <summary>
-        /// With the LinYou SDK, switching the account goes through its bridge: the SDK's logout
-        /// answer sends the logout, then the SDK's sign-in is verified by the server and play
-        /// begins again.
-        /// </summary>
-        [Fact]
-        public void SwitchAccountGoesThroughTheSdkAndItsSignInComesBack()
+        /// <summary>Runs the body as a fresh start with this platform SDK.</summary>
+        static void WithSdk(string sdk, System.Action body)
         {
-            System.Environment.SetEnvironmentVariable("GAME_SDK_TYPE", "LinYou");
+            System.Environment.SetEnvironmentVariable("GAME_SDK_TYPE", sdk);
             try
             {
-                GamePlayer.InFreshGame(static () =>
-                {
-                    GamePlayer.BootInProcess();
-                    GamePlayer.WaitFor(() => GameManager.IsGameStart);
-                    Assert.Equal("-3@10001", MMSDKBrige.SDKUserName);
-                    Player.Program.Command("wait 1");
-                    Player.Program.Command("click MenuFixWindow/tagButtons/btn_menu");
-                    Player.Program.Command("click SettingPopup/bg/btn_switchAccount");
-                    Assert.Contains("SwitchAccount()", UnityEngine.AndroidJavaObject.Calls);
-                    Assert.False(GameManager.IsGameStart);
-                    GamePlayer.WaitFor(() => GameManager.IsGameStart);
-                    Assert.Equal("-3@10001", MMSDKBrige.SDKUserName);
-                    Assert.Contains("MenuFixWindow", GamePlayer.Show());
-                });
+                GamePlayer.InFreshGame(body);
             }
             finally
             {
                 System.Environment.SetEnvironmentVariable("GAME_SDK_TYPE", null);
             }
+        }
+
+        /// <summary>
+        /// With the LinYou SDK, switching the account goes through its bridge: the SDK's logout
+        /// answer sends the logout (and its save) under the account that signed in, then the SDK's
+        /// sign-in is verified by the server and play begins again.
+        /// </summary>
+        [Fact]
+        public void SwitchAccountGoesThroughTheSdkAndItsSignInComesBack()
+        {
+            WithSdk("LinYou", static () =>
+            {
+                GamePlayer.BootInProcess();
+                GamePlayer.WaitFor(() => GameManager.IsGameStart);
+                Assert.Equal("-3@10001", MMSDKBrige.SDKUserName);
+                Player.Program.Command("wait 1");
+                Player.Program.Command("click MenuFixWindow/tagButtons/btn_menu");
+                Player.Program.Command("click SettingPopup/bg/btn_switchAccount");
+                Assert.Contains("SwitchAccount()", UnityEngine.AndroidJavaObject.Calls);
+                Assert.False(GameManager.IsGameStart);
+                GamePlayer.WaitFor(() => GameManager.IsGameStart);
+                Assert.Equal("-3@10001", MMSDKBrige.SDKUserName);
+                Assert.Contains("MenuFixWindow", GamePlayer.Show());
+                Assert.False(System.IO.File.Exists(System.IO.Path.Combine(System.Environment.GetEnvironmentVariable("GAME_SERVER_DATA"), "players", AccountManager.Instance.DeviceId + ".json")));
+            });
+        }
+
+        /// <summary>
+        /// The YueWen SDK's sign-in answers with a token alone: the server finds its user in it,
+        /// and play begins as that user.
+        /// </summary>
+        [Fact]
+        public void YueWenSignsInWithItsTokenToTheMenu()
+        {
+            WithSdk("YueWen", static () =>
+            {
+                GamePlayer.BootInProcess();
+                GamePlayer.WaitFor(() => GameManager.IsGameStart);
+                Assert.Equal("212@10001", MMSDKBrige.SDKUserName);
+                Assert.Contains("MenuFixWindow", GamePlayer.Show());
+            });
         }
     }
 }

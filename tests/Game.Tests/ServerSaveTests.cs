@@ -82,7 +82,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void AStartWithAnEmptySaveReadsEachManagersServerSaveAndKeepsItForTheNext()
+        public void AStartWithAnEmptySaveReadsEachManagersServerSaveWithNoErrorAndKeepsItForTheNext()
         {
             Starts(static () =>
             {
@@ -123,10 +123,21 @@ namespace Game.Tests
             }, Check, Check);
         }
 
-        /// <summary>A start that finds each manager as the first start saved it.</summary>
+        /// <summary>A start that loads with no error and finds each manager as the first start saved it.</summary>
         static void Check()
         {
-            Start();
+            System.IO.TextWriter error = Console.Error;
+            System.IO.StringWriter log = new System.IO.StringWriter();
+            Console.SetError(log);
+            try
+            {
+                Start();
+            }
+            finally
+            {
+                Console.SetError(error);
+            }
+            Assert.DoesNotContain("Error: SingletonData", log.ToString());
             Assert.True(DressStoreManager.Instance.AllDressItemDic[1].IsSoldOut);
             Assert.Equal(3, SignUpManager.Instance.TotalSignUpCount);
             Assert.True(EDTaskManager.Instance.CurrentDailyTaskList[0].IsReceived);
