@@ -154,6 +154,36 @@ namespace Game.Tests
             });
         }
 
+        /// <summary>
+        /// The fight tab's fast fight is refused at stage 1; once play passes stage 4 the free one,
+        /// then a paid one, each give the fast fight's earnings and the paid one takes a daily time.
+        /// </summary>
+        [Fact]
+        public void FastFightButtonIsRefusedAtFirstThenFreeThenPaid()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                Assert.Contains("快速战斗尚未开启！", GamePlayer.Do("click FightWindow/btn_fastFight"));
+                for (int i = 0; i < 100 && !FensaVel.Guider.GuiderManager.Instance.UnlockedModuleList.Contains(ModuleEnum.FastFight); i++)
+                    Player.Program.Command("wait 10");
+
+                HeroInfo hero = User.Me.CurHero;
+                int gold = hero.Gold;
+                Assert.Contains("label_value [label \"免费\"]", GamePlayer.Do("click FightWindow/btn_fastFight"));
+                string free = GamePlayer.Do("click FastFightPopup/btn_purchase");
+                Assert.Contains("popupTitle [label \"快速战斗\"]", free);
+                Assert.Contains("今日剩余3次", free);
+                Assert.True(hero.Gold > gold);
+                gold = hero.Gold;
+                string paid = GamePlayer.Do("click OfflineBonusPopup/btn_ok", "click FastFightPopup/btn_purchase");
+                Assert.Contains("popupTitle [label \"快速战斗\"]", paid);
+                Assert.Contains("今日剩余2次", paid);
+                Assert.True(hero.Gold > gold);
+            });
+        }
+
         /// <summary>The fight tab's map button opens the stage map, whose back button returns to the fight tab.</summary>
         [Fact]
         public void MapButtonOpensTheMapAndItsBackReturnsToTheFight()

@@ -71,6 +71,7 @@ namespace IxdeZo.UI
             UIEventListener.Get(btn_sevenDay).onClick = (go) => MMUIManager.Instance.OpenWindow("EDSevenDayPopup");
             UIEventListener.Get(btn_monthCard).onClick = (go) => MMUIManager.Instance.OpenWindow("MonthCardPopup");
             UIEventListener.Get(btn_rank).onClick = (go) => MMUIManager.Instance.OpenWindow("EDTotalRankPopup");
+            UIEventListener.Get(btn_offline).onClick = OnOfflineButtonClick;
         }
 
         public override void OnWindowOpen(Hashtable userData, MMUIWindowInfo windowData)
@@ -147,6 +148,15 @@ namespace IxdeZo.UI
             bool available = offline.IsOfflineOpen && offline.IsRewardAvailable;
             offlineHaveNew.SetActive(available);
             label_offlineTime.text = string.Format("{0:00}:{1:00}", (int)offline.OfflineTime.TotalHours, offline.OfflineTime.Minutes);
+        }
+
+        /// <summary>
+        /// Takes the earnings built up since the last stage clear or take (none under a minute).
+        /// </summary>
+        private void OnOfflineButtonClick(GameObject btn)
+        {
+            Singleton<OfflineBonusManager>.Instance.TakeOfflineBonus();
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GetOfflineReward");
         }
 
         private void OnGuildButtonClick(GameObject btn)

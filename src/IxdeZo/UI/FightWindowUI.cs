@@ -7,8 +7,8 @@ namespace IxdeZo.UI
 {
     /// <summary>
     /// The main menu's fight tab: the hero's slotted skills, the stage's boss challenge, the fight
-    /// settings and the stage map. It opens the team fight's window while the team is in the
-    /// secret realm.
+    /// settings, the stage map and the fast fight. It opens the team fight's window while the team
+    /// is in the secret realm.
     /// </summary>
     public class FightWindowUI : MMUIBaseWindow
     {
@@ -16,6 +16,7 @@ namespace IxdeZo.UI
         private ChallengeBossStateUI challengeBossState;
         private GameObject btn_setting;
         private GameObject btn_map;
+        private GameObject btn_fastFight;
 
         public override void LoadContent()
         {
@@ -24,6 +25,7 @@ namespace IxdeZo.UI
             this.challengeBossState = MMUIHelper.FindDeepChild<ChallengeBossStateUI>(this.gameObject, "ChallengeBossState");
             this.btn_setting = MMUIHelper.FindDeepChild(this.gameObject, "btn_setting").gameObject;
             this.btn_map = MMUIHelper.FindDeepChild(this.gameObject, "btn_map").gameObject;
+            this.btn_fastFight = MMUIHelper.FindDeepChild(this.gameObject, "btn_fastFight").gameObject;
         }
 
         public override void OnInitialize()
@@ -31,6 +33,7 @@ namespace IxdeZo.UI
             base.OnInitialize();
             UIEventListener.Get(this.btn_setting).onClick = (GameObject button) => Singleton<MMUIManager>.Instance.OpenWindow("FightSettingPopup");
             UIEventListener.Get(this.btn_map).onClick = (GameObject button) => Singleton<MMUIManager>.Instance.OpenWindow("BigMapWindow");
+            UIEventListener.Get(this.btn_fastFight).onClick = (GameObject button) => JumpHelper.JumpTo("FastFightPopup");
         }
 
         public override void InitEventListener()
