@@ -108,6 +108,32 @@ namespace Game.Tests
             });
         }
 
+        /// <summary>
+        /// The stage table holds ten stages for each chest: once stage 30 is cleared, the map's
+        /// chest gives its third chest, the Jewel Box among its rewards.
+        /// </summary>
+        [Fact]
+        public void ThirdStageChestIsClaimedAfterStageThirty()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                while ((int)hero.CurMaxStage <= 30)
+                    Singleton<StageManager>.Instance.OnStageClear();
+                int boxes = Singleton<ItemManager>.Instance.GetItemNumById(26);
+                Do("click FightWindow/btn_map");
+                Do("click BigMapWindow/btn_chest/clickArea");
+                Do("click StageChestDetailPopup/bg/btn_get");
+                string third = Do("click StageChestDetailPopup/bg/btn_get");
+                Assert.Contains("label_title [label \"通过30关之后可领取\"]", third);
+
+                Do("click StageChestDetailPopup/bg/btn_get");
+                Assert.Equal(new[] { 1, 2, 3 }, hero.StageChestGetList.ToArray());
+                Assert.Equal(boxes + 1, Singleton<ItemManager>.Instance.GetItemNumById(26));
+            });
+        }
+
         [Fact]
         public void FastFightIsFreeOnceThenCostsDiamonds()
         {
