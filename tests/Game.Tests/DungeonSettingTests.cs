@@ -84,6 +84,33 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// A dungeon's clear gives its experience, and the menu's experience label shows it.
+        /// </summary>
+        [Fact]
+        public void DungeonClearMovesTheMenuExperience()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                GamePlayer.WaitFor(() => User.Me.CurHero != null);
+                HeroInfo hero = User.Me.CurHero;
+                hero.CurLevel = 20;
+                Player.Program.Command("wait 6");
+                hero.CurMaxStage = 20;
+                Singleton<GuiderManager>.Instance.RefreshUnlockedModules(20);
+                OpenDungeonPage();
+                Player.Program.Command(ToDungeons);
+                Player.Program.Command("click DungeonItem#1");
+                Player.Program.Command("click DungeonDetailWindow/btn_challenge");
+                for (int i = 0; i < 60 && !Singleton<MMUIManager>.Instance.IsWindowOpen("CommonRewardPopup"); i++)
+                    Player.Program.Command("wait 1");
+                string won = GamePlayer.Show();
+                Assert.Contains("CommonRewardPopup", won);
+                Assert.Contains("expLabel [label \"经验 " + hero.CurExp + "/" + hero.LvlUpNeedExp + "\"]", won);
+            });
+        }
+
+        /// <summary>
         /// The menu's button opens the settings, whose mail entry opens the mailbox; logout (no
         /// platform SDK) goes back to sign-in, and the menu comes back.
         /// </summary>

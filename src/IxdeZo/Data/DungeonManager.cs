@@ -111,6 +111,7 @@ namespace IxdeZo.Data
                     rewards.Add(new CommonRewardData(drop.RewardType, drop.RewardID, drop.Value * times));
                 }
                 User.Me.CurHero.AddExp((int)data.ClearExp * times);
+                Singleton<MessageManager>.Instance.CastEvent("Data", "GainExp");
                 RewardHelper.GetReward(rewards, RewardSourceType.DungeonStage);
                 RewardHelper.ShowCommonRewardPopup(rewards);
                 DataAnalysisManager.SharedInstance.OnDungeonCompleted(this.CurrentDungeonId.ToString());
