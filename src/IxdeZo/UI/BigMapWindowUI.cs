@@ -147,13 +147,14 @@ namespace IxdeZo.UI
         {
             this.label_leftTimes.text = Singleton<Data.DailyDataManager>.Instance.LeftStageRushTime.ToString();
             // cId is the next chest not yet claimed. The chest animates "active" once CurMaxStage
-            // passes cId * 10. For example, chest 2 turns active from stage 21 on.
+            // passes cId * 10. For example, chest 2 turns active from stage 21 on. With every
+            // chest claimed there is none, and it stays idle.
             var cId = User.Me.CurHero.StageChestGetList.Count + 1;
             var chestInfo = Singleton<Data.StageManager>.Instance.StageChestRewardList.Find((scInfo) =>
             {
                 return scInfo.Id == cId;
             });
-            if ((int)User.Me.CurHero.CurMaxStage > chestInfo.Id * 10)
+            if (chestInfo != null && (int)User.Me.CurHero.CurMaxStage > chestInfo.Id * 10)
             {
 				this.chest_ani.GetComponent<SkeletonAnimation>().state.SetAnimation(1, "active", true);
             }

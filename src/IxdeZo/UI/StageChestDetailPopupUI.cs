@@ -64,14 +64,17 @@ namespace IxdeZo.UI
 			base.OnWindowOpen (hash, windowInfoData);
 
 			// Chests are claimed in order, so the next id is the claimed count plus one, e.g. 2
-			// claimed gives chest 3.
-			int stageChestToGet = User.Me.CurHero.StageChestGetList.Count+1;
+			// claimed gives chest 3; once all are claimed, the last one with its button off, as
+			// GetReward leaves it.
+			int stageChestToGet = Mathf.Min(User.Me.CurHero.StageChestGetList.Count+1, Singleton<StageManager>.Instance.StageChestRewardList.Count);
 
 			thisStageChestInfo = Singleton<StageManager>.Instance.StageChestRewardList.Find(delegate(StageChestInfo scInfo) {
 				return (scInfo.Id == stageChestToGet);
 			});
 
 			SetDetail(thisStageChestInfo);
+			if(User.Me.CurHero.StageChestGetList.Contains(stageChestToGet))
+				btn_get.GetComponent<UIButton>().isEnabled = false;
 		}
 
 		public void SetDetail(StageChestInfo scInfo)
