@@ -98,6 +98,50 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void TwoPiecesOfASlotAreListedBestFirstAndTheWornOneOpensItsGems()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                EquipInfo weak = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.White, false, EquipPos.Weapon);
+                EquipInfo best = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Weapon);
+                hero.ForceAddEquipToBag(weak, true);
+                hero.ForceAddEquipToBag(best, true);
+
+                string shown = Part(GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/equipPage/equipList/EquipItem", "click EquipDetailPopup/bg/btn_change"), "ChangeEquipPopup");
+                Assert.InRange(shown.IndexOf("label_ePoint [label \"" + best.Point + "\"]"), 0, shown.IndexOf("label_ePoint [label \"" + weak.Point + "\"]"));
+                GamePlayer.Do("click ChangeEquipPopup/bg/availableEquipList/itemParent/ChangeEquipItem/btn_loadOrUnload");
+                Assert.Same(best, hero.EquipedList[EquipPos.Weapon]);
+
+                shown = Part(GamePlayer.Do("click BagWindow/bg/equipPage/equipList/EquipItem", "click EquipDetailPopup/bg/btn_jewel"), "JewelEquipDetailPopup");
+                Assert.Contains("+0 " + best.Name, shown);
+            });
+        }
+
+        [Fact]
+        public void ExpPotionsGiveTheirExperienceAndAJewelBoxItsJewel()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                Boot();
+                HeroInfo hero = User.Me.CurHero;
+                hero.CurLevel = 10;
+                int exp = hero.CurExp;
+                Singleton<ItemManager>.Instance.AddItem(2, 3);
+                Singleton<ItemManager>.Instance.AddItem(26, 1);
+
+                GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/topButton/btn_Item", "click BagItem#2",
+                    "click SellItemPopup/bg/inBg/btn_max", "click SellItemPopup/bg/btn_confirm");
+                Assert.Equal(exp + 3 * Singleton<ItemManager>.Instance.GetItemInfo(2).UsedValue, (int)hero.CurExp);
+
+                string shown = Part(GamePlayer.Do("click BagWindow/bg/itemPage/itemList/BagItem", "click SellItemPopup/bg/btn_confirm", "click BagWindow/bg/topButton/btn_Jewel"), "BagWindow");
+                Assert.Equal(1, Singleton<JewelManager>.Instance.GetBagNum(1));
+                Assert.Contains("JewelItem(Clone) [sprite " + JewelUIUtil.GetJewelSpriteName(Singleton<JewelManager>.Instance.AllJewelList[1]) + "]", shown);
+            });
+        }
+
+        [Fact]
         public void AnItemThatCannotBeSoldIsRefused()
         {
             GamePlayer.InFreshGame(static () =>

@@ -3,7 +3,7 @@ namespace IxdeZo.Data
     /// <summary>
     /// A piece of equipment: its slot, whether the player has seen it, and its jewel sockets.
     /// </summary>
-    public class EquipInfo
+    public class EquipInfo : System.IComparable<EquipInfo>
     {
         public int ID;
 
@@ -78,6 +78,14 @@ namespace IxdeZo.Data
                 }
                 return text.ToString();
             }
+        }
+
+        /// <summary>
+        /// Best first: the higher score (Point, as EquipPointComparer weighs pieces) comes first.
+        /// </summary>
+        public int CompareTo(EquipInfo other)
+        {
+            return other.Point.CompareTo(this.Point);
         }
 
         public EquipInfo()

@@ -105,6 +105,18 @@ namespace IxdeZo.UI
             if (curSelect == "Use")
             {
                 Singleton<ItemManager>.Instance.UseItem(thisItemInfo, curNum);
+                // Using gives what the item holds: a jewel box the jewel its UsedValue names, a
+                // consumable UsedValue experience each.
+                if (thisItemInfo.ThisItemType == ItemType.JewelBox)
+                {
+                    RewardHelper.GetReward(new CommonRewardData(CommonRewardType.Jewel, thisItemInfo.UsedValue, curNum), RewardSourceType.Other);
+                }
+                else if (thisItemInfo.ThisItemType == ItemType.UseItem)
+                {
+                    User.Me.CurHero.AddExp(thisItemInfo.UsedValue * curNum);
+                    Singleton<MessageManager>.Instance.CastEvent("Data", "GainExp");
+                    User.Me.Save();
+                }
             }
             else
             {
