@@ -29,13 +29,23 @@ namespace Player
             if (!t.gameObject.activeInHierarchy || found.Count >= n)
                 return;
             if (t.name == parts[0])
-            {
-                Transform hit = parts.Length == 1 ? t : t.Find(string.Join("/", parts, 1, parts.Length - 1));
-                if (hit != null && hit.gameObject.activeInHierarchy && !found.Contains(hit.gameObject))
-                    found.Add(hit.gameObject);
-            }
+                Match(t, parts, 1, found);
             foreach (Transform child in t)
                 Find(child, parts, found, n);
+        }
+
+        /// <summary>Every active object under t along parts[i..] (rows of one list each count).</summary>
+        static void Match(Transform t, string[] parts, int i, List<GameObject> found)
+        {
+            if (i == parts.Length)
+            {
+                if (!found.Contains(t.gameObject))
+                    found.Add(t.gameObject);
+                return;
+            }
+            foreach (Transform child in t)
+                if (child.name == parts[i] && child.gameObject.activeInHierarchy)
+                    Match(child, parts, i + 1, found);
         }
 
         /// <summary>A tap on the object, as NGUI's camera delivers it.</summary>
