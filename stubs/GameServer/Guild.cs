@@ -156,6 +156,13 @@ namespace GameServer
                         answer["level"] = level;
                     }
                     break;
+                case "guildAddGold":
+                    error = guild == null ? "你还没有公会" : null;
+                    if (error == null)
+                    {
+                        me["GuildGold"] = Int(me, "GuildGold") + Int(data, "getGold");
+                    }
+                    break;
                 case "guildLearnTech":
                     string field = (string)data["bonusType"] == "HP" ? "HPTechLevel" : "DMGTechLevel";
                     int techLevel = Int(data, "level");

@@ -66,5 +66,60 @@ namespace Game.Tests
                 Assert.Equal(1500 - GuildDataManager.CreateGuildCost(), (int)hero.Diamond);
             });
         }
+
+        /// <summary>
+        /// A new game joins the first guild from the castle; the guild home opens.
+        /// </summary>
+        internal static void JoinFirstGuild()
+        {
+            GamePlayer.BootInProcess();
+            Player.Program.Command("wait 6");
+            GamePlayer.WaitFor(() => Singleton<IxdeZo.Stage.StageShell>.Instance.IsStart);
+            Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+            Player.Program.Command("click CastleWindow/btn_guild");
+            GamePlayer.WaitFor(() => GamePlayer.Show().Contains("星辰之盟"));
+            Player.Program.Command("click GuildCreateJoinWindow/JoinGuild/GuildScroll/itemParent/GuildInfoShowBar(Clone)/btn_join");
+            GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("GuildMainWindow"));
+        }
+
+        /// <summary>
+        /// Joins a guild and opens its tasks, the first two slots holding the table's rows 1
+        /// (击杀100只怪物) and 3 (熔炼10件装备).
+        /// </summary>
+        static GuildTaskManager OpenGuildTasks()
+        {
+            JoinFirstGuild();
+            GuildTaskManager tasks = Singleton<GuildTaskManager>.Instance;
+            tasks.CurrentGuildTaskDic[1] = new GuildTaskInfo(MonoSingleton<LocalData>.Instance.GuildTaskDataList[0]);
+            tasks.CurrentGuildTaskDic[2] = new GuildTaskInfo(MonoSingleton<LocalData>.Instance.GuildTaskDataList[2]);
+            Player.Program.Command("click GuildMainWindow/barButtonTsk");
+            return tasks;
+        }
+
+        [Fact]
+        public void ClaimedGuildTaskRaisesTheGuildCoins()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GuildTaskManager tasks = OpenGuildTasks();
+                tasks.MonsterKillNum = 100;
+                tasks.RefreshData();
+                Player.Program.Command("click GuildTaskWindow/Task1/btn_accept");
+                GamePlayer.WaitFor(() => Singleton<GuildDataManager>.Instance.MyGuildGoldNumber > 0);
+                Assert.Equal(20, Singleton<GuildDataManager>.Instance.MyGuildGoldNumber);
+                Assert.Matches("btn_curGuildGold[^\\n]*\\n\\s+goldLabel \\[label \"20\"\\]", GamePlayer.Show());
+            });
+        }
+
+        [Fact]
+        public void UnfinishedMeltingTaskOpensTheMeltWindow()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                OpenGuildTasks();
+                Player.Program.Command("click GuildTaskWindow/Task2/btn_accept");
+                Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("MeltWindow"));
+            });
+        }
     }
 }

@@ -18,14 +18,7 @@ namespace Game.Tests
         {
             GamePlayer.InFreshGame(static () =>
             {
-                GamePlayer.BootInProcess();
-                Player.Program.Command("wait 6");
-                GamePlayer.WaitFor(() => Singleton<StageShell>.Instance.IsStart);
-                Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
-                Player.Program.Command("click CastleWindow/btn_guild");
-                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("星辰之盟"));
-                Player.Program.Command("click GuildCreateJoinWindow/JoinGuild/GuildScroll/itemParent/GuildInfoShowBar(Clone)/btn_join");
-                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("GuildMainWindow"));
+                GuildPlayerTests.JoinFirstGuild();
 
                 GuildTaskManager tasks = Singleton<GuildTaskManager>.Instance;
                 GuildTaskInfo first = tasks.CurrentGuildTaskDic[1];

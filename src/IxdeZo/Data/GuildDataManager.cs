@@ -246,6 +246,16 @@ namespace IxdeZo.Data
             this.Send("guildDonate", data);
         }
 
+        /// <summary>
+        /// Gives the player getGold guild gold (a reward such as a guild task's share).
+        /// </summary>
+        public void AddGuildGold(int getGold)
+        {
+            JsonData data = ServerManager.NewHeroRequest();
+            data["getGold"] = getGold;
+            this.Send("guildAddGold", data);
+        }
+
         public void LearnNewGuildTech(int level, string bonusType)
         {
             JsonData data = ServerManager.NewHeroRequest();

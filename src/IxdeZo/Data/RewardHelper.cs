@@ -80,6 +80,10 @@ namespace IxdeZo.Data
                     Singleton<JewelManager>.Instance.Save();
                     Singleton<MessageManager>.Instance.CastEvent("Data", "JewelChange");
                     break;
+                case CommonRewardType.GuildGold:
+                    // The server keeps guild gold, as for donations; its answer brings the new sum.
+                    Singleton<GuildDataManager>.Instance.AddGuildGold(value);
+                    break;
                 default:
                     Debug.LogWarning("RewardHelper: " + reward.RewardType + " rewards from " + sourceType + " are not handed out yet");
                     return;
