@@ -193,6 +193,44 @@ namespace Game.Tests
         }
 
         /// <summary>
+        /// In a team fight the teammate 米娅 casts its skills by itself, and nothing throws.
+        /// </summary>
+        [Fact]
+        public void TeammateCastsItsSkillsInATeamFight()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                System.IO.TextWriter stderr = System.Console.Error;
+                System.IO.StringWriter log = new System.IO.StringWriter();
+                System.Console.SetError(log);
+                bool cast = false;
+                try
+                {
+                    GamePlayer.BootInProcess();
+                    Player.Program.Command("wait 6");
+                    GamePlayer.WaitFor(() => IxdeZo.Utils.Singleton<StageShell>.Instance.IsStart);
+                    FriendsManager friends = Singleton<FriendsManager>.Instance;
+                    friends.SendRefreshRecFriend();
+                    GamePlayer.WaitFor(() => friends.RecommendFriendList.Count > 0);
+                    SecretStageManager secret = Singleton<SecretStageManager>.Instance;
+                    secret.SelectTeamMate(friends.RecommendFriendList.Find(f => f.Name == "米娅"));
+                    Assert.True(secret.StartSecret(secret.AllSecretInfoList[0]));
+                    for (int i = 0; i < 300 && !cast; i++)
+                    {
+                        Player.Program.Command("wait 0.2");
+                        cast = IxdeZo.Role.RoleManager.Instance.FriendHeroes().Exists(h => h.OwnerName == "米娅" && h.IsCastingSkill());
+                    }
+                }
+                finally
+                {
+                    System.Console.SetError(stderr);
+                }
+                Assert.True(cast, "the teammate cast no skill");
+                Assert.DoesNotContain("Exception", log.ToString());
+            });
+        }
+
+        /// <summary>
         /// The world boss from the castle: the day's boss and challenges left from the server; the
         /// boost refused without diamonds, then bought.
         /// </summary>

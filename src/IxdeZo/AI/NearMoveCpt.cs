@@ -43,7 +43,8 @@ namespace IxdeZo.AI
                 }
             }
             float reach = m_RoleCpt != null ? m_RoleCpt.NearLimit * 0.9f : 1f;
-            if (m_bRun && dist > reach)
+            // A teammate also walks where it is told to: after the main hero it follows, or to its enemy.
+            if ((m_bRun || (m_RoleCpt is Hero && (m_RoleCpt as Hero).IsFriendHero)) && dist > reach)
             {
                 float speed = m_RoleCpt != null ? m_RoleCpt.RoleBehaviorData.MoveSpeed * Config.Instance.m_Role.MoveSpeedMultiply : 3f;
                 transform.position = Vector3.MoveTowards(transform.position, transform.position + dir, Mathf.Min(speed * Time.deltaTime, dist - reach));

@@ -81,6 +81,9 @@ namespace IxdeZo.Data
             {
                 RoleBaseData data = MakeHeroData(mate.HType.ToString(), mate.Name, RoleTypeEnum.Hero, mate.HType, mate.CurLevel);
                 data.IsFriendHero = true;
+                // The teammate brings its class's skills that need no honour, at their first level.
+                foreach (SkillData row in MonoSingleton<LocalData>.Instance.SkillDataList.FindAll(s => s.HeroType == data.RoleName && s.UnlockHonour == 0))
+                    data.MySkillList.Add(new RoleSkillBaseData(row, 1));
                 list.Add(new RoleData(data));
             }
             return list;

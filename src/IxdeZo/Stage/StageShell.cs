@@ -503,7 +503,8 @@ namespace IxdeZo.Stage
         }
 
         /// <summary>
-        /// The teammate of the team fight joins, following the main hero.
+        /// The teammate of the team fight joins, following the main hero; like a boss it gets a
+        /// SkillAICpt, which its AICpt switches on while it attacks.
         /// </summary>
         public void AddFriendHero()
         {
@@ -511,7 +512,10 @@ namespace IxdeZo.Stage
             foreach (IRoleBehaviorData data in RoleManagerLogic.GiveMeFriendHero())
             {
                 GameObject go = RoleManager.Instance.CreateRole(data);
-                if (go != null && hero != null)
+                if (go == null)
+                    continue;
+                (go.GetComponent<SkillAICpt>() ?? go.AddComponent<SkillAICpt>()).Initialize(go.GetComponent<RoleCpt>());
+                if (hero != null)
                     go.transform.position = hero.transform.position - hero.transform.forward;
             }
         }
