@@ -5,8 +5,8 @@ using UnityEngine;
 namespace IxdeZo.AI
 {
     /// <summary>
-    /// Closes in on a near target: turns toward it and, when told to run, runs at the role's speed
-    /// until it is within the role's reach.
+    /// Closes in on a near target: turns toward it and runs at the role's speed until it is within
+    /// the role's reach; a run it was told to start (run) is stopped there.
     /// </summary>
     public class NearMoveCpt : MonoBehaviour
     {
@@ -43,8 +43,7 @@ namespace IxdeZo.AI
                 }
             }
             float reach = m_RoleCpt != null ? m_RoleCpt.NearLimit * 0.9f : 1f;
-            // A teammate also walks where it is told to: after the main hero it follows, or to its enemy.
-            if ((m_bRun || (m_RoleCpt is Hero && (m_RoleCpt as Hero).IsFriendHero)) && dist > reach)
+            if (dist > reach)
             {
                 float speed = m_RoleCpt != null ? m_RoleCpt.RoleBehaviorData.MoveSpeed * Config.Instance.m_Role.MoveSpeedMultiply : 3f;
                 transform.position = Vector3.MoveTowards(transform.position, transform.position + dir, Mathf.Min(speed * Time.deltaTime, dist - reach));
