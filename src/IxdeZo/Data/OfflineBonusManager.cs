@@ -98,7 +98,6 @@ namespace IxdeZo.Data
             OfflineBonusInfo info = this.GetOfflineBonus(offline.OfflineTime.TotalSeconds);
             this.GainBonus(info);
             this.MarkOnline();
-            offline.LastReceiveTime = this.LastOnlineTime;
             MMUIManager.Instance.OpenWindow("OfflineBonusPopup", MMUIHelper.Hash("BonusData", info, "Title", "离线奖励"));
             return info;
         }
@@ -106,6 +105,8 @@ namespace IxdeZo.Data
         public void MarkOnline()
         {
             this.LastOnlineTime = DateTime.Now;
+            // The castle's mark (OffLineRewardManager) counts from the same time as the take.
+            Singleton<OffLineRewardManager>.Instance.LastReceiveTime = this.LastOnlineTime;
             PlayerPrefsX.SetString(SaveKey, this.LastOnlineTime.ToString("o"));
             PlayerPrefsX.Save();
         }
