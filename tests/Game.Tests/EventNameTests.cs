@@ -40,7 +40,8 @@ namespace Game.Tests
                 for (int waited = 0; (int)User.Me.CurHero.CurMaxStage < 2 && waited < 200; waited += 5)
                     Player.Program.Command("wait 5");
 
-                string menu = GamePlayer.Show();
+                // The gold label scrolls to its new sum in 0.4 s.
+                string menu = GamePlayer.Do("wait 0.5");
                 Assert.Contains("label_gold [label \"1100\"]", menu);
                 Assert.Contains("expLabel [label \"经验 50/100\"]", menu);
 

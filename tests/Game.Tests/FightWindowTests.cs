@@ -22,8 +22,29 @@ namespace Game.Tests
         }
 
         /// <summary>
-        /// A new hero who plays on: long waits, the fail tip closed and the challenge button pressed
-        /// when they show; the stages' bosses fall one after another past stage 20.
+        /// Plays on as a person does until done: long waits, the fail tip closed and the challenge
+        /// button pressed when they show. Returns whether a lost boss was challenged again.
+        /// </summary>
+        static bool PlayOn(System.Func<bool> done)
+        {
+            bool retried = false;
+            for (int i = 0; i < 300 && !done(); i++)
+            {
+                Player.Program.Command("wait 10");
+                string shown = Player.Program.Command("show");
+                if (shown.Contains("StageFailSoftTip"))
+                    Player.Program.Command("click StageFailSoftTip/bg/btn_confirm");
+                if (shown.Contains("btn_challengeBoss"))
+                {
+                    retried = true;
+                    Player.Program.Command("click FightWindow/ChallengeBossState/btn_challengeBoss");
+                }
+            }
+            return retried;
+        }
+
+        /// <summary>
+        /// A new hero who plays on: the stages' bosses fall one after another past stage 20.
         /// </summary>
         [Fact]
         public void PlayingOnReachesStageTwenty()
@@ -33,19 +54,7 @@ namespace Game.Tests
                 GamePlayer.BootInProcess();
                 Player.Program.Command("wait 6");
                 HeroInfo hero = User.Me.CurHero;
-                bool retried = false;
-                for (int i = 0; i < 300 && (int)hero.CurMaxStage <= 20; i++)
-                {
-                    Player.Program.Command("wait 10");
-                    string shown = Player.Program.Command("show");
-                    if (shown.Contains("StageFailSoftTip"))
-                        Player.Program.Command("click StageFailSoftTip/bg/btn_confirm");
-                    if (shown.Contains("btn_challengeBoss"))
-                    {
-                        retried = true;
-                        Player.Program.Command("click FightWindow/ChallengeBossState/btn_challengeBoss");
-                    }
-                }
+                bool retried = PlayOn(() => (int)hero.CurMaxStage > 20);
                 Assert.True((int)hero.CurMaxStage > 20, "stage " + (int)hero.CurMaxStage);
                 Assert.True(retried);
                 Assert.True(hero.CurLevel >= 15, "level " + hero.CurLevel);
@@ -166,8 +175,7 @@ namespace Game.Tests
                 GamePlayer.BootInProcess();
                 Player.Program.Command("wait 6");
                 Assert.Contains("快速战斗尚未开启！", GamePlayer.Do("click FightWindow/btn_fastFight"));
-                for (int i = 0; i < 100 && !FensaVel.Guider.GuiderManager.Instance.UnlockedModuleList.Contains(ModuleEnum.FastFight); i++)
-                    Player.Program.Command("wait 10");
+                PlayOn(() => FensaVel.Guider.GuiderManager.Instance.UnlockedModuleList.Contains(ModuleEnum.FastFight));
 
                 HeroInfo hero = User.Me.CurHero;
                 int gold = hero.Gold;

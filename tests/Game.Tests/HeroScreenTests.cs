@@ -130,7 +130,7 @@ namespace Game.Tests
                 shown = Do("click ChangeEquipPopup/bg/availableEquipList/itemParent/ChangeEquipItem/btn_loadOrUnload");
                 Assert.DoesNotContain("ChangeEquipPopup", shown);
                 Assert.Same(second, hero.EquipedList[EquipPos.Weapon]);
-                Assert.Contains(first, hero.BagEquipList);
+                Assert.True(hero.BagEquipList.Contains(first));
                 Assert.NotEqual(attack, hero.FinalAttribute.PhyAttack);
                 Assert.Contains("label_level [label \"+0 " + second.Name + "\"]", Part(shown, "HeroDetailWindow"));
                 Assert.Contains("label_phyAtk [label \"" + hero.FinalAttribute.PhyAttack.ToString("0") + "\"]", Part(shown, "HeroDetailWindow"));

@@ -118,8 +118,9 @@ namespace Game.Tests
 
                 hero.WearEquip(second);
                 Assert.Same(second, hero.EquipedList[EquipPos.Weapon]);
-                Assert.Contains(first, hero.BagEquipList);
-                Assert.DoesNotContain(second, hero.BagEquipList);
+                // The list's own Contains: the asserts would take pieces of one score for the same.
+                Assert.True(hero.BagEquipList.Contains(first));
+                Assert.False(hero.BagEquipList.Contains(second));
                 Assert.False(first.IsEquiped);
             });
         }
