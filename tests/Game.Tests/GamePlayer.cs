@@ -136,6 +136,23 @@ namespace Game.Tests
             return Show();
         }
 
+        /// <summary>Runs the body and returns what the game wrote meanwhile to standard error (its log).</summary>
+        public static string ErrorsOf(Action body)
+        {
+            TextWriter error = Console.Error;
+            StringWriter log = new StringWriter();
+            Console.SetError(log);
+            try
+            {
+                body();
+            }
+            finally
+            {
+                Console.SetError(error);
+            }
+            return log.ToString();
+        }
+
         /// <summary>Runs frames until done, for at most 10 seconds, so a server's answer can arrive.</summary>
         public static void WaitFor(Func<bool> done)
         {

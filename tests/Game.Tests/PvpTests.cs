@@ -200,11 +200,8 @@ namespace Game.Tests
         {
             GamePlayer.InFreshGame(static () =>
             {
-                System.IO.TextWriter stderr = System.Console.Error;
-                System.IO.StringWriter log = new System.IO.StringWriter();
-                System.Console.SetError(log);
                 bool cast = false;
-                try
+                string log = GamePlayer.ErrorsOf(() =>
                 {
                     GamePlayer.BootInProcess();
                     Player.Program.Command("wait 6");
@@ -220,13 +217,9 @@ namespace Game.Tests
                         Player.Program.Command("wait 0.2");
                         cast = IxdeZo.Role.RoleManager.Instance.FriendHeroes().Exists(h => h.OwnerName == "米娅" && h.IsCastingSkill());
                     }
-                }
-                finally
-                {
-                    System.Console.SetError(stderr);
-                }
+                });
                 Assert.True(cast, "the teammate cast no skill");
-                Assert.DoesNotContain("Exception", log.ToString());
+                Assert.DoesNotContain("Exception", log);
             });
         }
 

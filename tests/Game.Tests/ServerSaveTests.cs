@@ -126,18 +126,7 @@ namespace Game.Tests
         /// <summary>A start that loads with no error and finds each manager as the first start saved it.</summary>
         static void Check()
         {
-            System.IO.TextWriter error = Console.Error;
-            System.IO.StringWriter log = new System.IO.StringWriter();
-            Console.SetError(log);
-            try
-            {
-                Start();
-            }
-            finally
-            {
-                Console.SetError(error);
-            }
-            Assert.DoesNotContain("Error: SingletonData", log.ToString());
+            Assert.DoesNotContain("Error: SingletonData", GamePlayer.ErrorsOf(Start));
             Assert.True(DressStoreManager.Instance.AllDressItemDic[1].IsSoldOut);
             Assert.Equal(3, SignUpManager.Instance.TotalSignUpCount);
             Assert.True(EDTaskManager.Instance.CurrentDailyTaskList[0].IsReceived);
