@@ -115,7 +115,8 @@ namespace GameServer
                 AddMail(social, uuid, "系统", "欢迎来到游戏", "勇士，欢迎你！送上一份见面礼。", new JsonArray
                 {
                     new JsonObject { ["RewardType"] = "Diamond", ["RewardID"] = 0, ["Value"] = 100 },
-                    new JsonObject { ["RewardType"] = "Gold", ["RewardID"] = 0, ["Value"] = 5000 }
+                    new JsonObject { ["RewardType"] = "Gold", ["RewardID"] = 0, ["Value"] = 5000 },
+                    new JsonObject { ["RewardType"] = "Item", ["RewardID"] = 21, ["Value"] = 100 }
                 });
             }
             if (data["UserHeroName"] != null) me["Name"] = (string)data["UserHeroName"];

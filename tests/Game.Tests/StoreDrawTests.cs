@@ -7,7 +7,8 @@ namespace Game.Tests
 {
     /// <summary>
     /// The store's talent draw (the day's free single draw, the free ten-draw, then one refused for
-    /// want of diamonds), the costume store's refresh for diamonds and the PvP damage ranking page.
+    /// want of diamonds), the costume store's refresh for diamonds and its purchase for costume coins,
+    /// and the PvP damage ranking page.
     /// </summary>
     public class StoreDrawTests
     {
@@ -105,6 +106,54 @@ namespace Game.Tests
                 Assert.Contains("钻石不足！", GamePlayer.Show());
                 Assert.Same(first, Singleton<DressStoreManager>.Instance.AllDressItemDic[1]);
                 Assert.Equal(10, (int)hero.Diamond);
+            });
+        }
+
+        /// <summary>
+        /// The welcome mail's costume coins buy the week's helmet (the Red Hood, the only one): the
+        /// row shows sold out, the bag and the change list hold it, and worn it stays after a second
+        /// start. The coins spent, the next costume is refused and nothing is given.
+        /// </summary>
+        [Fact]
+        public void WelcomeMailsCostumeCoinsBuyACostumeThenTooFewAreRefused()
+        {
+            System.Environment.SetEnvironmentVariable("GAME_SAVE_DIR", GamePlayer.NewSaveFolder());
+            GamePlayer.InFreshGame(static () =>
+            {
+                const string buy = "click StoreWindow/dressPage/itemParent/DressItem(Clone)/btn_purchase";
+                GamePlayer.BootInProcessOnSave();
+                Player.Program.Command("wait 6");
+                GamePlayer.Do("click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_mail", "wait 1",
+                    "click MailBoxPopup/RecieveAllButton", "wait 1", "click MailBoxPopup/CloseButton", "click CastleWindow/btn_worldBoss", "wait 1");
+                Player.Program.Command("click WorldBossWindow/btn_worldShop");
+                Player.Program.Command("click StoreWindow/topButton/btn_dress");
+                ItemManager items = Singleton<ItemManager>.Instance;
+                Assert.Equal(100, items.GetItemNumById(DressStoreManager.FashionCoinItemId));
+
+                string shown = GamePlayer.Do(buy);
+                Assert.Matches("label_name \\[label \"Red Hood\"\\]\\s+soldOut", shown);
+                Assert.Equal(0, items.GetItemNumById(DressStoreManager.FashionCoinItemId));
+                shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/topButton/btn_Fashion");
+                Assert.Matches("FashionItem \\[sprite 1_1\\]\\s+frame \\[sprite \\w+\\]\\s+label_name \\[label \"Red Hood\"\\]", shown);
+                shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_role", "click HeroDetailWindow/bg/btn_efSwitch", "click HeroDetailWindow/bg/FashionInfo/Left/Helmet");
+                Assert.Contains("label_fTitle [label \"Red Hood\"]", shown);
+                GamePlayer.Do("click ChangeFashionPopup/bg/availableFashionList/itemParent/ChangeFashionItem/btn_loadOrUnload");
+
+                // The sold row has no button, so the first one left is the next costume's.
+                HeroInfo hero = User.Me.CurHero;
+                GamePlayer.Do("click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_worldBoss", "wait 1",
+                    "click WorldBossWindow/btn_worldShop", "click StoreWindow/topButton/btn_dress", buy);
+                Assert.Contains("时装币不足！", GamePlayer.Show());
+                Assert.Single(hero.BagFashionList);
+                Assert.False(Singleton<DressStoreManager>.Instance.AllDressItemDic[2].IsSoldOut);
+            });
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcessOnSave();
+                Player.Program.Command("wait 6");
+                HeroInfo hero = User.Me.CurHero;
+                Assert.Single(hero.BagFashionList);
+                Assert.Equal("Red Hood", hero.BodyFashionList[FashionPos.Helmet].FaName);
             });
         }
 

@@ -12,6 +12,11 @@ namespace IxdeZo.Data
     [LuaCallCSharp(GenFlag.No)]
     public class DressStoreManager : Singleton<DressStoreManager>
     {
+        /// <summary>
+        /// The item that costume coins are.
+        /// </summary>
+        public const int FashionCoinItemId = 21;
+
         public Dictionary<int, StoreItemInfo> AllDressItemDic = new Dictionary<int, StoreItemInfo>();
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -110,6 +115,7 @@ namespace IxdeZo.Data
         {
             if (RewardHelper.IsCostAvailable(UsedItemType.Fashion, (int)item.Price, "purchase",IxviVexDataLog.ConsumeChangeType.Other))
             {
+                RewardHelper.GetReward(item.GetReward(), RewardSourceType.Store);
                 item.SoldThisItem();
             }
             Singleton<MessageManager>.Instance.CastEvent("Data", "BuyFashion");

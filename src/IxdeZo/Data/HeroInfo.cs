@@ -426,6 +426,18 @@ namespace IxdeZo.Data
         }
 
         /// <summary>
+        /// Adds a costume to the hero's costumes, marked new.
+        /// </summary>
+        public void AddFashionToBag(FashionInfo fashion)
+        {
+            fashion.IsNew = true;
+            fashion.IsEquiped = false;
+            this.BagFashionList.Add(fashion);
+            Singleton<MessageManager>.Instance.CastEvent("Data", "GetFashion");
+            User.Me.Save();
+        }
+
+        /// <summary>
         /// Ten more bag places for the diamonds the current capacity's step costs (the caller
         /// checks the diamonds).
         /// </summary>

@@ -80,6 +80,9 @@ namespace IxdeZo.Data
                     Singleton<JewelManager>.Instance.Save();
                     Singleton<MessageManager>.Instance.CastEvent("Data", "JewelChange");
                     break;
+                case CommonRewardType.Fashion:
+                    hero.AddFashionToBag(Singleton<FashionManager>.Instance.GetFashionByRewardId(reward.RewardID));
+                    break;
                 case CommonRewardType.GuildGold:
                     // The server keeps guild gold, as for donations; its answer brings the new sum.
                     Singleton<GuildDataManager>.Instance.AddGuildGold(value);
@@ -219,6 +222,13 @@ namespace IxdeZo.Data
                     if (!Singleton<ItemManager>.Instance.UseItem(PetStoreManager.PetCoinItemId, cost))
                     {
                         MessageHelper.ShowShortMessage(new string[] { "宠物币不足！" });
+                        return false;
+                    }
+                    break;
+                case UsedItemType.Fashion:
+                    if (!Singleton<ItemManager>.Instance.UseItem(DressStoreManager.FashionCoinItemId, cost))
+                    {
+                        MessageHelper.ShowShortMessage(new string[] { "时装币不足！" });
                         return false;
                     }
                     break;

@@ -134,6 +134,8 @@ namespace IxdeZo.Data
                 case CommonRewardType.GeniusFrag:
                 case CommonRewardType.Genius:
                     return new CommonRewardData(this.RewardType, this.Genius, this.Value);
+                case CommonRewardType.Fashion:
+                    return new CommonRewardData(this.RewardType, this.Fashion.FasionId, this.Value);
             }
             return null;
         }
