@@ -22,6 +22,11 @@ namespace Game.Tests
         static void OpenStoreFromTheMenu()
         {
             StartAtTheCastle();
+            OpenStoreFromTheCastle();
+        }
+
+        static void OpenStoreFromTheCastle()
+        {
             Player.Program.Command("click CastleWindow/btn_worldBoss");
             GamePlayer.WaitFor(() => MMUIManager.Instance.IsWindowOpen("WorldBossWindow"));
             Player.Program.Command("click WorldBossWindow/btn_worldShop");
@@ -124,8 +129,8 @@ namespace Game.Tests
                 GamePlayer.BootInProcessOnSave();
                 Player.Program.Command("wait 6");
                 GamePlayer.Do("click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_mail", "wait 1",
-                    "click MailBoxPopup/RecieveAllButton", "wait 1", "click MailBoxPopup/CloseButton", "click CastleWindow/btn_worldBoss", "wait 1");
-                Player.Program.Command("click WorldBossWindow/btn_worldShop");
+                    "click MailBoxPopup/RecieveAllButton", "wait 1", "click MailBoxPopup/CloseButton");
+                OpenStoreFromTheCastle();
                 Player.Program.Command("click StoreWindow/topButton/btn_dress");
                 ItemManager items = Singleton<ItemManager>.Instance;
                 Assert.Equal(100, items.GetItemNumById(DressStoreManager.FashionCoinItemId));
@@ -141,8 +146,9 @@ namespace Game.Tests
 
                 // The sold row has no button, so the first one left is the next costume's.
                 HeroInfo hero = User.Me.CurHero;
-                GamePlayer.Do("click MenuFixWindow/bottom/btn_castle", "click CastleWindow/btn_worldBoss", "wait 1",
-                    "click WorldBossWindow/btn_worldShop", "click StoreWindow/topButton/btn_dress", buy);
+                Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+                OpenStoreFromTheCastle();
+                GamePlayer.Do("click StoreWindow/topButton/btn_dress", buy);
                 Assert.Contains("时装币不足！", GamePlayer.Show());
                 Assert.Single(hero.BagFashionList);
                 Assert.False(Singleton<DressStoreManager>.Instance.AllDressItemDic[2].IsSoldOut);

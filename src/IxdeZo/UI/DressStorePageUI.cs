@@ -55,8 +55,9 @@ namespace IxdeZo.UI
                 MMUIHelper.FindDeepChild<UILabel>(go, "label_name").text = thisItem.Fashion != null ? thisItem.Fashion.FaName : "";
                 MMUIHelper.FindDeepChild<UILabel>(go, "label_price").text = thisItem.Price.ToString();
                 MMUIHelper.FindDeepChild(go, "soldOut").gameObject.SetActive(thisItem.IsSoldOut);
-                MMUIHelper.FindDeepChild(go, "btn_purchase").gameObject.SetActive(!thisItem.IsSoldOut);
-                UIEventListener.Get(MMUIHelper.FindDeepChild(go, "btn_purchase").gameObject).onClick = delegate(GameObject btn)
+                GameObject purchase = MMUIHelper.FindDeepChild(go, "btn_purchase").gameObject;
+                purchase.SetActive(!thisItem.IsSoldOut);
+                UIEventListener.Get(purchase).onClick = delegate(GameObject btn)
                 {
                     Singleton<DressStoreManager>.Instance.BuyFashion(thisItem);
                 };
