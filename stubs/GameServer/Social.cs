@@ -116,7 +116,7 @@ namespace GameServer
                 {
                     new JsonObject { ["RewardType"] = "Diamond", ["RewardID"] = 0, ["Value"] = 100 },
                     new JsonObject { ["RewardType"] = "Gold", ["RewardID"] = 0, ["Value"] = 5000 },
-                    new JsonObject { ["RewardType"] = "Item", ["RewardID"] = 21, ["Value"] = 100 }
+                    new JsonObject { ["RewardType"] = "Item", ["RewardID"] = 1, ["Value"] = 100 }
                 });
             }
             if (data["UserHeroName"] != null) me["Name"] = (string)data["UserHeroName"];

@@ -21,7 +21,7 @@ namespace Game.Tests
                 HeroInfo hero = User.Me.CurHero;
                 ItemInfo box = Singleton<ItemManager>.Instance.GetItemInfo(41);
                 Singleton<ItemManager>.Instance.AddItem(41, 3);
-                ItemInfo stone = Singleton<ItemManager>.Instance.GetItemInfo(1);
+                ItemInfo stone = Singleton<ItemManager>.Instance.GetItemInfo(EquipRefineManager.RankUpItemId);
 
                 string shown = GamePlayer.Do("click MenuFixWindow/bottom/btn_bag", "wait 0.2", "click BagWindow/bg/topButton/btn_Item", "wait 0.2", "click BagWindow/bg/itemPage/itemList/BagItem");
                 Assert.Contains("label_itemName [label \"Supply Choice Box\"]", shown);

@@ -53,8 +53,8 @@ namespace Game.Tests
             {
                 GamePlayer.BootInProcess();
                 Player.Program.Command("wait 6");
-                ItemInfo stone = Singleton<ItemManager>.Instance.GetItemInfo(1);
-                Singleton<ItemManager>.Instance.AddItem(1, 4);
+                ItemInfo stone = Singleton<ItemManager>.Instance.GetItemInfo(EquipRefineManager.RankUpItemId);
+                Singleton<ItemManager>.Instance.AddItem(EquipRefineManager.RankUpItemId, 4);
                 MMUIManager.Instance.OpenWindow("EDCommonTipsPopup", MMUIHelper.Hash("ThisReward", new CommonRewardData(CommonRewardType.Item, stone, 2)));
                 string shown = GamePlayer.Show();
                 Assert.Contains("label_name [label \"Refine Stone\"]", shown);

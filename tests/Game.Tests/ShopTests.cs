@@ -264,6 +264,11 @@ namespace Game.Tests
                 Assert.Contains("第[F2CE70FF]1[-]名", screen);
                 Assert.Contains("x1000", screen);
                 Assert.Contains("ding_5_6", screen);
+
+                // A slot's tap shows its prize: the level ticket (item 20) and the costume coins (item 1).
+                Assert.Contains("label_name [label \"Level Ticket\"]", GamePlayer.Do("click levelBar/RankPrizeLine(Clone)/prize2K"));
+                Player.Program.Command("click EDCommonTipsPopup/bg");
+                Assert.Contains("label_name [label \"Costume Coin\"]", GamePlayer.Do("click scoreBar/RankPrizeLine(Clone)/prize2K"));
             });
         }
     

@@ -21,7 +21,7 @@ namespace Game.Tests
                 RewardHelper.ShowCommonRewardPopup(new List<CommonRewardData>
                 {
                     RewardHelper.GetCommonReward(CommonRewardType.Gold, 0, 100),
-                    RewardHelper.GetCommonReward(CommonRewardType.Item, 1, 3)
+                    RewardHelper.GetCommonReward(CommonRewardType.Item, EquipRefineManager.RankUpItemId, 3)
                 }, () => closed++);
                 string screen = GamePlayer.Show();
                 Assert.Equal(2, Regex.Matches(screen, "RewardIcon").Count);

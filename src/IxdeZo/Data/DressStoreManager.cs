@@ -15,7 +15,7 @@ namespace IxdeZo.Data
         /// <summary>
         /// The item that costume coins are.
         /// </summary>
-        public const int FashionCoinItemId = 21;
+        public const int FashionCoinItemId = 1;
 
         public Dictionary<int, StoreItemInfo> AllDressItemDic = new Dictionary<int, StoreItemInfo>();
 

@@ -17,7 +17,7 @@ namespace IxdeZo.Data
         /// <summary>
         /// The item that rank-ups take.
         /// </summary>
-        public const int RankUpItemId = 1;
+        public const int RankUpItemId = 3;
 
         public Dictionary<int, int> RefineGoldCostDic = new Dictionary<int, int>();
 
