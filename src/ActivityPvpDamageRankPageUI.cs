@@ -72,6 +72,7 @@ public class ActivityPvpDamageRankPageUI : BaseSecondPage
 
     void OnDestroy()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public void LoadContent()
