@@ -52,7 +52,7 @@ public class ChatColumn : MonoBehaviour
 
 	public void UpdateDepth(int rootDepth)
 	{
-		senderName.GetComponent<UISprite>().depth = rootDepth + 1;
+		senderName.GetComponent<UILabel>().depth = rootDepth + 1;
 		senderMedal.GetComponent<UISprite>().depth = rootDepth + 1;
 		contentK.GetComponent<UISprite>().depth = rootDepth + 1;
 		contentLabel.GetComponent<UILabel>().depth = rootDepth + 2;
@@ -142,8 +142,12 @@ public class ChatColumn : MonoBehaviour
 		contentK.GetComponent<UISprite>().height = contentLabel.GetComponent<UIEmotionLabel>().TotalHeight + 20;
 		#endregion
 		GetComponent<UISprite>().height = contentK.GetComponent<UISprite>().height + 4;
-		// Red-packet rows instantiate a fresh child under the bubble on every call, so
-		// reinitialising a row adds one more.
+		// Red-packet rows instantiate a fresh child under the bubble on every call; any child left
+		// from an earlier use of this row is removed first.
+		foreach (RedPackMsgUI oldRedPack in contentK.GetComponentsInChildren<RedPackMsgUI>(true))
+		{
+			Destroy(oldRedPack.gameObject);
+		}
 		if (chatData.chatLineType == ChatLineTypeEnum.redpack)
 		{
 			GameObject redpackmsgUI = GameObject.Instantiate(redPackMsg) as GameObject;
