@@ -51,6 +51,7 @@ public class DailyDiamondPageUI : FensaVel.UI.BaseSecondPage
 
     public void OnDestroy()
     {
+        MessageManager.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public override void RefreshUI()
