@@ -101,7 +101,7 @@ namespace FensaVel.Guider
                 GuiderPolling gp = new GameObject().AddComponent<GuiderPolling>();
                 string buttonName = ButtonNames[0];
                 GameObject button = GameObject.Find(buttonName);
-                IGuiderLogic logic = button.GetComponentInParent<IGuiderLogic>();
+                IGuiderLogic logic = button != null ? button.GetComponentInParent<IGuiderLogic>() : null;
                 if(logic != null)
                 {
                     gp.StartPolling(logic, action);
