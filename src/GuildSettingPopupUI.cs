@@ -246,9 +246,14 @@ public class GuildSettingPopupUI : MMUIBaseWindow
         
         newmode = this.curEntryMode;
 
-        // int.Parse throws on empty, non-numeric or out-of-range text, and that happens before the
-        // word check runs.
-        newPowerNeed = int.Parse(guildPowerNeedInput.label.text);
+        // For NeedPower, empty, non-numeric or out-of-range text is rejected before the word check
+        // runs, and the window stays open. Other modes read such text as 0.
+        if (!int.TryParse(guildPowerNeedInput.label.text, out newPowerNeed) && newmode == TermsOfEntry.NeedPower)
+        {
+            MessageHelper.ShowShortMessage(new string[]{"请输入有效的战力数值"});
+
+            return;
+        }
 
         // The window stays open when the check fails, so the player can edit the text and save
         // again.
