@@ -40,6 +40,7 @@ public class GuildStorePageUI : MonoBehaviour
     /// </summary>
     public void Obsolete()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public void EventHandler(string key, Hashtable hash)
@@ -113,6 +114,7 @@ public class GuildStorePageUI : MonoBehaviour
 
     void OnDestroy()
     {
+        Obsolete();
     }
 
     void LoadContent()
