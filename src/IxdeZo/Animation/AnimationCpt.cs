@@ -104,18 +104,26 @@ namespace IxdeZo.Animation
                 _animator.SetFloat("RunAnimationSpeed", speed * runAnimationiSpeedMutiplier);
                 break;
                 case AnimationTypeEnum.Atk:
-                    // Stores the current speed, applies the new one, and then ramps it back up
-                    // over frames. The ramp only rises, so if speed is at or above the current
-                    // value the coroutine ends at once.
-                    currentAtkSpeed = this._animator.GetFloat("AtkAnimationSpeed");
+                    // Stores the current speed, unless a ramp is still running, whose target is
+                    // kept; applies the new one, and then ramps it back up over frames. The ramp
+                    // only rises, so no ramp starts when speed is at or above the stored value.
+                    if (atkSpeedRoutine != null)
+                    {
+                        StopCoroutine(atkSpeedRoutine);
+                    }
+                    else
+                    {
+                        currentAtkSpeed = this._animator.GetFloat("AtkAnimationSpeed");
+                    }
                     tempAtkSpeed = speed;
                     _animator.SetFloat("AtkAnimationSpeed", speed);
-                    StartCoroutine(ResumeAtkSpeed());
+                    atkSpeedRoutine = tempAtkSpeed < currentAtkSpeed ? StartCoroutine(ResumeAtkSpeed()) : null;
                 break;
             }
         }
        private float currentAtkSpeed;
        private float tempAtkSpeed;
+       private Coroutine atkSpeedRoutine;
        private IEnumerator ResumeAtkSpeed()
         {
         var amount = currentAtkSpeed - tempAtkSpeed;
@@ -127,6 +135,7 @@ namespace IxdeZo.Animation
         tempAtkSpeed += amount * 8 * Time.deltaTime ;
         this._animator.SetFloat("AtkAnimationSpeed" , tempAtkSpeed);
             }
+        atkSpeedRoutine = null;
         }
 
         public void SetAtkInterval(float interval)
