@@ -371,7 +371,9 @@ namespace IxdeZo.Data
                 Singleton<PrivilegeManager>.Instance.HandlerVipData(data);
                 if (ReceiveTaskCallBack != null)
                 {
-                    ReceiveTaskCallBack();
+                    var callBack = ReceiveTaskCallBack;
+                    ReceiveTaskCallBack = null;
+                    callBack();
                 }
                 Singleton<MessageManager>.Instance.CastEvent("Data", "vipValue");
 
