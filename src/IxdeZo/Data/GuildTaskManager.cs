@@ -711,6 +711,7 @@ namespace IxdeZo.Data
                     }
                 }
             }
+            this.SaveTaskList();
             this.RefreshData();
             Singleton<MessageManager>.Instance.CastEvent("Data", "AutoRefreshGuildTask");
             return num;
