@@ -72,10 +72,11 @@ namespace IxdeZo.Data
             // points per pass.
             var attri = new FLAttribute();
             var currentNum = num;
-            // If every growth truncates to 0 the pool never shrinks and this loop never ends; num
-            // of zero or less returns an all-zero attribute.
+            // If every growth truncates to 0 the pool never shrinks, so the loop stops after one
+            // pass; num of zero or less returns an all-zero attribute.
             while (currentNum > 0)
             {
+                var passStart = currentNum;
                 attri.Strength += StrGrowth;
                 currentNum -= (int)StrGrowth;
                 // On overshoot the negative remainder is added back so the last stat only gets
@@ -124,6 +125,11 @@ namespace IxdeZo.Data
                 if (currentNum < 0)
                 {
                     attri.Luck += currentNum;
+                    break;
+                }
+
+                if (currentNum == passStart)
+                {
                     break;
                 }
             }
