@@ -319,6 +319,7 @@ namespace IxdeZo.Data
                         tempPetList.Add(tempPet.Key, tempPet.Value.GetCopy());
                     }
 
+                    _myCurrentPetList.Clear();
                     tPetList.ForEach(t =>
                         {
                             tempPetList[t.PetId].ResolveData(t);
@@ -342,6 +343,7 @@ namespace IxdeZo.Data
                 var totemList = JsonHelper.JsonToClasses<TotemSaveData>(totemArray.ToString());
                 if(totemList != null)
                 {
+                    _myTotemInfo.Clear();
                     foreach (var TotemSaveData in totemList)
                     {
                         // Totems take MyPetInfoList, so they must be built after the pets above.
