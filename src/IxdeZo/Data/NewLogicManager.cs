@@ -1080,15 +1080,14 @@ namespace IxdeZo.Data
 
         public void UpdateWorldLogicData()
         {
-            // This sets HasNewGuild from the guild boss kill reward and fires "NewGuild". It
-            // overwrites the value set by UpdateGuildLogicData.
-            if (IsNewGuildBossKillReward)
+            // This sets HasNewWorld from the world boss kill reward and fires "NewGuild".
+            if (IsNewWorldBossKillReward)
             {
-                HasNewGuild = true;
+                HasNewWorld = true;
             }
             else
             {
-                HasNewGuild = false;
+                HasNewWorld = false;
             }
             this.OnNewLogicEvent("NewGuild");
         }
@@ -1102,9 +1101,9 @@ namespace IxdeZo.Data
             int id = User.Me.CurHero.StageChestGetList.Count + 1;
             StageChestInfo tempSCInfo = Singleton<StageManager>.Instance.StageChestRewardList.Find((StageChestInfo scInfo) => scInfo.Id == id);
             // Find returns null when no chest has that id, for example after the last chest, and
-            // this line then throws. Chest n opens once the max stage passes n * 10, so chest 4
+            // then there is no dot. Chest n opens once the max stage passes n * 10, so chest 4
             // needs stage 41 or higher.
-            if (User.Me.CurHero.CurMaxStage > tempSCInfo.Id * 10)
+            if (tempSCInfo != null && User.Me.CurHero.CurMaxStage > tempSCInfo.Id * 10)
             {
                 HasNewChestInBigMap = true;
             }
