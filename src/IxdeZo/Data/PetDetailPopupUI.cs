@@ -186,6 +186,7 @@ namespace IxdeZo.Data
                     return;
                 }
                 this.ThisPetInfo.StarUp();
+                RefreshUI();
             }
             else if (Singleton<PetManager>.Instance.GeneratePet(this.ThisPetInfo))
             {
