@@ -117,7 +117,7 @@ public class PetDrawingPopUp : MMUIBaseWindow {
 			GameObject reward = GenerateReward(RewardList[0], 0);
 			reward.transform.localPosition = Vector3.zero;
 			GameObject Effect = UnityEngine.Object.Instantiate(ShowEffect) as GameObject;
-			GameObject Prefab = RewardHelper.AddPrefab(reward.transform, Effect, Vector3.zero, Vector3.one);
+			GameObject Prefab = RewardHelper.AddPrefab(reward.transform, Effect, Vector3.one, Vector3.zero);
 			// Draws the glow effect behind the reward's widget.
 			var renderModifier = Prefab.AddComponent<RenderQueueModifier>();
 			renderModifier.m_target = reward.GetComponent<UIWidget>();
@@ -126,7 +126,7 @@ public class PetDrawingPopUp : MMUIBaseWindow {
 			for(int i = 0 ; i < RewardList.Count ; i++){
 				GameObject reward = GenerateReward(RewardList[i], i);
 				GameObject Effect = UnityEngine.Object.Instantiate(ShowEffect) as GameObject;
-				GameObject Prefab = RewardHelper.AddPrefab(reward.transform, Effect, Vector3.zero, Vector3.one);
+				GameObject Prefab = RewardHelper.AddPrefab(reward.transform, Effect, Vector3.one, Vector3.zero);
 				var renderModifier = Prefab.AddComponent<RenderQueueModifier>();
 				renderModifier.m_target = reward.GetComponent<UIWidget>();
 				renderModifier.m_type = RenderQueueModifier.RenderType.BACK;
