@@ -366,6 +366,7 @@ namespace IxdeZo.Data
 
 
 
+            _myCurrentPetList.Clear();
             if (Extensions.ContainsKey(data, "PetData"))
             {
                 var petSaveList = JsonHelper.JsonToClasses<PetSaveData>(data["PetData"].ToString());
@@ -390,9 +391,8 @@ namespace IxdeZo.Data
                     foreach (var item in tempPetList)
                     {
                         item.Value.FixPetLevel();
-                        // Only pets with at least one star count as owned. The list is never
-                        // cleared, so a repeated refresh appends duplicates, as the totem list
-                        // does too.
+                        // Only pets with at least one star count as owned. The list is cleared
+                        // before this block on every refresh, as the totem list is too.
                         if (item.Value.CurrentStar >= 1)
                         {
                             _myCurrentPetList.Add(item.Value);
@@ -402,6 +402,7 @@ namespace IxdeZo.Data
 
             }
 
+            _myTotemInfo.Clear();
             if (Extensions.ContainsKey(data, "TotemData"))
             {
                 JsonData dataTotem = data["TotemData"];
