@@ -481,14 +481,12 @@ namespace IxdeZo.Data
                 // The chest is always granted as Diamond, whatever prizeType holds.
                 CommonRewardData totalPrize = new CommonRewardData(CommonRewardType.Diamond, this.TotalSignUpPrizeList[this.CurrentTotalSignUpPositionID].prizeValue);
                 List<CommonRewardData> rewardDataList = new List<CommonRewardData>();
-                // The chest is granted here with source SignUp, then granted again in the loop
-                // below with source Other.
-                RewardHelper.GetReward(totalPrize, RewardSourceType.SignUp);
+                // The chest is granted once, with source SignUp, in the loop below.
                 rewardDataList.Add(totalPrize);
                 RewardHelper.ShowCommonRewardPopup(rewardDataList, 0f, 0f);
                 foreach (CommonRewardData reward in rewardDataList)
                 {
-                    RewardHelper.GetReward(reward, RewardSourceType.Other);
+                    RewardHelper.GetReward(reward, RewardSourceType.SignUp);
                 }
                 // Advance to the next chest only after granting, then persist.
                 this.CurrentTotalSignUpPositionID++;
