@@ -374,11 +374,12 @@ namespace IxdeZo.Data
                     }
                     // A PetId missing from the manager's list throws KeyNotFoundException.
                     petData.ForEach(t => tempPetList[t.PetId].ResolveData(t));
+                    this._myCurrentPetList.Clear();
                     foreach (KeyValuePair<int, PetInfo> item in tempPetList)
                     {
                         item.Value.FixPetLevel();
-                        // Only pets with at least one star count as owned. The list is never
-                        // cleared, so repeated refreshes append again.
+                        // Only pets with at least one star count as owned. The list is
+                        // cleared first, so repeated refreshes rebuild it.
                         if (item.Value.CurrentStar >= 1)
                         {
                             this._myCurrentPetList.Add(item.Value);
@@ -396,10 +397,11 @@ namespace IxdeZo.Data
                 List<TotemSaveData> totemData = JsonHelper.JsonToClasses<TotemSaveData>(tempData.ToString());
                 if (totemData != null)
                 {
+                    _myTotemInfo.Clear();
                     foreach (TotemSaveData item in totemData)
                     {
                         // Totems take the current pet list, so the pet section must run first;
-                        // like pets, this list is appended to, not cleared.
+                        // like pets, this list is cleared and rebuilt.
                         _myTotemInfo.Add(new TotemInfo(item,MyPetInfoList));
                     }
                 }
