@@ -209,7 +209,7 @@ namespace IxdeZo.Fashion
 			// long as Keys.
 			for (int i = 0; i < RenderPairList.Keys.Count; ++i)
 			{
-                SkinnedMeshRenderer render = new SkinnedMeshRenderer();
+                SkinnedMeshRenderer render = null;
                 SkinnedMeshRenderPair pair = RenderPairList.Pairs[i];
                 int index = 0;
                 switch (RenderPairList.Keys[i])
@@ -315,10 +315,9 @@ namespace IxdeZo.Fashion
                         }
 						break;
                     default:
-                        break;
+                        continue;
                 }
-                // An unknown slot name falls to the default branch. It still reaches here with the
-                // placeholder renderer and adds its empty mesh.
+                // An unknown slot name falls to the default branch and adds no part.
                 CombineInstance instance = new CombineInstance();
                 instance.mesh = render.sharedMesh;
                 combineList.Add(instance);
