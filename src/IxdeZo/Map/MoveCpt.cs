@@ -51,6 +51,7 @@ namespace IxdeZo.Map
         public void Move2Target(Transform trans, float distance, Action arrivalTarget = null, bool ignoreY = true,
             bool autoStop = false)
         {
+            CancelInvoke("LateMove");
             target = trans;
             canMove = true;
             pauseMove = false;
