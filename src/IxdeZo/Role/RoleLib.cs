@@ -152,6 +152,12 @@ namespace IxdeZo.Role
                 }
                 else if (cptRole is Monster)
                 {
+                    SkillAICpt skillAICpt = go.GetComponent<SkillAICpt>();
+                    if (skillAICpt != null)
+                    {
+                        skillAICpt.enabled = false;
+                    }
+
                     (cptRole as Monster).IsBoss = false;
                     cptRole.ModelSize = RoleModeSize.Small;
                 }
