@@ -23,7 +23,7 @@ namespace IxdeZo.UI
         SkillInfo thisSkillInfo = null;
 
         /// <summary>
-        /// Listens on the "Data" channel for its whole life; OnDestroy removes nothing.
+        /// Listens on the "Data" channel for its whole life; OnDestroy removes the listener.
         /// </summary>
         void Awake()
         {
@@ -33,6 +33,7 @@ namespace IxdeZo.UI
         }
         void OnDestroy()
         {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
         }
 
         void Update()
