@@ -94,6 +94,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
             base.OnDestroy();
         }
 
