@@ -39,8 +39,8 @@ namespace IxdeZo.UI
 
     public void Register(string type)
     {
-      // The listener is registered on every Awake and never removed here, so each instance keeps
-      // receiving messages on this channel.
+      // The listener is registered on every Awake and removed in OnDestroy, so each instance keeps
+      // receiving messages on this channel while it exists.
       Singleton<MessageManager>.Instance.AddListener(EventHandler, (type));
 
     }
@@ -84,7 +84,7 @@ namespace IxdeZo.UI
 
     private void OnDestroy()
     {
-
+      Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     #endregion
