@@ -70,6 +70,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             base.OnDestroy();
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicChange;
         }
 
