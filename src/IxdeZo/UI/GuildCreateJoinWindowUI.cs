@@ -265,9 +265,14 @@ namespace IxdeZo.UI
 			string name = guildNameInput.label.text;
 			string des = guildDesInput.label.text;
 			TermsOfEntry entryway = curEntryMode;
-			// This is parsed whatever entry mode is chosen. The field must hold an integer, since
-			// int.Parse throws on empty or non-numeric text before any message is shown.
-			int needpower = int.Parse(guildPowerNeedInput.label.text);
+			// For NeedPower the field must hold an integer, else a message is shown. Other modes
+			// read empty or non-numeric text as 0.
+			int needpower;
+			if(!int.TryParse(guildPowerNeedInput.label.text, out needpower) && entryway == TermsOfEntry.NeedPower)
+			{
+				MessageHelper.ShowShortMessage(new string[]{ "请输入有效的战力数值"});
+				return;
+			}
 
 			// Checks run in a fixed order and each returns after its message, so the player sees
 			// only the first failure.
