@@ -132,7 +132,10 @@ namespace IxdeZo.UI
 		}
 		
 		public void RefreshScroll(){
-			// Only the list is cleared; items made by an earlier refresh stay under itemParent.
+			// Items made by an earlier refresh are destroyed before the list is cleared.
+			foreach(GameObject go in geniusItemList){
+				GameObject.Destroy(go);
+			}
 			geniusItemList.Clear ();
 			List<GeniusInfo> tempGenius = new List<GeniusInfo>();
 	
