@@ -66,9 +66,9 @@ namespace IxdeZo.UI
             frame.spriteName = JewelUIUtil.GetJewelFrameName(thisJewelInfo);
             label_des.text = thisJewelInfo.ShowDescribe;
             jewelName.text = thisJewelInfo.Name;
-            // The bag indexer throws if this gem id has no bag entry, even when the count is
-            // hidden because the gem is worn.
-            label_num.text = Singleton<JewelManager>.Instance.JewelsBag[thisJewelInfo.Id].ToString();
+            // A gem id with no bag entry shows a count of 0; the count is hidden anyway when the
+            // gem is worn.
+            label_num.text = Singleton<JewelManager>.Instance.GetBagNum(thisJewelInfo.Id).ToString();
             if (thisPageType == "Generate")
             {
                 jewel_label.text = "宝石合成";
