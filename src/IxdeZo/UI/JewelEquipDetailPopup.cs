@@ -161,7 +161,7 @@ namespace IxdeZo.UI
 
         /// <summary>
         /// Slots are filled in dictionary order with 1-based slot numbers. Slots left over from a
-        /// larger earlier set are only hidden on open.
+        /// larger earlier set are hidden.
         /// </summary>
         private void RefreshJewel()
         {
@@ -173,6 +173,10 @@ namespace IxdeZo.UI
                 
                 jewels[i].SetThisJewel(key_val.Value, thisPos,i+1);
                 i++;
+            }
+            for (; i < jewels.Length; i++)
+            {
+                jewels[i].gameObject.SetActive(false);
             }
             // Enabling the grid makes it reposition the slots that are now active.
             panel.GetComponent<UIGrid>().enabled = true;
