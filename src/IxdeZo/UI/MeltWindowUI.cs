@@ -177,6 +177,8 @@ namespace IxdeZo.UI
 
 		public override void OnDestroy ()
 		{
+			Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+			base.OnDestroy ();
 		}
 
 		private void RefreshWindowUI()
