@@ -109,7 +109,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
-
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         /// <summary>
