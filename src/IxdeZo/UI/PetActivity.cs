@@ -191,7 +191,7 @@ namespace IxdeZo.UI
             }
             var t1 = endScore - beginScore;
             var t2 = (int)PetActivityManager.Instance.AllScore - beginScore;
-            float single = t2 * 1f / t1;
+            float single = beginScore < unFinishValue ? t2 * 1f / t1 : 1f;
             float s2 = 1f / (PetActivityManager.Instance.AllPetChestInfo.Count + 1);
             float s1 = s2 * completeTimes + single * s2;
 
