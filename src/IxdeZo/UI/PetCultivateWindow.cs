@@ -80,6 +80,7 @@ namespace IxdeZo.UI
         {
             base.OnDestroy();
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= RefreshNewLogic;
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         public override void LoadContent()
