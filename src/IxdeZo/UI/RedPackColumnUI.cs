@@ -46,7 +46,7 @@ namespace IxdeZo.UI
         /// </summary>
         public void UpdateDepth( int rootDepth )
         {
-            this.senderName.GetComponent<UISprite>().depth = rootDepth + 1;
+            this.senderName.GetComponent<UILabel>().depth = rootDepth + 2;
             this.senderMedal.GetComponent<UISprite>().depth = rootDepth + 1;
             this.contentK.GetComponent<UISprite>().depth = rootDepth + 1;
             this.contentLabel.GetComponent<UILabel>().depth = rootDepth + 2;
@@ -117,6 +117,11 @@ namespace IxdeZo.UI
             this.contentK.GetComponent<UISprite>().height = this.contentLabel.GetComponent<UIEmotionLabel>().TotalHeight + 20;
 
             this.transform.gameObject.GetComponent<UISprite>().height = this.contentK.GetComponent<UISprite>().height + 4;
+
+            foreach (RedPackMsgUI oldMsg in this.contentK.GetComponentsInChildren<RedPackMsgUI>(true))
+            {
+                GameObject.Destroy(oldMsg.gameObject);
+            }
 
             // Red-pack lines add the pack widget inside the bubble, under the text.
             if (chatData.chatLineType == ChatLineTypeEnum.redpack)
