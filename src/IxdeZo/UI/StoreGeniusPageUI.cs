@@ -182,6 +182,8 @@ namespace IxdeZo.UI
                 goldTence_new.SetActive(!Singleton<GeniusStoreManager>.Instance.IsTenFreeGet);
 		}
 
-		void OnDestroy(){}
+		void OnDestroy(){
+			Singleton<MessageManager>.Instance.RemoveListener (this.EventHandler, "Data");
+		}
 	}
 }
