@@ -90,6 +90,7 @@ namespace IxdeZo.UI
         {
             base.OnDestroy();
             NewLogicManager.Instance.NewLogicEvent -= HandleNewlogic;
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
         }
 
         /// <summary>载入Item</summary>
