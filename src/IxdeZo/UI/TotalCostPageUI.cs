@@ -79,7 +79,7 @@ namespace IxdeZo.UI
 
         public void OnDestroy()
         {
-
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
         }
 
         public override void RefreshUI()
