@@ -167,7 +167,7 @@ namespace IxdeZo.UI
 
                     FashionCptData curFashionData = Singleton<FashionManager>.Instance.GetFashionCptData(User.Me.CurHero);
                     //等级大于9级时，让模型固定为最后一个等级的形象，以做兼容
-                    curFashionData.bodyID = curFashionData.bodyID >= 5 ? 5 : (int)Singleton<UpgradeManager>.Instance.currentLevel / 2 + 1;
+                    curFashionData.bodyID = curFashionData.bodyID >= 5 ? 5 : Mathf.Min(5, (int)Singleton<UpgradeManager>.Instance.currentLevel / 2 + 1);
 
                     go.GetComponent<FashionCpt>().SetFashion(curFashionData, 0);
                 }
