@@ -55,6 +55,13 @@ namespace IxdeZo.UI
 
         public void Obsolete()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        }
+
+        public override void OnDestroy()
+        {
+            Obsolete();
+            base.OnDestroy();
         }
 
         public void EventHandler(string key, Hashtable hash)
