@@ -79,8 +79,7 @@ namespace IxdeZo.UI
 
             // Every open starts on the guild ranking tab, whatever tab was showing when the window
             // closed.
-            curTagMode = 1;
-            RefreshUI();
+            OnTag1Click(optionTag1);
         }
 
         public override void LoadContent()
@@ -295,16 +294,16 @@ namespace IxdeZo.UI
                     switch (WorldBossManager.Instance.MyGuildCurRank)
                     {
                         case 1:
-                            myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = "第[FFC051FF] 1 [-]名";
+                            myGuildBar.transform.FindChild("myGuildRank").GetComponent<UILabel>().text = "第[FFC051FF] 1 [-]名";
                             break;
                         case 2:
-                            myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = "第[AB3AFFFF] 2 [-]名";
+                            myGuildBar.transform.FindChild("myGuildRank").GetComponent<UILabel>().text = "第[AB3AFFFF] 2 [-]名";
                             break;
                         case 3:
-                            myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = "第[47CAFFFF] 3 [-]名";
+                            myGuildBar.transform.FindChild("myGuildRank").GetComponent<UILabel>().text = "第[47CAFFFF] 3 [-]名";
                             break;
                         default:
-                            myGuildBar.transform.FindChild("myGuildDamage").GetComponent<UILabel>().text = "第[54F275FF] " + WorldBossManager.Instance.MyGuildCurRank.ToString() + " [-]名";
+                            myGuildBar.transform.FindChild("myGuildRank").GetComponent<UILabel>().text = "第[54F275FF] " + WorldBossManager.Instance.MyGuildCurRank.ToString() + " [-]名";
                             break;
                     }
                 }
