@@ -355,15 +355,15 @@ public class IxviVexDataLog
         {
             char ch;
             int num2 = random.Next();
-            // The parity of num2 picks the branch: even values give a digit via num2 % 10, odd
-            // values give a letter via num2 % 26. For example, 37 gives 'A' + 11 = 'L'.
+            // The parity of num2 picks the branch: even values give a digit via (num2 / 2) % 10, odd
+            // values give a letter via (num2 / 2) % 26. For example, 37 gives 'A' + 18 = 'S'.
             if (num2 % 2 == 0)
             {
-                ch = (char)(0x30 + ((ushort)(num2 % 10)));
+                ch = (char)(0x30 + ((ushort)((num2 / 2) % 10)));
             }
             else
             {
-                ch = (char)(0x41 + ((ushort)(num2 % 0x1a)));
+                ch = (char)(0x41 + ((ushort)((num2 / 2) % 0x1a)));
             }
             code += ch.ToString();
         }
