@@ -15,7 +15,7 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
     {
         get
         {
-            // Once any T is destroyed, even a duplicate, Instance returns null for the rest of the
+            // Once the current instance is destroyed, Instance returns null for the rest of the
             // session, because this flag is never reset.
             if (isDestory)
             {
@@ -62,7 +62,10 @@ public class MonoSingleton<T> : MonoBehaviour where T : MonoSingleton<T>
     public void OnDestroy()
     {
         OnDestroyBefore();
-        isDestory = true;
-        _instance = null;
+        if (_instance == this)
+        {
+            isDestory = true;
+            _instance = null;
+        }
     }
 }
