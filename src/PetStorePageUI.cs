@@ -63,7 +63,7 @@ public class PetStorePageUI : MonoBehaviour {
 	}
 	
 	void OnDestroy(){
-		
+		Singleton<MessageManager>.Instance.RemoveListener (new MessageDelegate (EventHandler), "Data");
 	}
 	
 	
