@@ -4,8 +4,8 @@ using IxdeZo.Data;
 
 /// <summary>
 /// Thin wrapper over PlayerPrefs. Only HasKey and the string getters and setters switch to
-/// ObscuredPrefs when UniData.Instance.UseNewLoading is set; every other method always reads and
-/// writes plain PlayerPrefs.
+/// ObscuredPrefs when UniData.Instance.UseNewLoading is set, and DeleteKey then deletes from both;
+/// every other method always reads and writes plain PlayerPrefs.
 /// </summary>
 public static class PlayerPrefsX
 {
@@ -50,7 +50,12 @@ public static class PlayerPrefsX
     /// <param name="key"></param>
     public static void DeleteKey(string key)
     {
-        // Deletes from plain PlayerPrefs only, whatever the flag says.
+        // Deletes from plain PlayerPrefs, and also from ObscuredPrefs when the flag is on.
+        if (UniData.Instance.UseNewLoading)
+        {
+            ObscuredPrefs.DeleteKey(key);
+        }
+
         PlayerPrefs.DeleteKey(key);
     }
 

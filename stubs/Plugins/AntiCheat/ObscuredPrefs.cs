@@ -14,6 +14,11 @@ namespace CodeStage.AntiCheat.ObscuredTypes
             return PlayerPrefs.HasKey(Prefix + key);
         }
 
+        public static void DeleteKey(string key)
+        {
+            PlayerPrefs.DeleteKey(Prefix + key);
+        }
+
         public static void SetString(string key, string value)
         {
             PlayerPrefs.SetString(Prefix + key, value);
