@@ -51,7 +51,7 @@ public class PrivilegeGiftPageUI : FensaVel.UI.BaseSecondPage
 
     public void OnDestroy()
     {
-
+        MessageManager.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public override void RefreshUI()
