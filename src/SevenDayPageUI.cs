@@ -49,7 +49,7 @@ public class SevenDayPageUI : BaseSecondPage
     }
     void OnDestroy()
     {
-
+        Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
     }
 
 
