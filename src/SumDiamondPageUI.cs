@@ -77,7 +77,7 @@ public class SumDiamondPageUI : BaseSecondPage
 
     public void OnDestroy()
     {
-
+        MessageManager.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public override void RefreshUI()
