@@ -75,7 +75,7 @@ public class TotalLoginPageUI : BaseSecondPage
 
     public void OnDestroy()
     {
-       
+        MessageManager.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public override void RefreshUI()
