@@ -77,7 +77,7 @@ public class TotalPurchasePageUI : BaseSecondPage
 
     public void OnDestroy()
     {
-
+        MessageManager.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public override void RefreshUI()
