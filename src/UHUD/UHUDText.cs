@@ -35,8 +35,8 @@ namespace UHUD
         private static readonly List<UBuffText> BuffTexts = new List<UBuffText>();
 
         /// <summary>
-        /// Clears only combat texts; the index is stepped back because each removal shifts the list
-        /// down.
+        /// Clears combat texts and buff icons; the index is stepped back because each removal shifts
+        /// the list down.
         /// </summary>
         private void OnDisable()
         {
@@ -45,6 +45,13 @@ namespace UHUD
                 Destroy(Texts[i].Rect.gameObject);
                 Texts[i] = null;
                 Texts.Remove(Texts[i]);
+                i--;
+            }
+            for (int i = 0; i < BuffTexts.Count; i++)
+            {
+                Destroy(BuffTexts[i].Rect.gameObject);
+                BuffTexts[i] = null;
+                BuffTexts.Remove(BuffTexts[i]);
                 i--;
             }
         }
@@ -110,7 +117,7 @@ namespace UHUD
                             ta.XCountervail -= Time.deltaTime * FloatingSpeed * pos * 0.25f;
                             break;
                         case UGuidance.Right:
-                            ta.YCountervail += Time.deltaTime * FloatingSpeed * pos * 0.25f;
+                            ta.XCountervail += Time.deltaTime * FloatingSpeed * pos * 0.25f;
                             break;
                         case UGuidance.RightUp:
                             ta.YCountervail += Time.deltaTime * FloatingSpeed * pos * 0.25f * Texts[i].YQuickness;
