@@ -49,6 +49,7 @@ public class WorldBossPageUI : MonoBehaviour
 
     void OnDestroy()
     {
+        MessageManager.Instance.RemoveListener(this.EventHandler, "Data");
     }
 
     private void LoadContent()
