@@ -65,6 +65,8 @@ public class WorldStoreItemUI : MonoBehaviour
         switch (thisStoreItemInfo.RewardType)
         {
             case CommonRewardType.Equip:
+                label_name.text = string.Empty;
+                label_num.text = string.Empty;
                 break;
             case CommonRewardType.GeniusFrag:
             // Fragments and whole geniuses share one icon. The actual RewardType is passed into
