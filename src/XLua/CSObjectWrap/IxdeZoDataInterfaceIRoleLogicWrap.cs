@@ -22,17 +22,17 @@ namespace XLua.CSObjectWrap
         	ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             Utils.BeginObjectRegister(typeof(IxdeZo.DataInterface.IRoleLogic), L, translator, 0, 4, 0, 0 , -1);
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GiveMeAHero", _m_GiveMeAHero);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "GiveMeSomeMonster", _m_GiveMeSomeMonster);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "ProcessHit", _m_ProcessHit);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "CallHelpers", _m_CallHelpers);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GiveMeAHero", _m_GiveMeAHero);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "GiveMeSomeMonster", _m_GiveMeSomeMonster);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "ProcessHit", _m_ProcessHit);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "CallHelpers", _m_CallHelpers);
 			
 			
 			
 			Utils.EndObjectRegister(typeof(IxdeZo.DataInterface.IRoleLogic), L, translator, null, null, null, null, null);
 
             Utils.BeginClassRegister(typeof(IxdeZo.DataInterface.IRoleLogic), L, __CreateInstance, 1, 0, 0);
-            Utils.RegisterObject(L, translator, Utils.CLS_META_IDX, "UnderlyingSystemType", typeof(IxdeZo.DataInterface.IRoleLogic));
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(IxdeZo.DataInterface.IRoleLogic));
             
 			
 			Utils.EndClassRegister(typeof(IxdeZo.DataInterface.IRoleLogic), L, translator);
