@@ -21,7 +21,7 @@ namespace XLua.CSObjectWrap
         	ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             Utils.BeginObjectRegister(typeof(IxdeZo.Data.HeroManager), L, translator, 0, 1, 2, 0 , -1);
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "InitLocalData", _m_InitLocalData);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "InitLocalData", _m_InitLocalData);
 			
 			
 			Utils.RegisterFunc(L, Utils.GETTER_IDX, "HeroTypeDic", _g_get_HeroTypeDic);
@@ -30,7 +30,7 @@ namespace XLua.CSObjectWrap
 			Utils.EndObjectRegister(typeof(IxdeZo.Data.HeroManager), L, translator, null, null, null, null, null);
 
             Utils.BeginClassRegister(typeof(IxdeZo.Data.HeroManager), L, __CreateInstance, 1, 0, 0);
-            Utils.RegisterObject(L, translator, Utils.CLS_META_IDX, "UnderlyingSystemType", typeof(IxdeZo.Data.HeroManager));
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(IxdeZo.Data.HeroManager));
             
 			
 			Utils.EndClassRegister(typeof(IxdeZo.Data.HeroManager), L, translator);

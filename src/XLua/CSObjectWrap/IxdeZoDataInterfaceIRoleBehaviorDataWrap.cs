@@ -21,8 +21,8 @@ namespace XLua.CSObjectWrap
         	ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
             Utils.BeginObjectRegister(typeof(IxdeZo.DataInterface.IRoleBehaviorData), L, translator, 0, 2, 15, 0 , -1);
 			
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "SetEnemy", _m_SetEnemy);
-			Utils.RegisterFunc(L, Utils.OBJ_META_IDX, "SetRoleCpt", _m_SetRoleCpt);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SetEnemy", _m_SetEnemy);
+			Utils.RegisterFunc(L, Utils.METHOD_IDX, "SetRoleCpt", _m_SetRoleCpt);
 			
 			
 			Utils.RegisterFunc(L, Utils.GETTER_IDX, "RoleName", _g_get_RoleName);
@@ -44,7 +44,7 @@ namespace XLua.CSObjectWrap
 			Utils.EndObjectRegister(typeof(IxdeZo.DataInterface.IRoleBehaviorData), L, translator, null, null, null, null, null);
 
             Utils.BeginClassRegister(typeof(IxdeZo.DataInterface.IRoleBehaviorData), L, __CreateInstance, 1, 0, 0);
-            Utils.RegisterObject(L, translator, Utils.CLS_META_IDX, "UnderlyingSystemType", typeof(IxdeZo.DataInterface.IRoleBehaviorData));
+            Utils.RegisterObject(L, translator, Utils.CLS_IDX, "UnderlyingSystemType", typeof(IxdeZo.DataInterface.IRoleBehaviorData));
             
 			
 			Utils.EndClassRegister(typeof(IxdeZo.DataInterface.IRoleBehaviorData), L, translator);
