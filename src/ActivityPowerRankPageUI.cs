@@ -86,6 +86,7 @@ public class ActivityPowerRankPageUI : BaseSecondPage
     List<GameObject> RankRewardList = new List<GameObject>();
     void OnDestroy()
     {
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public void LoadContent()

@@ -50,6 +50,11 @@ public class ChooseGuildBadgePopup : MMUIBaseWindow {
         UIEventListener.Get(closeBtn).onClick = OnCloseBtnClick;
 
     }
+    public override void OnDestroy()
+    {
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        base.OnDestroy();
+    }
     public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
     {
         base.OnWindowOpen(hash, windowInfoData);

@@ -64,6 +64,7 @@ public class DevelopFundPageUI : FensaVel.UI.BaseSecondPage
 
     public void OnDestroy()
     {
+        MessageManager.Instance.RemoveListener(EventHandler, "Data");
     }
 
     /// <summary>

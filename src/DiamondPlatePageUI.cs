@@ -82,7 +82,7 @@ public class DiamondPlatePageUI : FensaVel.UI.BaseSecondPage
 
     void OnDestroy()
     {
-
+        MessageManager.Instance.RemoveListener(EventHandler, "Data");
     }
     #endregion
 

@@ -49,6 +49,12 @@ public class GuildMemberInfoPopupUI : MMUIBaseWindow
 		UIEventListener.Get (changeAuthorBtn).onClick = OnChangeAuthorButtonClick;
 		UIEventListener.Get (kickBtn).onClick = OnKickButtonClick;
 	}
+
+	public override void OnDestroy()
+	{
+		MessageManager.Instance.RemoveListener (EventHandler, "Data");
+		base.OnDestroy();
+	}
 		
 	// This function is called every time the window is activated.
 	public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)

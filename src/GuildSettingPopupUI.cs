@@ -111,6 +111,12 @@ public class GuildSettingPopupUI : MMUIBaseWindow
     {
     }
 
+    public override void OnDestroy()
+    {
+        Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+        base.OnDestroy();
+    }
+
 
 
     /// <summary>

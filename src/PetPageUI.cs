@@ -140,6 +140,7 @@ public class PetPageUI : MonoBehaviour {
 
 	void OnDestroy(){
 		IxdeZo.Data.NewLogicManager.Instance.NewLogicEvent -= RefreshNew;
+		Singleton<IxdeZo.Data.MessageManager>.Instance.RemoveListener (new IxdeZo.Data.MessageDelegate (EventHandler), "Data");
 	}
 	
 	void OnEnable(){

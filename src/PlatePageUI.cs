@@ -67,7 +67,7 @@ public class PlatePageUI : FensaVel.UI.BaseSecondPage
 
     void OnDestroy()
     {
-
+        MessageManager.Instance.RemoveListener(EventHandler, "Data");
     }
 
     public void LoadContent()

@@ -140,6 +140,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             base.OnDestroy();
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)

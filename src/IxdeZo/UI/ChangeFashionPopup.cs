@@ -41,6 +41,12 @@ namespace IxdeZo.UI
 				Singleton<MMUIManager>.Instance.CloseWindow("ChangeFashionPopup");
 			};
 		}
+
+		public override void OnDestroy ()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener (EventHandler, "Data");
+			base.OnDestroy ();
+		}
 		
 		
 		public override void OnWindowOpen (Hashtable hash, MMUIWindowInfo windowInfoData)

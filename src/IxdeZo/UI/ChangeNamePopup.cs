@@ -52,6 +52,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
         }
 
         public override void LoadContent()

@@ -92,7 +92,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
-
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
         }
 
 

@@ -28,6 +28,11 @@ namespace IxdeZo.UI
             Singleton<MessageManager>.Instance.AddListener(this.EventHandler, "Data");
         }
 
+        private void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
+        }
+
         /// <summary>
         /// A new stock or a costume bought redraws the page while it shows.
         /// </summary>

@@ -87,6 +87,7 @@ namespace IxdeZo.UI
             // Removes the handler added in OnInitialize, so the manager does not call into a
             // destroyed window.
             NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicEvent;
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
         #endregion
 

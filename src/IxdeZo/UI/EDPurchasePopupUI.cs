@@ -86,6 +86,7 @@ namespace IxdeZo.UI
         {
             base.OnDestroy();
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicEvent;
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)

@@ -154,6 +154,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             base.OnDestroy();
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         /// <summary>

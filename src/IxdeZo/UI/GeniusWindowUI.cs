@@ -82,6 +82,7 @@ namespace IxdeZo.UI
         {
             base.OnDestroy();
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicChange;
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
         #endregion
         public void Register(string type)

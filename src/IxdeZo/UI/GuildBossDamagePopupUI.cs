@@ -153,6 +153,12 @@ namespace IxdeZo.UI
             UIEventListener.Get(tag1).onClick = OnTag1Click;
             UIEventListener.Get(tag2).onClick = OnTag2Click;
         }
+
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
         
         public override void OnWindowOpen(System.Collections.Hashtable hash, MMUIWindowInfo windowInfoData)
         {

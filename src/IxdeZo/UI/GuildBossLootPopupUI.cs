@@ -55,6 +55,12 @@ namespace IxdeZo.UI
             UIEventListener.Get(optionTag3).onClick = btn => OnTagClick(3);
         }
 
+        public override void OnDestroy()
+        {
+            Obsolete();
+            base.OnDestroy();
+        }
+
         /// <summary>
         /// Every open starts on the kill prize tab.
         /// </summary>
@@ -88,6 +94,7 @@ namespace IxdeZo.UI
 
         public void Obsolete()
         {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
             NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
         }
 

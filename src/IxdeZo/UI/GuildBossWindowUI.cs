@@ -50,6 +50,12 @@ namespace IxdeZo.UI
             NewLogicManager.Instance.NewLogicEvent += HandleNewLogicChange;
         }
 
+        public override void OnDestroy()
+        {
+            Obsolete();
+            base.OnDestroy();
+        }
+
         /// <summary>
         /// Opening always rebuilds everything, because EventHandler skips updates while the window
         /// is inactive.
@@ -93,6 +99,7 @@ namespace IxdeZo.UI
 
         public void Obsolete()
         {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
             NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
         }
 

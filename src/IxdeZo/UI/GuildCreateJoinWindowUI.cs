@@ -130,6 +130,12 @@ namespace IxdeZo.UI
 
 		}
 
+		public override void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+			base.OnDestroy();
+		}
+
 		public void EventHandler(string key, Hashtable hash)
 		{
 			// Messages are dropped while the window is hidden, so a list refresh that arrives then

@@ -68,6 +68,12 @@ namespace IxdeZo.UI
 					donate3Info = new GuildCommonSettingObscured(res);
 			}
 		}
+
+		public override void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+			base.OnDestroy();
+		}
 		
 		public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
 		{

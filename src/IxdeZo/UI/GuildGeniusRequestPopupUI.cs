@@ -65,6 +65,12 @@ namespace IxdeZo.UI
 		{
 
 		}
+
+		public override void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
+			base.OnDestroy();
+		}
 		
 		/// <summary>
 		/// Keys not matched here fall through with no effect.

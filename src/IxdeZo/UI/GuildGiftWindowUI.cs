@@ -57,6 +57,12 @@ public class GuildGiftWindowUI : MMUIBaseWindow
 			UIEventListener.Get(btn_back).onClick = OnBackButtonClick;
 		}
 
+		public override void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
+			base.OnDestroy();
+		}
+
 		public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
 		{
 			base.OnWindowOpen(hash, windowInfoData);

@@ -80,6 +80,12 @@ namespace IxdeZo.UI{
 			UIEventListener.Get(btn_setting).onClick = OnSettingButtonClick;
 		}
 
+		public override void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
+			base.OnDestroy();
+		}
+
 		public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
 		{
 			base.OnWindowOpen(hash, windowInfoData);

@@ -60,6 +60,12 @@ namespace IxdeZo.UI
 			UIEventListener.Get (btn_Shop).onClick = OnShopButtonClick;
 			
 		}
+
+		public override void OnDestroy()
+		{
+			Obsolete();
+			base.OnDestroy();
+		}
 		
 		// This function is called every time the window is activated.
 		public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
@@ -112,6 +118,7 @@ namespace IxdeZo.UI
 		
 		public void Obsolete ()
 		{
+			MessageManager.Instance.RemoveListener (EventHandler, "Data");
 			NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
 		}
 		

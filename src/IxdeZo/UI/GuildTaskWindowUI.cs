@@ -50,6 +50,12 @@ namespace IxdeZo.UI
             UIEventListener.Get(this.btn_task3).onClick = new UIEventListener.VoidDelegate(this.OnT3ButtonClick);
         }
 
+        public override void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
+            base.OnDestroy();
+        }
+
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);
@@ -78,7 +84,7 @@ namespace IxdeZo.UI
             this.btn_task3 = this.task3.transform.FindChild("btn_accept").gameObject;
         }
         /// <summary>
-        /// Adds a listener for the given message type; the shown code never removes it, so calling
+        /// Adds a listener for the given message type; only OnDestroy removes it, so calling
         /// this more than once would deliver each message more than once.
         /// </summary>
         public void Register(string type)

@@ -271,7 +271,7 @@ namespace IxdeZo.UI
             // same method compares equal, so the -= removes it.
             Singleton<NewLogicManager>.Instance.NewLogicEvent += new NewLogicManager.NewLogicEventHandler(HandleNewLogicChange);
 
-            // The MessageManager listener added here is never removed in this class.
+            // The MessageManager listener added here is removed in OnDestroy.
             Register("Data");
             UIEventListener.Get(btn_skillPage).onClick = OpenSkillPage;
             UIEventListener.Get(btn_attriPage).onClick = OpenAddAttriPage;
@@ -350,6 +350,7 @@ namespace IxdeZo.UI
         {
             base.OnDestroy();
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= new NewLogicManager.NewLogicEventHandler(HandleNewLogicChange);
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         // 刷新界面

@@ -64,6 +64,12 @@ namespace IxdeZo.UI
            UIEventListener.Get(btn_ultraCard).onClick = OpenUltraCard;
         }
 
+        public override void OnDestroy()
+        {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+            base.OnDestroy();
+        }
+
         public void Register(string type)
         {
             Singleton<MessageManager>.Instance.AddListener(EventHandler, type);

@@ -95,7 +95,7 @@ namespace IxdeZo.UI
 
     private void OnDestroy()
     {
-
+      Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
     }
 
     #endregion

@@ -113,6 +113,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             base.OnDestroy();
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
         }
 
         public void ClosePage(GameObject btn)

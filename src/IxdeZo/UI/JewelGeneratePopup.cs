@@ -88,6 +88,12 @@ namespace IxdeZo.UI
 			};
 		}
 
+		public override void OnDestroy()
+		{
+			MessageManager.Instance.RemoveListener(EventHandler, "Data");
+			base.OnDestroy();
+		}
+
 		public override void LoadContent()
 		{
 			JewelGenerateList.Clear();

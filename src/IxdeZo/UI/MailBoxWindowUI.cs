@@ -61,6 +61,12 @@ namespace IxdeZo.UI
 			UIEventListener.Get(CloseButton).onClick = OnCloseButtonClick;
 		}
 
+		public override void OnDestroy()
+		{
+			MessageManager.Instance.RemoveListener(EventHandler, "Data");
+			base.OnDestroy();
+		}
+
 		public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
 		{
 			base.OnWindowOpen(hash, windowInfoData);

@@ -65,6 +65,11 @@ namespace IxdeZo.UI
 			UIEventListener.Get(RecieveButton).onClick = OnRecieveButtonClick;
 			UIEventListener.Get(ReadMailButton).onClick = OnReadMailButtonClick;
 		}
+
+		void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+		}
 		
 		// Use this for initialization
 		void Start ()

@@ -177,6 +177,8 @@ namespace IxdeZo.UI
         {
             base.OnDestroy();
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= new NewLogicManager.NewLogicEventHandler(this.HandleNewLogicChange);
+            Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
+            Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Stage");
         }
 
         /// <summary>

@@ -98,6 +98,11 @@ namespace IxdeZo.UI
             MessageManager.Instance.AddListener(DataEventHandler, "Adventure");
         }
 
+        public override void RemoveEventListener()
+        {
+            MessageManager.Instance.RemoveListener(DataEventHandler, "Adventure");
+        }
+
         void DataEventHandler(string key, Hashtable hash)
         {
             // Either adventure event closes the prompt, since it means the purchase it offered has

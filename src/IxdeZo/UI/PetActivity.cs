@@ -287,6 +287,11 @@ namespace IxdeZo.UI
             "\r\n3.排行榜截止时间与奖励发放时间都为活动截止日后一天早上5:00";
 
         }
+
+        void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
+        }
     }
 }
 

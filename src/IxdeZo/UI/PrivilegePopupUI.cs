@@ -125,6 +125,7 @@ namespace IxdeZo.UI
 		public override void OnDestroy()
         {
             base.OnDestroy();
+            Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
         }
 		
 		public override void OnWindowClose(Hashtable hash)

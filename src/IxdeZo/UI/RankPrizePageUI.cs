@@ -113,6 +113,11 @@ public class RankPrizePageUI : BaseSecondPage
         ActivityTips = "1.活动期间，每天战力、竞技场、闯关排行榜达到指定要求的玩家即可获得奖励。\r\n2.奖励通过邮件发放。";
     }
 
+    void OnDestroy()
+    {
+        Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(this.EventHandler), "Data");
+    }
+
     private void LoadContent()
     {
         label_timecount = MMUIHelper.FindDeepChild<UILabel>(gameObject, "label_timecount");

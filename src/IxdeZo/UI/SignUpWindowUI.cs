@@ -75,6 +75,12 @@ namespace IxdeZo.UI {
 			UIEventListener.Get(TotalPrizeChest).onClick = OnTotalChestClick;
 		}
 
+		public override void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
+			base.OnDestroy();
+		}
+
 		public override void OnWindowOpen(System.Collections.Hashtable hash, MMUIWindowInfo windowInfoData)
 		{
 			base.OnWindowOpen(hash, windowInfoData);

@@ -70,6 +70,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             base.OnDestroy();
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
         }
 
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)

@@ -89,6 +89,7 @@ namespace IxdeZo.UI
         public override void OnDestroy()
         {
             base.OnDestroy();
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
         }
 
         public override void LoadContent()

@@ -144,6 +144,7 @@ namespace IxdeZo.UI
 
         public override void OnDestroy()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(new MessageDelegate(EventHandler), "Data");
         }
         #endregion
 

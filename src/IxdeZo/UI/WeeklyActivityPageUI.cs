@@ -70,6 +70,11 @@ namespace IxdeZo.UI
             Register("Data");
         }
 
+        void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
+        }
+
         public override void RefreshUI()
         {
             RefreshActivity();

@@ -119,6 +119,13 @@ namespace IxdeZo.UI
         {
             // Undoes the NewLogicEvent subscription made in Register.
             NewLogicManager.Instance.NewLogicEvent -= HandleNewLogicChange;
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
+        }
+
+        public override void OnDestroy()
+        {
+            Obsolete();
+            base.OnDestroy();
         }
 
         // 消息回调

@@ -92,6 +92,12 @@ namespace IxdeZo.UI
             Singleton<NewLogicManager>.Instance.NewLogicEvent += HandleNewLogicChange;
         }
 
+        public override void OnDestroy()
+        {
+            Obsolete();
+            base.OnDestroy();
+        }
+
         public override void OnWindowOpen(Hashtable hash, MMUIWindowInfo windowInfoData)
         {
             base.OnWindowOpen(hash, windowInfoData);
@@ -146,6 +152,7 @@ namespace IxdeZo.UI
 
         public void Obsolete()
         {
+            Singleton<MessageManager>.Instance.RemoveListener(EventHandler, "Data");
             Singleton<NewLogicManager>.Instance.NewLogicEvent -= HandleNewLogicChange;
         }
 
