@@ -174,6 +174,12 @@ namespace Game.Tests
                 // The player's own talent is asked for once today.
                 hero.AddGenius(1, 1);
                 Player.Program.Command("click GuildGiftWindow/btn_request");
+                int rows = GamePlayer.Show().Split("OptionalRequestGeniusItem(Clone)").Length - 1;
+                Assert.True(rows > 0);
+                // Opened again, the popup lists its talents once.
+                Player.Program.Command("click GuildGeniusRequestPopup/CloseButton");
+                Player.Program.Command("click GuildGiftWindow/btn_request");
+                Assert.Equal(rows, GamePlayer.Show().Split("OptionalRequestGeniusItem(Clone)").Length - 1);
                 Player.Program.Command("click GuildGeniusRequestPopup/ItemParent/OptionalRequestGeniusItem(Clone)");
                 Player.Program.Command("click GuildGeniusRequestPopup/acceptBtn");
                 GamePlayer.WaitFor(() => guild.MyCurrentGuildStatus.GiftInfo.RequestList.Count == 2);

@@ -57,13 +57,37 @@ namespace Game.Tests
                 Assert.Contains("您的剩余钻石不足！", GamePlayer.Show());
                 Assert.False(Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus.IsInGuild);
 
+                // A power that is no number is refused only when the guild asks for power.
                 hero.Diamond = 1500;
+                Player.Program.Command("type GuildCreateJoinWindow/CreateGuild/needpowerinput 很多");
+                Player.Program.Command("click GuildCreateJoinWindow/CreateGuild/option3");
+                Player.Program.Command("click GuildCreateJoinWindow/CreateGuild/btn_createGuild");
+                Assert.Contains("请输入有效的战力数值", GamePlayer.Show());
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("NormalMessagePopup"));
+                Assert.Equal(1500, (int)hero.Diamond);
+
+                Player.Program.Command("click GuildCreateJoinWindow/CreateGuild/option1");
                 Player.Program.Command("click GuildCreateJoinWindow/CreateGuild/btn_createGuild");
                 Player.Program.Command("click NormalMessagePopup/bg/btn_yes");
                 WaitFor(() => Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus.IsInGuild);
                 Assert.Contains("公会创建成功！", GamePlayer.Show());
                 Assert.Equal("新公会", Singleton<GuildDataManager>.Instance.MyCurrentGuildStatus.BasicGuildData.GuildName);
                 Assert.Equal(1500 - GuildDataManager.CreateGuildCost(), (int)hero.Diamond);
+
+                // The leader's settings apply the same rule; a refused save keeps the popup open.
+                // (The short messages above are gone after their 2 seconds.)
+                Player.Program.Command("wait 2");
+                Player.Program.Command("click GuildMainWindow/btn_hall");
+                Player.Program.Command("click GuildHallWindow/GuildInfo/btn_setting");
+                Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("GuildSettingPopup"));
+                Player.Program.Command("type GuildSettingPopup/needpowerinput 很多");
+                Player.Program.Command("click GuildSettingPopup/option3");
+                Player.Program.Command("click GuildSettingPopup/btn_save");
+                Assert.Contains("请输入有效的战力数值", GamePlayer.Show());
+                Assert.True(Singleton<MMUIManager>.Instance.IsWindowOpen("GuildSettingPopup"));
+                Player.Program.Command("click GuildSettingPopup/option1");
+                Player.Program.Command("click GuildSettingPopup/btn_save");
+                Assert.False(Singleton<MMUIManager>.Instance.IsWindowOpen("GuildSettingPopup"));
             });
         }
 
@@ -108,6 +132,20 @@ namespace Game.Tests
                 GamePlayer.WaitFor(() => Singleton<GuildDataManager>.Instance.MyGuildGoldNumber > 0);
                 Assert.Equal(20, Singleton<GuildDataManager>.Instance.MyGuildGoldNumber);
                 Assert.Matches("btn_curGuildGold[^\\n]*\\n\\s+goldLabel \\[label \"20\"\\]", GamePlayer.Show());
+            });
+        }
+
+        [Fact]
+        public void PaidRefreshUpToThreeStarsSavesTheNewTasks()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GuildTaskManager tasks = OpenGuildTasks();
+                User.Me.CurHero.Diamond = 10000;
+                Player.Program.Command("click GuildTaskWindow/btn_refresh (1)");
+                Assert.True((int)User.Me.CurHero.Diamond < 10000);
+                int[] current = { tasks.CurrentGuildTaskDic[1].ID, tasks.CurrentGuildTaskDic[2].ID, tasks.CurrentGuildTaskDic[3].ID };
+                Assert.Equal(current, LocalSaveDataManager.Instance.LoadHeroDataList<GuildTaskSaveData>("CurrentData").ConvertAll(t => t.ID).ToArray());
             });
         }
 

@@ -43,6 +43,7 @@ namespace Game.Tests
                 Assert.True(signUp.IsTotalPrizeAvailable());
                 diamond = hero.Diamond;
                 Player.Program.Command("click SignUpWindow/TotalPrize/TotalPrizeButton");
+                Assert.Equal(diamond + 50, (int)hero.Diamond);
                 Assert.Equal(1, signUp.CurrentTotalSignUpPositionID);
                 Assert.False(signUp.IsTotalPrizeAvailable());
             });

@@ -131,6 +131,9 @@ namespace Game.Tests
                 Do("click StageChestDetailPopup/bg/btn_get");
                 Assert.Equal(new[] { 1, 2, 3 }, hero.StageChestGetList.ToArray());
                 Assert.Equal(boxes + 1, Singleton<ItemManager>.Instance.GetItemNumById(26));
+
+                Singleton<StageManager>.Instance.OnStageClear();
+                Assert.False(Singleton<NewLogicManager>.Instance.HasNewChestInBigMap);
             });
         }
 
