@@ -66,6 +66,60 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void WornGemLeftOutOfTheBagByAReloadShowsAndUnloads()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                HeroInfo hero = Boot();
+                JewelManager jewels = Singleton<JewelManager>.Instance;
+                EquipInfo weapon = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Weapon);
+                hero.ForceAddEquipToBag(weapon, true);
+                hero.WearEquip(weapon);
+                jewels.AddJewel(1, 1);
+                Assert.True(jewels.EquipJewel(jewels.AllJewelList[1], EquipPos.Weapon, 1));
+                // The save keeps no count of 0, so after a reload the worn gem has no bag entry.
+                jewels.Load();
+                Assert.False(jewels.JewelsBag.ContainsKey(1));
+
+                Do("click MenuFixWindow/bottom/btn_bag", "click BagWindow/bg/topButton/btn_Jewel");
+                string shown = Part(Do("click BagWindow/bg/jewelPage/jewelList/JewelItem(Clone)"), "JewelDetailPopup");
+                Assert.Contains("label_jewel [label \"一键卸下\"]", shown);
+
+                Assert.DoesNotContain("JewelDetailPopup", Do("click JewelDetailPopup/bg/btn_jewel"));
+                Assert.Equal(1, jewels.GetBagNum(1));
+                Assert.Null(jewels.EquipJewelDic[EquipPos.Weapon][1]);
+            });
+        }
+
+        [Fact]
+        public void OneKeyUnloadHidesTheSlotLeftFromALargerWeapon()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                HeroInfo hero = Boot();
+                JewelManager jewels = Singleton<JewelManager>.Instance;
+                EquipInfo purple = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Weapon);
+                EquipInfo blue = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Blue, false, EquipPos.Weapon);
+                hero.ForceAddEquipToBag(purple, true);
+                hero.ForceAddEquipToBag(blue, true);
+                hero.WearEquip(purple);
+                jewels.AddJewel(1, 1);
+                Assert.True(jewels.EquipJewel(jewels.AllJewelList[1], EquipPos.Weapon, 2));
+                // The one-socket weapon keeps the gem of the second socket until it is taken out.
+                hero.WearEquip(blue);
+
+                Do("click MenuFixWindow/bottom/btn_role");
+                string shown = Part(Do("click HeroDetailWindow/bg/EquipInfo/Left/Weapon/jewelPanel"), "JewelEquipDetailPopup");
+                Assert.Contains("jewel2", shown);
+
+                shown = Part(Do("click JewelEquipDetailPopup/bg/btn_oneKey"), "JewelEquipDetailPopup");
+                Assert.Equal(1, jewels.GetBagNum(1));
+                Assert.Contains("jewel1", shown);
+                Assert.DoesNotContain("jewel2", shown);
+            });
+        }
+
+        [Fact]
         public void ThreeGemsMergeIntoTheNextLevelAndTwoDoNot()
         {
             GamePlayer.InFreshGame(static () =>

@@ -36,7 +36,19 @@ namespace Game.Tests
                 Assert.Contains("已经是金色了！", Player.Program.Command("show"));
                 Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(34));
 
+                // Closing forgets the head chosen: the popup opened again asks for one.
                 starter.ColorType = PetColorType.Normal;
+                Player.Program.Command("click PetColorPopup/bg/btn_close");
+                Singleton<MMUIManager>.Instance.OpenWindow("PetColorPopup");
+                // The earlier messages go by first.
+                Player.Program.Command("wait 2");
+                Player.Program.Command("click PetColorPopup/bg/btn_color");
+                Player.Program.Command("wait 0.1");
+                Assert.Contains("请选择一只宠物！", Player.Program.Command("show"));
+                Assert.Equal(1, Singleton<ItemManager>.Instance.GetItemNumById(34));
+                Assert.Equal(PetColorType.Normal, starter.ColorType);
+
+                Player.Program.Command("click PetColorPopup/bg/petHeadBg/ColorPetHead(Clone)");
                 Player.Program.Command("click PetColorPopup/bg/btn_color");
                 Player.Program.Command("wait 0.1");
                 Assert.Contains("染色成功！", Player.Program.Command("show"));

@@ -306,6 +306,47 @@ namespace Game.Tests
                 shown = GamePlayer.Show();
                 Assert.Contains("累积伤害: " + damage, shown);
                 Assert.Contains("x300", shown);
+
+                // Opened again after closing on the third tab, it shows the guild ranking.
+                Player.Program.Command("click WorldBossLootPopup/CloseButton");
+                Player.Program.Command("click WorldBossWindow/btn_loot");
+                shown = GamePlayer.Show();
+                Assert.Contains("guildRankReward", shown);
+                Assert.DoesNotContain(" rankReward", shown);
+                Assert.DoesNotContain("累积伤害", shown);
+            });
+        }
+
+        /// <summary>
+        /// In a guild that has fought the world boss, the loot popup's own guild bar shows the
+        /// guild's damage and its rank.
+        /// </summary>
+        [Fact]
+        public void WorldBossLootShowsMyGuildsDamageAndRank()
+        {
+            GamePlayer.InFreshGame(static () =>
+            {
+                GamePlayer.BootInProcess();
+                Player.Program.Command("wait 6");
+                Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
+                Player.Program.Command("click CastleWindow/btn_guild");
+                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("星辰之盟"));
+                Player.Program.Command("click GuildCreateJoinWindow/JoinGuild/GuildScroll/itemParent/GuildInfoShowBar(Clone)/btn_join");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("GuildMainWindow"));
+
+                // The guild ranking comes before the popup's first open: an open without it hides
+                // the guild bar, and nothing shows the bar again.
+                WorldBossManager boss = Singleton<WorldBossManager>.Instance;
+                boss.AskForWorldBossGuildRankData();
+                GamePlayer.WaitFor(() => boss.MyGuildCurRank == 1);
+                Singleton<MMUIManager>.Instance.OpenWindow("CastleWindow");
+                Player.Program.Command("click CastleWindow/btn_worldBoss");
+                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("WorldBossWindow"));
+                Player.Program.Command("click WorldBossWindow/btn_loot");
+                string shown = GamePlayer.Show();
+                Assert.Contains("myGuildName [label \"星辰之盟\"]", shown);
+                Assert.Contains("myGuildDamage [label \"6000\"]", shown);
+                Assert.Contains("myGuildRank [label \"第[FFC051FF] 1 [-]名\"]", shown);
             });
         }
 
