@@ -34,6 +34,13 @@ namespace Game.Tests
             return User.Me.CurHero;
         }
 
+        static void WearNewWeapon(HeroInfo hero, EquipColor color)
+        {
+            EquipInfo weapon = Singleton<EquipManager>.Instance.CreateEquip(10, color, false, EquipPos.Weapon);
+            hero.ForceAddEquipToBag(weapon, true);
+            hero.WearEquip(weapon);
+        }
+
         [Fact]
         public void GemGoesIntoTheWornWeaponAndComesOut()
         {
@@ -41,9 +48,7 @@ namespace Game.Tests
             {
                 HeroInfo hero = Boot();
                 JewelManager jewels = Singleton<JewelManager>.Instance;
-                EquipInfo weapon = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Weapon);
-                hero.ForceAddEquipToBag(weapon, true);
-                hero.WearEquip(weapon);
+                WearNewWeapon(hero, EquipColor.Purple);
                 jewels.AddJewel(1, 2);
                 JewelBaseInfo ruby = jewels.AllJewelList[1];
 
@@ -72,9 +77,7 @@ namespace Game.Tests
             {
                 HeroInfo hero = Boot();
                 JewelManager jewels = Singleton<JewelManager>.Instance;
-                EquipInfo weapon = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Weapon);
-                hero.ForceAddEquipToBag(weapon, true);
-                hero.WearEquip(weapon);
+                WearNewWeapon(hero, EquipColor.Purple);
                 jewels.AddJewel(1, 1);
                 Assert.True(jewels.EquipJewel(jewels.AllJewelList[1], EquipPos.Weapon, 1));
                 // The save keeps no count of 0, so after a reload the worn gem has no bag entry.
@@ -98,15 +101,11 @@ namespace Game.Tests
             {
                 HeroInfo hero = Boot();
                 JewelManager jewels = Singleton<JewelManager>.Instance;
-                EquipInfo purple = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Purple, false, EquipPos.Weapon);
-                EquipInfo blue = Singleton<EquipManager>.Instance.CreateEquip(10, EquipColor.Blue, false, EquipPos.Weapon);
-                hero.ForceAddEquipToBag(purple, true);
-                hero.ForceAddEquipToBag(blue, true);
-                hero.WearEquip(purple);
+                WearNewWeapon(hero, EquipColor.Purple);
                 jewels.AddJewel(1, 1);
                 Assert.True(jewels.EquipJewel(jewels.AllJewelList[1], EquipPos.Weapon, 2));
                 // The one-socket weapon keeps the gem of the second socket until it is taken out.
-                hero.WearEquip(blue);
+                WearNewWeapon(hero, EquipColor.Blue);
 
                 Do("click MenuFixWindow/bottom/btn_role");
                 string shown = Part(Do("click HeroDetailWindow/bg/EquipInfo/Left/Weapon/jewelPanel"), "JewelEquipDetailPopup");
