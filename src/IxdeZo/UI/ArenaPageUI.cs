@@ -74,8 +74,8 @@ namespace IxdeZo.UI
                 (int)Singleton<MonthCardManager>.Instance.CurrentUserType - 1,
 				(int)Singleton<PrivilegeManager>.Instance.UserPrivilege,		// 特权信息
 				(int)Singleton<UpgradeManager>.Instance.currentLevel,		// 战纹信息
-				(int)0,
-				(int)0);
+				0,
+				0);
 			
 			// Expects OpponentList to hold at least three entries; fewer would throw on indexing.
 			Opponent1.GetComponent<OpponentInfoItem>().SetHeroInfo(Singleton<PvpManager>.Instance.OpponentList[0]);
