@@ -65,6 +65,12 @@ namespace IxdeZo.UI
 		{
 
 		}
+
+		public override void OnDestroy()
+		{
+			Singleton<MessageManager>.Instance.RemoveListener(this.EventHandler, "Data");
+			base.OnDestroy();
+		}
 		
 		/// <summary>
 		/// Keys not matched here fall through with no effect.
@@ -132,7 +138,10 @@ namespace IxdeZo.UI
 		}
 		
 		public void RefreshScroll(){
-			// Only the list is cleared; items made by an earlier refresh stay under itemParent.
+			// Items made by an earlier refresh are destroyed before the list is cleared.
+			foreach(GameObject go in geniusItemList){
+				GameObject.Destroy(go);
+			}
 			geniusItemList.Clear ();
 			List<GeniusInfo> tempGenius = new List<GeniusInfo>();
 	

@@ -191,7 +191,7 @@ namespace IxdeZo.UI
             }
             var t1 = endScore - beginScore;
             var t2 = (int)PetActivityManager.Instance.AllScore - beginScore;
-            float single = t2 * 1f / t1;
+            float single = beginScore < unFinishValue ? t2 * 1f / t1 : 1f;
             float s2 = 1f / (PetActivityManager.Instance.AllPetChestInfo.Count + 1);
             float s1 = s2 * completeTimes + single * s2;
 
@@ -286,6 +286,11 @@ namespace IxdeZo.UI
             ActivityTips = "1.活动期间抽取可以获得对应积分。\r\n2.活动截止时，积分达到排行榜要求的玩家可获得活动排行榜奖励，奖励通过邮件发放。" +
             "\r\n3.排行榜截止时间与奖励发放时间都为活动截止日后一天早上5:00";
 
+        }
+
+        void OnDestroy()
+        {
+            MessageManager.Instance.RemoveListener(EventHandler, "Data");
         }
     }
 }
