@@ -326,13 +326,7 @@ namespace Game.Tests
         {
             GamePlayer.InFreshGame(static () =>
             {
-                GamePlayer.BootInProcess();
-                Player.Program.Command("wait 6");
-                Player.Program.Command("click MenuFixWindow/bottom/btn_castle");
-                Player.Program.Command("click CastleWindow/btn_guild");
-                GamePlayer.WaitFor(() => GamePlayer.Show().Contains("星辰之盟"));
-                Player.Program.Command("click GuildCreateJoinWindow/JoinGuild/GuildScroll/itemParent/GuildInfoShowBar(Clone)/btn_join");
-                GamePlayer.WaitFor(() => Singleton<MMUIManager>.Instance.IsWindowOpen("GuildMainWindow"));
+                GuildPlayerTests.JoinFirstGuild();
 
                 // The guild ranking comes before the popup's first open: an open without it hides
                 // the guild bar, and nothing shows the bar again.
