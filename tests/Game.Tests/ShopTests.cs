@@ -155,6 +155,8 @@ namespace Game.Tests
 
                     Player.Program.Command("click PrivilegePopup/bg/btn_get");
                     Assert.Equal(gold + 5000, (int)hero.Gold);
+                    Singleton<PrivilegeManager>.Instance.ReceiveReward(0);
+                    Assert.Equal(gold + 5000, (int)hero.Gold);
                     screen = GamePlayer.Show();
                     Assert.DoesNotContain("btn_get", screen);
                     Assert.Contains("btn_finish", screen);

@@ -473,8 +473,8 @@ public class PrivilegeRewardInfo : BaseTaskInfo
         }
         public override void FinishTask()
         {
-            // This only checks the tier requirement. On failure it shows a message and nothing
-            // changes. ReceiveReward still saves the unchanged state afterwards.
+            // Below the tier it shows a message, and a gift already received gives nothing; then
+            // nothing changes. ReceiveReward still saves the unchanged state afterwards.
             if (!this.IsCompleted)
             {
                 MessageHelper.ShowShortMessage(new string[]
@@ -482,7 +482,7 @@ public class PrivilegeRewardInfo : BaseTaskInfo
 					"尚未达到vip等级！"
 				});
             }
-            else
+            else if (!this.IsReceived)
             {
                 RewardHelper.GetReward(this.RewardList, RewardSourceType.Privilege);
                 RewardHelper.RewardFigureOut("特权礼包", this.RewardList, IxviVexDataLog.ChangeType.PrivilegeGift);
