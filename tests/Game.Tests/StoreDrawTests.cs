@@ -77,6 +77,8 @@ namespace Game.Tests
                 Assert.Equal(11, store.GoldOnceTimes);
                 Assert.True(store.IsTenFreeGet);
                 Assert.Contains("label_goldTence [label \"" + store.GoldTencePrice + "\"]", GamePlayer.Show());
+                Singleton<ItemManager>.Instance.AddItem(19, 1);
+                Assert.Contains("spriteIcon [sprite item_19]", GamePlayer.Show());
 
                 // Without diamonds or a ticket the single draw is refused and changes nothing.
                 hero.Diamond = 0;

@@ -154,7 +154,7 @@ namespace IxdeZo.UI
                 }
                 else if (User.Me.CurHero.ItemInfoList[Singleton<IxdeZo.Data.ItemManager>.Instance.AllItemDic[19]] > 0)
                 {
-                    spriteIcon.spriteName = ItemUIUtil.GetItemName(Singleton<IxdeZo.Data.ItemManager>.Instance.AllItemDic[19]);
+                    spriteIcon.spriteName = ItemUIUtil.GetItemSpriteName(Singleton<IxdeZo.Data.ItemManager>.Instance.AllItemDic[19]);
                     label_goldTence.text = User.Me.CurHero.ItemInfoList[Singleton<IxdeZo.Data.ItemManager>.Instance.AllItemDic[19]].ToString();
 					gold_tence_label_diamond.SetActive(false);
 					gold_tence_label_item.SetActive(true);
