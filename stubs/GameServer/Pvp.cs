@@ -255,7 +255,11 @@ namespace GameServer
                 case "worldBossGuildRank":
                     answer["guildList"] = new JsonArray(damages.Select(d => (JsonObject)d).Where(d => !string.IsNullOrEmpty((string)d["GuildName"]))
                         .GroupBy(d => (string)d["GuildName"]).Select(g => new { Name = g.Key, Damage = g.Sum(d => Long(d["Damage"])) }).OrderByDescending(g => g.Damage)
-                        .Select(g => (JsonNode)new JsonObject { ["GuildName"] = g.Name, ["Damage"] = g.Damage }).ToArray());
+                        .Select(g => (JsonNode)new JsonObject
+                        {
+                            ["GuildName"] = g.Name, ["Damage"] = g.Damage,
+                            ["GuildIconID"] = Int(AllGuilds().FirstOrDefault(x => (string)x["GuildName"] == g.Name) ?? new JsonObject(), "GuildIconID")
+                        }).ToArray());
                     break;
                 case "worldBossSaveCommon":
                     if (store["bossKillPrizes"] == null)

@@ -341,6 +341,8 @@ namespace Game.Tests
                 Assert.Contains("myGuildName [label \"星辰之盟\"]", shown);
                 Assert.Contains("myGuildDamage [label \"6000\"]", shown);
                 Assert.Contains("myGuildRank [label \"第[FFC051FF] 1 [-]名\"]", shown);
+                // The second guild's bar shows its own badge, not the player's guild's.
+                Assert.Contains("thisGuildIcon [sprite 5.8_tb_5]", shown);
             });
         }
 

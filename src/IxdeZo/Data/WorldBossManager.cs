@@ -280,6 +280,7 @@ namespace IxdeZo.Data
                 WorldBossGuildRankShowData show = new WorldBossGuildRankShowData();
                 show.GuildRank = i + 1;
                 show.GuildName = list[i]["GuildName"].ToString();
+                show.GuildIconID = int.Parse(list[i]["GuildIconID"].ToString());
                 show.TotalDMG = long.Parse(list[i]["Damage"].ToString());
                 this.GuildRankDataList.Add(show);
                 if (guild.IsInGuild && show.GuildName == guild.BasicGuildData.GuildName)

@@ -61,6 +61,8 @@ namespace IxdeZo.Data
 
         public string GuildName;
 
+        public int GuildIconID;
+
         public long TotalDMG;
     }
 

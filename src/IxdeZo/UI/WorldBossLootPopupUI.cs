@@ -372,7 +372,7 @@ namespace IxdeZo.UI
             title.text = "公会伤害榜第" + data.GuildRank.ToString() + "名";
             guildName.text = "当前公会: " + data.GuildName;
             guildDamage.text = "当前伤害: " + data.TotalDMG.ToString();
-            icon.spriteName = "5.8_tb_" + GuildDataManager.Instance.MyCurrentGuildStatus.BasicGuildData.GuildIconID.ToString();
+            icon.spriteName = "5.8_tb_" + data.GuildIconID.ToString();
 
 
             WorldBossGuildRankRewardData rdata = new WorldBossGuildRankRewardData();
