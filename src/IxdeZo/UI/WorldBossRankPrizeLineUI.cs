@@ -178,6 +178,13 @@ namespace IxdeZo.UI
 
                     prize1K.GetComponent<UISprite>().spriteName = "kuang_1";
                     break;
+                case "honor":
+                    prize1Icon.SetActive(true);
+                    item1Icon.SetActive(false);
+                    jewel1Icon.SetActive(false);
+                    prize1Icon.GetComponent<UISprite>().spriteName = "ding_5_3";
+                    prize1K.GetComponent<UISprite>().spriteName = "kuang_4";
+                    break;
                 case "guildGold":
                     prize1Icon.SetActive(true);
                     item1Icon.SetActive(false);
@@ -243,6 +250,13 @@ namespace IxdeZo.UI
                     prize2Icon.GetComponent<UISprite>().spriteName = "ding_5_2";
 
                     prize2K.GetComponent<UISprite>().spriteName = "kuang_1";
+                    break;
+                case "honor":
+                    prize2Icon.SetActive(true);
+                    item2Icon.SetActive(false);
+                    jewel2Icon.SetActive(false);
+                    prize2Icon.GetComponent<UISprite>().spriteName = "ding_5_3";
+                    prize2K.GetComponent<UISprite>().spriteName = "kuang_4";
                     break;
                 case "guildGold":
                     prize2Icon.SetActive(true);
