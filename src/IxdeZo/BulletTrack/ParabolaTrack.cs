@@ -71,9 +71,9 @@ namespace IxdeZo.BulletTrack {
 						List<RoleCpt> roleHitAoe = new List<RoleCpt>();
 						if(roleFrom.RoleBehaviorData.HasHitAoe) {
 							List<RoleCpt> roleInRange = new List<RoleCpt>();
-							// Splash victims are the enemies in range of the shooter, not of the
-							// impact point, and the main target is excluded from them.
-							if(IxdeZo.Utils.Singleton<RoleManager>.Instance.HasEnemyInRange(roleFrom, roleFrom.RoleBehaviorData.HitAoeRange, out roleInRange, true)) {
+							// Splash victims are the enemies in range of the impact point, and the
+							// main target is excluded from them.
+							if(IxdeZo.Utils.Singleton<RoleManager>.Instance.HasEnemyInRange(roleFrom, targetRole.transform.position, roleFrom.RoleBehaviorData.HitAoeRange, out roleInRange, true)) {
 								foreach(var role in roleInRange) {
 									if(role.Equals(targetRole)) {
 										continue;
