@@ -155,7 +155,11 @@ namespace IxdeZo.Data
             userBaseFLAttribute.Stamina = float.Parse(attriData["Stamina"].ToString());
             userBaseFLAttribute.Luck = float.Parse(attriData["Luck"].ToString());
 
-            // Equip data
+            // Equip data; slots that this data leaves out are emptied, as the constructor left them.
+            foreach (EquipPos pos in System.Enum.GetValues(typeof(EquipPos)))
+            {
+                EquipedList[pos] = null;
+            }
             var equipData = ServerDataHelper.LoadServerDataList<EquipSaveData>(data, "EquipData");
             if (equipData != null && equipData.Count > 0)
             {
@@ -164,8 +168,7 @@ namespace IxdeZo.Data
                     var equip = new EquipInfo(t, this);
                     {
                         // Entries are keyed by position, so a later item with the same position
-                        // replaces an earlier one. EquipedList is not cleared, so positions
-                        // missing from the data keep their old entries.
+                        // replaces an earlier one.
                         EquipedList[equip.EquipPosition] = equip;
                     }
                 }

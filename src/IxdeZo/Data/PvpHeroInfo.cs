@@ -219,14 +219,18 @@ namespace IxdeZo.Data
             userBaseFLAttribute.Stamina = float.Parse(attriData["Stamina"].ToString());
             userBaseFLAttribute.Luck = float.Parse(attriData["Luck"].ToString());
 
+            // Slots that this data leaves out are emptied, as the constructor left them.
+            foreach (EquipPos pos in System.Enum.GetValues(typeof(EquipPos)))
+            {
+                EquipedList[pos] = null;
+            }
             var equipSaveDataList = ServerDataHelper.LoadServerDataList<EquipSaveData>(data, "EquipData");
             if (equipSaveDataList != null && equipSaveDataList.Count > 0)
             {
                 foreach (var equipSaveData in equipSaveDataList)
                 {
                     EquipInfo equipInfo = new EquipInfo(equipSaveData, this);
-                    // Later entries for the same position overwrite earlier ones. Equipment not in
-                    // this data is never cleared.
+                    // Later entries for the same position overwrite earlier ones.
                     EquipedList[equipInfo.EquipPosition] = equipInfo;
                 }
             }
