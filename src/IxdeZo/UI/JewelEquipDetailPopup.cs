@@ -35,10 +35,10 @@ namespace IxdeZo.UI
 
         private UISprite bg;
         /// <summary>
-        /// Fixed positions for the attribute rows. GenerateDes indexes this array by row count, so
-        /// more than four attributes would run past its end.
+        /// Fixed positions for the attributes, three to a row, one for each of the six first-level
+        /// attributes; GenerateDes takes them in order.
         /// </summary>
-        private Vector3[] jeweliPos = new Vector3[] {new Vector3(63f, 0, 0), new Vector3(186f, 0, 0), new Vector3(-315f, 0f, 0), new Vector3(63f, -30f, 0)};
+        private Vector3[] jeweliPos = new Vector3[] {new Vector3(63f, 0, 0), new Vector3(186f, 0, 0), new Vector3(-315f, 0f, 0), new Vector3(63f, -30f, 0), new Vector3(186f, -30f, 0), new Vector3(-315f, -30f, 0)};
         [SerializeField]
         private JewelItemHelper[] jewels;
         private EquipPos thisPos;
