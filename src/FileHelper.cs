@@ -67,9 +67,9 @@ public static class FileHelper
         string[] vecs = key.Split('#');
         if (vecs.Length >= 3)
         {
-            float x = float.Parse(vecs[0]);
-            float y = float.Parse(vecs[1]);
-            float z = float.Parse(vecs[2]);
+            float x = float.Parse(vecs[0], System.Globalization.CultureInfo.InvariantCulture);
+            float y = float.Parse(vecs[1], System.Globalization.CultureInfo.InvariantCulture);
+            float z = float.Parse(vecs[2], System.Globalization.CultureInfo.InvariantCulture);
             vector = new Vector3(x, y, z);
         }
 
