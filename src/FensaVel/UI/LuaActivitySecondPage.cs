@@ -21,6 +21,7 @@ namespace FensaVel.UI
         
         public void OnInitialize()
         {
+            IsInitialized = true;
             onInit = LuaBehavManager.Instance.SharedLuaEnv.Global.GetInPath<UIVoidDelegate>(UIKeyName + ".OnInit");
             OnRefresh = LuaBehavManager.Instance.SharedLuaEnv.Global.GetInPath<UIVoidDelegate>(UIKeyName + ".OnRefresh");
             if (onInit != null)
