@@ -258,7 +258,7 @@ namespace GameServer
                         .Select(g => (JsonNode)new JsonObject
                         {
                             ["GuildName"] = g.Name, ["Damage"] = g.Damage,
-                            ["GuildIconID"] = Int(AllGuilds().FirstOrDefault(x => (string)x["GuildName"] == g.Name) ?? new JsonObject(), "GuildIconID")
+                            ["GuildIconID"] = AllGuilds().Where(x => (string)x["GuildName"] == g.Name).Select(x => Int(x, "GuildIconID")).FirstOrDefault()
                         }).ToArray());
                     break;
                 case "worldBossSaveCommon":
